@@ -1,0 +1,10 @@
+namespace Dordenor.Common.Contracts
+{
+    /// <summary>
+    /// Gives a name for showing the object to users.
+    /// </summary>
+    public interface IObjectDescriptor
+    {
+        string ToDisplayName();
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dordenor.Common.Messages
+{
+    using Dordenor.Common;
+
+    /// <summary>
+    /// Carries only the standard result.
+    /// </summary>
+    public class CircuitBreakerResponse : ServiceResponse
+    {
+    }
+}

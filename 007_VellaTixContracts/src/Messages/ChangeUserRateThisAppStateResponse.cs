@@ -1,0 +1,11 @@
+using Dordenor.Common;
+
+namespace VellaTix.Contracts.Messages
+{
+    /// <summary>
+    /// Carries no data beyond ServiceResponse.
+    /// </summary>
+    public class ChangeUserRateThisAppStateResponse : ServiceResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Dordenor.Video.Contracts;
+
+namespace VellaTix.Contracts.Messages
+{
+    public class GetInvoiceDataForUserArgs : IUserArgs
+    {
+        public string Token { get; set; }
+    }
+}

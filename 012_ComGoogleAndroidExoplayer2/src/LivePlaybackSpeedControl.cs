@@ -1,0 +1,28 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Com.Google.Android.Exoplayer2 {
+    // Metadata.xml XPath interface reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']"
+    [Register("com/google/android/exoplayer2/LivePlaybackSpeedControl", "", "Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker")]
+    public interface ILivePlaybackSpeedControl : global::Android.Runtime.IJavaObject, global::System.IDisposable, global::Java.Interop.IJavaPeerable {
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']/method[@name='getAdjustedPlaybackSpeed' and count(parameter)=2 and parameter[1][@type='long'] and parameter[2][@type='long']]"
+        [Register("getAdjustedPlaybackSpeed", "(JJ)F", "GetGetAdjustedPlaybackSpeed_JJHandler:Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker, Dordenor.Player.Native.Droid.Core")]
+        float GetAdjustedPlaybackSpeed(long p0, long p1);
+
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']/method[@name='getTargetLiveOffsetUs' and count(parameter)=0]"
+        long TargetLiveOffsetUs { [Register("getTargetLiveOffsetUs", "()J", "GetGetTargetLiveOffsetUsHandler:Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker, Dordenor.Player.Native.Droid.Core")] get; }
+
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']/method[@name='notifyRebuffer' and count(parameter)=0]"
+        [Register("notifyRebuffer", "()V", "GetNotifyRebufferHandler:Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker, Dordenor.Player.Native.Droid.Core")]
+        void NotifyRebuffer();
+
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']/method[@name='setLiveConfiguration' and count(parameter)=1 and parameter[1][@type='com.google.android.exoplayer2.MediaItem.LiveConfiguration']]"
+        [Register("setLiveConfiguration", "(Lcom/google/android/exoplayer2/MediaItem$LiveConfiguration;)V", "GetSetLiveConfiguration_Lcom_google_android_exoplayer2_MediaItem_LiveConfiguration_Handler:Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker, Dordenor.Player.Native.Droid.Core")]
+        void SetLiveConfiguration(global::Com.Google.Android.Exoplayer2.MediaItem.LiveConfiguration p0);
+
+        // Metadata.xml XPath method reference: path="/api/package[@name='com.google.android.exoplayer2']/interface[@name='LivePlaybackSpeedControl']/method[@name='setTargetLiveOffsetOverrideUs' and count(parameter)=1 and parameter[1][@type='long']]"
+        [Register("setTargetLiveOffsetOverrideUs", "(J)V", "GetSetTargetLiveOffsetOverrideUs_JHandler:Com.Google.Android.Exoplayer2.ILivePlaybackSpeedControlInvoker, Dordenor.Player.Native.Droid.Core")]
+        void SetTargetLiveOffsetOverrideUs(long p0);
+    }
+}

@@ -1,0 +1,4 @@
+namespace Dordenor.Sdk.Portable.Data
+{
+    public class TileCacheObject : CacheObject { }
+}

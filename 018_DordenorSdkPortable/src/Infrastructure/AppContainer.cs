@@ -1,0 +1,26 @@
+using Autofac;
+
+namespace Dordenor.Sdk.Portable.Infrastructure
+{
+    /// <summary>
+    /// This is 3rd party container from Autofac, which is used for Dependency Inversion features.
+    /// </summary>
+    public static class AppContainer
+    {
+        public static IContainer Container { get; set; }
+
+        /// <summary>
+        /// Returns false until a container has been assigned, and does not throw in that case.
+        /// </summary>
+        public static bool CheckIsTypeRegistred<T>()
+        {
+            bool typeResult = false;
+
+            if (Container != null)
+            {
+                typeResult = Container.IsRegistered<T>();
+            }
+            return typeResult;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Dordenor.Sdk.Abstractions.Services;
+
+namespace Dordenor.Sdk.Portable.Services.Implementations
+{
+    /// <summary>
+    /// Collects tasks started elsewhere so a caller can await them as one batch; the list is
+    /// created on first use.
+    /// </summary>
+    public class ParallelTaskService : IParallelTaskService
+    {
+        private readonly Lazy<List<Task>> tasks = new Lazy<List<Task>>();
+
+        public void AddTask(Task task) => tasks.Value.Add(task);
+
+        public async Task WaitForAllAsync()
+        {
+            // If any task faults, WhenAll rethrows here and Clear is skipped, so the finished
+            // tasks stay queued for the next wait.
+            await Task.WhenAll(tasks.Value);
+
+            tasks.Value.Clear();
+        }
+    }
+}

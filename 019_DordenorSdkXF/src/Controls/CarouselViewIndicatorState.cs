@@ -1,0 +1,11 @@
+namespace Dordenor.Sdk.XF.Controls
+{
+    /// <summary>
+    /// Selection state of a carousel indicator.
+    /// </summary>
+    public enum CarouselViewIndicatorState
+    {
+        Selected,
+        Unselected
+    }
+}

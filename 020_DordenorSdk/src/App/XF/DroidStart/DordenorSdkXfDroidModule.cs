@@ -1,0 +1,24 @@
+using Autofac;
+using Dordenor.Modules.Mobile.AppStart;
+using Dordenor.Sdk.Abstractions.Services;
+using Dordenor.Sdk.XF.Droid.Services.Implementations;
+
+namespace Dordenor.Sdk.App.XF.DroidStart
+{
+    public class DordenorSdkXfDroidModule : StartupModule
+    {
+        public override string ModuleName => "DordenorSdkXfDroid";
+
+        /// <summary>
+        /// Per-lifetime-scope registration means each scope resolves its own instance of the screen
+        /// and snackbar services.
+        /// </summary>
+        protected override void RegisterServices(ContainerBuilder builder)
+        {
+            base.RegisterServices(builder);
+            builder.RegisterType<DroidScreenService>().As<IScreenService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidSnackbarService>().As<ISnackbarService>().InstancePerLifetimeScope();
+        }
+
+    }
+}

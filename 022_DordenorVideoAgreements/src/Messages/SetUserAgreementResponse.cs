@@ -1,0 +1,11 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Agreements.Messages
+{
+    /// <summary>
+    /// Holds only the shared response fields.
+    /// </summary>
+    public class SetUserAgreementResponse : ServiceResponse
+    {
+    }
+}

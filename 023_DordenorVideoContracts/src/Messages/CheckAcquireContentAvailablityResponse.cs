@@ -1,0 +1,9 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    public class CheckAcquireContentAvailablityResponse : ServiceResponse
+    {
+
+    }
+}

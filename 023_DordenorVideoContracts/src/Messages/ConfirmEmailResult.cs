@@ -1,0 +1,8 @@
+using Dordenor.Common.Contracts;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    public class ConfirmEmailResult : ServiceResultBase
+    {
+    }
+}

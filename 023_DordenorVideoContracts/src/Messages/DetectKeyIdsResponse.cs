@@ -1,0 +1,11 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    public class DetectKeyIdsResponse : ServiceResponse
+    {
+        public int CorrectDetectedCount { get; set; }
+
+        public int ErrorDetectedCount { get; set; }
+    }
+}

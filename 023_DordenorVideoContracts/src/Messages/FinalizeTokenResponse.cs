@@ -1,0 +1,8 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    public class FinalizeTokenResponse: ServiceResponse
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// Response holding a toplist found by id.
+    /// </summary>
+    public class GetToplistByIdResponse : ServiceResponse
+    {
+        /// <summary>
+        /// Null when nothing is returned.
+        /// </summary>
+        public ToplistResult ToplistResult { get; set; }
+    }
+}

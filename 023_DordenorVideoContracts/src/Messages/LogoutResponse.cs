@@ -1,0 +1,11 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// Carries only the common service response fields.
+    /// </summary>
+    public class LogoutResponse : ServiceResponse
+    {
+    }
+}

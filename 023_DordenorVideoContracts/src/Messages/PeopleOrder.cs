@@ -1,0 +1,16 @@
+namespace Dordenor.Video.Contracts.Messages
+{
+	/// <summary>
+	/// Random is 99, apart from the field sorts 0 to 5.
+	/// </summary>
+	public enum PeopleOrder
+	{
+		Default		= 0,
+		FirstName	= 1,
+		LastName	= 2,
+		BirthDate	= 3,
+		DeathDate	= 4,
+		MoviesCount	= 5,
+		Random		= 99,
+	}
+}

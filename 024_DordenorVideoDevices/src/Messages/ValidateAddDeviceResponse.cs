@@ -1,0 +1,12 @@
+using Dordenor.Common;
+
+namespace Dordenor.Video.Devices.Messages
+{
+    /// <summary>
+    /// Carries ExternalDeviceId with the validation result.
+    /// </summary>
+    public class ValidateAddDeviceResponse : ServiceResponse
+    {
+        public string ExternalDeviceId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dordenor.Video.Epg.Management
+{
+    using Dordenor.Common;
+
+    /// <summary>
+    /// All of its members come from ServiceResponse.
+    /// </summary>
+    public class AddOrUpdateChannelResponse: ServiceResponse
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace Dordenor.Video.Pvr.Messages;
+
+/// <summary>
+/// Written as names; as flags, a combination is written as a comma-separated list of names.
+/// </summary>
+[JsonConverter(typeof(StringEnumConverter))]
+[Flags]
+public enum RecordingType
+{
+    /// <summary>
+    /// All is its own bit (1), not the union of LocalPvr and NPvr, so All | NPvr is a distinct
+    /// value.
+    /// </summary>
+    All = 1,
+    LocalPvr = 2,
+    NPvr = 4
+}

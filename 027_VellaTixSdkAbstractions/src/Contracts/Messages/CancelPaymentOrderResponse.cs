@@ -1,0 +1,6 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    public class CancelPaymentOrderResponse : ServiceResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    public class CheckContentRightsArgs : IPlatformArgs, IUserArgs
+    {
+        public string ContentCodename { get; set; }
+        public string PlatformCodename { get; set; }
+        public string Token { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Adds no members to ServiceResponse.
+    /// </summary>
+    public class DeleteRecordingResponse : ServiceResponse
+    {
+    }
+}

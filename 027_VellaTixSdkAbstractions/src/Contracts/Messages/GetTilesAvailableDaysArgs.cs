@@ -1,0 +1,14 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    public class GetTilesAvailableDaysArgs
+    {
+        /// <summary>
+        /// Required
+        /// </summary>
+        public string[] OrChannelCodenames { get; set; }
+        /// <summary>
+        /// Required
+        /// </summary>
+        public string PlatformCodename { get; set; }
+    }
+}

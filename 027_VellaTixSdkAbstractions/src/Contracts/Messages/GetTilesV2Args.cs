@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using VellaTix.Sdk.Services;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    public class GetTilesV2Args : IPlatformArgs, IUserArgs
+    {
+        public string Token { get; set; }
+        public string PlatformCodename { get; set; }
+        public IList<BaseTileArgs> RequestedTiles { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+using Dordenor.Modules.Mobile.Models;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    public class GetUserAgreementsArgs
+    {
+        public string UserToken { get; set; }
+        public string GroupCodename { get; set; }
+    }
+}

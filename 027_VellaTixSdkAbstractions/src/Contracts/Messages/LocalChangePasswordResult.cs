@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Carries the password policy and the result of checking it.
+    /// </summary>
+    public class LocalChangePasswordResult : ServiceResultBase
+    {
+        public PasswordPolicyConfig PolicyConfig { get; set; }
+
+        public PasswordPolicyConfig PolicyResult { get; set; }    
+    }
+}

@@ -1,0 +1,16 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Explicit values 1 to 7.
+    /// </summary>
+    public enum ProductType
+    {
+        TVOD = 1,
+        SVOD = 2,
+        PlaybackTime = 3,
+        Offer = 4,
+        Coupon = 5,
+        Additional = 6,
+        NonOttProduct = 7
+    }
+}

@@ -1,0 +1,13 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Explicit values 0 to 3.
+    /// </summary>
+    public enum RecordingStatus
+    {
+        Scheduled = 0,
+        Recorded = 1,
+        Failed = 2,
+        Canceled = 3,
+    }
+}

@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Serialized by name; the values start at 1.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum SectionTarget
+    {
+        All = 1,
+        Authenticated,
+        NonAuthenticated,
+    }
+}

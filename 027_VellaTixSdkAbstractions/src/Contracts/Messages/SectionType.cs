@@ -1,0 +1,27 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Serialized by name, so renaming a member breaks the JSON. The values start at 1 and follow
+    /// declaration order.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum SectionType
+    {
+        List = 1,
+        Slot,
+        NowOnTv,
+        ContinueWatching,
+        MyTvods,
+        Favourites,
+        MySvods,
+        MyRecordings,
+        MyRecordedRecordings,
+        MyScheduledRecordings,
+        MySvodProducts,
+        CMS,
+        Plugin,
+    }
+}

@@ -1,0 +1,16 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Registers a push notification token for the device identified by DeviceKey.
+    /// </summary>
+    public class SetPushTokenArgs
+    {
+        public string PlatformCodename { get; set; }
+
+        public string Token { get; set; }
+
+        public string DeviceKey { get; set; }
+        
+        public string PushToken { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Carries only the common service result.
+    /// </summary>
+    public class SetUserAgreementsResponse : ServiceResponse
+    {
+    }
+}

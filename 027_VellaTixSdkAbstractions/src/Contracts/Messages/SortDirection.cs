@@ -1,0 +1,11 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Asc is 0 and is the default.
+    /// </summary>
+    public enum SortDirection
+    {
+        Asc,
+        Desc
+    }
+}

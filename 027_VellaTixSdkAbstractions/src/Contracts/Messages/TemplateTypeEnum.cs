@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Serialized by name.
+    /// </summary>
+    [JsonConverter(typeof(StringEnumConverter))]
+    public enum TemplateTypeEnum
+    {
+        List,
+        Mosaic,
+        NowOnTv
+    }
+}

@@ -1,0 +1,13 @@
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// NotRated is 0 and is the default.
+    /// </summary>
+    public enum UserRateThisAppState
+    {
+        NotRated,
+        Liked,
+        MaybeLater,
+        Disliked,
+    }
+}

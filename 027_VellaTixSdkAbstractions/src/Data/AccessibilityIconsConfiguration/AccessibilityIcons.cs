@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Data.AccessibilityIconsConfiguration
+{
+    /// <summary>
+    /// Keys into AccessibilityIconsMap.
+    /// </summary>
+    public enum AccessibilityIcons
+    {
+        AudioDescription,
+        Subtitles,
+        SignLanguage
+    }
+}

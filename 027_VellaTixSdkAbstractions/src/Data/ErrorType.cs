@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Data
+{
+    /// <summary>
+    /// Default is 0.
+    /// </summary>
+    public enum ErrorType
+    {
+        Default,
+        Backend,
+        Native
+    }
+}

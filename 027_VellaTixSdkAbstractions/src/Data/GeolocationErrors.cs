@@ -1,0 +1,16 @@
+namespace VellaTix.Sdk.Abstractions.Data
+{
+    /// <summary>
+    /// Explicit values 0 to 4.
+    /// </summary>
+    public enum GeolocationErrors
+    {
+        // Generic error code, e.g. when native call to Geolocation fails
+        UnknownError = 0,
+        // There was a request to get the location from the provider
+        LocationFromMockProvider = 1, // Android only
+        PermissionMissing = 2, // Android only,
+        GPSDisabled = 3, // Android only,
+        GPSNotSupported = 4 // Android only,
+    }
+}

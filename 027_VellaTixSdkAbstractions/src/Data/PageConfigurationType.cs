@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Data
+{
+    /// <summary>
+    /// Blocking is 0 and is the default.
+    /// </summary>
+    public enum PageConfigurationType
+    {
+        Blocking,
+        Continuable,
+        Main
+    }
+}

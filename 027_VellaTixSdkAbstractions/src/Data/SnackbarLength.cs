@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Data
+{
+    /// <summary>
+    /// Short is 0 and is the default.
+    /// </summary>
+    public enum SnackbarLength
+    {
+        Short,
+        Long,
+        Indefinite
+    }
+}

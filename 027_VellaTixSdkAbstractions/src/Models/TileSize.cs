@@ -1,0 +1,14 @@
+namespace VellaTix.Sdk.Abstractions.Models
+{
+    /// <summary>
+    /// Tile size options.
+    /// </summary>
+    public enum TileSize
+    {
+        Fit,
+        Small,
+        Medium,
+        Large,
+        XLarge,
+    }
+}

@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Models
+{
+    /// <summary>
+    /// How a view is presented.
+    /// </summary>
+    public enum ViewNavigationType
+    {
+        ContentView,
+        Modal,
+        Popup,
+    }
+}

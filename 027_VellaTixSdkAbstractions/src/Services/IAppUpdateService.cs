@@ -1,0 +1,14 @@
+using VellaTix.Sdk.Abstractions.Data;
+
+namespace VellaTix.Sdk.Abstractions.Services
+{
+    /// <summary>
+    /// Chooses the version check action and reports whether the cache should be cleared after an
+    /// update.
+    /// </summary>
+    public interface IAppUpdateService
+    {
+        CheckVersionAction CheckIfAppUpdatePageShouldBeDisplayed(CheckVersionData checkVersionData);
+        bool ShouldClearCacheOnAppUpdate();
+    }
+}

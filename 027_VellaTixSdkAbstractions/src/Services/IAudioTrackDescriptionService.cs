@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Abstractions.Services
+{
+    using Contracts.Messages;
+
+    /// <summary>
+    /// Turns a track's language and subtype into the label shown in the audio track picker.
+    /// </summary>
+    public interface IAudioTrackDescriptionService
+    {
+        string GetTrackDescription(string language, MediaTrackSubtype? mediaTrackSubtype, string trackName = null, string trackDisplayName = null);
+    }
+}

@@ -1,0 +1,13 @@
+namespace VellaTix.Sdk.Abstractions.Services
+{
+    using Data;
+
+    /// <summary>
+    /// Banner size depends on how many banners share the row and on an optional ratio.
+    /// </summary>
+    public interface IBannerLayoutSizeService
+    {
+        Size GetBannerSize(int bannersCount, double? ratio);
+        Size GetBannerImageSize(int bannersCount, double? ratio);
+    }
+}

@@ -1,0 +1,33 @@
+using System.Threading.Tasks;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Data;
+
+namespace VellaTix.Sdk.Abstractions.Services
+{
+    public interface IPvrApiService
+    {
+        /// <summary>
+        /// Local and cloud recordings use separate delete and schedule calls.
+        /// </summary>
+        Task<ApiResponseWrapper<DeleteLocalRecordingResponse>> DeleteLocalRecordingAsync(DeleteLocalRecordingArgs args);
+        Task<ApiResponseWrapper<DeleteRecordingResponse>> DeleteRecordingAsync(DeleteRecordingArgs args);
+        /// <summary>
+        /// Deletes a recording order, which is separate from deleting the recording itself.
+        /// </summary>
+        Task<ApiResponseWrapper<DeleteRecordingOrderResponse>> DeleteRecordingOrderAsync(DeleteRecordingOrderArgs args);
+        Task<ApiResponseWrapper<GetChannelsResponse>> GetChannelsAsync(GetChannelsArgs args);
+        Task<ApiResponseWrapper<GetLocalPvrDevicesResponse>> GetLocalPvrDevicesAsync(GetLocalPvrDevicesArgs args);
+        Task<ApiResponseWrapper<GetPvrAssetStatusResponse>> GetPvrAssetStatusAsync(GetPvrAssetStatusArgs args);
+        /// <summary>
+        /// Uses the V2 argument and response types.
+        /// </summary>
+        Task<ApiResponseWrapper<GetRecordingsV2Response>> GetRecordingsAsync(GetRecordingsV2Args args);
+        Task<ApiResponseWrapper<GetRecordingOrdersResponse>> GetRecordingOrdersAsync(GetRecordingOrdersArgs args);
+        Task<ApiResponseWrapper<ScheduleLocalPvrRecordingResponse>> ScheduleLocalPvrRecordingAsync(ScheduleLocalPvrRecordingArgs args);
+        Task<ApiResponseWrapper<ScheduleRecordingResponse>> ScheduleRecordingAsync(ScheduleRecordingArgs args);
+        /// <summary>
+        /// Schedules a recording for a whole series.
+        /// </summary>
+        Task<ApiResponseWrapper<ScheduleSeriesRecordingResponse>> ScheduleSeriesRecordingAsync(ScheduleSeriesRecordingArgs args);
+    }
+}

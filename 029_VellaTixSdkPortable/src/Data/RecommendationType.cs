@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Portable.Data
+{
+    public enum RecommendationType
+    {
+        Toplist,
+        PayPerView,
+        LastWatched
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Portable.Models.Filters
+{
+    public enum FilterType
+    {
+        Category,
+        Subcategory,
+        Sort
+    }
+}

@@ -1,0 +1,8 @@
+namespace VellaTix.Sdk.Portable.Services.Implementations
+{
+    public enum NowOnTvTileType
+    {
+        Favorite,
+        NotFavorite
+    }
+}

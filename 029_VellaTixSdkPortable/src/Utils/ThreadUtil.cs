@@ -1,0 +1,12 @@
+namespace VellaTix.Sdk.Portable.Utils
+{
+    public static class ThreadUtil
+    {
+        public static void AssertMainThread()
+        {
+        }
+        public static void AssertThreadPoolThread()
+        {
+        }
+    }
+}

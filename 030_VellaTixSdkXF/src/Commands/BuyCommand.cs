@@ -1,0 +1,41 @@
+using Dordenor.Sdk.XF.Commands;
+using VellaTix.Sdk.Portable.Models;
+using VellaTix.Sdk.Portable.Services;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Commands
+{
+    /// <summary>
+    /// Buys a product and tells listening controllers through messages when the payment starts and
+    /// ends.
+    /// </summary>
+    public class BuyCommand : AsyncCommand<BuyProductModel>
+    {
+        private readonly IBuyCommandHandler buyCommandHandler;
+
+        public BuyCommand(IBuyCommandHandler buyCommandHandler)
+            => this.buyCommandHandler = buyCommandHandler;
+
+        public override async Task ExecuteAsync(BuyProductModel product)
+        {
+            const string PaymentStartedMessage = "PaymentStarted";
+            MessagingCenter.Send(this, PaymentStartedMessage);
+
+            // The flag stops CanExecute from allowing the same model to be bought twice while the
+            // purchase runs.
+            product.IsBuyCommandRequested = true;
+
+            // If the handler throws, the flag stays set and PaymentFinished is not sent, so the
+            // busy state stays on.
+            await buyCommandHandler.HandleBuyCommandAsync(product);
+
+            product.IsBuyCommandRequested = false;
+
+            const string PaymentFinishedMessage = "PaymentFinished";
+            MessagingCenter.Send(this, PaymentFinishedMessage);
+        }
+
+        public override bool CanExecute(BuyProductModel args) => !args.IsBuyCommandRequested;
+    }
+}

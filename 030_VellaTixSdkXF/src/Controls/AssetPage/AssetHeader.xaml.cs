@@ -1,0 +1,16 @@
+using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
+using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
+using Xamarin.Forms.Xaml;
+
+namespace VellaTix.Sdk.XF.Controls.AssetPage
+{
+	public partial class AssetHeader : StackLayout
+	{
+		public AssetHeader()
+		{
+			// Builds the markup-declared children; named elements stay null until this runs.
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+namespace VellaTix.Sdk.XF.DordenorGridViewControl
+{
+    /// <summary>
+    /// Controls how grid cell heights grow to fit their content.
+    /// </summary>
+    public enum IGVCellHeightExpandBehavior
+    {
+        NoExpand,
+        ExpandToHighest,
+
+        Auto,
+        
+        AutoPerRow
+    }
+} 

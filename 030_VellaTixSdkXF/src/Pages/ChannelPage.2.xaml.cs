@@ -1,0 +1,9 @@
+using VellaTix.Sdk.XF.ViewModels;
+using VellaTix.Sdk.XF.ViewModels.Pages;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Pages
+{
+    public partial class ChannelPage : BaseContentPage {
+    }    
+}

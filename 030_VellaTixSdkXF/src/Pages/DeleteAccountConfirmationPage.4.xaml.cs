@@ -1,0 +1,11 @@
+using VellaTix.Sdk.XF.Controllers;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace VellaTix.Sdk.XF.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class DeleteAccountConfirmationPage : BaseContentPage, IRemoveCastFromNavigation
+    {
+    }
+}

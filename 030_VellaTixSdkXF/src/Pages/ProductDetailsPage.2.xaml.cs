@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Pages
+{
+    public partial class ProductDetailsPage : BaseContentPage, IRemoveCastFromNavigation
+    {
+    }
+}

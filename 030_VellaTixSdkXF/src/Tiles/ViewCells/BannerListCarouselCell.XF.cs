@@ -1,0 +1,20 @@
+using VellaTix.Sdk.XF.DordenorGridViewControl;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Tiles.ViewCells
+{
+	[Xamarin.Forms.Xaml.XamlFilePath("Tiles/ViewCells/BannerListCarouselCell.xaml")]
+	public partial class BannerListCarouselCell : FastCell
+	{
+		/// <summary>
+		/// Called by FastCell in place of the constructor.
+		/// </summary>
+		protected override void InitializeCell()
+		{
+			InitializeComponent();
+			// NestedGridView must be set after InitializeComponent, because BannersGallery is only
+			// created by that call.
+			NestedGridView = BannersGallery;
+		}
+	}
+}

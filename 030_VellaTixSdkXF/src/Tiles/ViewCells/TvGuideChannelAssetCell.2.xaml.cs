@@ -1,0 +1,13 @@
+using VellaTix.Sdk.XF.DordenorGridViewControl;
+using Xamarin.Forms.Xaml;
+
+namespace VellaTix.Sdk.XF.Tiles.ViewCells
+{
+    [XamlFilePath("Tiles/RealmViewCells/TvGuideChannelAssetCell.xaml")]
+    public partial class TvGuideChannelAssetCell : FastCell
+    {
+        public TvGuideChannelAssetCell()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.CodeDom.Compiler;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace VellaTix.Sdk.XF.Tiles.ViewCells
+{
+	[XamlFilePath("Tiles/RealmViewCells/TvGuideOnPlayerChannelAssetCell.xaml")]
+	public partial class TvGuideOnPlayerChannelAssetCell : DordenorGridViewControl.FastCell
+	{
+		protected override void InitializeCell()
+		{
+			// Loads the layout declared in the paired XAML file.
+			InitializeComponent();
+		}
+	}
+}

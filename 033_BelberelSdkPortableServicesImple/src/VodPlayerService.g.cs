@@ -1,0 +1,51 @@
+using Belberel.Sdk.Abstractions.Controllers;
+using Belberel.Sdk.Abstractions.Data;
+using Belberel.Sdk.Abstractions.Models;
+using Belberel.Sdk.Abstractions.Services;
+
+using System.Threading.Tasks;
+
+namespace Belberel.Sdk.Portable.Services.Implementations
+{
+    public class VodPlayerService : IAssetPlayerService
+    {
+        #region Fields
+
+        private readonly IPlayerService playerService;
+        private readonly IPlayerController playerController;
+
+        #endregion
+
+        #region Ctors
+
+        public VodPlayerService(
+            IPlayerService playerService,
+            IPinDialogService pinDialogService,
+            IPlayerController playerController
+            )
+        {
+            this.playerService = playerService;
+            this.playerController = playerController;
+        }
+
+        #endregion
+
+        #region IAssetPlayerService
+
+        public async Task PlayAssetAsync(IPlayAssetModel playAssetModel)
+        {
+            currentAssetTile = playAssetModel;
+            playerService.CreatePlayerContainer();
+            await PlayAsync();
+        }
+        private IPlayAssetModel currentAssetTile;
+
+        private async Task PlayAsync()
+        {
+            playerService.SetAssetDetails(this.currentAssetTile, VideoType.VOD);
+            await playerService.PlayFromCodenameAsync(this.currentAssetTile.Codename);
+        }
+
+        #endregion
+    }
+}
