@@ -11,6 +11,8 @@ namespace Dordenor.Belberel.Vod.Tiles.Contracts
 	/// </summary>
 	public class VodTile : MediaContentTile
     {
+        private string subtitle;
+
         public string Subtitle
         {
             // Reads go through the translations, with the stored subtitle passed as the fallback;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dordenor.Video.Contracts.Entities;
 using Newtonsoft.Json;
 
 namespace Dordenor.Belberel.Tiles.Denormalization

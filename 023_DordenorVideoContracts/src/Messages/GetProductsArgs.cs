@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Dordenor.Video.Contracts.Messages;
-using Dordenor.Video.Contracts.Enums;
 
 namespace Dordenor.Video.Contracts.Messages
 {

@@ -1,4 +1,3 @@
-using Dordenor.Video.Contracts.Enums;
 using Dordenor.Video.Contracts.Messages;
 
 namespace Dordenor.Video.Contracts.Messages

@@ -1,5 +1,4 @@
 using System;
-using Dordenor.Video.Contracts.Enums;
 using Dordenor.Common;
 
 namespace Dordenor.Video.Contracts.Messages

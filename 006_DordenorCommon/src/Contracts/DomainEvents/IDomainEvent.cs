@@ -1,0 +1,9 @@
+namespace Dordenor.Common.Contracts.DomainEvents
+{
+    /// <summary>
+    /// An event raised through <see cref="IDomainEventBus"/>.
+    /// </summary>
+    public interface IDomainEvent
+    {
+    }
+}

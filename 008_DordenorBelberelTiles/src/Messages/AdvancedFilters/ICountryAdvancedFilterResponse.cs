@@ -1,0 +1,6 @@
+namespace Dordenor.Belberel.Tiles.Messages.AdvancedFilters
+{
+    public interface ICountryAdvancedFilterResponse: IOptionsFilterResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dordenor.Authentication.Contracts.Messages
+{
+    /// <summary>
+    /// Kind of an authentication method (see AuthenticationMethodResult).
+    /// </summary>
+    public enum AuthenticationMethodType
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dordenor.Authentication.Contracts.Messages
+{
+    /// <summary>
+    /// User data passed with external and additional registrations.
+    /// </summary>
+    public class UserData
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dordenor.Video.Contracts.Management
+{
+  /// <summary>
+  /// The distributor of a movie (see MovieManagementModel).
+  /// </summary>
+  public class DistributorManagementModel
+  {
+  }
+}

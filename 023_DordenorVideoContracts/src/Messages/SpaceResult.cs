@@ -1,0 +1,9 @@
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// A space (see GetSpaceResponse).
+    /// </summary>
+    public class SpaceResult
+    {
+    }
+}

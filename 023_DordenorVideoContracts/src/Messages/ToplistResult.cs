@@ -1,0 +1,9 @@
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// A toplist.
+    /// </summary>
+    public class ToplistResult
+    {
+    }
+}

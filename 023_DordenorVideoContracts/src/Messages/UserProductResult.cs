@@ -1,0 +1,9 @@
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// A product the user holds.
+    /// </summary>
+    public class UserProductResult
+    {
+    }
+}

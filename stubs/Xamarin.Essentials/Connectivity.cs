@@ -1,0 +1,37 @@
+// Stand-in for Xamarin.Essentials.Connectivity (NetworkAccess, ConnectionProfile, the change
+// event): this machine has internet; the network never changes during the run.
+using System;
+
+namespace Xamarin.Essentials
+{
+    /// <summary>Ordered: callers compare with &gt;=.</summary>
+    public enum NetworkAccess
+    {
+        Unknown,
+        None,
+        Local,
+        ConstrainedInternet,
+        Internet,
+    }
+
+    public enum ConnectionProfile
+    {
+        Unknown,
+        Cellular,
+        WiFi,
+    }
+
+    public class ConnectivityChangedEventArgs : EventArgs
+    {
+        public ConnectivityChangedEventArgs(NetworkAccess access) => NetworkAccess = access;
+
+        public NetworkAccess NetworkAccess { get; }
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+
+        public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
+    }
+}
