@@ -5,7 +5,7 @@ using Dordenor.IpRestriction.Contract.Messages;
 using Dordenor.Video.Devices.Messages;
 using Dordenor.Belberel.MobileManagement.Contracts.Messages;
 using Dordenor.Belberel.Tiles.Messages;
-using VellaTix.Contracts.Configurations.FunctionalityEnablingConfig;
+using static VellaTix.Contracts.Configurations.FunctionalityEnablingConfig;
 using VellaTix.Contracts.Configurations;
 
 namespace VellaTix.Contracts.Messages

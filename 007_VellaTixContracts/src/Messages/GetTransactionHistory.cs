@@ -26,7 +26,7 @@ namespace VellaTix.Contracts.Messages
         public bool ExcludeUnconfirmedTransactions { get; set; }
     }
 
-    public class GetTransactionHistoryResponse : Common.ServiceResponse
+    public class GetTransactionHistoryResponse : Dordenor.Common.ServiceResponse
     {
         public PaginationResult Pagination { get; set; }
         public IEnumerable<TransactionHistoryResult> Transactions { get; set; }

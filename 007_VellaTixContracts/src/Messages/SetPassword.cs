@@ -6,7 +6,7 @@ namespace VellaTix.Contracts.Messages
     /// <summary>
     /// Needs both a platform codename and a user token.
     /// </summary>
-    public class SetPasswordArgs : IPlatformArgs, Video.Contracts.IUserArgs
+    public class SetPasswordArgs : IPlatformArgs, Dordenor.Video.Contracts.IUserArgs
     {
         public string AuthenticationMethodCodename { get; set; }
         public string Ip { get; set; }

@@ -9,7 +9,7 @@ namespace VellaTix.Contracts.Messages
     /// <summary>
     /// Nullable Sex and BirthDate allow these fields to be left unset.
     /// </summary>
-    public class SetUserDataArgs : IPlatformArgs, Video.Contracts.IUserArgs
+    public class SetUserDataArgs : IPlatformArgs, Dordenor.Video.Contracts.IUserArgs
     {
         public string PlatformCodename { get; set; }
         public string Token { get; set; }

@@ -17,7 +17,7 @@ namespace VellaTix.Contracts.Messages
     /// <summary>
     /// Banners belong to the one Slot returned beside them.
     /// </summary>
-    public class VellaTixGetBannersResponse : Common.ServiceResponse
+    public class VellaTixGetBannersResponse : Dordenor.Common.ServiceResponse
     {
         public SlotResult Slot { get; set; }
         public List<VellaTixBannerResult> Banners { get; set; }

@@ -3,8 +3,10 @@ namespace Dordenor.Sdk.Abstractions.Data
     public enum CheckVersionAction
     {
         /// <summary>
-        /// Starts at 1, so the default value 0 matches no member.
+        /// The app update service's answer when no update page is needed (also the default value).
         /// </summary>
+        NoDialogNeed = 0,
+
         Ok = 1,
 
         Info = 2,

@@ -10,7 +10,7 @@ namespace Dordenor.Sdk.Abstractions.Data
 		/// <summary>
 		/// A field, not a property; starts at Warning.
 		/// </summary>
-		public SentryLevelLogging SentryLevelLogging = SentryLevelLogging.Warning;
+		public SentryLevelLogging SentryLevelLogging = SentryLevelLogging.Warn;
 
 		public bool IsInServiceMode { get; set; }
 

@@ -7,6 +7,7 @@ namespace Dordenor.Sdk.Abstractions.Data
         /// </summary>
         Blocking,
         Continuable,
-        Main
+        Main,
+        Popup
     }
 }

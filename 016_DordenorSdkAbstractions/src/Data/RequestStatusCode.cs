@@ -28,6 +28,14 @@ namespace Dordenor.Sdk.Abstractions.Data
 
         JavaSocketTimeoutException = 852,
 
-        UnknownError = 999
+        UnknownError = 999,
+
+        // Statuses the response handler passes over silently.
+        ConnectionError = 807,
+        Unauthorized = 401,
+        Forbidden = 403,
+        NotFoundError = 404,
+        Conflicted = 409,
+        ServerError = 500
     }
 }

@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Data;
+using CheckVersionData = Dordenor.Sdk.Abstractions.Data.CheckVersionData;
 
 namespace VellaTix.Sdk.Abstractions.AppStart
 {

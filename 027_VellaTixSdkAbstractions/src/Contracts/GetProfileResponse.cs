@@ -7,6 +7,7 @@ using Dordenor.Video.Contracts.Messages;
 using Dordenor.Video.Epg.Messages;
 using Dordenor.Belberel.User.Contracts.Messages;
 using Dordenor.IpRestriction.Contract.Messages;
+using RegionResult = VellaTix.Sdk.Abstractions.Contracts.Messages.RegionResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts
 {

@@ -1,7 +1,7 @@
 using System;
 using Dordenor.ResourceStrings.Contracts;
-using Dordenor.Payments.Contracts;
 using Dordenor.Video.Contracts.Messages;
+using RenewalPeriod = VellaTix.Sdk.Abstractions.Contracts.Messages.RenewalPeriod;
 
 namespace VellaTix.Sdk.Abstractions.Contracts
 {

@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 using Dordenor.Belberel.Tiles.Denormalization;
-using Dordenor.Payments.Contracts;
 using Dordenor.Video.Contracts.Messages;
 using Newtonsoft.Json;
+using RenewalPeriod = VellaTix.Sdk.Abstractions.Contracts.Messages.RenewalPeriod;
+using TilePrice = VellaTix.Sdk.Abstractions.Contracts.Messages.TilePrice;
 
 namespace VellaTix.Sdk.Abstractions.DataModels
 {

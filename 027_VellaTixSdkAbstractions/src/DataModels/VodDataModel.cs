@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Models;
 using Dordenor.Belberel.Tiles.Denormalization;
+using TileSeason = VellaTix.Sdk.Abstractions.Contracts.Messages.TileSeason;
 
 namespace VellaTix.Sdk.Abstractions.DataModels
 {

@@ -1,3 +1,4 @@
+using CommonElapsedEventArgs = Dordenor.Sdk.Abstractions.Helpers.CommonElapsedEventArgs;
 namespace VellaTix.Sdk.Abstractions.Helpers
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using System.Collections.Generic;
+using PageConfigItem = VellaTix.Contracts.Configurations.PageConfigItem;
 
 namespace VellaTix.Sdk.Abstractions.Infrastructure
 {

@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Data;
 using System;
+using DateInfo = Dordenor.Sdk.Abstractions.Data.DateInfo;
 
 namespace VellaTix.Sdk.Abstractions.Infrastructure
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.EmbeddedModels;
-using Dordenor.Player.Plugins;
 using PropertyChanged;
 using Realms;
 using Realms.Weaving;

@@ -11,5 +11,11 @@ namespace VellaTix.Sdk.Abstractions.Models
         /// Declared once here so the woven setters in every subclass raise this one event.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
+            => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+
+        protected void NotifyPropertyChanged(PropertyChangedEventArgs args)
+            => PropertyChanged?.Invoke(this, args);
     }
 }

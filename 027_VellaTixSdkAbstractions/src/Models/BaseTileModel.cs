@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Dordenor.Modules.Mobile.Data;
 
 namespace VellaTix.Sdk.Abstractions.Models
@@ -205,6 +206,21 @@ namespace VellaTix.Sdk.Abstractions.Models
 					baseTileModel.NotifyPropertyChanged(Property.AdditionalData);
 				}
 			}
+		}
+
+		/// <summary>Cached event arguments, one per notifying property.</summary>
+		private static class Property
+		{
+			public static readonly PropertyChangedEventArgs Codename = new PropertyChangedEventArgs(nameof(BaseTileModel.Codename));
+			public static readonly PropertyChangedEventArgs Id = new PropertyChangedEventArgs(nameof(BaseTileModel.Id));
+			public static readonly PropertyChangedEventArgs Type = new PropertyChangedEventArgs(nameof(BaseTileModel.Type));
+			public static readonly PropertyChangedEventArgs MobileKind = new PropertyChangedEventArgs(nameof(BaseTileModel.MobileKind));
+			public static readonly PropertyChangedEventArgs OriginEntityId = new PropertyChangedEventArgs(nameof(BaseTileModel.OriginEntityId));
+			public static readonly PropertyChangedEventArgs MobileLayoutKind = new PropertyChangedEventArgs(nameof(BaseTileModel.MobileLayoutKind));
+			public static readonly PropertyChangedEventArgs TileWidth = new PropertyChangedEventArgs(nameof(BaseTileModel.TileWidth));
+			public static readonly PropertyChangedEventArgs TileHeight = new PropertyChangedEventArgs(nameof(BaseTileModel.TileHeight));
+			public static readonly PropertyChangedEventArgs ImageRole = new PropertyChangedEventArgs(nameof(BaseTileModel.ImageRole));
+			public static readonly PropertyChangedEventArgs AdditionalData = new PropertyChangedEventArgs(nameof(BaseTileModel.AdditionalData));
 		}
 	}
 }

@@ -1,6 +1,17 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using System.Threading.Tasks;
+using BelberelLocalChangePasswordArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.LocalChangePasswordArgs;
+using BelberelSetLocalPasswordArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.SetLocalPasswordArgs;
+using RequestLocalPasswordResetArgs = VellaTix.Contracts.Messages.VellaTixRequestLocalPasswordResetArgs;
+using AuthenticateArgs = VellaTix.Contracts.Messages.AuthenticateArgs;
+using RefreshAuthTokenArgs = VellaTix.Contracts.Messages.RefreshAuthTokenArgs;
+using RefreshAuthTokenResponse = VellaTix.Contracts.Messages.RefreshAuthTokenResponse;
+using RegisterArgs = VellaTix.Contracts.Messages.RegisterArgs;
+using RegisterResponse = VellaTix.Contracts.Messages.RegisterResponse;
+using RevokeUserSessionsArgs = VellaTix.Contracts.Messages.RevokeUserSessionsArgs;
+using RevokeUserSessionsResponse = VellaTix.Contracts.Messages.RevokeUserSessionsResponse;
+using VerifyUserByCurrentAuthMethodArgs = VellaTix.Contracts.Messages.VerifyUserByCurrentAuthMethodArgs;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

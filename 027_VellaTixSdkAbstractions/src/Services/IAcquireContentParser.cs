@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using System.Threading.Tasks;
+using AcquireContentResponseV2 = Dordenor.Video.Contracts.AcquireContentResponseV2;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

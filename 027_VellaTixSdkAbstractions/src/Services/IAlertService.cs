@@ -2,6 +2,7 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Helpers;
 using System;
 using System.Threading.Tasks;
+using InputAlertResult = Dordenor.Sdk.Abstractions.Data.InputAlertResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Data;
+using AppData = Dordenor.Sdk.Abstractions.Data.AppData;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,3 +1,4 @@
+using Size = Xamarin.Forms.Size;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using Data;

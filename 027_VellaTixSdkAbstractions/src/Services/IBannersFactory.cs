@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Contracts.Messages;
-using Dordenor.Video.Banners.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
+using SlotResult = VellaTix.Sdk.Abstractions.Contracts.Messages.SlotResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

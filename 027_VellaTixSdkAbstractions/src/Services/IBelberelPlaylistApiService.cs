@@ -1,3 +1,5 @@
+using AddMediaContentPlaylistArgs = Dordenor.Video.Contracts.Messages.AddMediaContentPlaylistArgs;
+using AddMediaContentPlaylistResult = Dordenor.Video.Contracts.Messages.AddMediaContentPlaylistResult;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+using MobileManagementResponse = Dordenor.Sdk.Abstractions.Data.MobileManagementResponse;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Threading.Tasks;

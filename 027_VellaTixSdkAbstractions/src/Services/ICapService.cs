@@ -1,3 +1,4 @@
+using AcquireContentResponseV2 = Dordenor.Video.Contracts.AcquireContentResponseV2;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System;

@@ -1,3 +1,4 @@
+using CheckMyIpResult = Dordenor.Sdk.Abstractions.Data.CheckMyIpResult;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+using AppConfiguration = Dordenor.Sdk.Abstractions.Data.AppConfiguration;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using Data;

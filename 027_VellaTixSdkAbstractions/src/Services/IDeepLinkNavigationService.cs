@@ -1,3 +1,4 @@
+using DeepLinkData = Dordenor.Sdk.Abstractions.Data.DeepLinkData;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Threading.Tasks;

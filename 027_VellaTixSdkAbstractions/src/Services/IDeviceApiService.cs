@@ -1,3 +1,9 @@
+using RegisterDeviceArgs = Dordenor.Video.Devices.Messages.RegisterDeviceArgs;
+using RegisterDeviceResponse = Dordenor.Video.Devices.Messages.RegisterDeviceResponse;
+using RemoveDeviceArgs = Dordenor.Video.Devices.Messages.RemoveDeviceArgs;
+using RemoveDeviceResponse = Dordenor.Video.Devices.Messages.RemoveDeviceResponse;
+using ReplaceDeviceArgs = Dordenor.Video.Devices.Messages.ReplaceDeviceArgs;
+using ReplaceDeviceResponse = Dordenor.Video.Devices.Messages.ReplaceDeviceResponse;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Threading.Tasks;

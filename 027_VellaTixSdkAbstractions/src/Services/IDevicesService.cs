@@ -1,3 +1,4 @@
+using DeviceDataModel = VellaTix.Sdk.Abstractions.DataModels.DeviceDataModel;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Collections.Generic;

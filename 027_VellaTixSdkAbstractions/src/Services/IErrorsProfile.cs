@@ -1,3 +1,4 @@
+using ErrorDefinition = Dordenor.Sdk.Abstractions.Definitions.ErrorDefinition;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using ConflictingRecording = Dordenor.Video.Pvr.Messages.ConflictingRecording;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System.Collections.Generic;

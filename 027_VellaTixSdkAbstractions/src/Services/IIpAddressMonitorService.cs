@@ -1,3 +1,4 @@
+using IpChangedData = Dordenor.Sdk.Abstractions.Data.IpChangedData;
 namespace VellaTix.Sdk.Abstractions.Services
 {
     using System;

@@ -1,5 +1,6 @@
 using System;
 using VellaTix.Sdk.Abstractions.Helpers;
+using KeyboardHeightChangedEventArgs = Dordenor.Sdk.Abstractions.Helpers.KeyboardHeightChangedEventArgs;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

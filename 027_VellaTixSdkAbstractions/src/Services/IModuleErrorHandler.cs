@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Definitions;
+using ErrorDefinition = Dordenor.Sdk.Abstractions.Definitions.ErrorDefinition;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Data;
+using ParentalControl = Dordenor.Sdk.Abstractions.Data.ParentalControl;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using AcquireContentResponseV2 = Dordenor.Video.Contracts.AcquireContentResponseV2;
+using AcquireContentV2Args = Dordenor.Video.Contracts.AcquireContentV2Args;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

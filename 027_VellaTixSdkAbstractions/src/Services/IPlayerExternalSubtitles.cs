@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using System.Collections.Generic;
+using MediaTrackResult = Dordenor.Video.Contracts.Messages.MediaTrackResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Models;
+using MediaTrackResult = Dordenor.Video.Contracts.Messages.MediaTrackResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

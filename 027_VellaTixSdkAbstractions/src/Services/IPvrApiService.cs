@@ -1,6 +1,12 @@
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using ScheduleLocalPvrRecordingArgs = Dordenor.Video.Pvr.Messages.ScheduleLocalPvrRecordingArgs;
+using ScheduleLocalPvrRecordingResponse = Dordenor.Video.Pvr.Messages.ScheduleLocalPvrRecordingResponse;
+using ScheduleRecordingArgs = Dordenor.Video.Pvr.Messages.ScheduleRecordingArgs;
+using ScheduleRecordingResponse = Dordenor.Video.Pvr.Messages.ScheduleRecordingResponse;
+using ScheduleSeriesRecordingResponse = Dordenor.Video.Pvr.Messages.ScheduleSeriesRecordingResponse;
+using ScheduleSeriesRecordingArgs = Dordenor.Video.Pvr.ScheduleSeriesRecordingArgs;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

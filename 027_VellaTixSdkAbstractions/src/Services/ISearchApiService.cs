@@ -2,6 +2,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using SearchArgs = Dordenor.Belberel.Tiles.Messages.SearchArgs;
+using SearchResponse = Dordenor.Belberel.Tiles.Messages.SearchResponse;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using SearchResponse = Dordenor.Belberel.Tiles.Messages.SearchResponse;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using MediaTrackResult = Dordenor.Video.Contracts.Messages.MediaTrackResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,4 +1,3 @@
-using Dordenor.Player.Plugins.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Definitions;
 
 namespace VellaTix.Sdk.Abstractions.Services

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using ProfilesContainer = Dordenor.Sdk.Abstractions.Data.ProfilesContainer;
+using UserInfo = Dordenor.Sdk.Abstractions.Data.UserInfo;
+using RegisterResponse = VellaTix.Contracts.Messages.RegisterResponse;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

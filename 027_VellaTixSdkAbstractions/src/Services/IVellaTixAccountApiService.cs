@@ -1,8 +1,14 @@
 using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Data;
 using System.Threading.Tasks;
 using Dordenor.Video.Contracts.Messages;
+using BelberelLocalChangePasswordArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.LocalChangePasswordArgs;
+using BelberelSetLocalPasswordArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.SetLocalPasswordArgs;
+using RequestLocalPasswordResetArgs = VellaTix.Contracts.Messages.VellaTixRequestLocalPasswordResetArgs;
+using LogoutArgs = VellaTix.Contracts.Messages.LogoutArgs;
+using LogoutResponse = VellaTix.Contracts.Messages.LogoutResponse;
+using SetLocalPasswordResult = VellaTix.Sdk.Abstractions.Contracts.Messages.SetLocalPasswordResult;
+using RequestLocalPasswordResetResult = VellaTix.Sdk.Abstractions.Contracts.Messages.RequestLocalPasswordResetResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -1,5 +1,4 @@
 using Dordenor.Video.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Data;
 using System.Threading.Tasks;
 using VellaTix.Contracts.Messages;

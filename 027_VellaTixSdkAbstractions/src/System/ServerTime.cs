@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Data;
+using DateInfo = Dordenor.Sdk.Abstractions.Data.DateInfo;
 
 namespace System
 

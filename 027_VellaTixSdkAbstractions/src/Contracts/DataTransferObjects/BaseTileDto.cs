@@ -1,5 +1,4 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
-using VellaTix.Sdk.Abstractions.Extensions;
 using Newtonsoft.Json;
 using PropertyChanged;
 using System;

@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles;
+using CatchupInfo = VellaTix.Contracts.Messages.CatchupInfo;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects
 {

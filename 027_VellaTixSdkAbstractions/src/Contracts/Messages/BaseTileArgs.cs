@@ -3,6 +3,8 @@ using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
 using System;
 using System.Diagnostics;
+using VellaTix.Sdk.Abstractions.Utils;
+using PlaylistMediaContentResult = Dordenor.Video.Contracts.Messages.PlaylistMediaContentResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using static VellaTix.Sdk.Abstractions.Contracts.Messages.FunctionalityEnablingConfig;
+using PageContentInfoResult = VellaTix.Contracts.Messages.PageContentInfoResult;
+using RecommendationTileResult = Dordenor.Belberel.Tiles.Messages.RecommendationTileResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ProgramResult = Dordenor.Video.Epg.Messages.ProgramResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

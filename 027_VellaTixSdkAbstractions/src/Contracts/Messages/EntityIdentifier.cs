@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.LiveData;
+using PlaylistMediaContentResult = Dordenor.Video.Contracts.Messages.PlaylistMediaContentResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

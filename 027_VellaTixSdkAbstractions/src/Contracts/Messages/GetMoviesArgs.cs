@@ -1,3 +1,4 @@
+using PersonRoleArgs = Dordenor.Video.Contracts.Messages.PersonRoleArgs;
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {
     /// <summary>

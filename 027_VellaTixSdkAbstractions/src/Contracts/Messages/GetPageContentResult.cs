@@ -1,3 +1,4 @@
+using PageContentResult = Dordenor.Video.Contracts.Messages.PageContentResult;
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using PageContentInfoResult = VellaTix.Contracts.Messages.PageContentInfoResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using PageContentResult = Dordenor.Video.Contracts.Messages.PageContentResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

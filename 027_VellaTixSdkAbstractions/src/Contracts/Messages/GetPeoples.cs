@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PersonExtResult = Dordenor.Video.Contracts.Messages.PersonExtResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using PersonResult = Dordenor.Video.Contracts.Messages.PersonResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

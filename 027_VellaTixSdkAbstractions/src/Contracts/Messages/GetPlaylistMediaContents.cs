@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PlaylistMediaContentResult = Dordenor.Video.Contracts.Messages.PlaylistMediaContentResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Data;
+using PlaylistMediaContentResult = Dordenor.Video.Contracts.Messages.PlaylistMediaContentResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using ProgramResult = Dordenor.Video.Epg.Messages.ProgramResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,3 +1,4 @@
+using RecommendationTileResult = Dordenor.Belberel.Tiles.Messages.RecommendationTileResult;
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {
     public class GetRecommendationTilesArgs : IUserArgs

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using RecommendationTileResult = Dordenor.Belberel.Tiles.Messages.RecommendationTileResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

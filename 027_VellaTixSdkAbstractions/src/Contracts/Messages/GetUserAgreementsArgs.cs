@@ -1,4 +1,3 @@
-using Dordenor.Modules.Mobile.Models;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using VellaTix.Sdk.Services;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

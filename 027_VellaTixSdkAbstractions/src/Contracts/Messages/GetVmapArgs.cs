@@ -1,4 +1,3 @@
-using VellaTix.Sdk.Services;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

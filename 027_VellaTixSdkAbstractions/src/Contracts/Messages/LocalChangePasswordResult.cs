@@ -1,3 +1,4 @@
+using PasswordPolicyConfig = Dordenor.Video.Contracts.PasswordPolicyConfig;
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {
     /// <summary>

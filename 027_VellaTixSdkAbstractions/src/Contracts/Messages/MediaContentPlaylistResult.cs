@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PlaylistResult = Dordenor.Video.Contracts.Messages.PlaylistResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

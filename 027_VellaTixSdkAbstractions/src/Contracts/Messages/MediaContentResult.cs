@@ -2,6 +2,8 @@ using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using static VellaTix.Sdk.Abstractions.Contracts.Messages.TranslationHelper;
+using PersonResult = Dordenor.Video.Contracts.Messages.PersonResult;
+using PlaylistResult = Dordenor.Video.Contracts.Messages.PlaylistResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

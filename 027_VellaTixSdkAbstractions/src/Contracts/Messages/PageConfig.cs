@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using PageConfigItem = VellaTix.Contracts.Configurations.PageConfigItem;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using SectionTemplate = VellaTix.Contracts.Messages.SectionTemplate;
+using PageContentResult = Dordenor.Video.Contracts.Messages.PageContentResult;
+using RecommendationTileResult = Dordenor.Belberel.Tiles.Messages.RecommendationTileResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

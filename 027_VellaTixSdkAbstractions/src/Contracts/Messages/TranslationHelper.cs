@@ -14,7 +14,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         /// Looks up the thread's UI language, e.g. "de", then the field name; falls back to
         /// originalValue when disabled, missing, or no entry exists.
         /// </summary>
-        public static string Translate(this TranslationDictionary translation, string sourceFieldName, string originalValue)
+        public static string Translate(TranslationDictionary translation, string sourceFieldName, string originalValue)
         {
             var currentThread = Thread.CurrentThread;
             var culture = currentThread.CurrentUICulture;

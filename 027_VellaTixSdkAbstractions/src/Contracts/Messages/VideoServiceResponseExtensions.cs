@@ -1,3 +1,5 @@
+using ContentUserRatingResult = Dordenor.Video.Contracts.Messages.ContentUserRatingResult;
+using RateContentResult = Dordenor.Video.Contracts.Messages.RateContentResult;
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {
     /// <summary>

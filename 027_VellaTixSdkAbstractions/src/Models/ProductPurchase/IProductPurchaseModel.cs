@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView;
+using PriceResult = Dordenor.Video.Contracts.Messages.PriceResult;
 
 namespace VellaTix.Sdk.Abstractions.Models.ProductPurchase
 {

@@ -1,6 +1,5 @@
 namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
 {
-    using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Assets;
     using VellaTix.Sdk.Abstractions.Contracts.Messages;
     using Newtonsoft.Json;
     using Realms;

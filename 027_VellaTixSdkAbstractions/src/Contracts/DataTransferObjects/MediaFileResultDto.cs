@@ -1,0 +1,14 @@
+using Realms;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects
+{
+    /// <summary>
+    /// A media file of a stored tile.
+    /// </summary>
+    [Preserve(AllMembers = true)]
+    public class MediaFileResultDto : EmbeddedObject
+    {
+        public int MediaContentMediaFileId { get; set; }
+        public string RoleCodename { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// A product of the products call.
+    /// </summary>
+    public class ProductResult
+    {
+        public string Codename { get; set; }
+        public string Type { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string ShortDescription { get; set; }
+        public string LongDescription { get; set; }
+        public Dictionary<string, string> CustomAttributes { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace VellaTix.Sdk.Abstractions.Contracts.Messages
+{
+    /// <summary>
+    /// Arguments of removing contents from a playlist.
+    /// </summary>
+    public class RemoveMediaContentPlaylistArgs
+    {
+        public string TokenValue { get; set; }
+        public string PlatformCodename { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.Data
+{
+    /// <summary>
+    /// DRM data a cast receiver needs to play an item.
+    /// </summary>
+    public class CastDrmData
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace VellaTix.Sdk.Abstractions.DataModels
+{
+    /// <summary>
+    /// Fields every programme has.
+    /// </summary>
+    public class BaseProgramDataModel
+    {
+        public string ChannelCodename { get; set; }
+        public DateTimeOffset Start { get; set; }
+        public DateTimeOffset Stop { get; set; }
+    }
+}

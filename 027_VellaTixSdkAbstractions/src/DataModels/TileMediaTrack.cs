@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.DataModels
+{
+    /// <summary>
+    /// An audio or subtitle track of a tile.
+    /// </summary>
+    public class TileMediaTrack
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace VellaTix.Sdk.Abstractions.Definitions
+{
+    /// <summary>
+    /// Safe-area insets of the window.
+    /// </summary>
+    public class WindowInsests
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Realms;
+
+namespace VellaTix.Sdk.Abstractions.EmbeddedModels
+{
+    /// <summary>
+    /// A day the TV guide can show.
+    /// </summary>
+    [Preserve(AllMembers = true)]
+    public class AvailableDayLiveData : RealmObject
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+
+namespace VellaTix.Sdk.Abstractions.Models
+{
+    /// <summary>
+    /// Chapter marks of the item played and the one selected.
+    /// </summary>
+    public class PlayerTimeMarkersModel : BaseModel
+    {
+        public IList<TileMediaFileTimeMarker> TimeMarkers { get; set; }
+        public TileMediaFileTimeMarker SelectedTimeMarker { get; set; }
+        public bool IsPreviousTimeMarkerEnabled { get; set; }
+        public bool IsNextTimeMarkerEnabled { get; set; }
+    }
+}
