@@ -5,6 +5,8 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// </summary>
     public class CategoryDataModel
     {
+        public string Codename { get; set; }
+        public string Name { get; set; }
         public string TypeCodename { get; set; }
     }
 }

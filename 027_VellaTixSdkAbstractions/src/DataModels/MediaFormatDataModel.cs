@@ -1,3 +1,4 @@
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 namespace VellaTix.Sdk.Abstractions.DataModels
 {
     /// <summary>
@@ -5,5 +6,6 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// </summary>
     public class MediaFormatDataModel
     {
+        public MediaFileFormatType Type { get; set; }
     }
 }

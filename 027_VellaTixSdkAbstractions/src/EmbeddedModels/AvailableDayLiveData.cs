@@ -1,3 +1,4 @@
+using System;
 using Realms;
 
 namespace VellaTix.Sdk.Abstractions.EmbeddedModels
@@ -8,5 +9,6 @@ namespace VellaTix.Sdk.Abstractions.EmbeddedModels
     [Preserve(AllMembers = true)]
     public class AvailableDayLiveData : RealmObject
     {
+        public DateTime DateTime { get; set; }
     }
 }

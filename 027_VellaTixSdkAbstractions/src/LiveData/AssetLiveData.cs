@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using Realms;
+using Xamarin.Forms;
 using Dordenor.Modules.Mobile.Data;
 using VellaTix.Sdk.Abstractions.Data;
 
@@ -22,6 +23,21 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public AssetType AssetType { get; set; }
         public string Title { get; set; }
         public string TitleWithSubtitle { get; set; }
+        public string EpisodeWithTitleAndSubtitle { get; set; }
+        public string TitleOfNextWithNextPrefix { get; set; }
+        public string GenreWithSeasonEpisode { get; set; }
+        public string TimeGenreSeasonEpisodeDescription { get; set; }
+        public string AssetTime { get; set; }
+        public string DateDescription { get; set; }
+        public string HourOnChannelDescription { get; set; }
+        public string AvailabilityDescription { get; set; }
+        public string PreChannelDescription { get; set; }
+        public bool IsPreChannelDescriptionVisible { get; set; }
+        public bool IsRestrictionIconVisible { get; set; }
+        public bool IsGradientVisible { get; set; }
+        public double ContinueWatchingProgressPercent { get; set; }
+        public double ChannelIconOpacity { get; set; }
+        public Thickness LogoMarginOnChannelTile { get; set; }
         public string SeriesTitle { get; set; }
         public string Description { get; set; }
         public string TinyDescription { get; set; }
@@ -32,6 +48,9 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public int? EpisodeNumber { get; set; }
         public string SeasonEpisodeShortForm { get; set; }
         public string SeriesId { get; set; }
+        public string SeriesCodename { get; set; }
+        public string NextAssetId { get; set; }
+        public int RecordingId { get; set; }
         public string NextEpisodeId { get; set; }
         public string PreviousEpisodeId { get; set; }
         public DateTimeOffset Start { get; set; }
@@ -51,6 +70,10 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public bool IsInVodsCollection { get; set; }
         public bool IsFreeAccess { get; set; }
         public bool CanPlay { get; set; }
+        public bool IsStreamAvailable { get; set; }
+        public bool IsAdultContent { get; set; }
+        public bool AutoPlay { get; set; }
+        public bool IsPinHandled { get; set; }
         public bool GuestCanPlay { get; set; }
         public bool IsPlayVisible { get; set; }
         public bool IsPlayClicked { get; set; }

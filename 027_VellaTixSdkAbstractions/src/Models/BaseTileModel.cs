@@ -7,6 +7,7 @@ namespace VellaTix.Sdk.Abstractions.Models
 	/// Tile view model whose setters notify only when the stored value changes, so assigning the
 	/// same value again raises no change notification.
 	/// </summary>
+	[PropertyChanged.DoNotNotify] // its setters already notify (they are the woven form)
 	public class BaseTileModel : BaseModel, IBaseTileModel
 	{
 		private string codename;

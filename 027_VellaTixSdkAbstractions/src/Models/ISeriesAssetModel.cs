@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Dordenor.Belberel.Tiles.Messages;
 using VellaTix.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Data;
 
 namespace VellaTix.Sdk.Abstractions.Models
 {

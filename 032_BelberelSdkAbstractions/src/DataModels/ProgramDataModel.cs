@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dordenor.Belberel.Tiles.Denormalization;
-using Dordenor.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.DataModels;
 using Dordenor.Video.Contracts.Messages;
 
 namespace Belberel.Sdk.Abstractions.DataModels

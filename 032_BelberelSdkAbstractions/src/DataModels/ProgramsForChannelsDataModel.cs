@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Dordenor.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.DataModels;
 
 namespace Belberel.Sdk.Abstractions.DataModels
 {

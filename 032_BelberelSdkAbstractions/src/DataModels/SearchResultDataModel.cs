@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Dordenor.Sdk.Abstractions.DataModels;
+using SearchGroupDataModel = VellaTix.Sdk.Abstractions.DataModels.SearchGroupDataModel;
 
 namespace Belberel.Sdk.Abstractions.DataModels
 {

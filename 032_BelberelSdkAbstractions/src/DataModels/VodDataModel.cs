@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Dordenor.Belberel.Tiles.Denormalization;
-using Dordenor.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.DataModels;
 using Dordenor.Video.Contracts.Messages;
 
 namespace Belberel.Sdk.Abstractions.DataModels
@@ -10,7 +10,7 @@ namespace Belberel.Sdk.Abstractions.DataModels
     /// On-demand title with its distributor, publication windows, products, pictures and playback
     /// media files.
     /// </summary>
-    public class VodDataModel : MediaContentDataModel
+    public class VodDataModel : MediaContentTileDataModel
     {
         public string DistributorCodename { get; set; }
         public string DistributorName { get; set; }

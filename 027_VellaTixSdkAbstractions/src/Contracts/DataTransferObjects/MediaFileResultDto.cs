@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using VellaTix.Sdk.Abstractions.DataModels;
 using Realms;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects
@@ -10,5 +12,6 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects
     {
         public int MediaContentMediaFileId { get; set; }
         public string RoleCodename { get; set; }
+        public IList<MediaFormatDataModel> Formats { get; }
     }
 }

@@ -1,3 +1,4 @@
+using VellaTix.Sdk.Abstractions.Services;
 using System.Collections.Generic;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
@@ -12,10 +13,12 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         public int Page { get; set; }
         public int Limit { get; set; }
         public IList<string> AndCategoryCodenames { get; set; }
+        public IList<string> OrCategoryCodenames { get; set; }
+        public IEnumerable<AdvancedFilterInfo> AdvancedFilters { get; set; }
         public IList<string> OrCollectionCodenames { get; set; }
         public IList<string> OrProductCodenames { get; set; }
         public bool? IsPurchased { get; set; }
-        public string ProductType { get; set; }
+        public ProductType? ProductType { get; set; }
         public IList<SortInfo> Sort { get; set; }
         public IList<string> TileTypes { get; set; }
     }

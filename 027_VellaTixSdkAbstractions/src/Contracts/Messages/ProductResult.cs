@@ -1,3 +1,4 @@
+using PriceResult = Dordenor.Video.Contracts.Messages.PriceResult;
 using System.Collections.Generic;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
@@ -13,6 +14,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         public string Description { get; set; }
         public string ShortDescription { get; set; }
         public string LongDescription { get; set; }
+        public int DurationMinutes { get; set; }
+        public List<PriceResult> Prices { get; set; }
         public Dictionary<string, string> CustomAttributes { get; set; }
     }
 }

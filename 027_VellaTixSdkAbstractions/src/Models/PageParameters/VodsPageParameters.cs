@@ -1,0 +1,50 @@
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+
+namespace VellaTix.Sdk.Abstractions.Models.PageParameters
+{
+    /// <summary>
+    /// What a VOD list page shows: a collection or category, its title and tile layout, and
+    /// whether only purchased VODs (of a product type) are listed.
+    /// </summary>
+    public class VodsPageParameters : BaseViewParameters
+    {
+        public VodsPageParameters()
+        {
+        }
+
+        public VodsPageParameters(string viewKey) : base(viewKey)
+        {
+        }
+
+        public VodsPageParameters(string viewKey, AlgorithmParameters algorithmParameters) : base(viewKey)
+        {
+            CategoryCodename = algorithmParameters?.CategoryCodename;
+            CollectionCodename = algorithmParameters?.CollectionCodename;
+        }
+
+        public string Title { get; set; }
+
+        public string CategoryCodename { get; set; }
+
+        public string CollectionCodename { get; set; }
+
+        public string LayoutKind { get; set; }
+
+        public ProductType? ProductType { get; set; }
+
+        public bool? ShowPurchasedVods { get; set; }
+
+        /// <summary>Takes over every value the given parameters set; the others stay.</summary>
+        public void MergeParameters(VodsPageParameters parameters)
+        {
+            if (parameters == null)
+                return;
+            if (!string.IsNullOrWhiteSpace(parameters.Title)) Title = parameters.Title;
+            if (!string.IsNullOrWhiteSpace(parameters.CategoryCodename)) CategoryCodename = parameters.CategoryCodename;
+            if (!string.IsNullOrWhiteSpace(parameters.CollectionCodename)) CollectionCodename = parameters.CollectionCodename;
+            if (!string.IsNullOrWhiteSpace(parameters.LayoutKind)) LayoutKind = parameters.LayoutKind;
+            ProductType = parameters.ProductType ?? ProductType;
+            ShowPurchasedVods = parameters.ShowPurchasedVods ?? ShowPurchasedVods;
+        }
+    }
+}
