@@ -4,6 +4,7 @@ using VellaTix.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
 using SlotResult = VellaTix.Sdk.Abstractions.Contracts.Messages.SlotResult;
+using VellaTixBannerResult = VellaTix.Sdk.Abstractions.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {
