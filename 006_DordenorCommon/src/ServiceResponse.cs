@@ -29,6 +29,12 @@ namespace Dordenor.Common
         [DataContract]
         public class ServiceResult
         {
+            // Server result codes the client branches on (the same numbers as VideoServiceConstants and VellaTix ErrorCodes).
+            public const int InactiveAccount = 9001;
+            public const int UnknownClient = 9006;
+            public const int LoginAlreadyExists = 9510;
+            public const int ExternalAuthenticationServiceNotAvailable = 10532;
+
             [DataMember]
             public bool Success { get; private set; }
 

@@ -23,13 +23,13 @@ namespace Com.Google.Android.Exoplayer2
             get { return _members.ManagedPeerType; }
         }
 
-        public override int PeriodCount
+        public override unsafe int PeriodCount
         {
             [Register("getPeriodCount", "()I", "GetGetPeriodCountHandler")]
             get { return _members.InstanceMethods.InvokeAbstractInt32Method("getPeriodCount.()I", this, null); }
         }
 
-        public override int WindowCount
+        public override unsafe int WindowCount
         {
             [Register("getWindowCount", "()I", "GetGetWindowCountHandler")]
             get { return _members.InstanceMethods.InvokeAbstractInt32Method("getWindowCount.()I", this, null); }

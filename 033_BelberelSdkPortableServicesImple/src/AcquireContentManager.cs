@@ -3,20 +3,18 @@ using System.Reactive.Subjects;
 using System.Reactive.Linq;
 using System.Reactive.Concurrency;
 
-using Dordenor.Sdk.Abstractions.Enums;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Extensions;
-using Dordenor.Sdk.Portable.Infrastructure;
-using Dordenor.Sdk.Portable.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
-using Dordenor.Sdk.Portable.Timers;
+using VellaTix.Sdk.Portable.TracksManagers;
+using VellaTix.Sdk.Portable.Extensions;
+using VellaTix.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Portable.Services;
+using VellaTix.Sdk.Portable.Services.Implementations;
 
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 
 using Dordenor.Video.Contracts;
 using Dordenor.ContentAccessProvider.Messages;
-using Dordenor.Sdk.Portable.Sentry.Data;
+using VellaTix.Sdk.Portable.Sentry.Data;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -91,7 +89,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
             await responseHandler.HandleAsync(response, async () =>
                 {
-                    sentryClient.AddTrail(new Dordenor.Sdk.Portable.Sentry.Data.Breadcrumb("player.ac") { Level = BreadcrumbLevel.Info });
+                    sentryClient.AddTrail(new VellaTix.Sdk.Portable.Sentry.Data.Breadcrumb("player.ac") { Level = BreadcrumbLevel.Info });
 
                     // Cleared before parsing, so a later invalid-key reply may retry again.
                     shouldRepeatRequestFromInvalidDeviceKeyError = false;
@@ -169,7 +167,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             // is not told of the error the retry is handling. The flag stays set if the nested
             // call did not clear it.
             if (StateManager.IsSleeping ||
-                (response.StatusCode != Dordenor.Sdk.Abstractions.Data.RequestStatusCode.Success && !shouldRepeatRequestFromInvalidDeviceKeyError))
+                (response.StatusCode != VellaTix.Sdk.Abstractions.Data.RequestStatusCode.Success && !shouldRepeatRequestFromInvalidDeviceKeyError))
             {
                 await httpErrorHandler.Invoke();
             }

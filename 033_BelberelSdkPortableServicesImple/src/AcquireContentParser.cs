@@ -5,15 +5,15 @@ using System.Collections.Generic;
 
 using AutoMapper;
 
-using Dordenor.Sdk.Portable.Extensions;
-using Dordenor.Sdk.Portable.Services;
+using VellaTix.Sdk.Portable.Extensions;
+using VellaTix.Sdk.Portable.Services;
 using Dordenor.Video.Contracts;
 using Dordenor.Video.Contracts.Messages;
 using VellaTix.Contracts.Messages;
 using Newtonsoft.Json.Linq;
 
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -37,7 +37,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         {
             // Already-completed await, so the parse runs synchronously on the caller's context.
             await System.Threading.Tasks.Task.FromResult(0);
-            return ParseAcquireContent(response, drmDescription.DrmSystemType, drmDescription.MediaFileFormatType);
+            // The description's enums are the SDK's copies of the contract enums (same values).
+            return ParseAcquireContent(response, (DrmSystemType)drmDescription.DrmSystemType, (MediaFileFormatType)drmDescription.MediaFileFormatType);
         }
 
         protected PlaybackData ParseAcquireContent(AcquireContentResponseV2 response, DrmSystemType drmSystemType, MediaFileFormatType mediaFileFormatType)
@@ -70,7 +71,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             // drops them even when they were parsed.
             if (isVodToLive)
                 return new PlaybackData(
-                    drmSystemType: drmSystemType,
+                    drmSystemType: (VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType)drmSystemType,
                     licenseUrl: drmLicense?.LicenseServerUrl,
                     licenseChallengeCustomData: drmLicense?.DrmChallengeCustomData,
                     isVodToLive: true,
@@ -80,7 +81,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                     currentTime: currentTime);
             
             return new PlaybackData(
-                drmSystemType: drmSystemType,
+                drmSystemType: (VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType)drmSystemType,
                 licenseUrl: drmLicense?.LicenseServerUrl,
                 licenseChallengeCustomData: drmLicense?.DrmChallengeCustomData,
                 isVodToLive: false,

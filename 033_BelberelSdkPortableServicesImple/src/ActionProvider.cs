@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

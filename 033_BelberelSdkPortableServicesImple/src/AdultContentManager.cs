@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Concurrent;
 
-using Dordenor.Sdk.Abstractions.Services;
 
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
 using Belberel.Sdk.Abstractions.Data;
 using Belberel.Sdk.Abstractions.Services;
 
@@ -29,13 +30,13 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         {
             // Parental control is read only when logged in. A logged-out user is always
             // NotLoggedIn.
-            var parentalControlState = ParentalControlState.NotLoggedIn;
+            var parentalControlState = ParentalControlState.NotLogged;
 
             if (userManager.IsLoggedIn)
             {
                 parentalControlState = parentalControlManager.ParentalControl.IsParentalControlEnabled
-                    ? ParentalControlState.ParentalControlModeOn 
-                    : ParentalControlState.ParentalControlModeOff;
+                    ? ParentalControlState.Enabled 
+                    : ParentalControlState.Disabled;
             }
 
             return new AdultContentSettings(

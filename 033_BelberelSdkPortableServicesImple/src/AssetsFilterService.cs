@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Dordenor.Sdk.Portable.Extensions;
 using Dordenor.Sdk.Portable.Sentry.Data;
-using Belberel.Sdk.Abstractions.DataModels;
-using Belberel.Sdk.Portable.Models;
-using Belberel.Sdk.Portable.Utils;
+using VellaTix.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Portable.Models;
+using VellaTix.Sdk.Portable.Utils;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

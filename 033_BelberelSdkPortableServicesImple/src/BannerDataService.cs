@@ -1,13 +1,12 @@
 using VellaTix.Contracts.Messages;
 using Dordenor.Belberel.Tiles.Contracts.Data;
 using Dordenor.Sdk.Abstractions.DataModels;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Portable.Utils;
 using Dordenor.Video.Banners.Contracts.Messages;
 using Dordenor.Video.Contracts.Messages;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Models;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Models;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

@@ -3,11 +3,10 @@ using System.Text;
 using VellaTix.Contracts.Messages;
 using Dordenor.Belberel.Tiles.Contracts.Data;
 using Dordenor.Sdk.Abstractions.DataModels;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Portable.Utils;
-using Belberel.Sdk.Abstractions.DataModels;
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Models;
+using VellaTix.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Models;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -23,7 +22,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             this.assetMetadataService = assetMetadataService;
         }
 
-        public override Belberel.Sdk.Abstractions.Models.IBannerTileModel CreateBanner(VellaTix.Contracts.Messages.VellaTixBannerResult bannerResult, Dordenor.Sdk.Abstractions.DataModels.BaseTileDataModel baseTileDataModel, string layoutKind)
+        public override VellaTix.Sdk.Abstractions.Models.IBannerTileModel CreateBanner(VellaTix.Contracts.Messages.VellaTixBannerResult bannerResult, Dordenor.Sdk.Abstractions.DataModels.BaseTileDataModel baseTileDataModel, string layoutKind)
         {
             var viewModel = CreateStandardBannerModel(bannerResult, layoutKind);
 

@@ -2,12 +2,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 {
     using VellaTix.Contracts.Messages;
     using Dordenor.Sdk.Abstractions.DataModels;
-    using Dordenor.Sdk.Abstractions.Services;
 
-    using Belberel.Sdk.Abstractions.DataModels;
-    using Belberel.Sdk.Abstractions.Models;
-    using Belberel.Sdk.Abstractions.Services;
-    using Belberel.Sdk.Portable.Models;
+    using VellaTix.Sdk.Abstractions.DataModels;
+    using VellaTix.Sdk.Abstractions.Models;
+    using VellaTix.Sdk.Abstractions.Services;
+    using VellaTix.Sdk.Portable.Models;
 
     /// <summary>
     /// Builds a standard banner and, when the tile is VOD data, adds rating, content ids and genre.

@@ -2,12 +2,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 {
     using System.Threading.Tasks;
     using VellaTix.Contracts.Messages;
-    using Dordenor.Sdk.Abstractions.Data;
-    using Dordenor.Sdk.Abstractions.Services;
+    using VellaTix.Sdk.Abstractions.Data;
     using Dordenor.Sdk.Portable.Infrastructure;
     using Dordenor.Sdk.Portable.Services.Implementations;
     using Dordenor.Video.Banners.Contracts.Messages;
-    using Belberel.Sdk.Abstractions.Services;
+    using VellaTix.Sdk.Abstractions.Services;
     using Newtonsoft.Json;
 
     /// <summary>

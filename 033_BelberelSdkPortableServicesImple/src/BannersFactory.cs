@@ -8,17 +8,15 @@ namespace Belberel.Sdk.Portable.Services.Implementations
     using Autofac.Features.Indexed;
 
     using VellaTix.Contracts.Messages;
-    using Dordenor.Sdk.Abstractions.Data;
-    using Dordenor.Sdk.Abstractions.Services;
     using Dordenor.Sdk.Abstractions.Tiles;
     using Dordenor.Sdk.Portable.Utils;
     using Dordenor.Video.Banners.Contracts.Messages;
 
-    using Belberel.Sdk.Abstractions.Data;
-    using Belberel.Sdk.Abstractions.Models;
-    using Belberel.Sdk.Abstractions.Services;
-    using Belberel.Sdk.Portable.Extensions;
-    using Belberel.Sdk.Portable.Infrastructure;
+    using VellaTix.Sdk.Abstractions.Data;
+    using VellaTix.Sdk.Abstractions.Models;
+    using VellaTix.Sdk.Abstractions.Services;
+    using VellaTix.Sdk.Portable.Extensions;
+    using VellaTix.Sdk.Portable.Infrastructure;
 
     /// <summary>
     /// Builds banner tile models from banner results: picks a data service per tile type, then

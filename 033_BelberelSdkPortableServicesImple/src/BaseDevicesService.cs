@@ -5,15 +5,17 @@ namespace Belberel.Sdk.Portable.Services.Implementations
     using System.Linq;
     using System.Threading.Tasks;
 
-    using Dordenor.Sdk.Abstractions.Data;
-    using Dordenor.Sdk.Abstractions.Services;
+    using Autofac;
+    using VellaTix.Sdk.Abstractions.Data;
     using Dordenor.Video.Devices.Messages;
+    using DeviceFlags = VellaTix.Sdk.Abstractions.Contracts.Messages.DeviceFlags;
+    using GetDevicesArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.GetDevicesArgs;
 
     using Plugin.Connectivity;
     using Plugin.Connectivity.Abstractions;
     using Plugin.Settings;
     using Plugin.Settings.Abstractions;
-    using Belberel.Sdk.Abstractions.Services;
+    using VellaTix.Sdk.Abstractions.Services;
 
     /// <summary>
     /// Shared device management: keeps a persisted device key, a cached device count and the limits
@@ -23,7 +25,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
     {
         protected readonly IAlertService alertService;
 
-        protected readonly Belberel.Sdk.Abstractions.Services.IDeviceApiService deviceApiService;
+        protected readonly VellaTix.Sdk.Abstractions.Services.IDeviceApiService deviceApiService;
 
         protected readonly IExtendedDeviceInfo deviceInfo;
 
@@ -35,9 +37,17 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
         protected readonly IOneSignalService oneSignalService;
 
+        protected readonly IUserManager userManager;
+
+        protected readonly IDayFormatService dayFormatService;
+
         protected abstract Task ClosePlayerAsync();
 
-        protected abstract GeneralDeviceType DeviceType { get; }
+        /// <summary>
+        /// Tablet or smartphone, from the device idiom.
+        /// </summary>
+        protected virtual GeneralDeviceType DeviceType =>
+            this.deviceInfo.Idiom == Xamarin.Essentials.DeviceIdiom.Tablet ? GeneralDeviceType.Tablet : GeneralDeviceType.Smartphone;
 
         protected abstract Task HandleApiErrorResponseAsync<T>(ApiResponseWrapper<T> response)
             where T : Dordenor.Common.ServiceResponse;
@@ -46,20 +56,23 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
         public BaseDevicesService(
             IAlertService alertService,
-            Belberel.Sdk.Abstractions.Services.IDeviceApiService deviceApiService,
+            VellaTix.Sdk.Abstractions.Services.IDeviceApiService deviceApiService,
             IExtendedDeviceInfo deviceInfo,
             IResponseHandler responseHandler,
-            ISettingsManager settingsManager,
+            IUserManager userManager,
             IStringsService stringsService,
-            IOneSignalService oneSignalService)
+            ILifetimeScope scope,
+            IDayFormatService dayFormatService)
         {
             this.alertService = alertService;
             this.deviceApiService = deviceApiService;
             this.deviceInfo = deviceInfo;
             this.responseHandler = responseHandler;
-            this.settingsManager = settingsManager;
+            this.userManager = userManager;
+            this.settingsManager = scope.Resolve<ISettingsManager>();
             this.stringsService = stringsService;
-            this.oneSignalService = oneSignalService;
+            this.oneSignalService = scope.Resolve<IOneSignalService>();
+            this.dayFormatService = dayFormatService;
 
             // Runs in the base constructor, so the limits are loaded before derived constructors
             // run.
@@ -98,14 +111,14 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
         public int MaxNewDevicesInTimeWindowSeconds { get; set; }
 
-        public async Task<IEnumerable<Belberel.Sdk.Abstractions.Models.DeviceDataModel>> GetDevicesAsync()
+        public async Task<IEnumerable<VellaTix.Sdk.Abstractions.DataModels.DeviceDataModel>> GetDevicesAsync()
         {
-            var devicesList = new List<Belberel.Sdk.Abstractions.Models.DeviceDataModel>();
+            var devicesList = new List<VellaTix.Sdk.Abstractions.DataModels.DeviceDataModel>();
 
             var args = new GetDevicesArgs();
             // DevicesCount is reset from this list on every call, including to zero when the
             // handler does not run the success callback.
-            args.DeviceFlags = DeviceFlags.IncludeFlag3;
+            args.DeviceFlags = DeviceFlags.DeviceType;
             var response =
                 await this.deviceApiService.GetDevicesAsync(args);
 
@@ -115,7 +128,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                     {
                         foreach (var deviceResult in response.ApiResponse.Devices)
                         {
-                            devicesList.Add(new Belberel.Sdk.Abstractions.Models.DeviceDataModel
+                            devicesList.Add(new VellaTix.Sdk.Abstractions.DataModels.DeviceDataModel
                             {
                                 Id = deviceResult.Id,
                                 ExternalId = deviceResult.ExternalId,
@@ -181,6 +194,19 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             this.MaxNewDevicesInTimeWindowSeconds = this.settingsManager.GetSetting("Video.Devices.General.MaxNewDevicesInTimeWindowSeconds",3600);
         }
 
+        /// <summary>
+        /// Tells the user how many new devices may be added in the time window.
+        /// </summary>
+        protected async Task ShowAlertOnDevicesInTimeWindowCountExceededAsync()
+        {
+            await this.alertService.DisplayAlertAsync(
+                this.stringsService.Format("sdk.toManyDevices"),
+                this.stringsService.Format(
+                    "sdk.registrationDevicesTimeLimit",
+                    new { maxNewDevicesCount = this.MaxNewDevicesInTimeWindowCount, hours = this.MaxNewDevicesInTimeWindowSeconds / 3600 }),
+                this.stringsService.Format("sdk.ok"));
+        }
+
         public async Task<bool> RegisterDeviceAsync()
         {
             // Refreshes DevicesCount first so the increment below starts from the server count.
@@ -196,7 +222,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 IsJailbreakOrRooted = this.deviceInfo.IsRooted,
                 Model = this.deviceInfo.Model,
                 OperatingSystem = this.deviceInfo.Platform.ToString(),
-                VersionOs = this.deviceInfo.Version,
+                VersionOs = this.deviceInfo.Version?.ToString(),
                 PushToken = this.oneSignalService.UserId
             };
 
@@ -271,7 +297,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 IsJailbreakOrRooted = this.deviceInfo.IsRooted,
                 Model = this.deviceInfo.Model,
                 OperatingSystem = this.deviceInfo.Platform.ToString(),
-                VersionOs = this.deviceInfo.Version,
+                VersionOs = this.deviceInfo.Version?.ToString(),
             };
 
             var response =
@@ -299,19 +325,19 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 var connectionTypes = CrossConnectivity.Current.ConnectionTypes;
 
                 // default is offline
-                var connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.TypeNoneOrUnknown;
+                var connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.Unknown;
 
                 // WiFi wins over cellular when both are reported; anything else maps to none or
                 // unknown.
                 if (connectionTypes.Any(c => c == Plugin.Connectivity.Abstractions.ConnectionType.WiFi))
                 {
                     // user connected via wifi
-                    connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.TypeWifi;
+                    connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.Wifi;
                 }
                 else if (connectionTypes.Any(c => c == Plugin.Connectivity.Abstractions.ConnectionType.Cellular))
                 {
                     // user connected via cellular network
-                    connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.TypeMobile;
+                    connectionTypeValue = Dordenor.Video.Devices.Messages.ConnectionType.Cellular3G;
                 }
 
                 return connectionTypeValue;

@@ -6,15 +6,14 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Dordenor.Sdk.Abstractions.DataModels;
 using Dordenor.Sdk.Abstractions.Models;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Video.Contracts.Messages;
 using Dordenor.Video.Pvr.Messages;
 using Belberel.Sdk.Abstractions.Controllers;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.DataModels;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Models.RestrictedContent;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Models.RestrictedContent;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

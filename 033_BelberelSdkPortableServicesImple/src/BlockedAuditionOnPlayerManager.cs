@@ -1,8 +1,8 @@
 using System;
-using Dordenor.Sdk.Portable.Extensions;
-using Dordenor.Sdk.Portable.Sentry.Data;
+using VellaTix.Sdk.Portable.Extensions;
+using VellaTix.Sdk.Portable.Sentry.Data;
 using Belberel.Sdk.Abstractions.Controllers;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

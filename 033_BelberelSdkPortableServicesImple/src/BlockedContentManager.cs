@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Dordenor.Common;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Video.Contracts.Messages;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

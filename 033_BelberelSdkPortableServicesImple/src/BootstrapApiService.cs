@@ -1,15 +1,14 @@
 using System;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
+using Autofac;
 using Dordenor.Common;
-using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
-using Dordenor.Video.Devices.Messages;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Services;
-using Plugin.DeviceInfo.Abstractions;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using Xamarin.Essentials;
+using MobileManagementResponse = Dordenor.Sdk.Abstractions.Data.MobileManagementResponse;
 using Plugin.Settings;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
@@ -28,8 +27,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
 		private readonly string serviceCodename = "VellaTixBootstrap";
 
-		public BootstrapApiService(IHttpClientService httpClientService, Dordenor.Sdk.Abstractions.Data.AppSettings appSettings, IConnectionStateManager connectionStateManager, IDevicePlatform devicePlatform, IExtendedDeviceInfo deviceInfo)
-			: base(httpClientService, appSettings)
+		public BootstrapApiService(ILifetimeScope scope, AppSettings appSettings, IConnectionStateManager connectionStateManager, IDevicePlatform devicePlatform, IExtendedDeviceInfo deviceInfo)
+			: base(appSettings, scope)
 		{
 			this.connectionStateManager = connectionStateManager;
 			this.devicePlatform = devicePlatform;
@@ -46,6 +45,14 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			return await BootstrapInternalAsync<MobileManagementResponse>();
 		}
 
+		public async Task<ApiResponseWrapper<GetServerTimeResponse>> GetServerTimeAsync()
+		{
+			return await httpClientService.DoGetAsync<object, GetServerTimeResponse>(new ApiRequestData<object>
+			{
+				TargetUrl = serviceCodename + "/GetServerTime"
+			});
+		}
+
 		private async Task<ApiResponseWrapper<TServiceResponse>> BootstrapInternalAsync<TServiceResponse>() where TServiceResponse : ServiceResponse
 		{
 			BootstrapArgs args = new BootstrapArgs
@@ -54,7 +61,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 				GeneralDeviceType = MapDeviceType(deviceInfo.Idiom),
 				IsJailbreakOrRooted = deviceInfo.IsRooted,
 				OperatingSystem = deviceInfo.Platform.ToString(),
-				VersionOs = deviceInfo.Version,
+				VersionOs = deviceInfo.Version?.ToString(),
 				Model = deviceInfo.Model,
 				AppVersion = appSettings.AppVersion
 			};
@@ -67,8 +74,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			}
 			await connectionStateManager.CheckInternetConnectionAsync();
 			// StartWith feeds the current state first, so an already connected device continues at
-			// once; otherwise it waits until connectivity reports true.
-			await connectionStateManager.WhenConnectivityChanged.StartWith(connectionStateManager.IsConnectedToInternet).FirstOrDefaultAsync((bool a) => a);
+			// once; otherwise it waits until connectivity reaches the desired access.
+			await connectionStateManager.WhenConnectivityChanged.StartWith(Connectivity.NetworkAccess).FirstOrDefaultAsync(a => a >= connectionStateManager.DesiredNetworkAccess);
 			return await httpClientService.DoGetAsync<BootstrapArgs, TServiceResponse>(new ApiRequestData<BootstrapArgs>
 			{
 				ApiRequestArgs = args,
@@ -77,20 +84,17 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		}
 
 		/// <summary>
-		/// Idioms other than watch, tablet and phone are sent as Unknown.
+		/// Idioms other than tablet and phone are sent as Unknown (the device types have no watch).
 		/// </summary>
-		private GeneralDeviceType MapDeviceType(Idiom idiom)
+		private GeneralDeviceType MapDeviceType(DeviceIdiom idiom)
 		{
 			GeneralDeviceType result = GeneralDeviceType.Unknown;
-			switch (idiom)
+			switch (idiom.ToString())
 			{
-			case Idiom.Watch:
-				result = GeneralDeviceType.Watch;
-				break;
-			case Idiom.Tablet:
+			case "Tablet":
 				result = GeneralDeviceType.Tablet;
 				break;
-			case Idiom.Phone:
+			case "Phone":
 				result = GeneralDeviceType.Smartphone;
 				break;
 			}

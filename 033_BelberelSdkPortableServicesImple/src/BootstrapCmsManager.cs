@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Belberel.Sdk.Abstractions.Models;
 using Belberel.Sdk.Abstractions.Services;
-using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

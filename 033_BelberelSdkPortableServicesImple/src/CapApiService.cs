@@ -1,10 +1,9 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Belberel.Sdk.Abstractions.Services;
-using Dordenor.ContentAccessProvider.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Data;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -13,6 +12,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         private readonly IHttpClientService httpClientService;
 
         private string capTargetUrl = string.Empty;
+
+        private string capApiVersion = string.Empty;
 
         public CapApiService(IHttpClientService httpClientService)
         {
@@ -27,7 +28,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 var match = Regex.Match(value, regex);
 
                 this.capTargetUrl = match.Groups[3].Value;
-                httpClientService.SetApiBaseUrl(match.Groups[1].Value, match.Groups[2].Value);
+                this.capApiVersion = match.Groups[2].Value;
+                httpClientService.SetApiBaseUrl(match.Groups[1].Value);
             }
         }
 
@@ -44,6 +46,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             var requestData = new ApiRequestData<PingArgs>
             {
                 ApiRequestArgs = args,
+                ApiVersion = capApiVersion,
                 TargetUrl = capTargetUrl
             };
 

@@ -3,14 +3,15 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
+using VellaTix.Sdk.Abstractions.Data;
 using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Services;
-using Dordenor.ContentAccessProvider.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using Dordenor.Video.Contracts;
 using Plugin.Connectivity;
 using Timer = System.Timers.Timer;
+using Utils = VellaTix.Sdk.Portable.Utils;
+using CAPSessionInfo = Dordenor.ContentAccessProvider.Messages.CAPSessionInfo;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -255,7 +256,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
             await semaphoreSlim.WaitAsync();
 
-            CurrentEventType = EventType.Start;
+            CurrentEventType = EventType.Play;
             StartTimeElapsedTimer();
             StartOrRestartPingTimer();
             await CapPingAsync(1);
@@ -435,9 +436,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             {
                 if (tryNumber < capSessionInfo.CAPRetryCount && args.Status != EventType.Stop)
                 {
-                    if (response.StatusCode == (System.Net.HttpStatusCode)802 ||
-                        response.StatusCode == (System.Net.HttpStatusCode)800 ||
-                        response.StatusCode == (System.Net.HttpStatusCode)801)
+                    if (response.StatusCode == (RequestStatusCode)802 ||
+                        response.StatusCode == (RequestStatusCode)800 ||
+                        response.StatusCode == (RequestStatusCode)801)
                     {
                         Task.Run(async () => {
                             await Task.Delay(capSessionInfo.CAPRetrySeconds * 1000);

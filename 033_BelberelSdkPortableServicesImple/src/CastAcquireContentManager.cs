@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Sentry.Data;
-using Dordenor.Sdk.Portable.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Sentry.Data;
+using VellaTix.Sdk.Portable.Services;
 using Dordenor.Video.Contracts;
 using Dordenor.Common;
 using Dordenor.Video.Contracts.Messages;
@@ -84,7 +82,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         {
             var cd = new CastDrmData();
 
-            var widevine = response.DrmInfo?.FirstOrDefault(d => d.DrmSystem == DrmSystemType.WIDEVINE);
+            var widevine = response.DrmInfo?.FirstOrDefault(d => d.DrmSystem == DrmSystemType.Widevine);
 
             if (widevine != null)
             {
@@ -92,7 +90,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 cd.WidevineCustomData = widevine.DrmChallengeCustomData;
             }
 
-            var mpegDash = response.MediaFiles[0]?.Formats?.FirstOrDefault(mp => mp.Type == MediaFileFormatType.DASH);
+            var mpegDash = response.MediaFiles[0]?.Formats?.FirstOrDefault(mp => mp.Type == MediaFileFormatType.MpegDash);
 
             if (mpegDash != null)
             {

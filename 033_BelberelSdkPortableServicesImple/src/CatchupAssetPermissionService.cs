@@ -1,6 +1,6 @@
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

@@ -3,9 +3,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 	using System;
 	using System.Linq;
 
-	using Abstractions.Data;
+	using VellaTix.Sdk.Abstractions.Data;
 	using Abstractions.Models;
-	using Abstractions.Services;
+	using VellaTix.Sdk.Abstractions.Services;
 	using Dordenor.Video.Contracts.Messages;
 
 	/// <summary>

@@ -1,8 +1,7 @@
 using Dordenor.Belberel.Tiles.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Portable.Services.Implementations;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 using System.Threading.Tasks;
 
 namespace Belberel.Sdk.Portable.Services.Implementations

@@ -1,12 +1,12 @@
 using Autofac;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Sdk.Abstractions.DataModels;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Portable.Extensions;
 using Dordenor.Sdk.Portable.Services.Implementations;
 using Belberel.Sdk.Abstractions.DataModels;
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Data;
+using VellaTix.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,12 @@
-using Belberel.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Data;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Data;
 using System;
 using System.Linq;
 using VellaTix.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.LiveData;
+using DisabledPlayerFeatures = VellaTix.Sdk.Abstractions.Contracts.Messages.DisabledPlayerFeatures;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
@@ -21,6 +21,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         private readonly IChromecastService chromecastService;
         private readonly ITrackersManager trackersManager;
         private PlayerModel playerModel = new PlayerModel();
+        private DisabledPlayerFeatures disabledPlayerFeatures = DisabledPlayerFeatures.None;
 
         public TimeshiftManager(
             IConfigurationContainer<BelberelSdkConfiguration> playerConfigurationContainer,
@@ -55,6 +56,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             // This setting is in minutes. StartOver multiplies it by 60 for VOD, so the default of
             // 5 gives a start at 300 seconds.
             StartTimeMinutesMargin = settingsManager.GetSetting<int>("Video.Pvr.General.StartTimeMinutesMargin", 5);
+            StopTimeMinutesMargin = settingsManager.GetSetting<int>("Video.Pvr.General.StopTimeMinutesMargin", 5);
         }
 
         #region ITimeshiftManager implementation
@@ -65,6 +67,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         public int BackwardScrollSeconds { get; private set; }
         public int ForwardScrollSeconds { get; private set; }
         public int StartTimeMinutesMargin { get; private set; }
+        public int StopTimeMinutesMargin { get; private set; }
 
         /// <summary>
         /// True when playback sits further behind the live edge than the allowed timeshift plus the
@@ -175,17 +178,26 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                     // For live, the full duration as timeshift progress means the live edge.
                     // SetTimeshiftedProgress clamps it to the duration minus the presentation
                     // delay.
-                    SetTimeshiftedProgress(playerModel.TimeModel.Duration.Value.TotalSeconds);
+                    SetTimeshiftedProgress(playerModel.TimeModel.Duration.TotalSeconds);
                 }
             }
         }
-        public void SeekToTime(double seekSeconds)
+        /// <summary>
+        /// A forward seek is refused (the current progress is returned) while the channel disables
+        /// seeking forward, unless forceSeek is set.
+        /// </summary>
+        public double SeekToTime(double seekSeconds, bool forceSeek = false)
         {
+            if (!forceSeek && IsSeekingForwardDisabled() && seekSeconds > playerModel.TimeModel.Progress)
+            {
+                return playerModel.TimeModel.Progress;
+            }
+
             if (playerModel.VideoType == VideoType.Live && playerModel.TimeshiftModel.IsTimeshiftEnabled)
             {
                 SetTimeshiftedProgress(seekSeconds);
                 UpdateTimeshiftFlag();
-                return;
+                return seekSeconds;
             }
             if (playerModel.VideoType != VideoType.Live)
             {
@@ -193,14 +205,56 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 {
                     // A seek at or past the end lands one second before it, so playback does not
                     // run straight to the end.
-                    if (seekSeconds >= playerModel.TimeModel.Duration.Value.TotalSeconds)
+                    if (seekSeconds >= playerModel.TimeModel.Duration.TotalSeconds)
                     {
-                        playerLogic.SetProgress((int)playerModel.TimeModel.Duration.Value.TotalSeconds - 1);
-                        return;
+                        playerLogic.SetProgress((int)playerModel.TimeModel.Duration.TotalSeconds - 1);
+                        return playerModel.TimeModel.Duration.TotalSeconds - 1;
                     }
                 }
                 playerLogic.SetProgress((int)seekSeconds);
             }
+
+            return seekSeconds;
+        }
+
+        /// <summary>
+        /// Reads the player features the user's channel disables and clears the matching seek flags.
+        /// </summary>
+        public void InitializeSeekingFlags()
+        {
+            disabledPlayerFeatures = userManager.UserProfile?.AvailableChannels?
+                .FirstOrDefault(s => s.Id == playerModel.AssetDetails?.ChannelLiveData?.Id)?.DisabledPlayerFeatures ?? DisabledPlayerFeatures.None;
+
+            if (disabledPlayerFeatures.HasFlag(DisabledPlayerFeatures.SeekingForwardDisabled))
+            {
+                playerModel.TimeshiftModel.CanSeekForward = false;
+            }
+
+            if (disabledPlayerFeatures.HasFlag(DisabledPlayerFeatures.SeekingBackwardDisabled))
+            {
+                playerModel.TimeshiftModel.CanSeekBackward = false;
+            }
+        }
+
+        public bool IsSeekingForwardDisabled()
+        {
+            return disabledPlayerFeatures.HasFlag(DisabledPlayerFeatures.SeekingForwardDisabled);
+        }
+
+        /// <summary>
+        /// While casting a live channel with timeshift, the cast session's offset tells whether
+        /// playback is behind live, and so whether seeking forward makes sense.
+        /// </summary>
+        public void UpdateChromecastTimeshift()
+        {
+            if (playerModel.VideoType != VideoType.Live || !playerModel.TimeshiftModel.IsTimeshiftEnabled)
+            {
+                return;
+            }
+
+            playerModel.TimeshiftModel.IsInTimeShiftMode = GetTimeShiftOffsetSeconds() > 0;
+            playerModel.TimeshiftModel.CanSeekForward = playerModel.TimeshiftModel.IsInTimeShiftMode && !IsSeekingForwardDisabled();
+            UpdateTimeshiftFlag();
         }
 
         /// <summary>
@@ -234,8 +288,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 // so calling setup twice on the same model shifts the start back twice.
                 this.playerModel.TimeModel.StartTimeValue = this.playerModel.TimeModel.StartTimeValue.Value.AddSeconds(-StartTimeTimeshiftSecondsMargin);
                 this.playerModel.TimeModel.Duration =
-                    this.playerModel.TimeModel.EndTimeValue -
-                    this.playerModel.TimeModel.StartTimeValue;
+                    (this.playerModel.TimeModel.EndTimeValue -
+                    this.playerModel.TimeModel.StartTimeValue).GetValueOrDefault();
 
                 if (allowSeekOnStartup && this.playerModel.TimeshiftModel.IsInTimeShiftMode)
                 {
@@ -245,8 +299,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             else
             {
                 this.playerModel.TimeModel.Duration =
-                    this.playerModel.TimeModel.EndTimeValue -
-                    this.playerModel.TimeModel.StartTimeValue;
+                    (this.playerModel.TimeModel.EndTimeValue -
+                    this.playerModel.TimeModel.StartTimeValue).GetValueOrDefault();
             }
         }
 
@@ -263,8 +317,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 case VideoType.Vod:
                     startOverTime = StartTimeMinutesMargin * 60;
                     break;
-                case VideoType.PvrPreview:
-                case VideoType.OnlineAsset:
+                case VideoType.Catchup:
+                case VideoType.AdditionalContent:
                     startOverTime = 0;
                     break;
                 default:
@@ -294,26 +348,30 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             return (int)playerLogic.GetDuration() - progress;
         }
 
-        private bool GetIsTimeshiftEnabled(IPlayAssetModel playAssetModel)
+        /// <summary>
+        /// The stored tile carries no timeshift flag or window of its own; the user's channel
+        /// entry and the configuration decide.
+        /// </summary>
+        private bool GetIsTimeshiftEnabled(AssetLiveData playAssetModel)
         {
-            var timeshiftEnabled = playAssetModel.IsTimeshiftEnabled;
+            var timeshiftEnabled = true;
             // A null channel list counts as enabled. A list without a matching enabled entry
             // disables timeshift.
             var channelTimeshiftEnabled = userManager.UserProfile.AvailableChannels?.Any(s =>
-                s.Id == playAssetModel.ChannelId && s.TimeshiftEnabled) ?? true;
+                s.Id == playAssetModel.ChannelLiveData?.Id && s.TimeshiftEnabled) ?? true;
 
             return timeshiftEnabled &&
                    channelTimeshiftEnabled &&
                    playerConfigurationContainer.Configuration.IsTimeshiftEnabled;
         }
 
-        private int? GetAllowedTimeshiftSeconds(IPlayAssetModel assetModel)
+        private int? GetAllowedTimeshiftSeconds(AssetLiveData assetModel)
         {
             var channelTimeshiftSeconds = userManager.UserProfile.AvailableChannels?
-                .FirstOrDefault(s => s.Id == assetModel.ChannelId)
+                .FirstOrDefault(s => s.Id == assetModel.ChannelLiveData?.Id)
                 ?.TimeshiftSeconds;
 
-            var assetTimeshiftSeconds = assetModel.TimeshiftSeconds;
+            int? assetTimeshiftSeconds = null;
 
             int? allowedTimeshift;
 

@@ -1,6 +1,6 @@
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Infrastructure;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.Services;
 using System;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
@@ -11,9 +11,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
     /// </summary>
     public class TouchManager : ITouchManager
     {
-        public event EventHandler<TouchEventArgs> OnTochesBegan;
-        public event EventHandler<TouchEventArgs> OnTochesMoved;
-        public event EventHandler<TouchEventArgs> OnTochesEnded;
+        public event EventHandler<TouchEventArgs> OnTouchesBegan;
+        public event EventHandler<TouchEventArgs> OnTouchesMoved;
+        public event EventHandler<TouchEventArgs> OnTouchesEnded;
 
         /// <summary>
         /// The pixel threshold for a swipe. It is also the bound that a tap must stay strictly
@@ -32,7 +32,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             // A new touch clears an earlier cancel, so a cancel lasts only until the next
             // TouchesBegan.
             canceled = false;
-            OnTochesBegan?.Invoke(this, new TouchEventArgs()
+            OnTouchesBegan?.Invoke(this, new TouchEventArgs()
             {
                 DownPoint = this.downPoint
             });
@@ -46,7 +46,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             }
             horizontalDeviation = movePoint.X - downPoint.X;
             verticalDeviation = movePoint.Y - downPoint.Y;
-            OnTochesMoved?.Invoke(this, new TouchEventArgs()
+            OnTouchesMoved?.Invoke(this, new TouchEventArgs()
             {
                 DownPoint = downPoint,
                 HorizontalDeviation = horizontalDeviation,
@@ -77,7 +77,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 e.Direction = PlayerTouchType.Click;
                 e.Line = PlayerTouchType.Click;
             }
-            OnTochesEnded?.Invoke(this, e);
+            OnTouchesEnded?.Invoke(this, e);
         }
 
         public PlayerTouchType GetTouchDirection(double horizontalDeviation, double verticalDeviation)
@@ -108,12 +108,12 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             if (touchDirection == PlayerTouchType.SwipeLeft ||
                 touchDirection == PlayerTouchType.SwipeRight)
             {
-                touchLine = PlayerTouchType.Horizontal;
+                touchLine = PlayerTouchType.SwipeHorizontal;
             }
             else if (touchDirection == PlayerTouchType.SwipeUp ||
                      touchDirection == PlayerTouchType.SwipeDown)
             {
-                touchLine = PlayerTouchType.Vertical;
+                touchLine = PlayerTouchType.SwipeVertical;
             }
             return touchLine;
         }

@@ -1,12 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using Autofac.Features.Indexed;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Abstractions.Tiles;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Definitions;
 using Dordenor.Video.Contracts;
 using Dordenor.Player.Plugins.Abstractions.Services;
 using Dordenor.Player.Plugins.Abstractions.Data;
-using Belberel.Sdk.Portable.Extensions;
+using AnalyticsClientConfig = Dordenor.Video.Contracts.AnalyticsClientConfig;
+using NuragoConfig = Dordenor.Video.Contracts.NuragoConfig;
+using YouboraConfig = Dordenor.Video.Contracts.YouboraConfig;
+using VellaTix.Sdk.Portable.Extensions;
 using Plugin.DeviceInfo;
 using Plugin.DeviceInfo.Abstractions;
 
@@ -16,11 +19,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 	/// Fans each player event out to every resolved tracker and builds the tracker configurations
 	/// passed to them on initialization.
 	/// </summary>
-	public class TrackersManager : Belberel.Sdk.Abstractions.Services.ITrackersManager
+	public class TrackersManager : VellaTix.Sdk.Abstractions.Services.ITrackersManager
 	{
 		private readonly IDevicePlatform devicePlatform;
 		private readonly IUserManager userManager;
-		private readonly Belberel.Sdk.Abstractions.Services.IDevicesService devicesService;
+		private readonly VellaTix.Sdk.Abstractions.Services.IDevicesService devicesService;
 		private readonly AnalyticsClientConfig analyticsClientConfig;
 		private readonly string youboraAccountName;
 		private readonly List<ITrackingService> trackersList;
@@ -34,7 +37,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			IUserManager userManager,
 			IIndex<TrackerType, ITrackingService> trackingServices,
 			IDevicePlatform devicePlatform,
-			Belberel.Sdk.Abstractions.Services.IDevicesService devicesService)
+			VellaTix.Sdk.Abstractions.Services.IDevicesService devicesService)
 		{
 			this.devicePlatform = devicePlatform;
 			this.userManager = userManager;
@@ -47,7 +50,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
 			// The tracker set is fixed at construction; every event below goes to all of them in
 			// this list's order.
-			this.trackersList = trackingServices.ToList();
+			this.trackersList = trackingServices.ToDictionary().Values.ToList();
 		}
 
 		public object Player
@@ -55,9 +58,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			set => this.trackersList.ForEach(x => x.Player = value);
 		}
 
-		public void HandlePlayerInitialized()
+		public void HandlePlayerInitialized(object trackSelector = null)
 		{
-			this.trackersList.ForEach(x => x.HandlePlayerInitialized());
+			this.trackersList.ForEach(x => x.HandlePlayerInitialized(trackSelector));
 		}
 
 		public void HandlePlayerReleased()
@@ -115,6 +118,16 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		public void SetMetadata(TrackingMetadata trackingMetadata)
 		{
 			this.trackersList.ForEach(x => x.SetMetadata(trackingMetadata));
+		}
+
+		public void SetSubtitles(bool isSubtitlesOn)
+		{
+			this.trackersList.ForEach(x => x.SetSubtitles(isSubtitlesOn));
+		}
+
+		public void SetRendition(string rendition)
+		{
+			this.trackersList.ForEach(x => x.SetRendition(rendition));
 		}
 
 		/// <summary>

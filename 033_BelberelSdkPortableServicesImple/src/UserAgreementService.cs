@@ -1,15 +1,14 @@
-using Dordenor.Sdk.Abstractions.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
-using Belberel.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Data;
 using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
 using Dordenor.Video.Agreements.Messages;
 using Dordenor.Video.Agreements;
-using Dordenor.Sdk.Abstractions.Data;
 using VellaTix.Contracts.Messages;
 
 namespace Belberel.Sdk.Portable.Services.Implementations

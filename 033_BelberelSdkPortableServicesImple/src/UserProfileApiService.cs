@@ -1,9 +1,8 @@
 using System.Threading.Tasks;
 using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Portable.Services.Implementations;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

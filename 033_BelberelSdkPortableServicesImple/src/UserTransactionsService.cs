@@ -2,10 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 using Dordenor.Video.Contracts.Messages;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {

@@ -1,5 +1,4 @@
-using Dordenor.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Services;
 using System;
 
 namespace Belberel.Sdk.Portable.Services.Implementations

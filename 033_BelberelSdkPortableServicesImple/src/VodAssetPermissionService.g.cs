@@ -1,8 +1,7 @@
 using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,7 @@
-using Belberel.Sdk.Abstractions.Controllers;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Controllers;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
 
 using System.Threading.Tasks;
 

@@ -1,13 +1,11 @@
-using Dordenor.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Abstractions.Models;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Abstractions.Tiles;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Belberel.Vod.Tiles.Messages;
 using Dordenor.Video.Contracts.Messages;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Models;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
 
 using Newtonsoft.Json;
 

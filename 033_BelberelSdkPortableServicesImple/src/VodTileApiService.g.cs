@@ -1,8 +1,8 @@
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Portable.Services.Implementations;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Belberel.Vod.Tiles.Messages;
+using VellaTix.Sdk.Abstractions.Services;
 using Belberel.Sdk.Abstractions.Services;
 
 using System;

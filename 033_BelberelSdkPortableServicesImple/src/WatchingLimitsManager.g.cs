@@ -1,8 +1,7 @@
-using Dordenor.Sdk.Abstractions.Services;
 
-using Belberel.Sdk.Abstractions.Controllers;
-using Belberel.Sdk.Abstractions.Data;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Controllers;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
 
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;

@@ -1,7 +1,6 @@
-using Dordenor.Sdk.Abstractions.Services;
 
-using Belberel.Sdk.Abstractions.Controllers;
-using Belberel.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Controllers;
+using VellaTix.Sdk.Abstractions.Services;
 
 using System;
 using System.Threading;

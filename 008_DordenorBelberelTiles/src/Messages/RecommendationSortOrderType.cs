@@ -7,6 +7,7 @@ namespace Dordenor.Belberel.Tiles.Messages
     {
         OrderNumber,
         ToplistPublishDate,
-        ToplistEndPublishDate
+        ToplistEndPublishDate,
+        SortByWatchedCount
     }
 }

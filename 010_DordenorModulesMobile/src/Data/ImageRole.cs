@@ -9,6 +9,10 @@ namespace Dordenor.Modules.Mobile.Data
     {
         Photo,
         Poster,
-        Mix
+        Mix,
+        Icon,
+        // The newer names of the photo and of the film poster.
+        Photograph = Photo,
+        ThumbFilmPoster = Poster
     }
 }

@@ -11,6 +11,12 @@ namespace Dordenor.Sdk.Abstractions.Data
 
         Info = 2,
 
-        ForceUpdate = 3
+        ForceUpdate = 3,
+
+        /// <summary>
+        /// The newer names: no update page (go on to the login page), an optional update.
+        /// </summary>
+        RequestLoginPage = NoDialogNeed,
+        Update = Info
     }
 }

@@ -10,5 +10,16 @@ namespace Dordenor.Sdk.Abstractions.Data
 		PermissionMissing,
 		GPSDisabled,
 		GPSNotSupported,
+		// The newer names of the same errors (as in VellaTix.Sdk.Abstractions.Data.GeolocationErrors).
+		Unknown = UnknownError,
+		UnknownException = UnknownError,
+		PermissionException = PermissionMissing,
+		FeatureNotEnabledException = GPSDisabled,
+		FeatureNotSupported = GPSNotSupported,
+		// Location-provider states of the newer SDK.
+		OutsideGeofence = 5,
+		NotYetInitialized = 6,
+		PositionComputationInProgress = 7,
+		NoLocationSignal = 8
 	}
 }

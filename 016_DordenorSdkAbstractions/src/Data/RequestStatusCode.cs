@@ -36,6 +36,11 @@ namespace Dordenor.Sdk.Abstractions.Data
         Forbidden = 403,
         NotFoundError = 404,
         Conflicted = 409,
-        ServerError = 500
+        ServerError = 500,
+
+        // The Android error manager's names for the Java network exceptions (017).
+        NoInternetConnection = JavaUnknownHost,
+        ConnectionFail = JavaSocketException,
+        ConnectionTimeout = JavaSocketTimeoutException
     }
 }

@@ -7,8 +7,13 @@ using Dordenor.Sdk.Portable.Infrastructure;
 using Dordenor.Sdk.Portable.Mapper;
 using Dordenor.Sdk.Portable.Services;
 using Dordenor.Sdk.Portable.Services.Implementations;
-using Dordenor.Sdk.Portable.Services.Implementations.PluralServices;
+using VellaTix.Sdk.Portable.Services.Implementations.PluralServices;
 using System.Threading.Tasks;
+using ApiDataSerializer = VellaTix.Sdk.Portable.Services.Implementations.ApiDataSerializer;
+using AppDataContainer = VellaTix.Sdk.Portable.Services.Implementations.AppDataContainer;
+using AssemblyService = VellaTix.Sdk.Portable.Services.Implementations.AssemblyService;
+using LiveSearchConfiguration = VellaTix.Sdk.Portable.Services.LiveSearchConfiguration;
+using TokenManager = VellaTix.Sdk.Portable.Services.Implementations.TokenManager;
 
 namespace Dordenor.Sdk.Portable.AppStart
 {
@@ -34,10 +39,10 @@ namespace Dordenor.Sdk.Portable.AppStart
             builder.RegisterType<ApiDataSerializer>()
                    .As<IApiDataSerializer>()
                 .InstancePerDependency();
-            builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
+            builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().As<VellaTix.Sdk.Abstractions.Services.IAppDataContainer>().SingleInstance();
             // Open generic registration: each closed IAppDataContainer<T> is built on demand and
             // kept as its own singleton for each T.
-            builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
+            builder.RegisterGeneric(typeof(VellaTix.Sdk.Portable.Services.Implementations.AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
             builder.RegisterType<AppUpdateService>().As<IAppUpdateService>().InstancePerLifetimeScope();
             builder.RegisterType<AssemblyService>().As<IAssemblyService>().InstancePerLifetimeScope();
             builder.RegisterType<AssemblyFileService>().As<IAssemblyFileService>().SingleInstance();
@@ -74,10 +79,10 @@ namespace Dordenor.Sdk.Portable.AppStart
             builder.RegisterType<ScreenDimensionsManager>().As<IScreenDimensionsManager>().SingleInstance();
             builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
             builder.RegisterType<ServiceModeService>().As<IServiceModeService>().InstancePerLifetimeScope();
-            builder.RegisterType<SettingsManager>().As<ISettingsManager>().SingleInstance();
+            builder.RegisterType<SettingsManager>().As<ISettingsManager>().As<VellaTix.Sdk.Abstractions.Services.ISettingsManager>().SingleInstance();
             builder.RegisterType<StandardJsonSerializerSettings>().AsSelf().InstancePerDependency();
-            builder.RegisterType<StringsService>().As<IStringsService>().SingleInstance();
-            builder.RegisterType<TaskManager>().As<ITaskManager>().SingleInstance();
+            builder.RegisterType<StringsService>().As<IStringsService>().As<VellaTix.Sdk.Abstractions.Services.IStringsService>().SingleInstance();
+            builder.RegisterType<TaskManager>().As<ITaskManager>().As<VellaTix.Sdk.Abstractions.Services.ITaskManager>().SingleInstance();
             builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
             builder.RegisterType<TracerService>().As<ITracerService>().SingleInstance();
             builder.RegisterType<UnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();

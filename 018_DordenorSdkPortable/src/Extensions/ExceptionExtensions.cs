@@ -1,3 +1,4 @@
+using Autofac;
 using Dordenor.Modules.Mobile.Logging;
 using Dordenor.Sdk.Portable.Infrastructure;
 using Dordenor.Sdk.Portable.Services;

@@ -7,7 +7,15 @@ namespace Dordenor.Sdk.Portable.Infrastructure
     /// </summary>
     public static class AppContainer
     {
-        public static IContainer Container { get; set; }
+        /// <summary>
+        /// The one container of the app: it is kept in the VellaTix SDK's AppContainer, which the
+        /// VellaTix parts read.
+        /// </summary>
+        public static IContainer Container
+        {
+            get => VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container;
+            set => VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container = value;
+        }
 
         /// <summary>
         /// Returns false until a container has been assigned, and does not throw in that case.

@@ -19,5 +19,10 @@ namespace Dordenor.Video.Epg.Messages
         /// Sort by stb position.
         /// </summary>
         StbPosition = 2,
+
+        /// <summary>
+        /// Sort by channel weight.
+        /// </summary>
+        Weight = 3,
     }
 }

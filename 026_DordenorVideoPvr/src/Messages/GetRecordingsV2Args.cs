@@ -52,7 +52,9 @@ public enum RecordingFlags
     ProgramCategories = 1 << 1,
     ProgramImages = 1 << 2,
     ProgramProducts = 1 << 3,
-    Devices = 1 << 4
+    Devices = 1 << 4,
+    Visible = 1 << 5,
+    LocalRecording = 1 << 6
 }
 
 public enum GetRecordingsV2OrderBy

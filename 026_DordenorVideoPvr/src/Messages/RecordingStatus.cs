@@ -8,5 +8,7 @@ public enum RecordingStatus
     Scheduled,
     Recorded,
     Failed,
-    Canceled
+    Canceled,
+    // The newer name of Scheduled.
+    Schedule = Scheduled
 }

@@ -17,5 +17,9 @@ public enum RecordingType
     /// </summary>
     All = 1,
     LocalPvr = 2,
-    NPvr = 4
+    NPvr = 4,
+    /// <summary>
+    /// Recordings of single programmes (the newer API's name; the network PVR manager asks for it).
+    /// </summary>
+    Episode = 8
 }

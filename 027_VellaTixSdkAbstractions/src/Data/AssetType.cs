@@ -9,6 +9,14 @@ namespace VellaTix.Sdk.Abstractions.Data
         EpgLive,
         EpgFuture,
         Series,
-        Vod
+        Vod,
+        Channel,
+        Undefined,
+        // Names other versions of the SDK give the three EPG states.
+        Past = EpgPast,
+        Live = EpgLive,
+        Current = EpgLive,
+        CurrentEntry = EpgLive,
+        Future = EpgFuture
     }
 }

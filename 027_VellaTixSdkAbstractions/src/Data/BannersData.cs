@@ -1,5 +1,6 @@
 using System.Collections.Generic;
-using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using Dordenor.Video.Banners.Contracts.Messages;
+using VellaTix.Contracts.Messages;
 
 namespace VellaTix.Sdk.Abstractions.Data
 {

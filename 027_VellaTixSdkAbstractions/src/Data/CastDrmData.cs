@@ -5,5 +5,8 @@ namespace VellaTix.Sdk.Abstractions.Data
     /// </summary>
     public class CastDrmData
     {
+        public string WidevineLicenseUrl { get; set; }
+        public string WidevineCustomData { get; set; }
+        public string MpegDashUrl { get; set; }
     }
 }

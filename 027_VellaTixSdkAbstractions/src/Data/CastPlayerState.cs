@@ -22,6 +22,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         /// Value: 4 Buffering state: Player is either buffering or waiting to start playing since it was loading.
         /// </summary>
         Buffering = 4,
+        Seeking = 5,
         /// <summary>
         /// Value: 10 VOD END state: VOD player has stopped playing.
         /// </summary>

@@ -10,5 +10,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         NoConnection = 2,
         TimeoutException = 3,
         Cancelled = 4,
+        // The newer names of the same codes.
+        UnhandledException = UnknownError,
+        NoInternetConnection = NoConnection,
+        OperationCancelledException = Cancelled,
     }
 }

@@ -11,5 +11,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         public bool AreFavoritesDownloaded { get; set; }
 
         public List<PlaylistMediaContentResult> Favorites { get; set; } = new List<PlaylistMediaContentResult>();
+
+        public VellaTix.Sdk.Abstractions.Contracts.Messages.ChannelListFavoritesDisplayOption DisplayOption { get; set; }
     }
 }

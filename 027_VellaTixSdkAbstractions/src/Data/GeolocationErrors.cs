@@ -11,6 +11,17 @@ namespace VellaTix.Sdk.Abstractions.Data
         LocationFromMockProvider = 1, // Android only
         PermissionMissing = 2, // Android only,
         GPSDisabled = 3, // Android only,
-        GPSNotSupported = 4 // Android only,
+        GPSNotSupported = 4, // Android only,
+        // The newer names of the same errors (the Xamarin.Essentials exception each one reports).
+        Unknown = UnknownError,
+        UnknownException = UnknownError,
+        PermissionException = PermissionMissing,
+        FeatureNotEnabledException = GPSDisabled,
+        FeatureNotSupported = GPSNotSupported,
+        // Location-provider states of the newer SDK.
+        OutsideGeofence = 5,
+        NotYetInitialized = 6,
+        PositionComputationInProgress = 7,
+        NoLocationSignal = 8
     }
 }

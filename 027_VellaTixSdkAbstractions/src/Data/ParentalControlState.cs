@@ -7,6 +7,10 @@ namespace VellaTix.Sdk.Abstractions.Data
     {
         NotLogged = 0,
         Disabled = 1,
-        Enabled = 2
+        Enabled = 2,
+        // The newer names of the same states.
+        NotLoggedIn = NotLogged,
+        LoggedInWithParentalControlOff = Disabled,
+        LoggedInWithParentalControlOn = Enabled
     }
 }

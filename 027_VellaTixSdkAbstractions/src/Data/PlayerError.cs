@@ -20,6 +20,15 @@ namespace VellaTix.Sdk.Abstractions.Data
         CapSessionLimitExceeded = 112,
 
         //common:
-        PlaybackError = 119
+        PlaybackError = 119,
+        // Names of the older player and CAP code (033).
+        InvalidCapAcquireContentSignature = 120,
+        InvalidAcquireContentResponse = 121,
+        AcquireContentError = 122,
+        Cap = 123,
+        CapNoDevices = 124,
+        Unavailable = 125,
+        Unspecified = 126,
+        VideoTruncated = 127
     }
 }

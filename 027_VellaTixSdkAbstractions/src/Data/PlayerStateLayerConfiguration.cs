@@ -7,5 +7,6 @@ namespace VellaTix.Sdk.Abstractions.Data
     {
         public PlayerMeasurements DeviceIndependentMeasurements { get; set; }
         public PlayerMeasurements NativeMeasurements { get; set; }
+        public bool HideOnTransform { get; set; }
     }
 }

@@ -12,6 +12,12 @@ namespace VellaTix.Sdk.Abstractions.Data
         SwipeUp,
         SwipeHorizontal,
         SwipeVertical,
-        None
+        None,
+        DoubleTap,
+        // Names of the Android state configurations: any swipe, and the older spellings.
+        Swipe,
+        NotOverridden_Click = Click,
+        Swipe_Left = SwipeLeft,
+        Swipe_Right = SwipeRight
     }
 }

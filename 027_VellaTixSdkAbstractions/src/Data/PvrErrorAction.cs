@@ -7,6 +7,9 @@ namespace VellaTix.Sdk.Abstractions.Data
     {
         RepeatRequest,
         DeleteAndRepeatRequest,
-        Empty
+        Empty,
+        // The newer names: Cancel does nothing, Overwrite deletes the conflict and repeats.
+        Cancel = Empty,
+        Overwrite = DeleteAndRepeatRequest
     }
 }

@@ -5,5 +5,8 @@ namespace VellaTix.Sdk.Abstractions.Data
     /// </summary>
     public class RecordingRights
     {
+        public bool IsCatchable { get; set; }
+        public bool IsOnDemandNetworkRecording { get; set; }
+        public bool IsOnDemandLocalRecording { get; set; }
     }
 }

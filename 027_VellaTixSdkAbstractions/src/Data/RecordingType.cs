@@ -6,6 +6,9 @@ namespace VellaTix.Sdk.Abstractions.Data
     public enum RecordingType
     {
         NetworkPVR,
-        LocalPVR
+        LocalPVR,
+        // The newer names.
+        Cloud = NetworkPVR,
+        Local = LocalPVR
     }
 }

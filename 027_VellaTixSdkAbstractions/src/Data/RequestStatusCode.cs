@@ -6,6 +6,10 @@ namespace VellaTix.Sdk.Abstractions.Data
     public enum RequestStatusCode
     {
         Success = 0,
+        // Other names callers give success.
+        Ok = Success,
+        SUCCEEDED = Success,
+        None = Success,
         HttpError = 800,
         WebException = 801,
         TimeoutException = 802,
@@ -16,6 +20,12 @@ namespace VellaTix.Sdk.Abstractions.Data
         JavaUnknownHost = 850,
         JavaSocketException = 851,
         JavaSocketTimeoutException = 852,
-        UnknownError = 999
+        UnknownError = 999,
+        // The Android error manager's names (their suffix is the code).
+        Blank_803 = Cancelled,
+        NetHostNotFound_850 = JavaUnknownHost,
+        NetSocketException_851 = JavaSocketException,
+        NetSocketTimeout_852 = JavaSocketTimeoutException,
+        RequestException_999 = UnknownError
     }
 }

@@ -7,6 +7,7 @@ namespace VellaTix.Sdk.Abstractions.Data
     {
         ChangingSpace,
         ChangingLanguage,
-        Default
+        Default,
+        Standard = Default
     }
 }

@@ -12,6 +12,19 @@ namespace VellaTix.Sdk.Abstractions.Data
         /// <summary>
         /// Fit the entire image to region and crop if necessary
         /// </summary>
-        Crop
+        Crop,
+        // The names below are what 029/030 send; SizeUtil writes the member name, lower-cased, as the "m" query parameter.
+        Fill,
+        Fit,
+        NoCrop,
+        Inside,
+        InsideOutside,
+        Horizontal,
+        Vertical,
+        Minimize,
+        Normal,
+        FillMethod,
+        CropCenter,
+        ResizeInBox
     }
 }

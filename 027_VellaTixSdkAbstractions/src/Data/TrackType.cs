@@ -7,6 +7,7 @@ namespace VellaTix.Sdk.Abstractions.Data
     {
         Audio = 0,
         Quality = 1,
-        Caption = 2
+        Caption = 2,
+        Subtitle = Caption
     }
 }

@@ -9,6 +9,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         Live = 1,
         Vod = 2,
         Trailer = 3,
-        AdditionalContent = 4
+        AdditionalContent = 4,
+        // The newer names: an archive is a catch-up, a preview is the trailer.
+        Archive = Catchup,
+        Preview = Trailer
     }
 }

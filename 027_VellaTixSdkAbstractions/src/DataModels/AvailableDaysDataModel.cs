@@ -1,3 +1,5 @@
+using System;
+
 namespace VellaTix.Sdk.Abstractions.DataModels
 {
     /// <summary>
@@ -5,5 +7,7 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// </summary>
     public class AvailableDaysDataModel
     {
+        public DateTimeOffset From { get; set; }
+        public DateTimeOffset To { get; set; }
     }
 }

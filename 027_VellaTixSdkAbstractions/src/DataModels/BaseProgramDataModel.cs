@@ -5,7 +5,7 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// <summary>
     /// Fields every programme has.
     /// </summary>
-    public class BaseProgramDataModel
+    public class BaseProgramDataModel : BaseTileDataModel
     {
         public string ChannelCodename { get; set; }
         public DateTimeOffset Start { get; set; }

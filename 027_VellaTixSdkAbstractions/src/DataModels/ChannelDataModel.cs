@@ -1,10 +1,11 @@
 namespace VellaTix.Sdk.Abstractions.DataModels
 {
     /// <summary>
-    /// A channel of the EPG.
+    /// A channel of the EPG, as its channel tile gives it (id, codename and origin id come from the tile).
     /// </summary>
-    public class ChannelDataModel
+    public class ChannelDataModel : BaseTileDataModel
     {
-        public string Codename { get; set; }
+        public string Title { get; set; }
+        public bool HasPlayableStream { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+
 namespace VellaTix.Sdk.Abstractions.DataModels
 {
     /// <summary>
@@ -5,5 +8,13 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// </summary>
     public class DeviceDataModel
     {
+        public int Id { get; set; }
+        public string ExternalId { get; set; }
+        public string Key { get; set; }
+        public string Name { get; set; }
+        public string OperatingSystem { get; set; }
+        public string VersionOs { get; set; }
+        public GeneralDeviceType DeviceType { get; set; }
+        public DateTimeOffset CreateDate { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     /// </summary>
     public class TileMediaTrack
     {
+        public string Language { get; set; }
     }
 }

@@ -18,6 +18,8 @@ namespace VellaTix.Sdk.Abstractions.Definitions
         /// <summary>
         /// Undefined page orientation
         /// </summary>
-        Undefined
+        Undefined,
+        Portrait = Vertical,
+        Landscape = Horizontal
     }
 }

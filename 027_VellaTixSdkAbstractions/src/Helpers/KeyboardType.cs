@@ -8,6 +8,7 @@ namespace VellaTix.Sdk.Abstractions.Helpers
         Normal,
         NormalSecure,
         Numeric,
-        NumericSecure
+        NumericSecure,
+        Default = Normal
     }
 }

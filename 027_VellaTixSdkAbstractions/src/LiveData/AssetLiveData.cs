@@ -22,7 +22,9 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public string Fingerprint { get; set; }
         public AssetType AssetType { get; set; }
         public string Title { get; set; }
+        public string SubTitle { get; set; }
         public string TitleWithSubtitle { get; set; }
+        public string TitleDescription { get; set; }
         public string EpisodeWithTitleAndSubtitle { get; set; }
         public string TitleOfNextWithNextPrefix { get; set; }
         public string GenreWithSeasonEpisode { get; set; }
@@ -96,7 +98,7 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public bool HasSubtitles { get; set; }
         public bool IsChannelIconVisible { get; set; }
         public bool IsTitleLogoVisible { get; set; }
-        public ImageRole ImageRole { get; set; }
+        public VellaTix.Sdk.Abstractions.Contracts.Messages.ImageRoleEnum ImageRole { get; set; }
         public string ImageDescription { get; set; }
         public string OriginalPosterUrl { get; set; }
         public string NewImagePhotoUrl { get; set; }

@@ -2,7 +2,7 @@ using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using Realms;
 using System.Collections.Generic;
-using SectionTemplate = VellaTix.Contracts.Messages.SectionTemplate;
+using SectionTemplate = VellaTix.Sdk.Abstractions.Contracts.Messages.SectionTemplate;
 using PageContentResult = Dordenor.Video.Contracts.Messages.PageContentResult;
 
 namespace VellaTix.Sdk.Abstractions.LiveData

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using VellaTix.Sdk.Abstractions.DataModels;
 using VellaTix.Sdk.Abstractions.Data;
 
 namespace VellaTix.Sdk.Abstractions.Models
@@ -17,7 +19,12 @@ namespace VellaTix.Sdk.Abstractions.Models
         public bool IsStarred { get; set; }
         public DateTimeOffset Start { get; set; }
         public DateTimeOffset Stop { get; set; }
-        public int? ProgressSeconds { get; set; }
+        public double ProgressSeconds { get; set; }
         public double WatchingProgress { get; set; }
+        public string Duration { get; set; }
+        public int? Year { get; set; }
+        public string Countries { get; set; }
+        public List<TileMediaTrack> AvailableAudioTracks { get; set; }
+        public List<TileMediaTrack> AvailableSubtitles { get; set; }
     }
 }

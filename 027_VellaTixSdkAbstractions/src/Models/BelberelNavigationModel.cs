@@ -1,24 +1,28 @@
 namespace VellaTix.Sdk.Abstractions.Models
 {
     /// <summary>
-    /// Parameters of a navigation to an asset page.
+    /// Parameters of a navigation to an asset page, with the PIN state.
     /// </summary>
-    public class BelberelNavigationModel : IBelberelNavigationModel
+    public class BelberelNavigationModel : NavigationModel, IBelberelNavigationModel
     {
-        public BelberelNavigationModel(string id)
+        public BelberelNavigationModel(string id) : base(id)
         {
-            Id = id;
         }
 
-        public BelberelNavigationModel(string id, bool autoPlay) : this(id)
+        public BelberelNavigationModel(string id, bool autoPlay) : base(id, autoPlay)
         {
-            AutoPlay = autoPlay;
         }
 
-        public string Id { get; set; }
-        public bool AutoPlay { get; set; }
+        /// <summary>
+        /// Copies the base state; subclasses copy their own fields after it.
+        /// </summary>
+        public BelberelNavigationModel(BelberelNavigationModel model) : this(model.Id, model.AutoPlay)
+        {
+            IsPinHandled = model.IsPinHandled;
+        }
+
         public bool IsPinHandled { get; set; }
 
-        public IBelberelNavigationModel Copy() => (BelberelNavigationModel)MemberwiseClone();
+        public virtual IBelberelNavigationModel Copy() => new BelberelNavigationModel(this);
     }
 }

@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using MediaTrackSubtype = Dordenor.Video.Contracts.Messages.MediaTrackSubtype;
 
 namespace VellaTix.Sdk.Abstractions.Models
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Portable.DataModels;
 
 namespace VellaTix.Sdk.Abstractions.Models
 {
@@ -8,7 +8,7 @@ namespace VellaTix.Sdk.Abstractions.Models
     /// </summary>
     public class PageContentModel
     {
-        public IDictionary<string, SectionContent> Sections { get; set; } = new Dictionary<string, SectionContent>();
+        public IDictionary<string, SectionModel> Sections { get; set; } = new Dictionary<string, SectionModel>();
         public IList<string> SectionsIdsOrdered { get; set; }
     }
 }

@@ -30,5 +30,9 @@ namespace VellaTix.Sdk.Abstractions.Models
         public TimeModel TimeModel { get; set; } = new TimeModel();
         public TimeshiftModel TimeshiftModel { get; set; } = new TimeshiftModel();
         public PlayerTimeMarkersModel PlayerTimeMarkersModel { get; set; } = new PlayerTimeMarkersModel();
+        public bool IsMessageVisible { get; set; }
+        public string MessageCodename { get; set; }
+        public bool IsNextAssetPopupVisible { get; set; }
+        public NextAssetModel NextAssetData { get; set; }
     }
 }

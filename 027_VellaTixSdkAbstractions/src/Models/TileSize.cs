@@ -10,5 +10,6 @@ namespace VellaTix.Sdk.Abstractions.Models
         Medium,
         Large,
         XLarge,
+        XSmall,
     }
 }

@@ -7,8 +7,8 @@ namespace VellaTix.Sdk.Abstractions.Models
     /// </summary>
     public class TimeModel : BaseModel
     {
-        public DateTimeOffset StartTimeValue { get; set; }
-        public DateTimeOffset EndTimeValue { get; set; }
+        public DateTimeOffset? StartTimeValue { get; set; }
+        public DateTimeOffset? EndTimeValue { get; set; }
         public string StartTimeDescription { get; set; }
         public string EndTimeDescription { get; set; }
         public TimeSpan Duration { get; set; }

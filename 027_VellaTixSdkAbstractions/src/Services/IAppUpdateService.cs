@@ -1,5 +1,6 @@
 using VellaTix.Sdk.Abstractions.Data;
 using CheckVersionData = Dordenor.Sdk.Abstractions.Data.CheckVersionData;
+using CheckVersionAction = Dordenor.Sdk.Abstractions.Data.CheckVersionAction;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

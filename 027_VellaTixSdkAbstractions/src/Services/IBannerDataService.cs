@@ -1,7 +1,6 @@
 using VellaTix.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.DataModels;
 using VellaTix.Sdk.Abstractions.Models;
-using VellaTixBannerResult = VellaTix.Sdk.Abstractions.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

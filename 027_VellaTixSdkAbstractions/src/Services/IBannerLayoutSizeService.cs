@@ -8,7 +8,7 @@ namespace VellaTix.Sdk.Abstractions.Services
     /// </summary>
     public interface IBannerLayoutSizeService
     {
-        Size GetBannerSize(int bannersCount, double? ratio);
-        Size GetBannerImageSize(int bannersCount, double? ratio);
+        Size GetBannerSize(int bannersCount, double? ratio = null);
+        Size GetBannerImageSize(int bannersCount, double? ratio = null);
     }
 }

@@ -3,8 +3,7 @@ using System.Threading.Tasks;
 using VellaTix.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
-using SlotResult = VellaTix.Sdk.Abstractions.Contracts.Messages.SlotResult;
-using VellaTixBannerResult = VellaTix.Sdk.Abstractions.Contracts.Messages.VellaTixBannerResult;
+using SlotResult = Dordenor.Video.Banners.Contracts.Messages.SlotResult;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

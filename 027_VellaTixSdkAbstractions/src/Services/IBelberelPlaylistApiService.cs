@@ -5,6 +5,12 @@ namespace VellaTix.Sdk.Abstractions.Services
     using System.Threading.Tasks;
     using VellaTix.Sdk.Abstractions.Contracts.Messages;
     using VellaTix.Sdk.Abstractions.Data;
+    using GetContinueContentsArgs = Dordenor.Video.Contracts.Messages.GetContinueContentsArgs;
+    using GetContinueContentsResponse = Dordenor.Video.Contracts.GetContinueContentsResponse;
+    using GetPlaylistMediaContentsArgs = Dordenor.Video.Contracts.Messages.GetPlaylistMediaContentsArgs;
+    using GetPlaylistMediaContentsResponse = Dordenor.Video.Contracts.Messages.GetPlaylistMediaContentsResponse;
+    using GetUserPlaylistForMediaContentsArgs = Dordenor.Video.Contracts.GetUserPlaylistForMediaContentsArgs;
+    using GetUserPlaylistForMediaContentsResponse = Dordenor.Video.Contracts.Messages.GetUserPlaylistForMediaContentsResponse;
 
     /// <summary>
     /// User playlist operations, including continue watching.

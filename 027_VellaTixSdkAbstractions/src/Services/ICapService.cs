@@ -5,6 +5,7 @@ namespace VellaTix.Sdk.Abstractions.Services
     using System.Threading.Tasks;
     using Contracts.Messages;
     using Data;
+    using CAPSessionInfo = Dordenor.ContentAccessProvider.Messages.CAPSessionInfo;
 
     /// <summary>
     /// Links playback actions to the CAP session.

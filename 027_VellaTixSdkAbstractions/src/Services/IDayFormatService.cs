@@ -14,6 +14,7 @@ namespace VellaTix.Sdk.Abstractions.Services
         string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, int newDayStartHour, bool useShortNames = false);
         string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, bool includeDate, bool useShortNames = false);
         string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, int newDayStartHour, bool includeDate, bool includeName = true, bool useShortNames = false);
+        string GetAssetDay(DateTimeOffset start, DateTimeOffset stop, bool isLive = false, bool isSoon = false);
         /// <summary>
         /// isPremiereDate and dateFormat let premiere dates be formatted differently from guide
         /// slots.

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.Abstractions.Services
         /// The nullable mediaContentMediaFileId lets a caller pick one file or leave the choice
         /// open.
         /// </summary>
-        string FindMediaFormatUrl(string assetId, string roleCodename, int? mediaContentMediaFileId);
+        string FindMediaFormatUrl(string assetId, string roleCodename, int? mediaContentMediaFileId = null);
 
         void FillAdditionalVideos(string assetId);
     }

@@ -7,6 +7,18 @@ using ScheduleRecordingArgs = Dordenor.Video.Pvr.Messages.ScheduleRecordingArgs;
 using ScheduleRecordingResponse = Dordenor.Video.Pvr.Messages.ScheduleRecordingResponse;
 using ScheduleSeriesRecordingResponse = Dordenor.Video.Pvr.Messages.ScheduleSeriesRecordingResponse;
 using ScheduleSeriesRecordingArgs = Dordenor.Video.Pvr.ScheduleSeriesRecordingArgs;
+using GetChannelsArgs = Dordenor.Video.Pvr.Messages.GetChannelsArgs;
+using GetChannelsResponse = Dordenor.Video.Pvr.Messages.GetChannelsResponse;
+using DeleteLocalRecordingArgs = Dordenor.Video.Pvr.Messages.DeleteLocalRecordingArgs;
+using DeleteLocalRecordingResponse = Dordenor.Video.Pvr.Messages.DeleteLocalRecordingResponse;
+using DeleteRecordingArgs = Dordenor.Video.Pvr.Messages.DeleteRecordingArgs;
+using DeleteRecordingResponse = Dordenor.Video.Pvr.Messages.DeleteRecordingResponse;
+using DeleteRecordingOrderArgs = Dordenor.Video.Pvr.Messages.DeleteRecordingOrderArgs;
+using DeleteRecordingOrderResponse = Dordenor.Video.Pvr.Messages.DeleteRecordingOrderResponse;
+using GetRecordingOrdersArgs = Dordenor.Video.Pvr.Messages.GetRecordingOrdersArgs;
+using GetRecordingOrdersResponse = Dordenor.Video.Pvr.Messages.GetRecordingOrdersResponse;
+using GetRecordingsV2Args = Dordenor.Video.Pvr.Messages.GetRecordingsV2Args;
+using GetRecordingsV2Response = Dordenor.Video.Pvr.Messages.GetRecordingsV2Response;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

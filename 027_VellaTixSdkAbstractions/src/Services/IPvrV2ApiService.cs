@@ -1,6 +1,8 @@
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using GetRecordingsV2Args = Dordenor.Video.Pvr.Messages.GetRecordingsV2Args;
+using GetRecordingsV2Response = Dordenor.Video.Pvr.Messages.GetRecordingsV2Response;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -2,6 +2,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using GetRecommendationTilesArgs = Dordenor.Belberel.Tiles.Messages.GetRecommendationTilesArgs;
+using GetRecommendationTilesResponse = Dordenor.Belberel.Tiles.Messages.GetRecommendationTilesResponse;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -2,6 +2,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using GetTilesArgs = Dordenor.Belberel.Tiles.Messages.GetTilesArgs;
+using GetTilesResponse = Dordenor.Belberel.Tiles.Messages.GetTilesResponse;
+using GetTilesV2Args = Dordenor.Belberel.Tiles.Messages.GetTilesV2Args;
+using GetTilesV2Response = Dordenor.Belberel.Tiles.Messages.GetTilesV2Response;
+using GetSeriesDetailsArgs = Dordenor.Belberel.Tiles.Messages.GetSeriesDetailsArgs;
+using GetSeriesDetailsResponse = Dordenor.Belberel.Tiles.Messages.GetSeriesDetailsResponse;
+using GetCategoriesArgs = Dordenor.Belberel.Tiles.Messages.GetCategoriesArgs;
+using GetCategoriesResponse = Dordenor.Belberel.Tiles.Messages.GetCategoriesResponse;
+using GetEpisodesToPlayForSeriesArgs = Dordenor.Belberel.Tiles.Contracts.Messages.GetEpisodesToPlayForSeriesArgs;
+using GetEpisodesToPlayForSeriesResponse = Dordenor.Belberel.Tiles.Contracts.Messages.GetEpisodesToPlayForSeriesResponse;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
-using ProfilesContainer = Dordenor.Sdk.Abstractions.Data.ProfilesContainer;
 using UserInfo = Dordenor.Sdk.Abstractions.Data.UserInfo;
 using RegisterResponse = VellaTix.Contracts.Messages.RegisterResponse;
 
@@ -39,7 +38,7 @@ namespace VellaTix.Sdk.Abstractions.Services
 		/// <summary>
 		/// saveCredentials controls whether the credentials are stored.
 		/// </summary>
-		Task<AuthenticationResult> AuthenticateAsync(string login, string password, IDictionary<string, string> additionalInfo, bool saveCredentials);
+		Task<bool> AuthenticateAsync(string login, string password, IDictionary<string, string> additionalInfo, bool saveCredentials);
 
 		/// <summary>
 		/// The token expiration is nullable.

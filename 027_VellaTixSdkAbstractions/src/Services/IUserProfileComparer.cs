@@ -1,6 +1,5 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
-using ProfilesContainer = Dordenor.Sdk.Abstractions.Data.ProfilesContainer;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
+using MediaTrackSubtype = Dordenor.Video.Contracts.Messages.MediaTrackSubtype;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -28,7 +28,7 @@ namespace VellaTix.Sdk.Portable.Commands
         public void Execute(object parameter)
         {
             // Looked up on every call rather than cached; a name with no command does nothing.
-            var commandToExacute = commandFactory.GetCommand(commandName);
+            var commandToExacute = commandFactory.GetCommand(commandName, Infrastructure.AppContainer.Container);
             if (commandToExacute == null)
                 return;
 

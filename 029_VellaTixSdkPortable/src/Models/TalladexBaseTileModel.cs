@@ -271,6 +271,8 @@ namespace VellaTix.Sdk.Portable.Models
         /// </summary>
         public virtual int? AgeRating => _ageRating;
 
+        int? IRestrictedContentModel.AgeRating { get => AgeRating; set => _ageRating = value; }
+
         public int ChannelId
         {
             get => _channelId;

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Portable.Models;
 using Realms;
 
 namespace VellaTix.Sdk.Portable.Repositories

@@ -1,6 +1,6 @@
 using Dordenor.Belberel.Tiles.Contracts.Messages;
 using Dordenor.Belberel.Tiles.Messages;
-using Dordenor.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Portable.Models;
 using System.Collections.Generic;
 using System.Threading;

@@ -6,8 +6,8 @@ namespace VellaTix.Sdk.Portable.Services
     public interface IWatchingAssetManager
     {
         System.IObservable<(
-            string newWatchingAssetCodename,
-            string newWatchingChannelCodename)> WatchingAssetChanged { get; }
+            string CurrentWatchingAssetCodename,
+            string LastWatchedAssetCodename)> WatchingAssetChanged { get; }
         void UpdateWatchingAssetData(string watchingAssetCodename, string lastWatchedAssetCodename,
             int channelId);
         string LastWatchedAssetCodename { get; }

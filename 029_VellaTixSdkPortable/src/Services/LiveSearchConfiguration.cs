@@ -7,7 +7,7 @@ namespace VellaTix.Sdk.Portable.Services
     /// Reads the live-search settings once, at construction, so later changes to the settings are
     /// not picked up by an existing instance.
     /// </summary>
-    public class LiveSearchConfiguration : Abstractions.Services.ILiveSearchConfiguration
+    public class LiveSearchConfiguration : Abstractions.Services.ILiveSearchConfiguration, Dordenor.Sdk.Abstractions.Services.ILiveSearchConfiguration
     {
         protected readonly ISettingsManager settingsManager;
 

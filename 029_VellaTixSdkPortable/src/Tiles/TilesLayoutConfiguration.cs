@@ -43,7 +43,7 @@ namespace VellaTix.Sdk.Portable.Tiles
             [ImageRoleEnum.Icon] = ImageRole.Icon
         };
 
-        public IDictionary<(TileSize size, ImageRole imageRole), double> GetSizesMap()
+        public IDictionary<(TileSize TileSize, ImageRole ImageRole), double> GetSizesMap()
         {
             return sizesMap;
         }

@@ -14,10 +14,28 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 	}
 
 	/// <summary>
-	/// Configuration has no setter and is never assigned, so it always stays at its default value.
+	/// The registered configuration seen as T; null when it is not a T.
 	/// </summary>
 	public class ConfigurationContainer<T> : IConfigurationContainer<T> where T : AppConfiguration
 	{
+		public ConfigurationContainer(IConfigurationContainer configurationContainer)
+		{
+			Configuration = configurationContainer.Configuration as T;
+		}
+
+		private ConfigurationContainer(T configuration)
+		{
+			Configuration = configuration;
+		}
+
 		public T Configuration { get; }
+
+		/// <summary>
+		/// The same configuration seen as a base type; a new TBase when it is not one.
+		/// </summary>
+		public IConfigurationContainer<TBase> Of<TBase>() where TBase : AppConfiguration, new()
+		{
+			return new ConfigurationContainer<TBase>(Configuration as TBase ?? new TBase());
+		}
 	}
 }

@@ -26,6 +26,17 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             hostChangedSubscription = this.appSettings.HostChanged.Subscribe(SetApiBaseUrl);
         }
 
+        /// <summary>
+        /// For services given their client: it is pointed at ApiHost once and does not follow
+        /// later host changes.
+        /// </summary>
+        protected DordenorApiService(IHttpClientService httpClientService, AppSettings appSettings)
+        {
+            this.appSettings = appSettings;
+            this.httpClientService = httpClientService;
+            this.httpClientService.SetApiBaseUrl(this.appSettings.ApiHost);
+        }
+
         protected void SetApiBaseUrl(string apiHost)
         {
             (httpClientService as IDisposable)?.Dispose();

@@ -17,10 +17,10 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         {
             return new List<ErrorDefinition>()
             {
-                new ErrorDefinition(DordenorSdkErrorCode.WebExceptionError, "sdk.webException"),
-                new ErrorDefinition(DordenorSdkErrorCode.NoInternetConnectionError, "sdk.noInternetConnection"),
-                new ErrorDefinition(DordenorSdkErrorCode.RequestTimeoutError, "sdk.timeoutException"),
-                new ErrorDefinition(DordenorSdkErrorCode.RequestCancelledError, "sdk.operationCancelledException")
+                new ErrorDefinition(DordenorSdkErrorCode.WebException, "sdk.webException"),
+                new ErrorDefinition(DordenorSdkErrorCode.NoConnection, "sdk.noInternetConnection"),
+                new ErrorDefinition(DordenorSdkErrorCode.TimeoutException, "sdk.timeoutException"),
+                new ErrorDefinition(DordenorSdkErrorCode.Cancelled, "sdk.operationCancelledException")
             };
         }
     }

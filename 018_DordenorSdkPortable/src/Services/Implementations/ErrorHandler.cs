@@ -24,12 +24,12 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 			this.stringsService = stringsService;
 		}
 
-		public Task HandleAsync(Enum code, object exception, ErrorType errorType = ErrorType.Unknown)
+		public Task HandleAsync(Enum code, object exception, ErrorType errorType = ErrorType.Default)
 		{
 			return HandleAsync(code, exception, null, errorType);
 		}
 
-		public Task HandleAsync(Enum code, object exception, object additionalData, ErrorType errorType = ErrorType.Unknown)
+		public Task HandleAsync(Enum code, object exception, object additionalData, ErrorType errorType = ErrorType.Default)
 		{
 			// GetErrorDefinition returns a clone, so setting fields on it does not change the
 			// registered definition.
@@ -41,14 +41,14 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 
 			// Unknown here means "keep the type from the definition", so callers cannot force the
 			// type to Unknown.
-			if (errorType != ErrorType.Unknown)
+			if (errorType != ErrorType.Default)
 			{
 				errorDescription.ErrorType = errorType;
 			}
 
 			// Unregistered codes resolve to the Unknown definition. The caller's original code is
 			// still passed on, so the alert and log show what was actually raised.
-			if (errorDescription.Code.Equals(DordenorSdkErrorCode.Unknown))
+			if (errorDescription.Code.Equals(DordenorSdkErrorCode.UnknownError))
 			{
 				return HandleUnknownErrorAsync(code, exception);
 			}
@@ -82,7 +82,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 				errorDescription.AdditionalData = additionalData;
 			}
 
-			if (errorDescription.Code.Equals(DordenorSdkErrorCode.Unknown))
+			if (errorDescription.Code.Equals(DordenorSdkErrorCode.UnknownError))
 			{
 				return HandleUnknownErrorAsync(errorDescription.Code, backendCode, exception, logId);
 			}
@@ -105,7 +105,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 				errorDescription.AdditionalData = additionalData;
 			}
 
-			if (errorDescription.Code.Equals(DordenorSdkErrorCode.Unknown))
+			if (errorDescription.Code.Equals(DordenorSdkErrorCode.UnknownError))
 			{
 				return HandleUnknownErrorAsync(errorDescription.Code, nativeCode, exception);
 			}

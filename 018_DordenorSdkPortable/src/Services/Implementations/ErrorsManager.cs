@@ -10,12 +10,12 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 	public class ErrorsManager : IErrorsManager
 	{
 		private Dictionary<Enum, ErrorDefinition> errorDefinitions = new Dictionary<Enum, ErrorDefinition>();
-		private ErrorDefinition unknownErrorDefinition = new ErrorDefinition(DordenorSdkErrorCode.Unknown, "sdk.unhandledException");
+		private ErrorDefinition unknownErrorDefinition = new ErrorDefinition(DordenorSdkErrorCode.UnknownError, "sdk.unhandledException");
 
 		public ErrorDefinition GetErrorDefinition(Enum code)
 		{
 			// A null code and the Unknown code both fall back to the shared Unknown definition.
-			if (code == null || code.Equals(DordenorSdkErrorCode.Unknown))
+			if (code == null || code.Equals(DordenorSdkErrorCode.UnknownError))
 			{
 				return unknownErrorDefinition.Clone();
 			}

@@ -70,25 +70,25 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 			catch (FeatureNotSupportedException)
 			{
 				// Device does not support GPS.
-				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.NotSupported);
+				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.GPSNotSupported);
 				location = null;
 			}
 			catch (FeatureNotEnabledException)
 			{
 				// Device is off or GPS service is disabled.
-				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.PositionUnavailable);
+				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.GPSDisabled);
 				location = null;
 			}
 			catch (PermissionException)
 			{
 				// Missing permission to access geolocation service.
-				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.PermissionDenied);
+				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.PermissionMissing);
 				location = null;
 			}
 			catch (Exception)
 			{
 				// Other geolocation error.
-				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.Unknown);
+				await geolocationErrorsHandler.HandleErrorAsync(GeolocationErrors.UnknownError);
 				location = null;
 			}
 

@@ -19,6 +19,7 @@ using Dordenor.Sdk.Portable.Infrastructure;
 using Dordenor.Sdk.Portable.Sentry.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
+using ApiDataSerializer = VellaTix.Sdk.Portable.Services.Implementations.ApiDataSerializer;
 
 namespace Dordenor.Sdk.Portable.Services.Implementations
 {
@@ -289,7 +290,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             }
             catch (OperationCanceledException ex1)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestCancelledError;
+                resp.StatusCode = RequestStatusCode.Cancelled;
                 resp.StatusErrorMessage = stringsService.Format("sdk.operationCancelledException");
 
                 if (cancellationToken != null)
@@ -299,37 +300,37 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             }
             catch (ObjectDisposedException)
             {
-                resp.StatusCode = RequestStatusCode.DordenorObjectDisposedError;
+                resp.StatusCode = RequestStatusCode.InterruptedByUser;
             }
             catch (TimeoutException ex2)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestTimedOutError;
+                resp.StatusCode = RequestStatusCode.TimeoutException;
                 resp.StatusErrorMessage = stringsService.Format("sdk.timeoutException");
 
                 await LogSentryAsync(ex2, requestMessage, ErrorLevel.Warning).ConfigureAwait(false);
             }
             catch (WebException ex3)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestFailedError;
+                resp.StatusCode = RequestStatusCode.WebException;
                 resp.StatusErrorMessage = stringsService.Format("sdk.webException");
 
                 await LogSentryAsync(ex3, requestMessage, ErrorLevel.Warning).ConfigureAwait(false);
             }
             catch (JsonSerializationException ex4)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestDeserializationError;
+                resp.StatusCode = RequestStatusCode.SerializationException;
 
                 await LogSentryAsync(ex4, requestMessage, ErrorLevel.Error).ConfigureAwait(false);
             }
             catch (JsonReaderException ex5)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestDeserializationError;
+                resp.StatusCode = RequestStatusCode.SerializationException;
 
                 await LogSentryAsync(ex5, requestMessage, ErrorLevel.Error).ConfigureAwait(false);
             }
             catch (NoConnectionException)
             {
-                resp.StatusCode = RequestStatusCode.DordenorRequestNoInternetConnectionError;
+                resp.StatusCode = RequestStatusCode.NoConnection;
                 resp.StatusErrorMessage = stringsService.Format("sdk.noInternetConnection");
             }
             catch (Exception unknownException)
@@ -402,7 +403,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             }
 
             //Handle StatusCode different ! 200
-            resp.StatusCode = RequestStatusCode.DordenorRequestFailedError;
+            resp.StatusCode = RequestStatusCode.HttpError;
             resp.StatusErrorMessage = HttpErrorTranslator.GetErrorMsgForHttpCode(resp.HttpStatusCode, stringsService);
 
             // tendle try-catch je tu pridany kvuli pripadu, kdy backend vrati stauts error nejakeho MicroSoftim namespacu

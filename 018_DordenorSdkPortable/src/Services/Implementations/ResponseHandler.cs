@@ -46,7 +46,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         {
             // Order matters for an Ok status: success first, then maintenance mode, then session
             // renewal, and only then the caller's error action or a generic alert.
-            if (response.StatusCode == RequestStatusCode.Ok)
+            if (response.StatusCode == RequestStatusCode.Success)
             {
                 if (response.ApiResponse?.Result != null && response.ApiResponse.Result.Success)
                 {
@@ -79,7 +79,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             {
                 return;
             }
-            else if (response.StatusCode == RequestStatusCode.Exception || response.StatusCode == RequestStatusCode.Canceled)
+            else if (response.StatusCode == RequestStatusCode.UnknownError || response.StatusCode == RequestStatusCode.Cancelled)
             {
                 var message = $"Error - {response.StatusErrorMessage}{Environment.NewLine}{response.InputRequestMessage?.RequestUri?.AbsoluteUri}{Environment.NewLine}{response.ApiResponse?.Result?.MessageDetails}";
                 await sentryClient.CaptureAsync(new SentryEvent(message, ErrorLevel.Warning));

@@ -7,6 +7,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         Optional,
         Required,
-        Custom
+        Custom,
+        // The newer name of Required.
+        Mandatory = Required
     }
 }

@@ -6,6 +6,6 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     public class AudioPreferences
     {
         public string DefaultLanguageCode { get; set; }
-        public string DefaultSubType { get; set; }
+        public Dordenor.Video.Contracts.Messages.MediaTrackSubtype? DefaultSubType { get; set; }
     }
 }

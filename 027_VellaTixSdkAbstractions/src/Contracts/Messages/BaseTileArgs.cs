@@ -58,6 +58,14 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         {
         }
 
+        /// <summary>
+        /// The same for a tile of the tiles service's own contracts (e.g. a search result tile).
+        /// </summary>
+        public BaseTileArgs(Dordenor.Belberel.Tiles.Messages.BaseTileResult tileResult)
+            : this(tileResult.Id, tileResult.Type, tileResult.Codename, string.Empty, tileResult.OriginEntityId)
+        {
+        }
+
         public BaseTileArgs(string id, string type, string codename, string fingerprint, int originEntityId)
         {
             Id = id ?? string.Empty;

@@ -21,6 +21,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         [EnumMember]
         Stop = 2,
         [EnumMember]
-        Pause = 3
+        Pause = 3,
+        [EnumMember]
+        Start = 4
     }
 }

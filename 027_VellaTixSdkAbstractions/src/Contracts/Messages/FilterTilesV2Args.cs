@@ -18,8 +18,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         public IList<string> OrCollectionCodenames { get; set; }
         public IList<string> OrProductCodenames { get; set; }
         public bool? IsPurchased { get; set; }
-        public ProductType? ProductType { get; set; }
-        public IList<SortInfo> Sort { get; set; }
+        public Dordenor.Video.Contracts.Messages.ProductType? ProductType { get; set; }
+        public IList<Dordenor.Belberel.Tiles.Messages.SortInfo> Sort { get; set; }
         public IList<string> TileTypes { get; set; }
     }
 }

@@ -12,5 +12,9 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Photo,
         Poster,
         Mix,
+        Icon,
+        PhotoWithPoster,
+        // The newer name of Photo.
+        Image = Photo,
     }
 }

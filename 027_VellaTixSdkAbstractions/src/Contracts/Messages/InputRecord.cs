@@ -9,6 +9,6 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         public string Channel { get; set; }
         public string Title { get; set; }
-        public TimeSpan Time { get; set; }
+        public string Time { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     /// </summary>
     public class PingResponse : ServiceResponse
     {
+        public int Counter { get; set; }
+        public int PlaybackCondition { get; set; }
+        public string Signature { get; set; }
     }
 }

@@ -11,6 +11,9 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Offer = 4,
         Coupon = 5,
         Additional = 6,
-        NonOttProduct = 7
+        NonOttProduct = 7,
+        // The newer names of the same types.
+        Tvod = TVOD,
+        Svod = SVOD
     }
 }

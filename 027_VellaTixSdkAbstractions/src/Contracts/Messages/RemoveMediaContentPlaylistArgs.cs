@@ -9,5 +9,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         public string TokenValue { get; set; }
         public string PlatformCodename { get; set; }
+        public Dordenor.Common.EntityIdentifier ContentEntityId { get; set; }
+        public string PlaylistCodename { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
-using SectionTemplate = VellaTix.Contracts.Messages.SectionTemplate;
 using PageContentResult = Dordenor.Video.Contracts.Messages.PageContentResult;
 using RecommendationTileResult = Dordenor.Belberel.Tiles.Messages.RecommendationTileResult;
 
@@ -17,7 +16,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 
         public List<RecommendationTileResult> TilesIds { get; set; }
         public PaginationResult Pagination { get; set; }
-        public VellaTixGetBannersResponse GetBannersResponse { get; set; }
+        public VellaTix.Contracts.Messages.VellaTixGetBannersResponse GetBannersResponse { get; set; }
 
         public string ToplistCodename { get; set; }
 

@@ -23,5 +23,29 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         MySvodProducts,
         CMS,
         Plugin,
+
+        // The newer names of the sections above.
+        SimpleList = List,
+        Banners = Slot,
+        Banner = Slot,
+        NowOnTV = NowOnTv,
+        FavoriteVOD = Favourites,
+        NetworkPVRLocal = MyRecordings,
+        NetworkPVRRecorded = MyRecordedRecordings,
+        NetworkPVRScheduled = MyScheduledRecordings,
+        SvodProducts = MySvodProducts,
+
+        // Sections of the newer page model.
+        NowOnTvPromo = 100,
+        ContentAccessContinueWatching,
+        FavoriteVideo,
+        ProductionPackage,
+        SimpleHtml,
+        SingleVideo,
+        AuthorizeButton,
+        Navigate,
+        Texts,
+        TvGuide,
+        UniversalIconsBlock,
     }
 }

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         /// <summary>
         /// List of Media Content Ids to be included in personal channel
         /// </summary>
-        public EntityIdentifier[] ContentEntityIds { get; set; }
+        public Dordenor.Common.EntityIdentifier[] ContentEntityIds { get; set; }
 
         /// <summary>
         /// Target playlist codename

@@ -7,6 +7,6 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         public bool AreDefaultSubtitlesEnabled { get; set; }
         public string DefaultLanguageCode { get; set; }
-        public string DefaultSubType { get; set; }
+        public Dordenor.Video.Contracts.Messages.MediaTrackSubtype? DefaultSubType { get; set; }
     }
 }

@@ -12,6 +12,11 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Small = 3,
         Medium = 5,
         Large = 7,
-        XLarge = 11
+        XLarge = 11,
+        // The names a newer server gives the template sizes.
+        Xsmall_40pxTitle = 1,
+        Small_60pxTitle = Small,
+        Medium_80pxTitle = Medium,
+        Large_110pxTitle = Large
     }
 }

@@ -11,6 +11,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         List,
         Mosaic,
-        NowOnTv
+        NowOnTv,
+        // The newer name of List.
+        Carousel = List
     }
 }

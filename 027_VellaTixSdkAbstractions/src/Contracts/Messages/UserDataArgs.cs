@@ -5,5 +5,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     /// </summary>
     public class UserDataArgs
     {
+        public string Token { get; set; }
+        public BillingAddress BillingAddress { get; set; }
     }
 }

@@ -86,8 +86,8 @@ namespace VellaTix.Sdk.Portable.Models.Filters
             }
         }
 
-        FilterType filterType;
-        public FilterType FilterType
+        Dordenor.Belberel.Tiles.Messages.AdvancedFilters.FilterType filterType;
+        public Dordenor.Belberel.Tiles.Messages.AdvancedFilters.FilterType FilterType
         {
             get => filterType;
             set

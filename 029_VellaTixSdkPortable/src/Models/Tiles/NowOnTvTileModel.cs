@@ -4,7 +4,6 @@ namespace VellaTix.Sdk.Portable.Models.Tiles
     using Abstractions.Data;
     using Abstractions.Models;
     using Data;
-    using Dordenor.Belberel.MobileManagement.Contracts.Configurations;
     
     /// <summary>
     /// Tile for a channel's current and next programme; timing, progress, age rating and asset type

@@ -107,8 +107,11 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
 
             // Unlike the other lookups, this role match is case-sensitive. Images are added only
             // while the gallery list is empty, so repeated calls do not duplicate them.
-            destination.PhotoGalleryLiveData.AddRange(source.Images.Where(i => i.Role == "gallery")
-                .Select(i => new AssetGalleryImage {Url = i.Url, PhotoDescription = i.Description}));
+            foreach (var image in source.Images.Where(i => i.Role == "gallery")
+                .Select(i => new AssetGalleryImage {Url = i.Url, PhotoDescription = i.Description}))
+            {
+                destination.PhotoGalleryLiveData.Add(image);
+            }
         }
 
         public void MapCoverTileImages(ITileImagesDto source, AssetLiveData destination)

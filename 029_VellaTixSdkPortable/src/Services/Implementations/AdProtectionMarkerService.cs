@@ -5,6 +5,7 @@ using VellaTix.Sdk.Portable.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AdProtectionMarkerAcquireContentResult = VellaTix.Contracts.Messages.AdProtectionMarkerAcquireContentResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

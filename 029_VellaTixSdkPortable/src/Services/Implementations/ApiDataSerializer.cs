@@ -16,9 +16,11 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// Turns request objects into a JSON body for POST or a query string for GET, using the
     /// injected Newtonsoft settings for JSON.
     /// </summary>
-    public class ApiDataSerializer : IApiDataSerializer
+    public class ApiDataSerializer : IApiDataSerializer, Dordenor.Sdk.Abstractions.Services.IApiDataSerializer
     {
         private readonly StandardJsonSerializerSettings standardJsonSerializerSettings;
+
+        public ApiDataSerializer() : this(new StandardJsonSerializerSettings()) { }
 
         public ApiDataSerializer(StandardJsonSerializerSettings standardJsonSerializerSettings)
         {

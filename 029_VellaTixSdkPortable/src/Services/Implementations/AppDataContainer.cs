@@ -1,12 +1,13 @@
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
+using AppData = Dordenor.Sdk.Abstractions.Data.AppData;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
     /// <summary>
     /// Holds one AppData instance for the application.
     /// </summary>
-    public class AppDataContainer : IAppDataContainer
+    public class AppDataContainer : IAppDataContainer, Dordenor.Sdk.Abstractions.Services.IAppDataContainer
     {
         public AppDataContainer(AppData appData)
         {
@@ -16,7 +17,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         public AppData Data { get; }
     }
 
-    public class AppDataContainer<T> : IAppDataContainer<T>
+    public class AppDataContainer<T> : IAppDataContainer<T>, Dordenor.Sdk.Abstractions.Services.IAppDataContainer<T>
         where T : AppData
     {
         public AppDataContainer(IAppDataContainer appDataContainer)

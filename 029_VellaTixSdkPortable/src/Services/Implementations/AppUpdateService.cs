@@ -3,6 +3,7 @@ using VellaTix.Sdk.Abstractions.Services;
 using System;
 using System.Linq;
 using Xamarin.Essentials;
+using CheckVersionAction = Dordenor.Sdk.Abstractions.Data.CheckVersionAction;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -5,7 +5,7 @@ using VellaTix.Sdk.Abstractions.Services;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
-    public class AssemblyService : IAssemblyService
+    public class AssemblyService : IAssemblyService, Dordenor.Sdk.Abstractions.Services.IAssemblyService
     {
         public Assembly GetExecutingAssembly()
         {

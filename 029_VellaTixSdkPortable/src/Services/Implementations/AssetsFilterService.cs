@@ -65,7 +65,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             Func<BaseProgramDataModel, bool> filter = null;
             // The prime-time "now" entry means whatever is currently airing, regardless of day or
             // hour.
-            if (selectedHour.IsPrimeTime && selectedHour == HourMinuteModel.PrimeTimeNow)
+            if (selectedHour.IsPrimeTime && selectedHour.IsNow)
             {
                 filter = a => EpgUtil.CheckIfAssetIsCurrent(a.Start, a.Stop);
             }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Autofac;
-using VellaTix.Sdk.Abstractions.Contracts.Messages.ServiceResponse;
+using static Dordenor.Common.ServiceResponse;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Autofac.Features.Indexed;
-using Dordenor.Player.Plugins.Abstractions.Extensions;
 using VellaTix.Sdk.Abstractions.Definitions;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;

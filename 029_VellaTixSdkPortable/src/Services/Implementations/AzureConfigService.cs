@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dordenor.Player.Plugins.Abstractions.Definitions;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;

@@ -4,6 +4,7 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Portable.Utils;
 using System;
+using VellaTixBannerResult = VellaTix.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -5,6 +5,7 @@ using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.DataModels;
 using System.Text;
+using VellaTixBannerResult = VellaTix.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

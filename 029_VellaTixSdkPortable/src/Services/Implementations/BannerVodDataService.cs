@@ -8,6 +8,7 @@ using VellaTix.Sdk.Abstractions.DataModels;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Utils;
+using VellaTixBannerResult = VellaTix.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

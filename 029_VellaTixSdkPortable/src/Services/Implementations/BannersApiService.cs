@@ -4,6 +4,8 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Infrastructure;
 using System.Threading.Tasks;
+using GetBannersArgs = Dordenor.Video.Banners.Contracts.Messages.GetBannersArgs;
+using VellaTixGetBannersResponse = VellaTix.Contracts.Messages.VellaTixGetBannersResponse;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

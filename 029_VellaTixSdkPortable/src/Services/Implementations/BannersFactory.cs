@@ -13,6 +13,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.DataModels;
 using VellaTix.Sdk.Abstractions.Tiles;
+using SlotResult = Dordenor.Video.Banners.Contracts.Messages.SlotResult;
+using VellaTixBannerResult = VellaTix.Contracts.Messages.VellaTixBannerResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
@@ -78,7 +80,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         /// </summary>
         private async Task<IEnumerable<BaseTileDataModel>> GetTilesAsync(params IEnumerable<VellaTixBannerResult>[] bannersResultsGroups)
         {
-            IList<TileIdTypePair> tileIds = new List<TileIdTypePair>();
+            var tileIds = new List<TileIdTypePair>();
             foreach (var bannerGroup in bannersResultsGroups)
             {
                 if (bannerGroup == null)
@@ -183,12 +185,12 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             }
             bannersDataServices.TryGetValue(bannerType switch
             {
-                "prg" => BannerDataServiceType.ProgramData,
+                "prg" => BannerDataServiceType.Prg,
                 "vod" => BannerDataServiceType.Vod,
-                "col" => BannerDataServiceType.Collection,
-                "ser" => BannerDataServiceType.Series,
-                "ssn" => BannerDataServiceType.Season,
-                _ => BannerDataServiceType.Banner
+                "col" => BannerDataServiceType.Col,
+                "ser" => BannerDataServiceType.Ser,
+                "ssn" => BannerDataServiceType.Ssn,
+                _ => BannerDataServiceType.WithoutContent
             }, out var dataService);
             // Null when no service is registered for the resolved type.
             return dataService;

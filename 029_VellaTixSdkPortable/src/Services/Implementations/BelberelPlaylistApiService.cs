@@ -4,6 +4,12 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using GetContinueContentsArgs = Dordenor.Video.Contracts.Messages.GetContinueContentsArgs;
+using GetContinueContentsResponse = Dordenor.Video.Contracts.GetContinueContentsResponse;
+using GetPlaylistMediaContentsArgs = Dordenor.Video.Contracts.Messages.GetPlaylistMediaContentsArgs;
+using GetPlaylistMediaContentsResponse = Dordenor.Video.Contracts.Messages.GetPlaylistMediaContentsResponse;
+using GetUserPlaylistForMediaContentsArgs = Dordenor.Video.Contracts.GetUserPlaylistForMediaContentsArgs;
+using GetUserPlaylistForMediaContentsResponse = Dordenor.Video.Contracts.Messages.GetUserPlaylistForMediaContentsResponse;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -6,6 +6,8 @@ using Dordenor.Common;
 using Dordenor.Video.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
+using RemoveMediaContentPlaylistArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.RemoveMediaContentPlaylistArgs;
+using SetMediaContentsArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.SetMediaContentsArgs;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -75,8 +75,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     // unchanged setting fetches with it false.
                     var channels = await this.epgTileApiConnector
                         .GetChannelsAsync<ChannelDataModel>(
-                            retryFallback: true,
-                            isAdultContent: isAdultContentChange
+                            includeHiddenInEpg: false,
+                            hasPlayableStream: null,
+                            forceReload: isAdultContentChange
                         );
 
                     // Marking the state as seen after the fetch means the next call will not clear

@@ -2,10 +2,10 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using Dordenor.Video.Pvr.Messages;
+using TokenValidity = VellaTix.Sdk.Abstractions.Data.TokenValidity;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
@@ -60,7 +60,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             await this.responseHandler
                 .HandleAsync(
                     recordingResponse,
-                    onSuccess: () =>
+                    apiSuccessAction: () =>
                     {
                         // Codename match is exact and case-sensitive; only the first match is
                         // used.

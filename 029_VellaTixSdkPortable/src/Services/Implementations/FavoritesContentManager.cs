@@ -9,6 +9,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json;
 using System.Threading.Tasks;
+using RemoveMediaContentPlaylistArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.RemoveMediaContentPlaylistArgs;
+using SetMediaContentsArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.SetMediaContentsArgs;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -6,13 +6,11 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Models;
 using System.Threading.Tasks;
-using Dordenor.Diagnostics.ExceptionHandling;
-using Dordenor.Core.Extensions;
 using Dordenor.Video.Pvr.Messages;
 using Dordenor.Common;
 using VellaTix.Sdk.Abstractions.Tiles;
-using VellaTix.Sdk.Common.Models;
 using VellaTix.Sdk.Portable.Data;
+using RecordingType = Dordenor.Video.Pvr.Messages.RecordingType;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
@@ -118,7 +116,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 recordingRemoveConfirmed = await alertService.DisplayAlertAsync(
                     title: stringsService.Format("sdk.removeRecording"),
                     message: stringsService.Format("sdk.recordDeleteQuestion", new { asset.Title }),
-                    accept: stringsService.Format("sdk.remove"),
+                    ok: stringsService.Format("sdk.remove"),
                     cancel: stringsService.Format("sdk.cancel"));
             }
 
@@ -136,7 +134,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             await responseHandler.HandleAsync(
                 response: response,
-                onSuccess: async () =>
+                apiSuccessAction: async () =>
                 {
                     // The cached entry is removed whenever the call succeeds at the transport
                     // level, even if Result.Success is false.
@@ -174,7 +172,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             await this.responseHandler.HandleAsync(
                 response: scheduleLocalPvrRecordingResponse,
-                onSuccess: async () =>
+                apiSuccessAction: async () =>
                 {
                     response = new ScheduleRecordingResult
                     {
@@ -185,7 +183,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     // returned.
                     await this.UpdateRecordingsAppDataAsync(true);
                 },
-                onFail: async () =>
+                apiErrorAction: async () =>
                 {
                     response = new ScheduleRecordingResult
                     {

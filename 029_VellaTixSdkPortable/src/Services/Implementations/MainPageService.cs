@@ -7,18 +7,25 @@ using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Models.Tiles;
 using VellaTix.Sdk.Portable.Utils;
-using VellaTix.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Video.Contracts.Messages;
 using Dordenor.Video.Pvr.Messages;
 using VellaTix.Sdk.Abstractions.Contracts;
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Portable.DataModels;
 using VellaTix.Sdk.Portable.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
+using UserProductResult = VellaTix.Sdk.Abstractions.Contracts.Messages.UserProductResult;
+using SectionTemplate = VellaTix.Sdk.Abstractions.Contracts.Messages.SectionTemplate;
+using BaseTileResult = Dordenor.Belberel.Tiles.Messages.BaseTileResult;
+using ProductType = Dordenor.Video.Contracts.Messages.ProductType;
+using RecordingStatus = Dordenor.Video.Pvr.Messages.RecordingStatus;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
@@ -51,6 +58,11 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         /// Section types kept even when they have no tile ids, because their content does not come
         /// from the tile list.
         /// </summary>
+        /// <summary>
+        /// Tiles read for each carousel (one more is asked, to know whether more exist).
+        /// </summary>
+        private const int CarouselTilesLimit = 12;
+
         private readonly HashSet<SectionType> customSections = new HashSet<SectionType> { SectionType.FavoriteVideo, SectionType.SingleVideo, SectionType.SimpleHtml, SectionType.AuthorizeButton, SectionType.NowOnTvPromo, SectionType.Navigate, SectionType.Texts, SectionType.Banners, SectionType.TvGuide };
 
         public MainPageService(IBannersFactory bannersFactory,
@@ -92,6 +104,70 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             // The banner size service is resolved by the "BannerListLarge" key, matching the
             // template set on SVOD banners.
             svodsBannersLayoutSizeService = scope.ResolveKeyed<IBannerLayoutSizeService>("BannerListLarge");
+        }
+
+        /// <summary>
+        /// One page of the page's sections, each with the tiles it shows; the pagination model
+        /// moves to the page read.
+        /// </summary>
+        public async Task<PageContentModel> GetPageContentAsync(string pageCodename, PaginationModel paginationModel, CancellationToken cancellationToken = default)
+        {
+            var result = new PageContentModel { SectionsIdsOrdered = new List<string>() };
+            if (string.IsNullOrEmpty(pageCodename))
+                return result;
+
+            var response = await pageApiService.GetPageContentAsync(
+                new GetPageContentArgs { PageCodename = pageCodename, Page = paginationModel.NextPage, Limit = paginationModel.Limit },
+                cancellationToken).ConfigureAwait(false);
+            var sections = await HandleSectionsResponseAsync(response, paginationModel).ConfigureAwait(false);
+            if (sections == null || sections.Count == 0)
+                return result;
+
+            var tilesTask = GetTilesDictionaryAsync(sections, CarouselTilesLimit);
+            var bannersTask = GetBannerSlotsAsync(sections);
+            await Task.WhenAll(tilesTask, bannersTask).ConfigureAwait(false);
+
+            foreach (var section in sections)
+            {
+                cancellationToken.ThrowIfCancellationRequested();
+                var id = GetSectionId(section);
+                IEnumerable<IBaseTileModel> tiles;
+                switch (section.SectionType)
+                {
+                    case SectionType.NowOnTV:
+                    case SectionType.NowOnTvPromo:
+                        tiles = await GetNowOnTvTilesAsync(CarouselTilesLimit).ConfigureAwait(false);
+                        break;
+                    case SectionType.ContinueWatching:
+                        tiles = await GetContinueWatchingTilesAsync(section, CarouselTilesLimit).ConfigureAwait(false);
+                        break;
+                    case SectionType.Banners:
+                        tiles = bannersTask.Result.TryGetValue(section.GetBannersResponse?.Slot?.Codename ?? string.Empty, out var banners)
+                            ? banners
+                            : Enumerable.Empty<IBaseTileModel>();
+                        break;
+                    case SectionType.NetworkPVRLocal:
+                        tiles = await GetLocalRecordingTilesAsync().ConfigureAwait(false);
+                        break;
+                    case SectionType.NetworkPVRRecorded:
+                        tiles = (await GetNetworkRecordingTilesAsync().ConfigureAwait(false)).Where(r => r.IsRecorded);
+                        break;
+                    case SectionType.NetworkPVRScheduled:
+                        tiles = (await GetNetworkRecordingTilesAsync().ConfigureAwait(false)).Where(r => r.IsScheduled);
+                        break;
+                    case SectionType.SvodProducts:
+                        tiles = GetMySvodProductTiles(await userTransactionsService.GetUserProductsAsync().ConfigureAwait(false));
+                        break;
+                    default:
+                        tiles = GetTilesForListSection(section, tilesTask.Result);
+                        break;
+                }
+
+                result.Sections[id] = new SectionModel(section) { SectionId = id, Tiles = tiles.ToList() };
+                result.SectionsIdsOrdered.Add(id);
+            }
+
+            return result;
         }
 
         /// <summary>
@@ -264,7 +340,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             foreach (var recording in recordingTiles)
             {
-                recording.RecordingType = RecordingType.Local;
+                recording.RecordingType = VellaTix.Sdk.Abstractions.Data.RecordingType.Local;
             }
             return recordingTiles;
         }
@@ -290,7 +366,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             foreach (var recording in recordingTiles)
             {
-                recording.RecordingType = RecordingType.Cloud;
+                recording.RecordingType = VellaTix.Sdk.Abstractions.Data.RecordingType.Cloud;
             }
             return recordingTiles;
         }
@@ -324,7 +400,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
         protected virtual IList<IBannerTileModel> GetMySvodProductTiles(IEnumerable<UserProductResult> userProductResults)
         {
-            UserProductResult[] userProducts = userProductResults?.Where(x => x.ProductType == ProductType.Svod).ToArray();
+            UserProductResult[] userProducts = userProductResults?.Where(x => x.ProductType == VellaTix.Sdk.Abstractions.Contracts.Messages.ProductType.SVOD).ToArray();
             int productsCount = userProducts?.Length ?? 0;
             List<IBannerTileModel> banners = new(productsCount);
 
@@ -336,7 +412,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             Size tileSize = svodsBannersLayoutSizeService.GetBannerSize(userProducts.Length);
             Size imageSize = svodsBannersLayoutSizeService.GetBannerSize(userProducts.Length);
             // Image size is passed to the server as NoCrop parameters appended to the image URL.
-            string imageParameters = SizeUtil.GetParamsForServerCrop(ServerCropMethodType.NoCrop, (int)imageSize.Width, (int)imageSize.Height);
+            var imageParameters = SizeUtil.GetParamsForServerCrop(ServerCropMethodType.NoCrop, (int)imageSize.Width, (int)imageSize.Height);
 
             foreach (UserProductResult userProduct in userProducts)
             {
@@ -359,7 +435,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 {
                     Id = userProduct.ProductId.ToString(),
                     MobileLayoutKind = "banner-standard",
-                    ImageUrl = userProduct.ImageUrl + imageParameters,
+                    ImageUrl = string.IsNullOrEmpty(userProduct.ImageUrl) ? userProduct.ImageUrl : userProduct.ImageUrl.AddCropParams(imageParameters),
                     Template = "BannerListLarge",
                     ImageWidth = imageSize.Width,
                     TileWidth = tileSize.Width,

@@ -6,6 +6,7 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations;
 
@@ -39,7 +40,7 @@ public class MediaFormatFinder : IMediaFormatFinder
         }
 
         // With no role given, the first media file in the list is used whatever its role.
-        var predicate = (MediaFileDataModel mf) => true;
+        var predicate = (MediaFileResultDto mf) => true;
         if (!string.IsNullOrWhiteSpace(roleCodename))
         {
             // The role match is exact and case-sensitive; when no file matches, the lookup returns

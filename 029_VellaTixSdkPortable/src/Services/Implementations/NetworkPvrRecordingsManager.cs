@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using RecordingType = Dordenor.Video.Pvr.Messages.RecordingType;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations;
 
@@ -342,7 +343,7 @@ public class NetworkPvrRecordingsManager : INetworkPvrRecordingsManager
 
             foreach (var response in recordingResponses.Where(r => r != null && r.ApiResponse?.Recordings?.Any() == true))
             {
-                parallelTaskService.AddTask(responseHandler.HandleAsync(response, action: () =>
+                parallelTaskService.AddTask(responseHandler.HandleAsync(response, apiSuccessAction: () =>
                 {
                     foreach (var recordingResult in response.ApiResponse?.Recordings ?? Array.Empty<GetRecordingsResponse.RecordingResult>())
                     {
@@ -361,7 +362,7 @@ public class NetworkPvrRecordingsManager : INetworkPvrRecordingsManager
                 }));
             }
 
-            parallelTaskService.AddTask(responseHandler.HandleAsync(ordersResponse, action: () =>
+            parallelTaskService.AddTask(responseHandler.HandleAsync(ordersResponse, apiSuccessAction: () =>
             {
                 foreach (var order in ordersResponse.ApiResponse.RecordingOrders)
                 {

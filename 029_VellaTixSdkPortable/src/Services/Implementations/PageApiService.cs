@@ -1,7 +1,6 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Portable.Services.Abstractions;
 using Autofac;
 using System.Threading;
 using System.Threading.Tasks;

@@ -3,6 +3,7 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using Xamarin.Essentials;
 using System.Linq;
+using PriceResult = Dordenor.Video.Contracts.Messages.PriceResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

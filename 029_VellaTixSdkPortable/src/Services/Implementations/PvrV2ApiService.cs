@@ -5,6 +5,8 @@ using VellaTix.Sdk.Abstractions.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using GetRecordingsV2Args = Dordenor.Video.Pvr.Messages.GetRecordingsV2Args;
+using GetRecordingsV2Response = Dordenor.Video.Pvr.Messages.GetRecordingsV2Response;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

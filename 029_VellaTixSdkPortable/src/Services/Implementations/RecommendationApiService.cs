@@ -4,6 +4,8 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using System.Threading;
 using System.Threading.Tasks;
+using GetRecommendationTilesArgs = Dordenor.Belberel.Tiles.Messages.GetRecommendationTilesArgs;
+using GetRecommendationTilesResponse = Dordenor.Belberel.Tiles.Messages.GetRecommendationTilesResponse;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -1,5 +1,4 @@
 using VellaTix.Sdk.Portable.Infrastructure.RestrictedContent;
-using VellaTix.Sdk.Portable.LiveData;
 using VellaTix.Sdk.Portable.Repositories;
 using VellaTix.Sdk.Portable.RealmDb;
 using System;

@@ -9,6 +9,7 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
+using SearchGroupResult = Dordenor.Belberel.Tiles.Messages.SearchGroupResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -1,6 +1,5 @@
 using System;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Sentry.Data;
+using VellaTix.Sdk.Portable.Sentry.Data;
 using VellaTix.Sdk.Abstractions.Services;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
@@ -9,7 +8,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// Builds the user attached to Sentry error reports, with the user id when signed in and the
     /// current IP address.
     /// </summary>
-    public class SentryUserFactory : Dordenor.Sdk.Portable.Sentry.Data.ISentryUserFactory
+    public class SentryUserFactory : VellaTix.Sdk.Portable.Sentry.Data.ISentryUserFactory
     {
         /// <summary>
         /// Lazy dependencies are resolved only on the first Create call, not at construction.

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Dordenor.Common;
 using System;
 using Dordenor.Video.Contracts.Messages;
+using RemoveMediaContentPlaylistArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.RemoveMediaContentPlaylistArgs;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

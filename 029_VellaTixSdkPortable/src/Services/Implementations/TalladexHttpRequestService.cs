@@ -4,8 +4,8 @@ using System.Globalization;
 using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.Portable.Data;
 using Xamarin.Essentials;
 

@@ -3,11 +3,11 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Dordenor.Belberel.Tiles.Messages;
-using Dordenor.Sdk.Abstractions.Models;
-using Dordenor.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Tiles;
 using VellaTix.Sdk.Portable.Data;
+using RecommendationType = VellaTix.Sdk.Abstractions.Data.RecommendationType;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Utils;
 using System;
@@ -48,12 +48,12 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                         SortOrder = sortOrder,
                         SortDesc = sortDesc
                     },
-                    cancellationToken);
+                    cancellationToken ?? default);
 
             await this.responseHandler
                 .HandleAsync(
                     recommendedTileIds,
-                    onSuccess: async () =>
+                    apiSuccessAction: async () =>
                     {
                         recommendedTiles = await this.GetRecommendationTilesAsync(
                             recommendedTileIds.ApiResponse?.TilesIds,
@@ -82,7 +82,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             {
                 recommendedTiles = await this.tileModelFactory.CreateTileModelsAsync(
                     tileTypeIdPairs,
-                    cancellationToken: cancellationToken);
+                    cancellationToken: cancellationToken ?? default);
             }
 
             return recommendedTiles;

@@ -21,6 +21,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using GetCategoriesArgs = Dordenor.Belberel.Tiles.Messages.GetCategoriesArgs;
+using GetFilterArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.GetFilterArgs;
+using AdvancedFilterResponse = VellaTix.Sdk.Abstractions.Contracts.Messages.AdvancedFilters.AdvancedFilterResponse;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 
@@ -92,13 +95,13 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 };
 
             var response = await tilesApiService.GetSeriesDetailsAsync(
-                requestBody: requestBody,
+                args: requestBody,
                 cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
             // The value stays null unless the handler calls onSuccess, so callers must check for
             // null.
             await responseHandler.HandleAsync(response,
-                onSuccess: () =>
+                apiSuccessAction: () =>
                 {
                     returnValue = response.ApiResponse;
                 }).ConfigureAwait(continueOnCapturedContext: false);
@@ -126,11 +129,11 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             };
 
             var response = await tilesApiService.GetEpisodesToPlayForSeriesAsync(
-                requestBody: requestBody,
+                args: requestBody,
                 cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
             await responseHandler.HandleAsync(response,
-                onSuccess: () =>
+                apiSuccessAction: () =>
                 {
                     // The dictionary stays empty unless the server reports episodes; each key is a
                     // series tile id from the response.
@@ -138,7 +141,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     {
                         returnValue = response.ApiResponse.EpisodesToPlay.ToDictionary(
                             x => x.Key,
-                            x => mapper.Map<TileEpisode, TalladexUserTileEpisodeModel>(x.Value, populateEpisodeProgram: true));
+                            x => mapper.Map<TileEpisode, TalladexUserTileEpisodeModel>(x.Value));
                     }
                 }).ConfigureAwait(continueOnCapturedContext: false);
 
@@ -238,10 +241,10 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                             TilesIds = tilesToFetchIds
                         };
                         responseV1 = await tilesApiService.GetTilesAsync(
-                            requestBody: requestBodyTiles,
+                            args: requestBodyTiles,
                             cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
                         await responseHandler.HandleAsync(responseV1,
-                            onSuccess: onSuccess)
+                            apiSuccessAction: onSuccess)
                             .ConfigureAwait(continueOnCapturedContext: false);
                     }
                     else if (GetTilesApiVersion == "v2")
@@ -251,10 +254,10 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                             RequestedTiles = tilesToFetchIds.Select(id => new BaseTileArgs { Id = id }).ToList()
                         };
                         responseV2 = await tilesApiService.GetTilesV2Async(
-                            requestBody: requestBodyTilesV2,
+                            args: requestBodyTilesV2,
                             cancellationToken: cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
                         await responseHandler.HandleAsync(responseV2,
-                            onSuccess: onSuccess)
+                            apiSuccessAction: onSuccess)
                             .ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
@@ -354,7 +357,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                         // mapping.
                         result = response.ApiResponse.AdvancedFilters
                                 .Where(x => !string.IsNullOrWhiteSpace(x.Name) && !x.Disabled)
-                                .Select(x => mapper.Map<AdvancedFilterResponse, AdvancedFilterModel>(x, populateValues: true))
+                                .Select(x => mapper.Map<AdvancedFilterResponse, AdvancedFilterModel>(x))
                                 .ToList<IAdvancedFilterModel>();
                     }
                 }).ConfigureAwait(false);

@@ -5,7 +5,7 @@ using VellaTix.Sdk.Abstractions.Services;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
-    public class TokenManager : ITokenManager
+    public class TokenManager : ITokenManager, Dordenor.Sdk.Abstractions.Services.ITokenManager
     {
         /// <summary>
         /// Server clock, not the device clock, so a skewed local time doesn't change validity.
@@ -17,6 +17,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             this.serverTime = serverTime;
         }
 
+        Dordenor.Sdk.Abstractions.Data.TokenValidity Dordenor.Sdk.Abstractions.Services.ITokenManager.TokenValidity => (Dordenor.Sdk.Abstractions.Data.TokenValidity)(int)TokenValidity;
+
         public string Token { get; set; }
         public DateTimeOffset? TokenExpirationTime { get; set; }
 
@@ -24,13 +26,13 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         {
             get
             {
-                var validity = TokenValidity.Missing;
+                var validity = TokenValidity.NoData;
                 // Validity rests on the expiry alone: a token string with no expiry reports
                 // Missing, and an expiry with a null or empty Token still reports Valid or
                 // Expired.
                 if (TokenExpirationTime == null)
                 {
-                    validity = TokenValidity.Missing;
+                    validity = TokenValidity.NoData;
                 }
                 else if (TokenExpirationTime > serverTime.Now)
                 {

@@ -3,6 +3,7 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using System.Linq;
 using System.Text;
+using GetProfileResponse = VellaTix.Sdk.Abstractions.Contracts.Messages.GetProfileResponse;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -1,12 +1,14 @@
 using Autofac;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Contracts.Messages;
 using Dordenor.Video.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using System.Threading.Tasks;
+using LogoutArgs = VellaTix.Contracts.Messages.LogoutArgs;
+using LogoutResponse = VellaTix.Contracts.Messages.LogoutResponse;
+using SetLocalPasswordResult = VellaTix.Sdk.Abstractions.Contracts.Messages.SetLocalPasswordResult;
+using RequestLocalPasswordResetResult = VellaTix.Sdk.Abstractions.Contracts.Messages.RequestLocalPasswordResetResult;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
@@ -73,7 +75,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             args.PlatformCodename = devicePlatform.PlatformCodename;
             // The token is read at call time, so a password change made before sign-in sends
             // whatever the token manager holds then, possibly null.
-            args.Token = tokenManager.Token;
+            args.TokenValue = tokenManager.Token;
             return await httpClientService.DoPostAsync<BelberelLocalChangePasswordArgs, LocalChangePasswordResult>(new ApiRequestData<BelberelLocalChangePasswordArgs>()
             {
                 ApiRequestArgs = args,
@@ -84,7 +86,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         public async Task<ApiResponseWrapper<SetLocalPasswordResult>> SetUserPasswordAsync(BelberelSetLocalPasswordArgs args)
         {
             args.PlatformCodename = devicePlatform.PlatformCodename;
-            args.Token = tokenManager.Token;
+            args.TokenValue = tokenManager.Token;
             return await httpClientService.DoPostAsync<BelberelSetLocalPasswordArgs, SetLocalPasswordResult>(new ApiRequestData<BelberelSetLocalPasswordArgs>()
             {
                 ApiRequestArgs = args,

@@ -1,9 +1,8 @@
 using Autofac;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Contracts.Messages;
 using Dordenor.Video.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// Turns geolocation failures into user alerts, using localized strings for the title, message
     /// and OK button.
     /// </summary>
-    public class VellaTixGeolocationErrorHandler : IGeolocationErrorHandler
+    public class VellaTixGeolocationErrorHandler : IGeolocationErrorHandler, VellaTix.Sdk.Abstractions.Services.IGeolocationErrorHandler
     {
         private readonly IAlertService alertService;
         private readonly IStringsService stringsService;
@@ -18,6 +18,10 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             this.alertService = alertService;
             this.stringsService = stringsService;
         }
+
+        /// <summary>The VellaTix error enum has the same values as the Dordenor one.</summary>
+        Task VellaTix.Sdk.Abstractions.Services.IGeolocationErrorHandler.HandleErrorAsync(VellaTix.Sdk.Abstractions.Data.GeolocationErrors error)
+            => HandleErrorAsync((GeolocationErrors)(int)error);
 
         public async Task HandleErrorAsync(GeolocationErrors error)
         {

@@ -7,6 +7,7 @@ using VellaTix.Sdk.Abstractions.Tiles;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Belberel.Tiles.Messages.AdvancedFilters;
 using Dordenor.Video.Contracts.Messages;
+using FilterTilesV2Args = VellaTix.Sdk.Abstractions.Contracts.Messages.FilterTilesV2Args;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     /// </summary>
     public class NowOnTvChannelDto
     {
+        public string Id { get; set; }
+        public string Type { get; set; }
+        public int OriginEntityId { get; set; }
+        public string Codename { get; set; }
+        public List<BaseProgramTileResultDto> Programs { get; set; }
     }
 }

@@ -2,7 +2,7 @@ using VellaTix.Sdk.Abstractions.Services;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations.PluralServices
 {
-    public class PolishPluralTextService : IPluralTextService
+    public class PolishPluralTextService : IPluralTextService, Dordenor.Sdk.Abstractions.Services.IPluralTextService
     {
         public string PluralizeText(int number, string singular, params string[] plurals)
         {

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations.PluralServices
 {
-    public class StandardPluralTextService : IPluralTextService
+    public class StandardPluralTextService : IPluralTextService, Dordenor.Sdk.Abstractions.Services.IPluralTextService
     {
         public string PluralizeText(int number, string singular, params string[] plurals)
         {

@@ -1,5 +1,5 @@
-using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Data;
 using System.Collections.Generic;
 
 namespace Belberel.Sdk.Portable.PlayerStatesConfigurations

@@ -9,13 +9,19 @@ using Autofac.Features.Indexed;
 using Dordenor.Common;
 using VellaTix.Contracts.Configurations;
 using VellaTix.Contracts.Messages;
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Sentry.Data;
-using Dordenor.Sdk.Portable.Services.Implementations;
-using Belberel.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Portable.Sentry.Data;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Data;
+using BillingAddress = VellaTix.Sdk.Abstractions.Contracts.Messages.BillingAddress;
+using GetProfileArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.GetProfileArgs;
+using GetProfileResponse = VellaTix.Sdk.Abstractions.Contracts.Messages.GetProfileResponse;
+using LogoutArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.LogoutArgs;
+using UserDataArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.UserDataArgs;
+using UserInfo = Dordenor.Sdk.Abstractions.Data.UserInfo;
+using ChannelListFavoritesDisplayOption = VellaTix.Sdk.Abstractions.Contracts.Messages.ChannelListFavoritesDisplayOption;
+using VellaTix.Sdk.Abstractions.Services;
 using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Extensions;
+using VellaTix.Sdk.Portable.Extensions;
 using Belberel.Social.Abstractions.Services;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
@@ -26,25 +32,26 @@ namespace Belberel.Sdk.Portable.Services
     /// Holds the signed-in viewer's session, stored credentials and profile, and announces account
     /// changes through the When* observables.
     /// </summary>
-    public class UserManager : IUserManager, IDisposable
+    public class UserManager : IUserManager, IUserManagerAdapterService, IDisposable
     {
         private static ISettings AppSettings => CrossSettings.Current;
 
         private const string credentialsUserIdKey = "userid";
+        private const string refreshTokenKey = "refreshToken";
         private bool disposed;
         private readonly IAlertService alertService;
         private readonly IAnaliticsService analyticsService;
         private readonly AppSettings appSettings;
-        private readonly IAppDataContainer<Data.BelberelSdkAppData> appDataContainer;
+        private readonly IAppDataContainer<BelberelSdkAppData> appDataContainer;
         private readonly ICredentialsService credentialsService;
-        private readonly IVellaTixAccountApiService accountApiService;
+        private readonly IAccountApiService accountApiService;
         private readonly IBelberelPushRegistration pushRegistration;
         private readonly ILocalizationService localizationService;
         private readonly ILocalPvrDevicesManager localPvrDevicesManager;
         private readonly IParentalControlManager parentalControlManager;
         private readonly IRegionManager regionManager;
         private readonly IResponseHandler responseHandler;
-        private readonly Dordenor.Sdk.Portable.Services.ISentryClient sentryClient;
+        private readonly VellaTix.Sdk.Portable.Services.ISentryClient sentryClient;
         private readonly ISettingsManager settingsManager;
         private readonly IStringsService stringsService;
         private readonly IToastService toastService;
@@ -55,7 +62,7 @@ namespace Belberel.Sdk.Portable.Services
         private readonly IAuthenticationErrorHandler authenticationErrorHandler;
 
         private readonly ISubject<RegisterResponse> whenRegistrationCompleted = new Subject<RegisterResponse>();
-        private readonly ISubject<GetProfileResponse> whenUserProfileReady = new Subject<GetProfileResponse>();
+        private readonly ISubject<ProfilesContainer> whenUserProfileReady = new Subject<ProfilesContainer>();
         private readonly ISubject<UserInfo> whenUserStateChanged = new Subject<UserInfo>();
         private readonly ISubject<bool> whenUserLoggedOut = new Subject<bool>();
 
@@ -65,16 +72,16 @@ namespace Belberel.Sdk.Portable.Services
             IAlertService alertService,
             IAnaliticsService analyticsService,
             AppSettings appSettings,
-            IAppDataContainer<Data.BelberelSdkAppData> appDataContainer,
+            IAppDataContainer<BelberelSdkAppData> appDataContainer,
             ICredentialsService credentialsService,
-            IVellaTixAccountApiService accountApiService,
+            IAccountApiService accountApiService,
             IBelberelPushRegistration pushRegistration,
             ILocalizationService localizationService,
             ILocalPvrDevicesManager localPvrDevicesManager,
             IParentalControlManager parentalControlManager,
             IRegionManager regionManager,
             IResponseHandler responseHandler,
-            Dordenor.Sdk.Portable.Services.ISentryClient sentryClient,
+            VellaTix.Sdk.Portable.Services.ISentryClient sentryClient,
             ISettingsManager settingsManager,
             IStringsService stringsService,
             IToastService toastService,
@@ -121,20 +128,24 @@ namespace Belberel.Sdk.Portable.Services
 
         public IObservable<RegisterResponse> WhenRegistrationCompleted => whenRegistrationCompleted.AsObservable();
 
-        public IObservable<GetProfileResponse> WhenUserProfileReady => whenUserProfileReady.AsObservable();
+        public IObservable<ProfilesContainer> WhenUserProfileReady => whenUserProfileReady.AsObservable();
 
         public IObservable<UserInfo> WhenUserStateChanged => whenUserStateChanged.AsObservable();
 
         public IObservable<bool> WhenUserLoggedOut => whenUserLoggedOut.AsObservable();
 
         /// <summary>
-        /// Any token counts as signed in, expired or not; only NoToken means signed out.
+        /// Any token counts as signed in, expired or not; only NoData (no token) means signed out.
         /// </summary>
-        public bool IsLoggedIn => tokenManager.TokenValidity != TokenValidity.NoToken;
+        public bool IsLoggedIn => tokenManager.TokenValidity != TokenValidity.NoData;
 
         public bool IsLogged => IsLoggedIn;
 
         public UserInfo UserInfo { get; set; }
+
+        public bool IsLogoutInProgress { get; set; }
+
+        public bool IsSessionRevoking { get; private set; }
 
         /// <summary>
         /// A stored token is tried first because it needs no network sign-in; stored credentials
@@ -164,9 +175,10 @@ namespace Belberel.Sdk.Portable.Services
         public async Task LogoutAsync()
         {
             sentryClient.AddTrail(new Breadcrumb("user.loggedout"));
+            IsLogoutInProgress = true;
 
             // Read before LogoutInternal, which deletes the credentials that hold this property.
-            var serviceName = credentialsService.GetCustomProperty("Service");
+            var serviceName = await credentialsService.GetCustomPropertyAsync("Service");
 
             await pushRegistration.UnregisterFromPushAsync();
 
@@ -184,9 +196,34 @@ namespace Belberel.Sdk.Portable.Services
 
             toastService.ShowToast(stringsService.Format("sdk.logoutSuccessToast"));
             LogoutInternal();
+            IsLogoutInProgress = false;
         }
 
-        public async Task<bool> AuthenticateAsync(string login, string password, Dictionary<string, string> additionalInfo, bool saveCredentials)
+        /// <summary>
+        /// Revokes the sessions of all the account's devices, then logs out here as LogoutAsync does.
+        /// </summary>
+        public async Task<bool> LogoutAllDevicesAsync()
+        {
+            var result = false;
+            var response = await accountApiService.RevokeUserSessionsAsync(
+                new RevokeUserSessionsArgs
+                {
+                    Token = tokenManager.Token,
+                    RefreshToken = AppSettings.GetValueOrDefault(refreshTokenKey, string.Empty)
+                });
+
+            await responseHandler.HandleAsync(
+                response,
+                async () =>
+                {
+                    await LogoutAsync();
+                    result = true;
+                });
+
+            return result;
+        }
+
+        public async Task<bool> AuthenticateAsync(string login, string password, IDictionary<string, string> additionalInfo, bool saveCredentials)
         {
             var returnValue = false;
 
@@ -205,7 +242,7 @@ namespace Belberel.Sdk.Portable.Services
                 {
                     Login = login,
                     Password = password,
-                    AdditionalInfo = additionalInfo
+                    AdditionalInfo = new Dictionary<string, string>(additionalInfo)
                 });
 
             // Code 9006 gets a bad-login-or-password message in place of the server's display
@@ -248,25 +285,21 @@ namespace Belberel.Sdk.Portable.Services
                         UserId = response.ApiResponse.UserId.ToString()
                     };
 
+                    var oldProfile = UserProfile;
                     UserProfile = response.ApiResponse.Profile;
                     parentalControlManager.SaveParentalControlFromAttributes(response.ApiResponse.Profile.Attributes);
                     regionManager.UpdateRegions(UserProfile.Regions);
                     
-                    tokenManager.Token = response.ApiResponse.Token;
-                    tokenManager.TokenExpirationTime = response.ApiResponse.TokenExpirationTime;
                     returnValue = true;
 
                     if (saveCredentials)
                     {
-                        credentialsService.SaveCredentials(login, password, additionalInfo);
+                        await credentialsService.SaveCredentialsAsync(login, password, additionalInfo);
                     }
 
                     // The token is persisted even when credentials are not saved, but token
                     // sign-in also needs a stored user name before it will use it.
-                    AppSettings.AddOrUpdateValue("token", response.ApiResponse.Token);
-                    // The round-trip "o" format keeps the offset, so AutoLoginUsingTokenAsync can
-                    // parse it back exactly.
-                    AppSettings.AddOrUpdateValue("tokenExpirationTime", response.ApiResponse.TokenExpirationTime.ToString("o"));
+                    await SaveAuthenticationData(response.ApiResponse.Token, response.ApiResponse.TokenExpirationTime, response.ApiResponse.RefreshToken?.Token);
 
                     // False because this response already carries the profile; only push
                     // registration runs.
@@ -274,7 +307,7 @@ namespace Belberel.Sdk.Portable.Services
 
                     // The profile is published before the state change, so favourites and
                     // recordings are already updated when state observers react.
-                    whenUserProfileReady.OnNext(UserProfile);
+                    whenUserProfileReady.OnNext(new ProfilesContainer(oldProfile, UserProfile));
                     whenUserStateChanged.OnNext(UserInfo);
                 },
                 async () =>
@@ -315,6 +348,51 @@ namespace Belberel.Sdk.Portable.Services
             return returnValue;
         }
 
+        /// <summary>
+        /// Hands the token to the token manager and persists it with its expiry and the refresh token.
+        /// </summary>
+        public async Task SaveAuthenticationData(string token, DateTimeOffset? tokenExpiration, string refreshToken)
+        {
+            tokenManager.Token = token;
+            tokenManager.TokenExpirationTime = tokenExpiration;
+
+            AppSettings.AddOrUpdateValue("token", token);
+            // The round-trip "o" format keeps the offset, so AutoLoginUsingTokenAsync can
+            // parse it back exactly.
+            AppSettings.AddOrUpdateValue("tokenExpirationTime", tokenExpiration.HasValue ? tokenExpiration.Value.ToString("o") : null);
+            AppSettings.AddOrUpdateValue(refreshTokenKey, refreshToken);
+        }
+
+        /// <summary>
+        /// Gets a new token for the stored refresh token; false when there is none or the server refuses it.
+        /// </summary>
+        public async Task<bool> RefreshAuthTokenAsync()
+        {
+            var refreshToken = AppSettings.GetValueOrDefault(refreshTokenKey, string.Empty);
+            if (string.IsNullOrWhiteSpace(refreshToken))
+            {
+                return false;
+            }
+
+            var response = await accountApiService.RefreshAuthTokenAsync(
+                new RefreshAuthTokenArgs
+                {
+                    RefreshToken = refreshToken,
+                    LongExpiration = true
+                });
+
+            var result = false;
+            await responseHandler.HandleAsync(
+                response,
+                async () =>
+                {
+                    await SaveAuthenticationData(response.ApiResponse.Token, response.ApiResponse.TokenExpirationTime, refreshToken);
+                    result = true;
+                });
+
+            return result;
+        }
+
         public async Task GetUserProfileAsync()
         {
             var response = await userProfileApiService.GetUserProfileAsync(
@@ -327,14 +405,16 @@ namespace Belberel.Sdk.Portable.Services
                 response,
                 () =>
                 {
+                    var oldProfile = UserProfile;
                     UserProfile = response.ApiResponse;
                     regionManager.UpdateRegions(UserProfile.Regions);
                     parentalControlManager.SaveParentalControlFromAttributes(response.ApiResponse.Attributes);
-                    whenUserProfileReady.OnNext(UserProfile);
+                    whenUserProfileReady.OnNext(new ProfilesContainer(oldProfile, UserProfile));
                 });
         }
 
-        public async Task<bool> RegisterAsync(string email, string password, Dictionary<string, bool> agreements)
+        public async Task<bool> RegisterAsync(string email, string password, IDictionary<string, bool> agreements,
+            IDictionary<string, string> additionalInfo = null, string telephoneNumber = null, BillingAddress billingAddress = null)
         {
             var returnValue = false;
 
@@ -347,7 +427,7 @@ namespace Belberel.Sdk.Portable.Services
                 return false;
             }
             var response = await accountApiService.RegisterAsync(
-                new RegisterArgs { Email = email, Password = password, Agreements = agreements });
+                new RegisterArgs { Email = email, Password = password, Agreements = new Dictionary<string, bool>(agreements), AdditionalInfo = additionalInfo, TelephoneNumber = telephoneNumber });
 
             await responseHandler.HandleAsync(
                 response,
@@ -359,7 +439,7 @@ namespace Belberel.Sdk.Portable.Services
                     var credentials = new Dictionary<string, string>();
                     credentials[credentialsUserIdKey] = userId.ToString();
 
-                    credentialsService.SaveCredentials(email, password);
+                    await credentialsService.SaveCredentialsAsync(email, password);
                     AppSettings.AddOrUpdateValue("token", response.ApiResponse.TokenValue);
                     // With no expiry time, null is stored, and token sign-in skips a blank expiry,
                     // so only the saved credentials remain usable.
@@ -394,14 +474,103 @@ namespace Belberel.Sdk.Portable.Services
                 // result is not returned to the caller.
                 whenRegistrationCompleted.OnNext(response.ApiResponse);
                 await AutoLoginUsingTokenAsync();
+
+                // The register call takes no billing address; it is sent with the new token.
+                if (billingAddress != null && IsLoggedIn)
+                {
+                    await UpdateUserDataAsync(billingAddress);
+                }
             }
 
             return returnValue;
         }
 
+        /// <summary>
+        /// The registration the social sign-in views call (the same as RegisterAsync without phone and billing data).
+        /// </summary>
+        Task<bool> IUserManagerAdapterService.RegisterAsync(string email, string password, IDictionary<string, bool> agreements, IDictionary<string, string> additionalInfo)
+        {
+            return RegisterAsync(email, password, agreements, additionalInfo);
+        }
+
         public async Task UpdateUserPasswordAsync(string password)
         {
-            credentialsService.UpdatePassword(password);
+            await credentialsService.UpdatePasswordAsync(password);
+        }
+
+        /// <summary>
+        /// Checks the login and password (or social data) against the account currently signed in,
+        /// without changing the session.
+        /// </summary>
+        public async Task<bool> VerifyUserByCurrentAuthenticationAsync(string login, string password, Dictionary<string, string> additionalInfo)
+        {
+            var result = false;
+            var response = await accountApiService.VerifyUserByCurrentAuthenticationAsync(
+                new VerifyUserByCurrentAuthMethodArgs
+                {
+                    Login = login,
+                    Password = password,
+                    AdditionalInfo = additionalInfo,
+                    LongExpiration = true
+                });
+
+            await responseHandler.HandleAsync(response, () => { result = true; });
+
+            return result;
+        }
+
+        /// <summary>
+        /// Deletes the account on the server; the local session ends as on an expired session.
+        /// </summary>
+        public async Task<bool> DeleteUserAccount()
+        {
+            var result = false;
+            var response = await accountApiService.DeleteAccountAsync();
+
+            await responseHandler.HandleAsync(
+                response,
+                async () =>
+                {
+                    await pushRegistration.UnregisterFromPushAsync();
+                    LogoutInternal();
+                    result = true;
+                });
+
+            return result;
+        }
+
+        /// <summary>
+        /// Sends the billing address and reloads the profile that carries it.
+        /// </summary>
+        public async Task<bool> UpdateUserDataAsync(BillingAddress billingAddress)
+        {
+            var result = false;
+            var response = await accountApiService.SetUserDataAsync(
+                new UserDataArgs
+                {
+                    Token = tokenManager.Token,
+                    BillingAddress = billingAddress
+                });
+
+            await responseHandler.HandleAsync(
+                response,
+                async () =>
+                {
+                    await GetUserProfileAsync();
+                    result = true;
+                });
+
+            return result;
+        }
+
+        public void SetSessionRevoking()
+        {
+            IsSessionRevoking = true;
+        }
+
+        public void ResetSessionRevoking()
+        {
+            IsSessionRevoking = false;
         }
 
         public void HandleExpiredSession()
@@ -430,9 +599,10 @@ namespace Belberel.Sdk.Portable.Services
                 }
 
                 // Previously entered username and password should be saved to settings
-                var username = credentialsService.UserName;
-                var password = credentialsService.Password;
-                var additionalInfo = credentialsService.ReadAllCustomProperties();
+                var credentials = await credentialsService.GetCredentialsAsync();
+                var username = credentials?.UserName;
+                var password = credentials?.Password;
+                var additionalInfo = await credentialsService.ReadAllCustomPropertiesAsync();
 
                 // If they do not exist user will be logged out
                 if (string.IsNullOrWhiteSpace(username) && string.IsNullOrWhiteSpace(password) && additionalInfo.Count == 0)
@@ -463,7 +633,7 @@ namespace Belberel.Sdk.Portable.Services
         {
             var result = false;
             // First check that we have userName to see if user has logged in from this device
-            var userName = credentialsService.UserName;
+            var userName = (await credentialsService.GetCredentialsAsync())?.UserName;
             var token = AppSettings.GetValueOrDefault("token", string.Empty);
             var tokenExpirationTimeString = AppSettings.GetValueOrDefault("tokenExpirationTime", string.Empty);
 
@@ -474,7 +644,7 @@ namespace Belberel.Sdk.Portable.Services
                 // If parsing fails the expiry keeps its default minimum value, so the comparison
                 // below is false and the token is not used.
                 DateTimeOffset.TryParse(tokenExpirationTimeString, out var tokenExpirationTime);
-                var userId = credentialsService.GetCustomProperty(credentialsUserIdKey);
+                var userId = await credentialsService.GetCustomPropertyAsync(credentialsUserIdKey);
 
                 if (DateTimeOffset.Now < tokenExpirationTime)
                 {
@@ -510,8 +680,9 @@ namespace Belberel.Sdk.Portable.Services
             await taskService.WaitForAllAsync();
         }
 
-        private void SaveFavorites(GetProfileResponse userProfile)
+        private void SaveFavorites(ProfilesContainer profilesContainer)
         {
+            var userProfile = profilesContainer.NewProfile;
             if (userProfile == null)
             {
                 return;
@@ -560,7 +731,7 @@ namespace Belberel.Sdk.Portable.Services
         }
 
 
-        private void ClearRecordings(GetProfileResponse userProfile)
+        private void ClearRecordings(ProfilesContainer profilesContainer)
         {
             appDataContainer.Data.Recordings.RecordingsList = null;
             appDataContainer.Data.Recordings.LastUpdateDate = null;

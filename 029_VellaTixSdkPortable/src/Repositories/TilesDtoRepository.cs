@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Realms;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Contracts.Messages.AdvancedFilters;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Portable.RealmDb;
+using TilesGetTilesV2Args = Dordenor.Belberel.Tiles.Messages.GetTilesV2Args;
+using TilesBaseTileArgs = Dordenor.Belberel.Tiles.Messages.BaseTileArgs;
+using TilesGetSeriesDetailsArgs = Dordenor.Belberel.Tiles.Messages.GetSeriesDetailsArgs;
+using TilesGetCategoriesArgs = Dordenor.Belberel.Tiles.Messages.GetCategoriesArgs;
+using GetRecommendationTilesArgs = Dordenor.Belberel.Tiles.Messages.GetRecommendationTilesArgs;
+
+namespace VellaTix.Sdk.Portable.Repositories
+{
+    /// <summary>
+    /// Keeps whole tiles in the tiles Realm (<see cref="ITilesDtoDb"/>), one stored object per tile id, of the
+    /// DTO class of its type ("vod", "chn", "prg", "ser", "ssn", "col"). A sync asks the tiles API only for
+    /// tiles the Realm lacks — or, with forceCheckFingerprint, whose stored fingerprint differs from the one
+    /// the caller names — and stores (replaces) what comes back. Tiles of other types are not stored.
+    /// The DTOs are filled by name from the tiles as the server wrote them (<see cref="TilesDtoApiService"/>). Recording, category, filter and recommendation calls go to the managers and
+    /// API services that own them.
+    /// </summary>
+    public class TilesDtoRepository : ITilesDtoRepository
+    {
+        public static readonly IReadOnlyDictionary<string, Type> DtoTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+        {
+            ["vod"] = typeof(VellaTixVodTileDto),
+            ["chn"] = typeof(VellaTixChannelTileDto),
+            ["prg"] = typeof(VellaTixProgramTileDto),
+            ["ser"] = typeof(SeriesTileDto),
+            ["ssn"] = typeof(SeasonTileDto),
+            ["col"] = typeof(CollectionTileDto),
+        };
+
+        private static readonly MethodInfo FindMethod = typeof(Realm).GetMethod(nameof(Realm.Find), new[] { typeof(string) });
+
+        private readonly ITilesDtoDb tilesDtoDb;
+        private readonly ITilesApiService tilesApiService;
+        private readonly TilesDtoApiService tilesDtoApiService;
+        private readonly IRecommendationApiService recommendationApiService;
+        private readonly IResponseHandler responseHandler;
+        private readonly ITokenManager tokenManager;
+        private readonly INetworkPvrRecordingsManager networkPvrRecordingsManager;
+        private readonly ILocalPvrRecordingsManager localPvrRecordingsManager;
+        private readonly IContinueContentsManager continueContentsManager;
+        private readonly JsonSerializer serializer;
+
+        public TilesDtoRepository(ITilesDtoDb tilesDtoDb, ITilesApiService tilesApiService, TilesDtoApiService tilesDtoApiService, IRecommendationApiService recommendationApiService,
+            IResponseHandler responseHandler, ITokenManager tokenManager, INetworkPvrRecordingsManager networkPvrRecordingsManager,
+            ILocalPvrRecordingsManager localPvrRecordingsManager, IContinueContentsManager continueContentsManager,
+            StandardJsonSerializerSettings jsonSettings)
+        {
+            this.tilesDtoDb = tilesDtoDb;
+            this.tilesApiService = tilesApiService;
+            this.tilesDtoApiService = tilesDtoApiService;
+            this.recommendationApiService = recommendationApiService;
+            this.responseHandler = responseHandler;
+            this.tokenManager = tokenManager;
+            this.networkPvrRecordingsManager = networkPvrRecordingsManager;
+            this.localPvrRecordingsManager = localPvrRecordingsManager;
+            this.continueContentsManager = continueContentsManager;
+            serializer = JsonSerializer.Create(jsonSettings);
+            serializer.TypeNameHandling = TypeNameHandling.None;
+            serializer.NullValueHandling = NullValueHandling.Ignore;
+            serializer.MissingMemberHandling = MissingMemberHandling.Ignore;
+        }
+
+        /// <summary>The tile type is the part of the id before the first dot ("vod.12" is a "vod").</summary>
+        public static string TypeOfId(string tileId)
+        {
+            var dot = tileId?.IndexOf('.') ?? -1;
+            return dot > 0 ? tileId.Substring(0, dot) : string.Empty;
+        }
+
+        private static Type DtoTypeOf(string id, string type)
+        {
+            DtoTypes.TryGetValue(string.IsNullOrEmpty(type) ? TypeOfId(id) : type, out var dtoType);
+            return dtoType;
+        }
+
+        private static RealmObject Find(Realm realm, string id, string type = null)
+        {
+            var dtoType = DtoTypeOf(id, type);
+            return dtoType == null || string.IsNullOrEmpty(id) ? null : (RealmObject)FindMethod.MakeGenericMethod(dtoType).Invoke(realm, new object[] { id });
+        }
+
+        /// <summary>A message copied by name into its twin type (the 027 and contract copies of one message).</summary>
+        private T Convert<T>(object source) => source == null ? default : JObject.FromObject(source, serializer).ToObject<T>(serializer);
+
+        private static string FingerprintOf(RealmObject dto) => (dto as IBaseTileDto)?.Fingerprint
+            ?? dto?.GetType().GetProperty(nameof(IBaseTileDto.Fingerprint))?.GetValue(dto) as string;
+
+        public async Task SyncTilesAsync(IList<BaseTileArgs> requestedTilesArgs, bool forceCheckFingerprint = false, CancellationToken cancellationToken = default)
+        {
+            if (requestedTilesArgs == null || requestedTilesArgs.Count == 0)
+                return;
+
+            List<BaseTileArgs> missing;
+            using (var realm = tilesDtoDb.GetRealm())
+            {
+                missing = requestedTilesArgs
+                    .Where(a => a != null && !string.IsNullOrEmpty(a.Id) && DtoTypeOf(a.Id, a.Type) != null)
+                    .GroupBy(a => a.Id).Select(g => g.First())
+                    .Where(a =>
+                    {
+                        var stored = Find(realm, a.Id, a.Type);
+                        return stored == null
+                            || (forceCheckFingerprint && !string.IsNullOrEmpty(a.Fingerprint) && a.Fingerprint != FingerprintOf(stored));
+                    })
+                    .ToList();
+            }
+            if (missing.Count == 0)
+                return;
+
+            cancellationToken.ThrowIfCancellationRequested();
+            var response = await tilesDtoApiService.GetTilesAsync(new TilesGetTilesV2Args
+            {
+                RequestedTiles = missing.Select(a => new TilesBaseTileArgs { Id = a.Id }).ToList(),
+            }, cancellationToken).ConfigureAwait(false);
+
+            await responseHandler.HandleAsync(response, () => Store(response.ApiResponse.Tiles)).ConfigureAwait(false);
+        }
+
+        /// <summary>Stores tiles (as the server wrote them) as DTOs, replacing stored ones; returns how many were stored.</summary>
+        public int Store(IEnumerable<JObject> tiles)
+        {
+            var dtos = new List<RealmObject>();
+            foreach (var json in tiles ?? Enumerable.Empty<JObject>())
+            {
+                if (json == null)
+                    continue;
+                var id = (string)json["Id"];
+                var dtoType = DtoTypeOf(id, (string)json["Type"]);
+                if (dtoType == null)
+                    continue;
+                var dto = (RealmObject)Activator.CreateInstance(dtoType);
+                using (var reader = json.CreateReader())
+                    serializer.Populate(reader, dto);
+                dtos.Add(dto);
+            }
+            if (dtos.Count == 0)
+                return 0;
+
+            using (var realm = tilesDtoDb.GetRealm())
+            {
+                realm.Write(() =>
+                {
+                    foreach (var dto in dtos)
+                        realm.Add(dto, update: true);
+                });
+            }
+            return dtos.Count;
+        }
+
+        public RealmItemPair<IList<RealmObject>> FindTilesFromDb(IList<BaseTileArgs> tileArgs, Realm dtoRealm = null)
+        {
+            var realm = dtoRealm ?? tilesDtoDb.GetRealm();
+            IList<RealmObject> found = (tileArgs ?? new List<BaseTileArgs>())
+                .Where(a => a != null)
+                .Select(a => Find(realm, a.Id, a.Type))
+                .Where(t => t != null)
+                .ToList();
+            // A Realm the caller passed stays the caller's to dispose.
+            return new RealmItemPair<IList<RealmObject>>(dtoRealm == null ? realm : null, found);
+        }
+
+        public RealmItemPair<RealmObject> FindTileFromDb(string tileId, Realm realm = null)
+        {
+            var used = realm ?? tilesDtoDb.GetRealm();
+            return new RealmItemPair<RealmObject>(realm == null ? used : null, Find(used, tileId));
+        }
+
+        public async Task SyncContinueContentsAsync(IList<int> contentsIds = null)
+        {
+            var contents = contentsIds == null
+                ? await continueContentsManager.GetContinueContentsAsync(null, null).ConfigureAwait(false)
+                : await continueContentsManager.GetContinueContentsAsync(contentsIds).ConfigureAwait(false);
+            var args = contents?.Values.Where(c => c != null && !string.IsNullOrEmpty(c.DenormalizedId)).Select(c => new BaseTileArgs(c.DenormalizedId, TypeOfId(c.DenormalizedId))).ToList();
+            if (args?.Count > 0)
+                await SyncTilesAsync(args).ConfigureAwait(false);
+        }
+
+        public async Task SyncRecordingsAsync()
+        {
+            await Task.WhenAll(
+                networkPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true),
+                localPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true)).ConfigureAwait(false);
+        }
+
+        public async Task<string> SyncFilterTilesAsync(FilterTilesV2Args args)
+        {
+            var response = await tilesApiService.FilterTilesAsync(args).ConfigureAwait(false);
+            string id = null;
+            await responseHandler.HandleAsync(response, () =>
+            {
+                id = FilterId(args);
+                using (var realm = tilesDtoDb.GetRealm())
+                {
+                    realm.Write(() =>
+                    {
+                        var dto = new FilterTilesDto { Id = id, Pagination = response.ApiResponse.Pagination };
+                        foreach (var tile in response.ApiResponse.Tiles ?? new List<PurchasedTileResult>())
+                            dto.Tiles.Add(tile);
+                        realm.Add(dto, update: true);
+                    });
+                }
+            }).ConfigureAwait(false);
+            return id;
+        }
+
+        /// <summary>The stored filter result's key: the filter's arguments without the user's token.</summary>
+        public string FilterId(FilterTilesV2Args args)
+        {
+            var json = JObject.FromObject(args, serializer);
+            json.Remove("UserToken");
+            json.Remove("Token");
+            return "filter." + json.ToString(Formatting.None);
+        }
+
+        public async Task<IList<TileCategory>> DownloadCategoriesAsync(GetCategoriesArgs args)
+        {
+            var tilesArgs = JObject.FromObject(args, serializer).ToObject<TilesGetCategoriesArgs>(serializer);
+            var response = await tilesApiService.GetCategoriesAsync(tilesArgs).ConfigureAwait(false);
+            IList<TileCategory> result = new List<TileCategory>();
+            await responseHandler.HandleAsync(response, () =>
+            {
+                result = (response.ApiResponse.Categories ?? Enumerable.Empty<object>()).Cast<object>()
+                    .Select(Convert<TileCategory>).ToList();
+            }).ConfigureAwait(false);
+            return result;
+        }
+
+        public async Task<IList<AdvancedFilterResponse>> DownloadAdvancedFiltersAsync(GetFilterArgs args)
+        {
+            var response = await tilesApiService.GetAdvancedFiltersAsync(args).ConfigureAwait(false);
+            IList<AdvancedFilterResponse> result = new List<AdvancedFilterResponse>();
+            await responseHandler.HandleAsync(response, () =>
+            {
+                result = response.ApiResponse.AdvancedFilters?.ToList() ?? new List<AdvancedFilterResponse>();
+            }).ConfigureAwait(false);
+            return result;
+        }
+
+        public async Task<IList<BaseTileArgs>> DownloadRecommendationTileIdsAsync(string tileId, string toplistCodename)
+        {
+            var response = await recommendationApiService.GetRecommendationTileIdsAsync(new GetRecommendationTilesArgs
+            {
+                TileId = tileId,
+                ToplistCodename = toplistCodename,
+                Token = tokenManager.Token,
+            }).ConfigureAwait(false);
+            IList<BaseTileArgs> result = new List<BaseTileArgs>();
+            await responseHandler.HandleAsync(response, () =>
+            {
+                result = (response.ApiResponse.TilesIds ?? Array.Empty<Dordenor.Belberel.Tiles.Messages.RecommendationTileResult>())
+                    .OrderBy(t => t.OrderNumber)
+                    .Select(t => new BaseTileArgs(t.Id, t.Type)).ToList();
+            }).ConfigureAwait(false);
+            return result;
+        }
+
+        public Task<ScheduleRecordingResult> ScheduleRecordingAsync(ExternalEntityIdentifier recordingExternalEntityId)
+            => networkPvrRecordingsManager.ScheduleRecordingAsync(Convert<Dordenor.Common.ExternalEntityIdentifier>(recordingExternalEntityId));
+
+        public Task<ScheduleRecordingResult> ScheduleLocalRecordingAsync(ExternalEntityIdentifier recordingExternalEntityId, bool forceSchedule)
+            => localPvrRecordingsManager.ScheduleRecordingAsync(Convert<Dordenor.Common.ExternalEntityIdentifier>(recordingExternalEntityId), forceSchedule);
+
+        public Task<ScheduleSeriesRecordingResult> ScheduleSeriesRecordingAsync(ExternalEntityIdentifier recordingExternalEntityId)
+            => networkPvrRecordingsManager.ScheduleSeriesRecordingAsync(Convert<Dordenor.Common.ExternalEntityIdentifier>(recordingExternalEntityId));
+
+        /// <summary>(removed, recording id).</summary>
+        public async Task<(bool, int)> RemoveRecordingAsync(int recordingId)
+            => (await networkPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false), recordingId);
+
+        /// <summary>(removed, recording id).</summary>
+        public async Task<(bool, int)> RemoveLocalRecordingAsync(int recordingId)
+            => (await localPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false), recordingId);
+
+        public Task<bool> RemoveRecordingSeriesAsync(int recordingOrderId, DeleteRelatedRecording deleteRecordingType)
+            => networkPvrRecordingsManager.RemoveRecordingSeriesAsync(recordingOrderId, (Dordenor.Video.Pvr.Messages.DeleteRelatedRecording)(int)deleteRecordingType);
+
+        /// <summary>
+        /// Stores the series tile and its episodes, and returns the episodes (in the server's order), or the
+        /// series itself when the answer lists none. With forceReload the stored tiles are replaced.
+        /// </summary>
+        public async Task<List<BaseTileArgs>> GetSeriesDetailsDtoAsync(string assetId, bool forceReload = false)
+        {
+            var response = await tilesDtoApiService.GetSeriesDetailsAsync(new TilesGetSeriesDetailsArgs { Id = assetId }).ConfigureAwait(false);
+            var result = new List<BaseTileArgs>();
+            await responseHandler.HandleAsync(response, () =>
+            {
+                var details = response.ApiResponse;
+                var episodes = (details.EpisodeGroups ?? new List<JObject>())
+                    .SelectMany(g => g?["Episodes"] as JArray ?? new JArray()).OfType<JObject>().ToList();
+                var tiles = new List<JObject>();
+                if (details.Series != null)
+                    tiles.Add(details.Series);
+                tiles.AddRange(episodes);
+                if (!forceReload)
+                {
+                    using var realm = tilesDtoDb.GetRealm();
+                    tiles = tiles.Where(t => Find(realm, (string)t["Id"], (string)t["Type"]) == null).ToList();
+                }
+                Store(tiles);
+                result = episodes.Count > 0
+                    ? episodes.Select(j => new BaseTileArgs((string)j["Id"], (string)j["Type"])).ToList()
+                    : new List<BaseTileArgs> { new BaseTileArgs(assetId, TypeOfId(assetId)) };
+            }).ConfigureAwait(false);
+            return result;
+        }
+    }
+}

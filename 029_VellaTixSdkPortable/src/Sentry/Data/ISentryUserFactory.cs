@@ -1,0 +1,7 @@
+namespace VellaTix.Sdk.Portable.Sentry.Data
+{
+    public interface ISentryUserFactory
+    {
+        SentryUser Create();
+    }
+}

@@ -1,0 +1,43 @@
+using VellaTix.Sdk.Abstractions.Services;
+using AppConfiguration = Dordenor.Sdk.Abstractions.Data.AppConfiguration;
+
+namespace VellaTix.Sdk.Portable.Services.Implementations
+{
+    // The VellaTix copy of Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer (018),
+    // for the VellaTix IConfigurationContainer interfaces.
+    public class ConfigurationContainer : IConfigurationContainer
+    {
+        public ConfigurationContainer(AppConfiguration appConfiguration)
+        {
+            Configuration = appConfiguration;
+        }
+
+        public AppConfiguration Configuration { get; }
+    }
+
+    /// <summary>
+    /// The registered configuration seen as T; null when it is not a T.
+    /// </summary>
+    public class ConfigurationContainer<T> : IConfigurationContainer<T> where T : AppConfiguration
+    {
+        public ConfigurationContainer(IConfigurationContainer configurationContainer)
+        {
+            Configuration = configurationContainer.Configuration as T;
+        }
+
+        private ConfigurationContainer(T configuration)
+        {
+            Configuration = configuration;
+        }
+
+        public T Configuration { get; }
+
+        /// <summary>
+        /// The same configuration seen as a base type; a new TBase when it is not one.
+        /// </summary>
+        public IConfigurationContainer<TBase> Of<TBase>() where TBase : AppConfiguration, new()
+        {
+            return new ConfigurationContainer<TBase>(Configuration as TBase ?? new TBase());
+        }
+    }
+}

@@ -1,0 +1,130 @@
+// Builds the portable VellaTix layer (029) the way the app's module does, against the server
+// stand-in on loopback: the HTTP core, the API services and the managers are the real classes;
+// the platform services they need (strings, alerts, connectivity, device) are plain fakes.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading.Tasks;
+using Autofac;
+using Server;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Data;
+using VellaTix.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Portable.RealmDb;
+using VellaTix.Sdk.Portable.Repositories;
+using VellaTix.Sdk.Portable.Sentry;
+using VellaTix.Sdk.Portable.Services;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using CalleLinAppData = VellaTix.Sdk.Portable.Data.CalleLinAppData;
+
+namespace Tests.Portable
+{
+    /// <summary>
+    /// An interface answered by defaults (null, false, 0, completed tasks) except for the members
+    /// given.
+    /// </summary>
+    public class Fake<T> : DispatchProxy where T : class
+    {
+        private Dictionary<string, Func<object[], object>> answers = new Dictionary<string, Func<object[], object>>();
+
+        public static T Create(Dictionary<string, Func<object[], object>> answers = null)
+        {
+            var proxy = DispatchProxy.Create<T, Fake<T>>();
+            ((Fake<T>)(object)proxy).answers = answers ?? new Dictionary<string, Func<object[], object>>();
+            return proxy;
+        }
+
+        protected override object Invoke(MethodInfo method, object[] args)
+        {
+            if (answers.TryGetValue(method.Name, out var answer))
+                return answer(args);
+            var type = method.ReturnType;
+            if (type == typeof(void))
+                return null;
+            if (type == typeof(Task))
+                return Task.CompletedTask;
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
+            {
+                var inner = type.GetGenericArguments()[0];
+                var value = inner.IsValueType ? Activator.CreateInstance(inner) : null;
+                return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(inner).Invoke(null, new[] { value });
+            }
+            return type.IsValueType ? Activator.CreateInstance(type) : null;
+        }
+    }
+
+    public sealed class PortableStack : IDisposable
+    {
+        public ServerHost Server { get; }
+        public IContainer Container { get; }
+        public List<string> Alerts { get; } = new List<string>();
+
+        public PortableStack(TimeSpan? tokenLifetime = null, Action<ContainerBuilder> register = null)
+        {
+            Server = ServerHost.Start(0, tokenLifetime);
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance(new AppSettings { ApiHost = Server.BaseAddress, AppName = "Tests" });
+            builder.RegisterInstance(new CalleLinAppData()).As<CalleLinAppData>().As<Dordenor.Sdk.Abstractions.Data.AppData>();
+            builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
+            builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
+
+            builder.RegisterType<StandardJsonSerializerSettings>().AsSelf();
+            builder.RegisterType<HttpClientService>().As<IHttpClientService>();
+            builder.RegisterType<HttpRequestService>().As<IHttpRequestService>();
+            builder.RegisterType<ResponseHandler>().As<IResponseHandler>();
+            builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
+            builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
+            builder.RegisterType<ParallelTaskService>().As<IParallelTaskService>();
+            builder.RegisterType<TilesDtoDb>().As<ITilesDtoDb>().SingleInstance()
+                .WithParameter("sqLiteService", Fake<ISqLiteService>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    ["GetDbFilePath"] = a => $"tests-{Guid.NewGuid():N}-{a[0]}"
+                }));
+
+            builder.RegisterInstance(Fake<IServerTime>.Create(new Dictionary<string, Func<object[], object>> { ["get_Now"] = _ => DateTimeOffset.Now }));
+            builder.RegisterInstance(Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] }));
+            builder.RegisterInstance(Fake<ILocalizationService>.Create(new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" }));
+            builder.RegisterInstance(Fake<IConnectionStateManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsConnectedToInternet"] = _ => true }));
+            builder.RegisterInstance(Fake<IDevicePlatform>.Create(new Dictionary<string, Func<object[], object>> { ["get_PlatformCodename"] = _ => "android" }));
+            builder.RegisterInstance(Fake<IUnknownErrorManager>.Create());
+            builder.RegisterInstance(Fake<IServiceModeService>.Create());
+            builder.RegisterInstance(Fake<ITileModelFactory>.Create());
+            builder.RegisterInstance(Fake<IAlertService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["DisplayAlertAsync"] = a => { Alerts.Add((string)a[1]); return a.Length == 4 ? Task.FromResult(true) : (object)Task.CompletedTask; }
+            }));
+
+            builder.RegisterType<VellaTixAccountApiService>().As<IVellaTixAccountApiService>();
+            builder.RegisterType<BelberelPlaylistApiService>().As<IBelberelPlaylistApiService>();
+            builder.RegisterType<PvrApiService>().As<IPvrApiService>();
+            builder.RegisterType<QuotaApiService>().As<IQuotaApiService>();
+            builder.RegisterType<FavoritesContentManager>().As<IFavoritesContentManager>();
+            builder.RegisterType<PlaylistDtoRepository>().As<IPlaylistDtoRepository>();
+            builder.RegisterType<EpgTileApiService>().As<IEpgTileApiService>();
+            builder.RegisterType<EpgTileApiConnector>().As<IEpgTileApiConnector>().SingleInstance();
+            register?.Invoke(builder);
+            Container = builder.Build();
+        }
+
+        public T Resolve<T>() => Container.Resolve<T>();
+
+        /// <summary>
+        /// Signs in through the account API and keeps the token as the app does.
+        /// </summary>
+        public void LogIn(string login = "anna@example.com", string password = "Secret123")
+        {
+            var response = Resolve<IVellaTixAccountApiService>().AuthenticateAsync(new VellaTix.Contracts.Messages.AuthenticateArgs { Login = login, Password = password }).Result;
+            var tokenManager = Resolve<ITokenManager>();
+            tokenManager.Token = response.ApiResponse.Token;
+            tokenManager.TokenExpirationTime = response.ApiResponse.TokenExpirationTime;
+        }
+
+        public void Dispose()
+        {
+            Container.Dispose();
+            Server.Dispose();
+        }
+    }
+}
