@@ -12,11 +12,13 @@ namespace VellaTix.Sdk.Abstractions.Data
         Vod,
         Channel,
         Undefined,
+        MainContent,
         // Names other versions of the SDK give the three EPG states.
         Past = EpgPast,
         Live = EpgLive,
         Current = EpgLive,
         CurrentEntry = EpgLive,
-        Future = EpgFuture
+        Future = EpgFuture,
+        Serial = Series
     }
 }

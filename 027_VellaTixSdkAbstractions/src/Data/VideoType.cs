@@ -12,6 +12,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         AdditionalContent = 4,
         // The newer names: an archive is a catch-up, a preview is the trailer.
         Archive = Catchup,
-        Preview = Trailer
+        Preview = Trailer,
+        CatchUp = Catchup
     }
 }

@@ -1,6 +1,5 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using System;
-using ViewData = Dordenor.Sdk.Abstractions.Models.ViewData;
 
 namespace VellaTix.Sdk.Abstractions.Models
 {

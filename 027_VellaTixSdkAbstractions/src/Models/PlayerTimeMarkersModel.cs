@@ -8,8 +8,8 @@ namespace VellaTix.Sdk.Abstractions.Models
     /// </summary>
     public class PlayerTimeMarkersModel : BaseModel
     {
-        public IList<TileMediaFileTimeMarker> TimeMarkers { get; set; }
-        public TileMediaFileTimeMarker SelectedTimeMarker { get; set; }
+        public IList<TileTimeMarker> TimeMarkers { get; set; }
+        public TileTimeMarker SelectedTimeMarker { get; set; }
         public bool IsPreviousTimeMarkerEnabled { get; set; }
         public bool IsNextTimeMarkerEnabled { get; set; }
     }

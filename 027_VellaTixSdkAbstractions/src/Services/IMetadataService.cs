@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.DataModels;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {
@@ -19,6 +20,7 @@ namespace VellaTix.Sdk.Abstractions.Services
         /// Setting mapOnlyMain to true limits the genre text to the main categories.
         /// </summary>
         string GetGenre(IList<TileCategory> categories, bool mapOnlyMain = false);
+        string MapGenre(IEnumerable<CategoryDataModel> categories, bool mapOnlyMain = false);
         string GetAgeRatingDescription(IList<TileCategory> categories);
         /// <summary>
         /// These methods write titles and descriptions into the given AssetLiveData instead of

@@ -2,7 +2,6 @@ using System;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Definitions;
 using VellaTix.Sdk.Abstractions.Helpers;
-using PageOrientationEventArgs = Dordenor.Sdk.Abstractions.Helpers.PageOrientationEventArgs;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {

@@ -108,6 +108,13 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<AzureConfigService>().As<IAzureConfigService>().InstancePerLifetimeScope();
             builder.RegisterType<AzureQueryParametersService>().As<IAzureQueryParametersService>().InstancePerLifetimeScope();
             builder.RegisterType<BannersFactory>().As<IBannersFactory>().InstancePerLifetimeScope();
+            // Banner tiles per content kind (BannersFactory picks by the kind in the banner's tile id; a series is a collection).
+            builder.RegisterType<BannerDataService>().Keyed<IBannerDataService>(BannerDataServiceType.WithoutContent).InstancePerLifetimeScope();
+            builder.RegisterType<BannerVodDataService>().Keyed<IBannerDataService>(BannerDataServiceType.Vod).InstancePerLifetimeScope();
+            builder.RegisterType<BannerPrgDataService>().Keyed<IBannerDataService>(BannerDataServiceType.Prg).InstancePerLifetimeScope();
+            builder.RegisterType<BannerCollectionDataService>().Keyed<IBannerDataService>(BannerDataServiceType.Col).InstancePerLifetimeScope();
+            builder.RegisterType<BannerCollectionDataService>().Keyed<IBannerDataService>(BannerDataServiceType.Ser).InstancePerLifetimeScope();
+            builder.RegisterType<BannerSeasonDataService>().Keyed<IBannerDataService>(BannerDataServiceType.Ssn).InstancePerLifetimeScope();
             builder.RegisterType<BannersService>().As<IBannersService>().InstancePerLifetimeScope();
             builder.RegisterType<Repositories.BannersRepository>().As<Repositories.IBannersService>().InstancePerLifetimeScope();
             builder.RegisterType<BlockedContentManager>().As<IBlockedContentManager>().SingleInstance();
@@ -116,6 +123,8 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<CheckMyIpService>().As<ICheckMyIpService>().InstancePerLifetimeScope();
             builder.RegisterType<ChromecastMessageInterpreterService>().As<IChromecastMessageInterpreterService>().InstancePerLifetimeScope();
             builder.RegisterType<ChromecastModelUpdater>().As<IChromecastModelUpdater>().SingleInstance();
+            // One per player scope (030 PlayerManagerService resolves it in the scope it opens for a player).
+            builder.RegisterType<PlayerModelUpdater>().As<IPlayerModelUpdater>().InstancePerLifetimeScope();
             builder.RegisterType<ContentRightsService>().As<IContentRightsService>().InstancePerLifetimeScope();
             builder.RegisterType<ContinueContentsManager>().As<IContinueContentsManager>().SingleInstance();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();

@@ -1,3 +1,5 @@
+using VellaTix.Sdk.Abstractions.DataModels;
+using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
@@ -14,6 +16,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
         protected readonly IStringsService stringsService;
 
+        protected readonly IMetadataService metadataService;
+
         private readonly IScreenDimensionsManager screenDimensionsManager;
 
         private readonly IDeviceConfig deviceConfig;
@@ -23,6 +27,72 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             this.stringsService = stringsService;
             this.screenDimensionsManager = screenDimensionsManager;
             this.deviceConfig = deviceConfig;
+        }
+
+        /// <summary>
+        /// The tile-model side (027 IBannerDataService), which the banner data services of the content
+        /// kinds (Vod, Prg, Collection, Season) extend; they do not use the live-data side below.
+        /// </summary>
+        public BannerDataService(IMetadataService metadataService, IStringsService stringsService)
+        {
+            this.metadataService = metadataService;
+            this.stringsService = stringsService;
+        }
+
+        /// <summary>
+        /// The banner's own fields as a banner tile (a blank button text becomes the localized "see more",
+        /// a blank button URL the banner's link); Content names the tile the banner points to, when the
+        /// factory found one. DisableText blanks the texts. The kinds' services add their content's data.
+        /// </summary>
+        public virtual IBannerTileModel CreateBanner(VellaTixBannerResult bannerResult, BaseTileDataModel baseTileDataModel, string layoutKind)
+        {
+            var banner = new BannerTileModel
+            {
+                Id = bannerResult.Id.ToString(),
+                Codename = bannerResult.Codename,
+                Type = "banner",
+                MobileLayoutKind = layoutKind,
+                ButtonText = !string.IsNullOrWhiteSpace(bannerResult.ButtonText) ? bannerResult.ButtonText : stringsService.Format("sdk.bannerButtonSeeMore"),
+                ButtonUrl = !string.IsNullOrWhiteSpace(bannerResult.ButtonUrl) ? bannerResult.ButtonUrl : bannerResult.LinkUrl,
+                IsButtonEnabled = bannerResult.ButtonEnabled,
+                ImageUrl = bannerResult.ImageUrl,
+                OriginalImageUrl = bannerResult.ImageUrl,
+                LinkUrl = bannerResult.LinkUrl,
+                CmsCodename = bannerResult.CmsCodename,
+                CategoryCodename = bannerResult.CategoryCodename,
+                PageCodename = bannerResult.PageCodename,
+                ProductCodename = bannerResult.ProductCodename,
+                Content = new BannerContentModel
+                {
+                    Id = baseTileDataModel?.Id,
+                    Codename = baseTileDataModel?.Codename,
+                    Type = baseTileDataModel?.Type,
+                    OriginEntityId = baseTileDataModel?.OriginEntityId ?? 0,
+                },
+            };
+
+            if (bannerResult.DisableText)
+            {
+                banner.Name = string.Empty;
+                banner.Text = string.Empty;
+                banner.Title = string.Empty;
+            }
+            else
+            {
+                banner.Name = bannerResult.Name;
+                banner.Text = bannerResult.Text;
+                banner.Title = bannerResult.Title;
+            }
+
+            banner.IsGradientVisible = CalculateGradientVisibility(banner);
+            return banner;
+        }
+
+        /// <summary>A gradient is needed only when there is an image and some non-blank text (Title, Text or Genre) over it.</summary>
+        protected bool CalculateGradientVisibility(IBannerTileModel banner)
+        {
+            return !string.IsNullOrWhiteSpace(banner.ImageUrl) && (!string.IsNullOrWhiteSpace(banner.Title)
+                || !string.IsNullOrWhiteSpace(banner.Text) || !string.IsNullOrWhiteSpace(banner.Genre));
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 var urlParams = SizeUtil.GetParamsForServerCrop(serverCropMethodType, w, h);
                 // Appends crop parameters to the shared image model's Url, so a second call on the
                 // same model appends them again.
-                image.Url += urlParams;
+                image.Url = string.IsNullOrEmpty(image.Url) ? image.Url : image.Url.AddCropParams(urlParams);
             }
 
             return image;

@@ -161,10 +161,10 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
                     // Crop size is in device pixels: a 300-wide image at density 2.0 requests 600
                     // pixels.
-                    banner.ImageUrl = banner.ImageUrl +
-                        SizeUtil.GetParamsForServerCrop(ServerCropMethodType.Crop,
+                    banner.ImageUrl = SizeUtil.GetUrlForServerCrop(ServerCropMethodType.Crop,
                         (int)(banner.ImageWidth * screenDimensionsManager.DeviceDensity),
-                        (int)(banner.ImageHeight * screenDimensionsManager.DeviceDensity));
+                        (int)(banner.ImageHeight * screenDimensionsManager.DeviceDensity),
+                        banner.ImageUrl);
                 }
             }
 
