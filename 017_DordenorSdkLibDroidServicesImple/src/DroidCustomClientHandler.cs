@@ -1,5 +1,5 @@
 using System.Net.Http;
-using Dordenor.Sdk.Lib.Droid.Infrastructure;
+using VellaTix.Sdk.Lib.Droid.Infrastructure;
 using Javax.Net.Ssl;
 
 using Xamarin.Android.Net;

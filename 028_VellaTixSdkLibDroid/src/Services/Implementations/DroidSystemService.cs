@@ -5,7 +5,7 @@ using Xamarin.Essentials;
 
 namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
 {
-	public class DroidSystemService : ISystemService
+	public class DroidSystemService : ISystemService, Dordenor.Sdk.Abstractions.Services.ISystemService
 	{
 		public void CloseApp()
 		{

@@ -177,9 +177,9 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
             return (rot == SurfaceOrientation.Rotation90 || rot == SurfaceOrientation.Rotation270) ? ABS.Definitions.PageOrientation.Landscape : ABS.Definitions.PageOrientation.Portrait;
         }
 
-        public ABS.Data.WindowInsests GetSafeAreaInsets()
+        public ABS.Definitions.WindowInsests GetSafeAreaInsets()
         {
-            var insets = new ABS.Data.WindowInsests();
+            var insets = new ABS.Definitions.WindowInsests();
             // Below P, or when no insets are available, all four values stay at their defaults.
             if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
             {

@@ -1,7 +1,7 @@
 using Autofac;
 using Dordenor.Modules.Mobile.AppStart;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Droid.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.XF.Droid.Services.Implementations;
 
 namespace Dordenor.Sdk.App.XF.DroidStart
 {

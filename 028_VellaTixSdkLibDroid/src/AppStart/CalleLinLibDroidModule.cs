@@ -1,0 +1,55 @@
+using System.Threading.Tasks;
+using Autofac;
+using Dordenor.Modules.Mobile.AppStart;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Lib.Droid.Infrastructure;
+using VellaTix.Sdk.Lib.Droid.PlayerStatesConfigurations;
+using VellaTix.Sdk.Lib.Droid.Services;
+using VellaTix.Sdk.Lib.Droid.Services.Implementations;
+using VellaTix.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Portable.Services;
+
+namespace VellaTix.Sdk.Lib.Droid.AppStart
+{
+    /// <summary>
+    /// Registers the Android implementations of the VellaTix SDK services.
+    /// </summary>
+    public class CalleLinLibDroidModule : StartupModule
+    {
+        public override string ModuleName => "CalleLinLibDroid";
+
+        protected override void RegisterServices(ContainerBuilder builder)
+        {
+            base.RegisterServices(builder);
+
+            builder.RegisterType<DroidDeviceInfo>().As<IDeviceInfo>().As<IDroidDrmDeviceInfo>().SingleInstance();
+            builder.RegisterType<DroidToastService>().As<IToastService>().SingleInstance();
+            builder.RegisterType<DroidStatusBarService>().As<IStatusBarService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidSystemService>().As<ISystemService>().As<Dordenor.Sdk.Abstractions.Services.ISystemService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidScreenDimensionsService>().As<IScreenDimensionsService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidMetricsService>().As<IMetricsService>().SingleInstance();
+            builder.RegisterType<DroidSqLiteService>().As<ISqLiteService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidShareAssetService>().As<IShareAssetService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidRestartAppService>().As<IRestartAppService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidUnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
+            builder.RegisterType<DroidAlertDialogProvider>().As<IDroidAlertDialogProvider>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidChromecastService>().As<IDroidChromecastService>().SingleInstance();
+            builder.RegisterType<AndroidLoggerProvider>().As<ILoggerProvider>().SingleInstance();
+
+            // The player states of the floating player, keyed by the state names they lead to.
+            builder.RegisterType<PlayerFloatingStateConfiguration>().Keyed<IPlayerStateConfiguration>("Floating");
+            builder.RegisterType<PlayerFloatingHiddenLeftStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenLeft");
+            builder.RegisterType<PlayerFloatingHiddenRightStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenRight");
+        }
+
+        /// <summary>
+        /// Reads the device's data once the container is built, so the VellaTix services see it.
+        /// </summary>
+        public override async Task OnModuleStartActionAsync(ILifetimeScope scope)
+        {
+            await base.OnModuleStartActionAsync(scope);
+            scope.Resolve<IDeviceInfo>().Initialize();
+        }
+    }
+}

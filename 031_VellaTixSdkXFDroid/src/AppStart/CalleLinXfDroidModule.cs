@@ -1,0 +1,30 @@
+using Autofac;
+using Dordenor.Modules.Mobile.AppStart;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Lib.Droid.Services;
+using VellaTix.Sdk.XF.Droid.Services;
+using VellaTix.Sdk.XF.Droid.Services.Implementations;
+
+namespace VellaTix.Sdk.XF.Droid.AppStart
+{
+    /// <summary>
+    /// Registers the Android implementations of the VellaTix Forms services (the renderers are
+    /// exported by the assembly's ExportRenderer attributes).
+    /// </summary>
+    public class CalleLinXfDroidModule : StartupModule
+    {
+        public override string ModuleName => "CalleLinXfDroid";
+
+        protected override void RegisterServices(ContainerBuilder builder)
+        {
+            base.RegisterServices(builder);
+
+            builder.RegisterType<DroidAlertService>().As<IAlertService>().SingleInstance();
+            builder.RegisterType<DroidScreenService>().As<IScreenService>().SingleInstance();
+            builder.RegisterType<DroidSnackbarService>().As<ISnackbarService>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerDroidPictureInPictureService>().As<IPictureInPictureService>().SingleInstance();
+            builder.RegisterType<DroidMediaPlaybackForegroundService>().As<IDroidMediaPlaybackForegroundService>().SingleInstance();
+            builder.RegisterType<DroidBottomBarAppearanceService>().As<IDroidBottomBarAppearanceService>().SingleInstance();
+        }
+    }
+}
