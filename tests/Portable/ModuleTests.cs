@@ -45,11 +45,10 @@ namespace Tests.Portable
             "Belberel.Social.Abstractions.Services.IAccountViewsService",
             "Belberel.Social.Abstractions.Services.ISocialLoginService",
             "Dordenor.Modules.Mobile.Tiles.ITilesConfiguration",
+            "Dordenor.Sdk.Abstractions.Data.AppSettings",
             "Dordenor.Sdk.Abstractions.Services.IAlertService",
+            "Dordenor.Sdk.Abstractions.Services.IDevicePlatform",
             "Dordenor.Sdk.Abstractions.Services.IStringsService",
-            "VellaTix.Sdk.Abstractions.Commands.ICommandFactory",
-            "VellaTix.Sdk.Abstractions.Data.AppSettings",
-            "VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider",
             "VellaTix.Sdk.Abstractions.Infrastructure.IPlayerConfiguration",
             "VellaTix.Sdk.Abstractions.Infrastructure.IPlayerLayerContainer",
             "VellaTix.Sdk.Abstractions.Services.IAlertService",
@@ -60,11 +59,7 @@ namespace Tests.Portable
             "VellaTix.Sdk.Abstractions.Services.IBannerLayoutTemplateMapper",
             "VellaTix.Sdk.Abstractions.Services.IChromecastService",
             "VellaTix.Sdk.Abstractions.Services.IConnectionStateManager",
-            "VellaTix.Sdk.Abstractions.Services.ICredentialsService",
-            "VellaTix.Sdk.Abstractions.Services.IDayFormatService",
             "VellaTix.Sdk.Abstractions.Services.IDeviceInfo",
-            "VellaTix.Sdk.Abstractions.Services.IDevicePlatform",
-            "VellaTix.Sdk.Abstractions.Services.ILocalizationService",
             "VellaTix.Sdk.Abstractions.Services.IMediaFormatManager",
             "VellaTix.Sdk.Abstractions.Services.IMetadataService",
             "VellaTix.Sdk.Abstractions.Services.IPlayerEventFactory",
@@ -129,6 +124,22 @@ namespace Tests.Portable
             // ProxyCommand takes its command name when built; MediaFormatFinder takes the platform's DrmDescription.
             Assert.Equal(new[] { "MediaFormatFinder", "ProxyCommand" }, unbuildable.Distinct().OrderBy(n => n));
             Assert.Empty(standIns.Faked.Except(ProvidedElsewhere).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ServicesBehindBothSdkInterfacesAreOneInstance()
+        {
+            var builder = new ContainerBuilder();
+            builder.RegisterModule(new Dordenor.Sdk.Portable.AppStart.DordenorSdkPortableModule());
+            builder.RegisterModule(new CalleLinPortableModule());
+            builder.RegisterSource(new StandIns());
+            var container = builder.Build();
+
+            // The token, the connection state, the app language and the screen size are app-wide states.
+            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.ITokenManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.ITokenManager>());
+            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.IConnectionStateManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.IConnectionStateManager>());
+            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.ILocalizationService>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.ILocalizationService>());
+            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.IScreenDimensionsManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.IScreenDimensionsManager>());
         }
     }
 }

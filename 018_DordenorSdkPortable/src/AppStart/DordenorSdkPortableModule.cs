@@ -53,7 +53,7 @@ namespace Dordenor.Sdk.Portable.AppStart
             // Works the same way as AppDataContainer<>: one singleton for each closed type
             // argument.
             builder.RegisterGeneric(typeof(ConfigurationContainer<>)).As(typeof(IConfigurationContainer<>)).SingleInstance();
-            builder.RegisterType<ConnectionStateManager>().As<IConnectionStateManager>().SingleInstance();
+            builder.RegisterType<ConnectionStateManager>().As<IConnectionStateManager>().As<VellaTix.Sdk.Abstractions.Services.IConnectionStateManager>().SingleInstance();
             builder.RegisterType<ConnectivityService>().As<IConnectivityService>().InstancePerLifetimeScope();
             builder.RegisterType<CheckMyIpService>().As<ICheckMyIpService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
@@ -76,14 +76,14 @@ namespace Dordenor.Sdk.Portable.AppStart
             builder.RegisterType<ResponseHandler>().As<IResponseHandler>().InstancePerLifetimeScope();
             builder.RegisterType<DummyRestartAppService>().As<IRestartAppService>().InstancePerLifetimeScope();
             builder.RegisterType<RotationService>().As<IRotationService>().InstancePerDependency();
-            builder.RegisterType<ScreenDimensionsManager>().As<IScreenDimensionsManager>().SingleInstance();
+            builder.RegisterType<ScreenDimensionsManager>().As<IScreenDimensionsManager>().As<VellaTix.Sdk.Abstractions.Services.IScreenDimensionsManager>().SingleInstance();
             builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
             builder.RegisterType<ServiceModeService>().As<IServiceModeService>().InstancePerLifetimeScope();
             builder.RegisterType<SettingsManager>().As<ISettingsManager>().As<VellaTix.Sdk.Abstractions.Services.ISettingsManager>().SingleInstance();
             builder.RegisterType<StandardJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<StringsService>().As<IStringsService>().As<VellaTix.Sdk.Abstractions.Services.IStringsService>().SingleInstance();
             builder.RegisterType<TaskManager>().As<ITaskManager>().As<VellaTix.Sdk.Abstractions.Services.ITaskManager>().SingleInstance();
-            builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
+            builder.RegisterType<TokenManager>().As<ITokenManager>().As<VellaTix.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();
             builder.RegisterType<TracerService>().As<ITracerService>().SingleInstance();
             builder.RegisterType<UnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
 

@@ -1,102 +1,50 @@
-using Autofac;
 using System;
-using System.Reactive.Linq;
 using System.Threading.Tasks;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.Portable.Sentry.Utilities;
-using Xamarin.Essentials;
 
 namespace Dordenor.Sdk.Portable.Infrastructure
 {
+    /// <summary>
+    /// The app's one sleep/resume state is kept in the VellaTix SDK's StateManager, which the
+    /// VellaTix parts read; this one forwards to it (as AppContainer does).
+    /// </summary>
     public static class StateManager
     {
-        private static IStatePlatformManager statePlatformManager;
-        private static IConnectionStateManager connectionStateManager;
-
-        public static void InitStateManager()
+        /// <summary>
+        /// Raises this class's events when the VellaTix StateManager pauses or resumes the app.
+        /// </summary>
+        static StateManager()
         {
-            if (AppContainer.Container != null)
-            {
-                using (var scope = AppContainer.Container.BeginLifetimeScope())
-                {
-                    statePlatformManager = scope.ResolveOptional<IStatePlatformManager>();
-                    connectionStateManager = scope.Resolve<IConnectionStateManager>();
-                }
-            }
+            VellaTix.Sdk.Portable.Infrastructure.StateManager.AppPaused.Subscribe(_ => AppPaused?.Invoke());
+            VellaTix.Sdk.Portable.Infrastructure.StateManager.AppResumed.Subscribe(_ => AppResumed?.Invoke());
         }
+
+        public static void InitStateManager() => VellaTix.Sdk.Portable.Infrastructure.StateManager.InitStateManager();
 
         public static event Action AppResumed;
 
         public static event Action AppPaused;
 
-        public static Func<Task> OnResumeActionAsync { get; set; }
+        public static Func<Task> OnResumeActionAsync
+        {
+            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeActionAsync;
+            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeActionAsync = value;
+        }
 
-        public static Action OnResumeAction { get; set; }
+        public static Action OnResumeAction
+        {
+            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAction;
+            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAction = value;
+        }
 
         public static bool IsSleeping
         {
-            get
-            {
-                bool result;
-                lock (locker)
-                {
-                    result = isSleeping;
-                }
-                return result;
-            }
-
-            set
-            {
-                lock (locker)
-                {
-                    isSleeping = value;
-                }
-            }
+            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.IsSleeping;
+            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.IsSleeping = value;
         }
 
-        private static bool isSleeping = false;
+        public static void OnSleep() => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnSleep();
 
-        private static readonly object locker = new object();
-
-        public static void OnSleep()
-        {
-            IsSleeping = true;
-
-            BreadcrumbUtil.LogBreadcrumb(new Sentry.Data.Breadcrumb("app.sleep"));
-
-            statePlatformManager?.OnSleep();
-
-            AppPaused?.Invoke();
-        }
-
-        public static async Task OnResumeAsync()
-        {
-            IsSleeping = false;
-
-            BreadcrumbUtil.LogBreadcrumb(new Sentry.Data.Breadcrumb("app.resume"));
-            if (connectionStateManager != null)
-            {
-                await connectionStateManager.CheckInternetConnectionAsync();
-                var isConnected = await connectionStateManager.WhenConnectivityChanged.StartWith(Connectivity.NetworkAccess).FirstOrDefaultAsync(
-                    x => x >= connectionStateManager.DesiredNetworkAccess);
-            }
-
-            if (OnResumeActionAsync != null)
-            {
-               await OnResumeActionAsync.Invoke();
-               OnResumeActionAsync = null;
-            }
-
-            if (OnResumeAction != null)
-            {
-                OnResumeAction.Invoke();
-                OnResumeAction = null;
-            }
-
-            statePlatformManager?.OnResume();
-
-            AppResumed?.Invoke();
-        }
+        public static Task OnResumeAsync() => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAsync();
 
     }
 }

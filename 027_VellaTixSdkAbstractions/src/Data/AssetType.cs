@@ -13,12 +13,24 @@ namespace VellaTix.Sdk.Abstractions.Data
         Channel,
         Undefined,
         MainContent,
+        Movie,
+        TvShow,
+        Episode,
+        Event,
+        Start,
+        VodSeries,
+        dvr,
         // Names other versions of the SDK give the three EPG states.
         Past = EpgPast,
         Live = EpgLive,
         Current = EpgLive,
         CurrentEntry = EpgLive,
         Future = EpgFuture,
-        Serial = Series
+        Serial = Series,
+        OnAir = EpgLive,
+        Replay = EpgPast,
+        TvChannel = Channel,
+        live = EpgLive,
+        MediaItem = Vod
     }
 }

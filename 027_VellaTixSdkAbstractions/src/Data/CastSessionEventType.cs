@@ -41,6 +41,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         /// <summary>
         /// Session has been suspended
         /// </summary>
-        Suspended = 8
+        Suspended = 8,
+        // The newer names.
+        Connected = Started,
+        Disconnected = Ended
     }
 }

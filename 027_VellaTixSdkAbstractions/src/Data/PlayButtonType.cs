@@ -12,6 +12,13 @@ namespace VellaTix.Sdk.Abstractions.Data
         PastWatching,
         LiveWatching,
         VodWatching,
-        Unavailable
+        Unavailable,
+        Play,
+        PlayStop,
+        Resume,
+        PlayOutside,
+        PlaySegmentStatus,
+        LoadingLastFrame,
+        PlayingLastFrame
     }
 }

@@ -9,9 +9,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         public string ChannelCodename { get; set; }
         public string SeriesCodename { get; set; }
         public VideoType VideoType { get; set; }
-        public double Duration { get; set; }
+        public System.TimeSpan Duration { get; set; }
         public double Progress { get; set; }
         public bool IsInTimeShiftMode { get; set; }
-        public double TimeShiftOffset { get; set; }
+        public System.TimeSpan TimeShiftOffset { get; set; }
     }
 }

@@ -22,6 +22,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         RegionRestrictionAccessDenied = 9602,
         CapSessionLimitExceeded = 9811,
         SessionRevoked = 9814,
-        MediaContentNotEnabled = 9512
+        MediaContentNotEnabled = 9512,
+        DevicesInTimeWindowCountExceeded = 9107,
+        // The newer name.
+        OnDevicesCountExceeded = DevicesLimitExceeded
     }
 }

@@ -10,6 +10,13 @@ namespace VellaTix.Sdk.Abstractions.Data
         Vod = 2,
         Trailer = 3,
         AdditionalContent = 4,
+        Watch = 5,
+        Unknown = 6,
+        Timeshift = 7,
+        Dvr = 8,
+        ContentAccess = 9,
+        ContentAccessDvr = 10,
+        ContentAccessTimeshift = 11,
         // The newer names: an archive is a catch-up, a preview is the trailer.
         Archive = Catchup,
         Preview = Trailer,

@@ -10,5 +10,6 @@ namespace VellaTix.Sdk.Abstractions.EmbeddedModels
     public class AvailableDayLiveData : RealmObject
     {
         public DateTime DateTime { get; set; }
+        public bool IsToday { get; set; }
     }
 }

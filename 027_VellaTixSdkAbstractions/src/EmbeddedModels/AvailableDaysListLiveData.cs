@@ -9,5 +9,6 @@ namespace VellaTix.Sdk.Abstractions.EmbeddedModels
     [Preserve(AllMembers = true)]
     public class AvailableDaysListLiveData : RealmObject
     {
+        public IList<AvailableDayLiveData> Items { get; }
     }
 }

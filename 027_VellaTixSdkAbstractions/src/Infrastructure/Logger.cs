@@ -49,7 +49,7 @@ namespace VellaTix.Sdk.Abstractions.Infrastructure
         }
 
         /// <summary>Marks a state that should not happen.</summary>
-        public static void Break(string message, [CallerFilePath] string path = null, [CallerMemberName] string member = null, [CallerLineNumber] int lineNumber = 0)
+        public static void Break(string message = null, [CallerFilePath] string path = null, [CallerMemberName] string member = null, [CallerLineNumber] int lineNumber = 0)
         {
             if (Provider != null) Provider.Break(message, path, member, lineNumber);
             else Debug.WriteLine($"{member}: {message}");

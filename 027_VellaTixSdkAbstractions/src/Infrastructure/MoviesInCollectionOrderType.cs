@@ -8,6 +8,9 @@ namespace VellaTix.Sdk.Abstractions.Infrastructure
         LastAdded = 0,
         DateOfProduction,
         Alphabetical,
-        MostWatched
+        MostWatched,
+        // The newer names.
+        ProductionYear = DateOfProduction,
+        Views = MostWatched
     }
 }

@@ -88,6 +88,14 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public bool CanRecordNetworkPvr { get; set; }
         public bool CanRecordSeriesNetworkPvr { get; set; }
         public bool IsRecorded { get; set; }
+        public bool IsLocalPvrEnabled { get; set; }
+        public bool CanRecordLocalPvr { get; set; }
+        public bool IsPpv { get; set; }
+        public bool IsStarred { get; set; }
+        public string EpisodeToPlayDescription { get; set; }
+        public bool IsAllowedInPackage { get; set; }
+        [Ignored]
+        public bool IsLastItem { get; set; }
         public bool IsRecordedIconVisible { get; set; }
         public bool IsScheduled { get; set; }
         public bool IsSeriesScheduled { get; set; }
@@ -133,6 +141,8 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public AssetLiveData ThirdItem { get; set; }
         public IList<AssetGalleryImage> PhotoGalleryLiveData { get; }
         public IList<AssetLiveData> NextAssets { get; }
+        public IList<AssetLiveData> RecommendedAssets { get; }
+        public IList<PeopleListModel> PeopleList { get; }
 
         /// <summary>
         /// A detached copy: scalar values and links copied, the channel cloned, lists refilled with the
@@ -151,6 +161,10 @@ namespace VellaTix.Sdk.Abstractions.LiveData
                 clone.PhotoGalleryLiveData.Add(image);
             foreach (var asset in NextAssets)
                 clone.NextAssets.Add(asset);
+            foreach (var asset in RecommendedAssets)
+                clone.RecommendedAssets.Add(asset);
+            foreach (var people in PeopleList)
+                clone.PeopleList.Add(people);
             return clone;
         }
     }

@@ -1,4 +1,5 @@
 using Realms;
+using VellaTix.Sdk.Portable.Models;
 
 namespace VellaTix.Sdk.Abstractions.LiveData
 {
@@ -8,5 +9,13 @@ namespace VellaTix.Sdk.Abstractions.LiveData
     [Preserve(AllMembers = true)]
     public class TvGuideHourEmbedded : EmbeddedObject
     {
+        [Ignored]
+        public HourMinuteModel HourMinuteModel { get; set; }
+
+        public string StringHour { get; set; }
+
+        public bool IsCurrentTime { get; set; }
+
+        public bool IsSelected { get; set; }
     }
 }

@@ -24,12 +24,12 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public PaginationModel Pagination { get; set; }
 
         /// <summary>
-        /// The key of the stored page: the same category, collection, layout, product type and
-        /// purchased filter give the same object.
+        /// The key of the stored page: the same category, collection, product, layout, product type
+        /// and purchased filter give the same object.
         /// </summary>
         public static string GenerateId(VodsPageParameters parameters)
         {
-            return string.Join("|", nameof(VodsPageLiveData), parameters?.CategoryCodename, parameters?.CollectionCodename,
+            return string.Join("|", nameof(VodsPageLiveData), parameters?.CategoryCodename, parameters?.CollectionCodename, parameters?.ProductCodename,
                 parameters?.LayoutKind, parameters?.ProductType?.ToString(), parameters?.ShowPurchasedVods?.ToString());
         }
 

@@ -18,7 +18,7 @@ namespace VellaTix.Sdk.Abstractions.Models
         public Func<RealmItemPair<AssetLiveData>> GetCurrentAsset { get; set; }
 
         public bool CanWatchAsset { get; set; }
-        public bool AssetAvailableAsCatchup { get; set; }
+        public string AssetAvailableAsCatchup { get; set; }
         public bool IsCatchupAvailablePopupVisible { get; set; }
         public bool IsAgeRatingDescriptionVisible { get; set; }
         public bool IsChaptersIconVisible { get; set; }

@@ -11,5 +11,6 @@ namespace VellaTix.Sdk.Abstractions.Models
         Large,
         XLarge,
         XSmall,
+        Regular
     }
 }

@@ -8,5 +8,8 @@ namespace VellaTix.Sdk.Abstractions.Models
         ContentView,
         Modal,
         Popup,
+        SetAsRootPage,
+        // The newer name.
+        WithinNavigation = ContentView
     }
 }

@@ -12,14 +12,14 @@ namespace VellaTix.Sdk.Abstractions.Services
         /// before it still count as the day before.
         /// </summary>
         string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, int newDayStartHour, bool useShortNames = false);
-        string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, bool includeDate, bool useShortNames = false);
-        string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, int newDayStartHour, bool includeDate, bool includeName = true, bool useShortNames = false);
+        string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, bool dayFormat = true, bool includeTime = false);
+        string GetAssetDay(DateTimeOffset? start, DateTimeOffset? stop, int newDayStartHour, bool isDynamic, bool hideYear, bool addHour);
         string GetAssetDay(DateTimeOffset start, DateTimeOffset stop, bool isLive = false, bool isSoon = false);
         /// <summary>
         /// isPremiereDate and dateFormat let premiere dates be formatted differently from guide
         /// slots.
         /// </summary>
-        string GenerateNameOfWeekDay(DateTimeOffset? date, int newDayStartHour, bool useShortNames = false, bool includeDate = false, bool includeName = true, bool isPremiereDate = false, string dateFormat = null);
+        string GenerateNameOfWeekDay(DateTimeOffset? date, int newDayStartHour = 0, bool useShortNames = false, bool includeDate = false, bool includeName = true, string dateFormat = null, bool isPremiereDate = false, bool appendDayNumber = false);
         /// <summary>
         /// The format getters return pattern strings used by the label methods.
         /// </summary>

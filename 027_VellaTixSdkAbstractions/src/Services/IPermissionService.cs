@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.Models;
 
 namespace VellaTix.Sdk.Abstractions.Services
 {
@@ -18,6 +19,8 @@ namespace VellaTix.Sdk.Abstractions.Services
         /// Single-asset form of the batch check above.
         /// </summary>
         Task<PermissionResponse> CheckUserPermissionAsync(AssetLiveData asset);
+        Task<IDictionary<string, PermissionResponse>> CheckUserPermissionAsync(IEnumerable<IBaseTileModel> tiles);
+        Task<PermissionResponse> CheckUserPermissionAsync(IBaseTileModel tile);
 
         /// <summary>
         /// Synchronous check, keyed by programme codename.

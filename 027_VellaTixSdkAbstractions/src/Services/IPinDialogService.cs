@@ -18,5 +18,8 @@ namespace VellaTix.Sdk.Abstractions.Services
         /// </summary>
         Task<bool> DisplayDialogAsync(string title, Models.RestrictedContent.IRestrictedContent restrictedContentModel,
             string placeholder, Func<Task> actionOnSuccess, Func<Task> actionOnError, Func<Task> actionOnCancel, bool repeatOnError);
+
+        Task<bool> DisplayDialogAsync(string title, Models.RestrictedContent.IRestrictedContent restrictedContent, string placeholder,
+            Func<Task> actionOnSuccess, bool keepToken = false, bool isPinHandled = false);
     }
 }

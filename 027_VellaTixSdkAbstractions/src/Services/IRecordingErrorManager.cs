@@ -9,6 +9,6 @@ namespace VellaTix.Sdk.Abstractions.Services
 		/// <summary>Display error for user</summary>
 		/// <param name="errorCodename">Codename from EPG update response</param>
 		/// <param name="scheduleRecordingResult">Epg program response with startTime, stopTime and codename</param>
-		Task HandleErrorAsync(string errorCodename, ScheduleRecordingResult scheduleRecordingResult);
+		Task HandleErrorAsync(string errorCodename, ScheduleRecordingResult scheduleRecordingResult = null);
 	}
 }

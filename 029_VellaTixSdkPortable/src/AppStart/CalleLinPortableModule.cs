@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using Autofac;
 using Belberel.Social.Abstractions.Services;
@@ -20,6 +21,7 @@ using VellaTix.Sdk.Portable.Tiles;
 using VellaTix.Sdk.Portable.TracksManagers;
 using AppConfiguration = Dordenor.Sdk.Abstractions.Data.AppConfiguration;
 using AppData = Dordenor.Sdk.Abstractions.Data.AppData;
+using AppSettings = Dordenor.Sdk.Abstractions.Data.AppSettings;
 
 namespace VellaTix.Sdk.Portable.AppStart
 {
@@ -36,6 +38,17 @@ namespace VellaTix.Sdk.Portable.AppStart
         protected override void RegisterServices(ContainerBuilder builder)
         {
             base.RegisterServices(builder);
+
+            // The app gives the bootstrap its settings as Dordenor AppSettings (016); the VellaTix services take 027's
+            // AppSettings, which has the same members: one copy of the app's settings, following its API host changes.
+            builder.Register(c =>
+            {
+                var appSettings = c.Resolve<AppSettings>();
+                var vellaTixAppSettings = Newtonsoft.Json.JsonConvert.DeserializeObject<VellaTix.Sdk.Abstractions.Data.AppSettings>(
+                    Newtonsoft.Json.JsonConvert.SerializeObject(appSettings));
+                appSettings.HostChanged.Subscribe(vellaTixAppSettings.UpdateApiHost);
+                return vellaTixAppSettings;
+            }).As<VellaTix.Sdk.Abstractions.Data.AppSettings>().SingleInstance();
 
             // App data and configuration: one of each per app run, seen through the containers.
             builder.RegisterType<CalleLinAppData>().AsSelf().As<AppData>().SingleInstance();
@@ -58,11 +71,13 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<StandardJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<Tiles.TilesJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<ApiDataSerializer>().As<IApiDataSerializer>().InstancePerDependency();
+            builder.RegisterType<HttpClientProvider>().As<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>().SingleInstance();
             builder.RegisterType<HttpClientService>().As<IHttpClientService>().InstancePerDependency();
             builder.RegisterType<TalladexHttpRequestService>().As<IHttpRequestService>().InstancePerLifetimeScope();
             builder.RegisterType<ResponseHandler>().As<IResponseHandler>().InstancePerLifetimeScope();
             builder.RegisterType<ServerTimeService>().As<VellaTix.Sdk.Abstractions.Infrastructure.IServerTime>().SingleInstance();
-            builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
+            // One token state: the same instance serves the Dordenor interface (018's module registers it so too).
+            builder.RegisterType<TokenManager>().As<ITokenManager>().As<Dordenor.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();
             builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
             builder.RegisterType<SentryUserFactory>().As<Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
 
@@ -119,6 +134,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Repositories.BannersRepository>().As<Repositories.IBannersService>().InstancePerLifetimeScope();
             builder.RegisterType<BlockedContentManager>().As<IBlockedContentManager>().SingleInstance();
             builder.RegisterType<CatchupPermissionService>().As<ICatchupPermissionService>().InstancePerLifetimeScope();
+            builder.RegisterType<CredentialsService>().As<ICredentialsService>().SingleInstance();
             builder.RegisterType<ChannelStatusService>().As<IChannelStatusService>().SingleInstance();
             builder.RegisterType<CheckMyIpService>().As<ICheckMyIpService>().InstancePerLifetimeScope();
             builder.RegisterType<ChromecastMessageInterpreterService>().As<IChromecastMessageInterpreterService>().InstancePerLifetimeScope();
@@ -127,6 +143,9 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PlayerModelUpdater>().As<IPlayerModelUpdater>().InstancePerLifetimeScope();
             builder.RegisterType<ContentRightsService>().As<IContentRightsService>().InstancePerLifetimeScope();
             builder.RegisterType<ContinueContentsManager>().As<IContinueContentsManager>().SingleInstance();
+            // A platform part that registers its own VellaTix device platform before this module keeps it.
+            builder.RegisterType<VellaTixDevicePlatform>().As<IDevicePlatform>().SingleInstance().PreserveExistingDefaults();
+            builder.RegisterType<DayFormatService>().As<IDayFormatService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorsProfile>().As<IErrorsProfile>().InstancePerLifetimeScope();
             builder.RegisterType<FavoritesContentManager>().As<IFavoritesContentManager>().SingleInstance();
@@ -135,6 +154,8 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<InAppBillingService>().As<IInAppBillingService>().InstancePerLifetimeScope();
             builder.RegisterType<IntervalOperationsService>().As<IIntervalOperationsService>().InstancePerDependency();
             builder.RegisterType<IpAddressMonitorService>().As<IIpAddressMonitorService>().SingleInstance();
+            builder.RegisterType<LocalizationService>().As<ILocalizationService>().As<Dordenor.Sdk.Abstractions.Services.ILocalizationService>().SingleInstance();
+            builder.RegisterType<LocalPvrDevicesManager>().As<ILocalPvrDevicesManager>().SingleInstance();
             builder.RegisterType<LiveDataImagesMapper>().As<ILiveDataImagesMapper>().InstancePerLifetimeScope();
             builder.RegisterType<LiveSearchConfiguration>().As<ILiveSearchConfiguration>().SingleInstance();
             builder.RegisterType<LocalPvrRecordingsManager>().As<ILocalPvrRecordingsManager>().InstancePerLifetimeScope();
@@ -148,6 +169,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<ParallelTaskService>().As<IParallelTaskService>().InstancePerDependency();
             builder.RegisterType<ParentalControlManager>().As<IParentalControlManager>().SingleInstance();
             builder.RegisterGeneric(typeof(PaymentServiceNameHandler<>)).As(typeof(IPaymentServiceNameHandler<>)).InstancePerLifetimeScope();
+            builder.RegisterType<PermissionService>().As<IPermissionService>().InstancePerLifetimeScope();
             builder.RegisterType<PinDialogService>().As<IPinDialogService>().InstancePerLifetimeScope();
             builder.RegisterType<PinService>().As<IPinService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayAssetService>().As<IPlayAssetService>().InstancePerLifetimeScope();
@@ -158,6 +180,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
             builder.RegisterType<PropertiesHelper>().As<IPropertiesHelper>().InstancePerLifetimeScope();
+            builder.RegisterType<CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>().SingleInstance();
             builder.RegisterType<ProxyCommand>().AsSelf().InstancePerDependency();
             builder.RegisterType<ProxyCommandFactory>().As<IProxyCommandFactory>().InstancePerLifetimeScope();
             builder.RegisterType<RecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
@@ -167,6 +190,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<RestrictedContentPermissionService>().As<IRestrictedContentPermissionService>().InstancePerLifetimeScope();
             builder.RegisterType<RootService>().As<IRootService>().InstancePerLifetimeScope();
             builder.RegisterType<SearchService>().As<ISearchService>().InstancePerLifetimeScope();
+            builder.RegisterType<SimilarAssetsService>().As<ISimilarAssetsService>().InstancePerLifetimeScope();
             builder.RegisterType<StarredContentManager>().As<IStarredContentManager>().SingleInstance();
             builder.RegisterType<SubtitlesManager>().As<ISubtitlesManager>().InstancePerLifetimeScope();
             builder.RegisterType<TalladexRecommendationService>().As<ITalladexRecommendationService>().InstancePerLifetimeScope();

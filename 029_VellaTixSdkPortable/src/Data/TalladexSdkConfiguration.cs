@@ -63,6 +63,7 @@ namespace VellaTix.Sdk.Portable.Data
         public bool IsPrimeTimesSectionOnChannelViewVisible { get; set; }
         public bool IsLandingPageChannelsListEnabled { get; set; }
         public bool IsBannersMarginEnabled { get; set; } = true;
+        public bool AddDotAfterMonth { get; set; }
 
         // Rate this app.
         public bool IsRateThisAppEnabled { get; set; }

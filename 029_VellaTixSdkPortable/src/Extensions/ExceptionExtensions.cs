@@ -43,6 +43,17 @@ namespace VellaTix.Sdk.Portable.Extensions
             }
         }
 
+        // Callers that import only 027's Infrastructure pass its ErrorLevel (same members, same order).
+        public static void SendToSentry(this Exception ex, global::VellaTix.Sdk.Abstractions.Infrastructure.ErrorLevel errorLevel)
+        {
+            SendToSentry(ex, (ErrorLevel)(int)errorLevel);
+        }
+
+        public static Task SendToSentryAsync(this Exception ex, global::VellaTix.Sdk.Abstractions.Infrastructure.ErrorLevel errorLevel)
+        {
+            return SendToSentryAsync(ex, (ErrorLevel)(int)errorLevel);
+        }
+
         private static global::VellaTix.Sdk.Abstractions.Infrastructure.ErrorLevel ToEventLevel(ErrorLevel errorLevel)
         {
             return (global::VellaTix.Sdk.Abstractions.Infrastructure.ErrorLevel)(int)errorLevel;

@@ -52,7 +52,13 @@ namespace VellaTix.Sdk.Portable.Infrastructure
         /// </summary>
         public static class Pagination
         {
-            public const int DefaultModel = 20;
+            public const int DefaultLimit = 20;
+
+            /// <summary>
+            /// A new first-page pagination of DefaultLimit items on each read (callers keep and advance it).
+            /// </summary>
+            public static VellaTix.Sdk.Abstractions.Models.PaginationModel DefaultModel => new VellaTix.Sdk.Abstractions.Models.PaginationModel(DefaultLimit);
+
             public const int DisablePagination = 1000;
         }
 
@@ -103,6 +109,9 @@ namespace VellaTix.Sdk.Portable.Infrastructure
             public const double AssetPosterHeightOnTablet = 232;
             public const double AssetChannelIconWidth = 60;
             public const double AssetChannelIconHeight = 30;
+            // The channel logo of a now-on-TV cell has the size of an asset's channel icon.
+            public const double NowOnTvChannelLogoWidth = AssetChannelIconWidth;
+            public const double NowOnTvChannelLogoHeight = AssetChannelIconHeight;
             public const double MasterPageWidth = 320;
             public const double NavigationButtonsHeight = 48;
         }

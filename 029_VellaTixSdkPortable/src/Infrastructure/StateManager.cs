@@ -1,6 +1,8 @@
 using Autofac;
 using System;
+using System.Reactive;
 using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Sentry.Utilities;
@@ -8,7 +10,8 @@ using Xamarin.Essentials;
 
 namespace VellaTix.Sdk.Portable.Infrastructure
 {
-    // The VellaTix copy of Dordenor.Sdk.Portable.Infrastructure.StateManager (018): the app's sleep/resume state.
+    // The VellaTix copy of Dordenor.Sdk.Portable.Infrastructure.StateManager (018): the app's one sleep/resume state
+    // (018's forwards to this one). Its callers (030) subscribe to AppPaused/AppResumed as observables.
     public static class StateManager
     {
         private static IStatePlatformManager statePlatformManager;
@@ -26,9 +29,18 @@ namespace VellaTix.Sdk.Portable.Infrastructure
             }
         }
 
-        public static event Action AppResumed;
+        private static readonly Subject<Unit> appResumed = new Subject<Unit>();
 
-        public static event Action AppPaused;
+        private static readonly Subject<Unit> appPaused = new Subject<Unit>();
+
+        public static IObservable<Unit> AppResumed => appResumed;
+
+        public static IObservable<Unit> AppPaused => appPaused;
+
+        /// <summary>
+        /// Set by the first page (home list of lists / now on TV) once its content has loaded.
+        /// </summary>
+        public static bool FirstPageLoaded { get; set; }
 
         public static Func<Task> OnResumeActionAsync { get; set; }
 
@@ -67,7 +79,7 @@ namespace VellaTix.Sdk.Portable.Infrastructure
 
             statePlatformManager?.OnSleep();
 
-            AppPaused?.Invoke();
+            appPaused.OnNext(Unit.Default);
         }
 
         public static async Task OnResumeAsync()
@@ -96,7 +108,7 @@ namespace VellaTix.Sdk.Portable.Infrastructure
 
             statePlatformManager?.OnResume();
 
-            AppResumed?.Invoke();
+            appResumed.OnNext(Unit.Default);
         }
 
     }

@@ -11,5 +11,8 @@ namespace VellaTix.Sdk.Portable.Repositories
         Favorites = 0,
         LockedChannels = 1,
         Starred = 2,
+        // The names the XF pages use for the same playlists.
+        Favourites = Favorites,
+        BlockedChannels = LockedChannels,
     }
 }

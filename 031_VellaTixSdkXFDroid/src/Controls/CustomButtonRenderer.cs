@@ -1,7 +1,6 @@
 using Android.OS;
 using Autofac;
 using Dordenor.Sdk.Lib.Droid.Services;
-using Dordenor.Sdk.Portable.Exceptions;
 using Dordenor.Sdk.Portable.Extensions;
 using Dordenor.Sdk.Portable.Infrastructure;
 using Dordenor.Sdk.Portable.Sentry.Data;

@@ -11,7 +11,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 	/// <summary>
 	/// Connection state manager service.
 	/// </summary>
-	public class ConnectionStateManager : IConnectionStateManager, IDisposable
+	public class ConnectionStateManager : IConnectionStateManager, VellaTix.Sdk.Abstractions.Services.IConnectionStateManager, IDisposable
 	{
 		/// <summary>
 		/// The connectivity changed subscription.

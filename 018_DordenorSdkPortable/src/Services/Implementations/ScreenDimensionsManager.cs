@@ -7,7 +7,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
     /// Asks the platform for each dimension once, caches it, and returns the cached value after
     /// that.
     /// </summary>
-    public class ScreenDimensionsManager : IScreenDimensionsManager
+    public class ScreenDimensionsManager : IScreenDimensionsManager, VellaTix.Sdk.Abstractions.Services.IScreenDimensionsManager
     {
         protected readonly IScreenDimensionsService screenDimensionsService;
         protected double? screenWidthDIu;

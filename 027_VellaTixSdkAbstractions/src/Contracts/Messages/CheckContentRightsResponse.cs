@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PlayOption = Dordenor.Video.Contracts.Messages.PlayOption;
-using PurchaseOptionResult = Dordenor.Video.Contracts.Messages.PurchaseOptionResult;
 
 namespace VellaTix.Sdk.Abstractions.Contracts.Messages
 {

@@ -14,5 +14,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Products = 1 << 7,
         UserAvailability = 1 << 9,
         CustomAttributes = 1 << 10,
+        HasImageUrlFilter = 1 << 2,
+        IncludeBanner = 1 << 3,
+        Preload = 1 << 4
     }
 }

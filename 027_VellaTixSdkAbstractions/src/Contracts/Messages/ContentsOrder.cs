@@ -13,6 +13,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         /// <summary>
         /// OrderNumber is 5 and was added after CustomAttribute.
         /// </summary>
-        OrderNumber = 5
+        OrderNumber = 5,
+        StartContentAvailabilityDesc = 6
     }
 }

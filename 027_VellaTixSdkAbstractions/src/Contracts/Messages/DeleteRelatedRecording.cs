@@ -7,6 +7,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     {
         All =0,
         Scheduled,
-        Recorded
+        Recorded,
+        // The newer name.
+        RemoveSchedule = Scheduled
     }
 }

@@ -22,6 +22,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     /// </summary>
     public class GetProfileResponse : ServiceResponse
     {
+        public string DisplayName { get; set; }
+
         public bool CanChangePassword { get; set; }
 
         public string Email { get; set; }

@@ -14,7 +14,10 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Mix,
         Icon,
         PhotoWithPoster,
+        Tall,
+        Wide,
+        SplitWideAndTall,
         // The newer name of Photo.
-        Image = Photo,
+        Image = Photo
     }
 }

@@ -6,6 +6,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     public enum PageContentType
     {
         Page = 1,
-        Slot
+        Slot,
+        ImagesToStack
     }
 }

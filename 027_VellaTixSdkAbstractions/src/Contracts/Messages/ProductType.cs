@@ -12,8 +12,14 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Coupon = 5,
         Additional = 6,
         NonOttProduct = 7,
+        Subscription = 8,
+        Content = 9,
+        Basic = 10,
+        Advanced = 11,
+        Goods = 12,
         // The newer names of the same types.
         Tvod = TVOD,
-        Svod = SVOD
+        Svod = SVOD,
+        SVod = SVOD
     }
 }

@@ -8,6 +8,10 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Free = 1,
         DiscountPercent,
         DiscountAmount,
-        AdditionalDays
+        AdditionalDays,
+        Voucher,
+        // The newer names.
+        Amount = DiscountAmount,
+        Percentage = DiscountPercent
     }
 }

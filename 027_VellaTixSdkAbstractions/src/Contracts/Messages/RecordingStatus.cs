@@ -9,5 +9,10 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Recorded = 1,
         Failed = 2,
         Canceled = 3,
+        // The newer names, and the viewed state of a recording.
+        ENDED = Recorded,
+        INITIATION_SUCCEEDED = Scheduled,
+        New = 4,
+        Viewed = 5
     }
 }

@@ -13,6 +13,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         [EnumMember(Value = "We")]
         Week = 1,
         [EnumMember(Value = "Spc")]
-        Specific = 2
+        Specific = 2,
+        [EnumMember]
+        None = 3
     }
 }

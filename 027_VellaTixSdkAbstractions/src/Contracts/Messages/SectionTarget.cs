@@ -12,5 +12,9 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         All = 1,
         Authenticated,
         NonAuthenticated,
+        // The newer names.
+        Both = All,
+        User = Authenticated,
+        Guest = NonAuthenticated
     }
 }

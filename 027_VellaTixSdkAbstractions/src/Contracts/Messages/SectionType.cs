@@ -47,5 +47,16 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Texts,
         TvGuide,
         UniversalIconsBlock,
+        Episode,
+        FavoriteMovie,
+        FavoriteSeries,
+        NowOnTvChannel,
+        WatchNext,
+
+        // More newer names of the older sections.
+        Continue = ContinueWatching,
+        NPVR = MyRecordings,
+        LastRecorded = MyRecordedRecordings,
+        SoonFirst = MyScheduledRecordings,
     }
 }

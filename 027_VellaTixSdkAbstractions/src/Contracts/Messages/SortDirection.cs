@@ -6,6 +6,9 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
     public enum SortDirection
     {
         Asc,
-        Desc
+        Desc,
+        // The newer names.
+        Ascending = Asc,
+        Descending = Desc
     }
 }

@@ -24,6 +24,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         [JsonProperty("d")]
         public string Description { get; set; }
 
+        public string PlatformCodename { get; set; }
+
         [JsonProperty("dm")]
         public int DurationMinutes { get; set; }
 
@@ -112,6 +114,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
                 Description = Description,
                 Id = Id,
                 Name = Name,
+                PlatformCodename = PlatformCodename,
                 AvailableFrom = AvailableFrom,
                 AvailableTo = AvailableTo,
                 ContentLimit = ContentLimit,

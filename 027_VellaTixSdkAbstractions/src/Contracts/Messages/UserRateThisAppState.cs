@@ -9,5 +9,9 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Liked,
         MaybeLater,
         Disliked,
+        // The newer names.
+        Like = Liked,
+        Dislike = Disliked,
+        RemindLater = MaybeLater
     }
 }

@@ -7,6 +7,9 @@ namespace VellaTix.Sdk.Abstractions.Data.AccessibilityIconsConfiguration
     {
         AudioDescription,
         Subtitles,
-        SignLanguage
+        SignLanguage,
+        // The newer names.
+        AvaDescription = AudioDescription,
+        Ssl = SignLanguage
     }
 }

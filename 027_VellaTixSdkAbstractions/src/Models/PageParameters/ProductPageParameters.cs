@@ -5,7 +5,7 @@ namespace VellaTix.Sdk.Abstractions.Models.PageParameters
     /// <summary>
     /// What a product page shows: the product, its tile layout and a promo code entered for it.
     /// </summary>
-    public class ProductPageParameters : BaseViewParameters
+    public class ProductPageParameters : VodsPageParameters
     {
         public ProductPageParameters()
         {
@@ -14,10 +14,6 @@ namespace VellaTix.Sdk.Abstractions.Models.PageParameters
         public ProductPageParameters(string viewKey) : base(viewKey)
         {
         }
-
-        public string ProductCodename { get; set; }
-
-        public string LayoutKind { get; set; }
 
         public PromoCodeInfo PromoCodeInfo { get; set; }
 

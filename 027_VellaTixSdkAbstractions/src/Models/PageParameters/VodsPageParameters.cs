@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Infrastructure;
 
 namespace VellaTix.Sdk.Abstractions.Models.PageParameters
 {
@@ -34,6 +35,10 @@ namespace VellaTix.Sdk.Abstractions.Models.PageParameters
 
         public bool? ShowPurchasedVods { get; set; }
 
+        public string ProductCodename { get; set; }
+
+        public MoviesInCollectionOrderType? OrderType { get; set; }
+
         /// <summary>Takes over every value the given parameters set; the others stay.</summary>
         public void MergeParameters(VodsPageParameters parameters)
         {
@@ -45,6 +50,8 @@ namespace VellaTix.Sdk.Abstractions.Models.PageParameters
             if (!string.IsNullOrWhiteSpace(parameters.LayoutKind)) LayoutKind = parameters.LayoutKind;
             ProductType = parameters.ProductType ?? ProductType;
             ShowPurchasedVods = parameters.ShowPurchasedVods ?? ShowPurchasedVods;
+            if (!string.IsNullOrWhiteSpace(parameters.ProductCodename)) ProductCodename = parameters.ProductCodename;
+            OrderType = parameters.OrderType ?? OrderType;
         }
     }
 }

@@ -13,6 +13,11 @@ namespace VellaTix.Sdk.Abstractions.Models.RestrictedContent
         IsAdult                                 = 4,
         IsParentalControlIsChannelLocked        = 5,
         IsChannelLocked                         = 6,
-        IsParentalControl                       = 7
+        IsParentalControl                       = 7,
+        // The names callers give "no restriction".
+        Allowed = ContentAvailable,
+        NoRestrictions = ContentAvailable,
+        Ok = ContentAvailable,
+        NoProblem = ContentAvailable
     }
 }

@@ -55,6 +55,11 @@ namespace VellaTix.Sdk.Portable.Models.Filters
                 SetPropertyChanged(nameof(Codename));
             }
         }
+
+        /// <summary>
+        /// What the option stands for, kept for the caller (e.g. a season's episode group).
+        /// </summary>
+        public object AdditionalData { get; set; }
     }
 
     /// <summary>

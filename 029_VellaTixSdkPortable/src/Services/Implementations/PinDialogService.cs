@@ -116,5 +116,43 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                                             actionOnCancel,
                                             repeatOnError);
         }
+
+        /// <summary>
+        /// Asks for the PIN until it is right or the user cancels, then runs actionOnSuccess. Content
+        /// that needs no PIN (ContentAvailable), or whose PIN was already entered (isPinHandled), goes
+        /// straight on. Without a restricted content result the dialog shows only the title. keepToken
+        /// is accepted for the callers that pass it: the PIN check of this SDK issues no token to keep.
+        /// </summary>
+        public async Task<bool> DisplayDialogAsync(string title,
+                                                   IRestrictedContent restrictedContent,
+                                                   string placeholder,
+                                                   Func<Task> actionOnSuccess,
+                                                   bool keepToken = false,
+                                                   bool isPinHandled = false)
+        {
+            if (isPinHandled || restrictedContent?.RestrictedContentResult == RestrictedContentResultEnum.ContentAvailable)
+            {
+                if (actionOnSuccess is not null)
+                {
+                    await actionOnSuccess.Invoke();
+                }
+
+                return true;
+            }
+
+            if (restrictedContent is not null)
+            {
+                return await DisplayDialogAsync(title, restrictedContent, placeholder, actionOnSuccess, null, null, true);
+            }
+
+            if (!userManager.IsLoggedIn)
+            {
+                await accountViewsService.OpenLoginViewAsync();
+                return false;
+            }
+
+            return await DisplayDialogAsync(title, string.Empty, stringsService.Format("sdk.ok"), stringsService.Format("sdk.cancel"),
+                                            placeholder, actionOnSuccess, null, null, true);
+        }
     }
 }

@@ -4,7 +4,8 @@ using VellaTix.Sdk.Abstractions.Infrastructure;
 namespace VellaTix.Sdk.Portable.Models
 {
     /// <summary>
-    /// An hour and minute of the day in the TV guide, possibly a prime time of the EPG settings.
+    /// An hour and minute of the day in the TV guide, possibly a prime time of the EPG settings
+    /// (kept here because the TV guide hour cells of LiveData hold it).
     /// </summary>
     public class HourMinuteModel
     {
