@@ -8,13 +8,14 @@ using FFImageLoading.Cache;
 using FFImageLoading.Config;
 using FFImageLoading.Exceptions;
 using VellaTix.Sdk.Abstractions.Definitions;
-using VellaTix.Sdk.Abstractions.Extensions;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.AppStart;
+using VellaTix.Sdk.XF.Services.Implementations;
+using DeepLinkManager = VellaTix.Sdk.XF.Services.Implementations.DeepLinkManager;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -125,6 +126,15 @@ namespace VellaTix.Sdk.XF
 			await RaiseAppLoadedAsync().ConfigureAwait(false);
 		}
 
+		/// <summary>
+		/// Builds and configures the app's bootstrap (settings and modules). An app that starts
+		/// through this OnStart overrides it; an app with its own OnStart never calls it.
+		/// </summary>
+		protected virtual Task<IBootstrapXF> LoadBootstrapAsync()
+		{
+			throw new NotImplementedException($"{GetType().Name} must override {nameof(LoadBootstrapAsync)} to start through {nameof(CalleLinXfApp)}.{nameof(OnStart)}");
+		}
+
 		protected virtual async Task InitializeImageLibraryAsync()
 		{
 			HttpClient httpClient = new HttpClient(new HttpClientHandler
@@ -179,7 +189,7 @@ namespace VellaTix.Sdk.XF
 		protected virtual async void HandleDeepLinkNavigation(object sender, EventArgs e)
 		{
 			AppLoaded -= HandleDeepLinkNavigation;
-			if (DeepLinkManager.Instance.GetDeepLink() is Abstractions.Data.DeepLinkData deepLink)
+			if (DeepLinkManager.Instance.GetDeepLink() is Dordenor.Sdk.Abstractions.Data.DeepLinkData deepLink)
 			{
 				await using ILifetimeScope innerScope = ((ILifetimeScope)AppContainer.Container).BeginLifetimeScope();
 				if (innerScope.ResolveOptional<IDeepLinkNavigationService>() is IDeepLinkNavigationService deepLinkNavigationService)
@@ -198,11 +208,30 @@ namespace VellaTix.Sdk.XF
 			}
 		}
 
-		protected override void OnResume()
+		protected override void OnSleep()
+		{
+			// The one app state (029's StateManager; 018's Dordenor StateManager, which BootstrapXF
+			// reads, forwards to it): IsSleeping makes the bootstrap defer setting the main page
+			// until resume; AppPaused reaches the player.
+			VellaTix.Sdk.Portable.Infrastructure.StateManager.OnSleep();
+			base.OnSleep();
+		}
+
+		protected override async void OnResume()
 		{
 			// Resources are reapplied on every resume, before the base handler runs.
 			this.LoadResources();
 			base.OnResume();
+			// Runs the main-page action the bootstrap deferred while the app slept, and raises
+			// AppResumed.
+			try
+			{
+				await VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAsync();
+			}
+			catch (Exception e)
+			{
+				System.Diagnostics.Debug.WriteLine(e);
+			}
 		}
 
 		protected void LoadResourcesInternal(params ResourceDictionary[] resourceDictionaries)

@@ -781,6 +781,10 @@ namespace Xamarin.Forms.Platform.Android
 
         protected VisualElementRenderer(Context context) : base(context) { }
 
+        /// <summary>The older renderers' constructor: the renderer takes Forms' context.</summary>
+        [Obsolete("This constructor is obsolete as of version 2.5. Please use VisualElementRenderer(Context) instead.")]
+        protected VisualElementRenderer() : this(Xamarin.Forms.Forms.Context) { }
+
         public TElement Element { get; private set; }
 
         public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
@@ -818,6 +822,9 @@ namespace Xamarin.Forms.Platform.Android
     {
         protected ViewRenderer(Context context) : base(context) { }
 
+        [Obsolete("This constructor is obsolete as of version 2.5. Please use ViewRenderer(Context) instead.")]
+        protected ViewRenderer() { }
+
         public TNativeView Control { get; private set; }
 
         protected virtual TNativeView CreateNativeControl() => null;
@@ -842,6 +849,9 @@ namespace Xamarin.Forms.Platform.Android
     public class ButtonRenderer : ViewRenderer<Button, global::Android.Widget.Button>
     {
         public ButtonRenderer(Context context) : base(context) { }
+
+        [Obsolete("This constructor is obsolete as of version 2.5. Please use ButtonRenderer(Context) instead.")]
+        public ButtonRenderer() { }
 
         protected override global::Android.Widget.Button CreateNativeControl() => new global::Android.Widget.Button(Context);
 

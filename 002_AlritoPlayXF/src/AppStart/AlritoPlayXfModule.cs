@@ -46,7 +46,7 @@ namespace Alrito.Play.XF.AppStart
 
             builder
                 .RegisterType<AlritoMainPageIconService>()
-                .As<IMainPageIconService>()
+                .As<IMainPagePngIconService>()
                 .InstancePerLifetimeScope();
 
             // Wraps whichever IMetadataService is registered, so that registration must exist for

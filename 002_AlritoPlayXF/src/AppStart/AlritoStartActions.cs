@@ -1,7 +1,7 @@
 using Dordenor.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF;
+using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.Abstractions.Data.AgeRating;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
@@ -9,19 +9,20 @@ using System.Reactive.Linq;
 using Xamarin.Forms;
 using System;
 using VellaTix.Sdk.XF.AppStart;
+using ProfilesContainer = VellaTix.Sdk.Abstractions.Data.ProfilesContainer;
 
 namespace Alrito.Play.XF.AppStart
 {
     public class AlritoStartActions : TalladexStartActions
     {
-        public AlritoStartActions(IAppUpdateService appUpdateService,
-            IConnectionStateManager connectionStateManager,
+        public AlritoStartActions(Dordenor.Sdk.Abstractions.Services.IAppUpdateService appUpdateService,
+            Dordenor.Sdk.Abstractions.Services.IConnectionStateManager connectionStateManager,
             INavigationService navigationService,
-            IServiceModeService serviceModeService,
-            IAppDataContainer<DordenorSdkAppData> dordenorSdkAppDataContainer,
+            Dordenor.Sdk.Abstractions.Services.IServiceModeService serviceModeService,
+            Dordenor.Sdk.Abstractions.Services.IAppDataContainer<DordenorSdkAppData> dordenorSdkAppDataContainer,
             IUserManager userManager,
             IStartupPagesManager startupPagesManager,
-            IConfigurationContainer<TalladexSdkConfiguration> configurationContainer)
+            VellaTix.Sdk.Abstractions.Services.IConfigurationContainer<TalladexSdkConfiguration> configurationContainer)
             : base(
                   appUpdateService,
                   connectionStateManager,
@@ -43,7 +44,7 @@ namespace Alrito.Play.XF.AppStart
                 // startup never shows onboarding through this subscription.
                 this.userManager.WhenUserProfileReady
                     .Where(_ =>         // avoid being executed by a social messaging event before app is loaded
-                        Application.Current is DordenorSdkXfApp p
+                        Application.Current is CalleLinXfApp p
                         && p.IsAppLoaded)
                     .Subscribe(this.OnUserProfileReady);
             }

@@ -1,7 +1,5 @@
 using Alrito.Play.XF.Services;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Services;
-using Dordenor.Video.Contracts.Messages.Implementations;
+using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Commands;
 using VellaTix.Sdk.Portable.Data;

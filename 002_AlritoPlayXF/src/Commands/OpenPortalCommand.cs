@@ -1,4 +1,3 @@
-using Dordenor.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Commands;
 using System;

@@ -3,9 +3,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Alrito.Play.XF.Models;
 using Dordenor.Sdk.Abstractions.AppStart;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Controllers;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Controllers;
+using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using Belberel.Social.Abstractions.Infrastructure;
@@ -62,7 +61,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (isMemberChecked == value) return;
                 isMemberChecked = value;
-                RaisePropertyChanged(m => m.IsMemberChecked);
+                OnPropertyChanged();
             }
         }
 
@@ -73,7 +72,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (notMemberChecked == value) return;
                 notMemberChecked = value;
-                RaisePropertyChanged(m => m.NotMemberChecked);
+                OnPropertyChanged();
             }
         }
 
@@ -88,7 +87,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (Equals(closeAlertNegativeCommand, value)) return;
                 closeAlertNegativeCommand = value;
-                RaisePropertyChanged(m => m.CloseAlertNegativeCommand);
+                OnPropertyChanged();
             }
         }
 
@@ -99,7 +98,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (Equals(authCommand, value)) return;
                 authCommand = value;
-                RaisePropertyChanged(m => m.AuthCommand);
+                OnPropertyChanged();
             }
         }
 
@@ -110,7 +109,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (Equals(isMemberCommand, value)) return;
                 isMemberCommand = value;
-                RaisePropertyChanged(m => m.IsMemberCommand);
+                OnPropertyChanged();
             }
         }
 
@@ -121,7 +120,7 @@ namespace Alrito.Play.XF.Controllers
             {
                 if (Equals(notMemberCommand, value)) return;
                 notMemberCommand = value;
-                RaisePropertyChanged(m => m.NotMemberCommand);
+                OnPropertyChanged();
             }
         }
 

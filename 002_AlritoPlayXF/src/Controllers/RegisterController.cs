@@ -9,11 +9,9 @@ using System.Windows.Input;
 using Alrito.Play.XF.Models;
 using VellaTix.Contracts.Messages;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Portable.Extensions;
 using Dordenor.Sdk.Portable.Sentry.Data;
-using Dordenor.Sdk.XF.Controllers;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Controllers;
 using Dordenor.Video.Contracts;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
@@ -23,6 +21,7 @@ using VellaTix.Sdk.XF.Services;
 using Belberel.Social.Abstractions.Data;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using ProfilesContainer = VellaTix.Sdk.Abstractions.Data.ProfilesContainer;
 
 namespace Alrito.Play.XF.Controllers
 {
@@ -104,10 +103,10 @@ namespace Alrito.Play.XF.Controllers
         public async Task DownloadAgreementsListAsync()
         {
             List<AgreementModel> list = await this.userAgreementService.GetAgreementsAsync("register-login-agreements");
-            Model.AgreementsList = new ThreadSafeObservableCollection<AgreementModel>(list);
+            Model.AgreementsList = new VellaTix.Sdk.Abstractions.Data.ThreadSafeObservableCollection<AgreementModel>(list);
             // True only when at least one agreement is Required; a null list gives false.
             Model.IsAgreementsDescriptionVisible = Model.AgreementsList?.Any(x =>
-                x.DefinitionRule == Dordenor.Video.Agreements.AgreementRule.Required) == true;
+                x.DefinitionRule == VellaTix.Sdk.Abstractions.Contracts.Messages.AgreementRule.Required) == true;
         }
 
 
@@ -233,7 +232,7 @@ namespace Alrito.Play.XF.Controllers
                 }
 
                 if (await this.userManager.RegisterAsync(Model.Email, Model.Password, agreementsForRegisterRequest,
-                    customFields, false))
+                    customFields))
                 {
                     if (configurationContainer.Configuration.IsInAppPurchasesEnabled)
                     {
@@ -316,9 +315,9 @@ namespace Alrito.Play.XF.Controllers
             await this.startupPagesManager.ShowOnboardingAsync();
         }
 
-        private void UpdatePagesOnTabbedHome()
+        private async void UpdatePagesOnTabbedHome()
         {
-            this.tabbedPageManager.UpdateTabs();
+            await this.tabbedPageManager.UpdateTabsAsync();
             this.tabbedPageManager.UpdateToolbar();
         }
 
@@ -334,7 +333,7 @@ namespace Alrito.Play.XF.Controllers
             // A null agreements list keeps the button disabled; an empty list counts as all
             // accepted.
             bool requiredAgreementsIsAccepted = Model.AgreementsList?
-                .Where(x => x.DefinitionRule == Dordenor.Video.Agreements.AgreementRule.Required)
+                .Where(x => x.DefinitionRule == VellaTix.Sdk.Abstractions.Contracts.Messages.AgreementRule.Required)
                 .All(x => x.AgreementValue) == true;
 
             Model.IsRegisterButtonEnabled =

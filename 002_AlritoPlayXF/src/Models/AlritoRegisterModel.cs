@@ -21,7 +21,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (string.Equals(memberId, value, System.StringComparison.Ordinal)) return;
                 memberId = value;
-                RaisePropertyChanged(m => m.MemberID);
+                RaisePropertyChanged();
             }
         }
 
@@ -32,7 +32,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (string.Equals(memberNumber, value, System.StringComparison.Ordinal)) return;
                 memberNumber = value;
-                RaisePropertyChanged(m => m.MemberNumber);
+                RaisePropertyChanged();
             }
         }
 
@@ -43,7 +43,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (isMemberSectionVisible == value) return;
                 isMemberSectionVisible = value;
-                RaisePropertyChanged(m => m.IsMemberSectionVisible);
+                RaisePropertyChanged();
             }
         }
 
@@ -59,7 +59,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (Equals(isMemberOptionsList, value)) return;
                 isMemberOptionsList = value;
-                RaisePropertyChanged(m => m.IsMemberOptionsList);
+                RaisePropertyChanged();
             }
         }
     }

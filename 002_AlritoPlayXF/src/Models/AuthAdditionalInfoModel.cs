@@ -18,7 +18,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (string.Equals(memberId, value, System.StringComparison.Ordinal)) return;
                 memberId = value;
-                RaisePropertyChanged(m => m.MemberID);
+                OnPropertyChanged();
             }
         }
 
@@ -29,7 +29,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (string.Equals(memberNumber, value, System.StringComparison.Ordinal)) return;
                 memberNumber = value;
-                RaisePropertyChanged(m => m.MemberNumber);
+                OnPropertyChanged();
             }
         }
     }

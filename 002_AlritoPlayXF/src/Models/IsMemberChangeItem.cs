@@ -19,7 +19,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (index == value) return;
                 index = value;
-                RaisePropertyChanged(m => m.Index);
+                OnPropertyChanged();
             }
         }
 
@@ -30,7 +30,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (isSelected == value) return;
                 isSelected = value;
-                RaisePropertyChanged(m => m.IsSelected);
+                OnPropertyChanged();
             }
         }
 
@@ -41,7 +41,7 @@ namespace Alrito.Play.XF.Models
             {
                 if (string.Equals(name, value, System.StringComparison.Ordinal)) return;
                 name = value;
-                RaisePropertyChanged(m => m.Name);
+                OnPropertyChanged();
             }
         }
     }

@@ -1,6 +1,6 @@
 using Dordenor.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using Xamarin.Forms.Xaml;
 
 namespace Alrito.Play.XF.Pages

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Alrito.Play.XF.Controllers;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using Xamarin.Forms;
 
 namespace Alrito.Play.XF.Pages

@@ -1,9 +1,10 @@
 using System;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;
+using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 using Application = Xamarin.Forms.Application;

@@ -1,18 +1,12 @@
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using VellaTix.Sdk.XF.Helpers;
-using VellaTix.Sdk.XF.Mobile.Helpers;
-using VellaTix.Sdk.XF.Helpers.Converters;
 using VellaTix.Sdk.XF.MarkupExtensions;
 using Alrito.Play.XF.Controllers;
 using VellaTix.Sdk.XF.Extensions;
-using VellaTix.Sdk.XF.Helpers.Converters.Bindings;
-using VellaTix.Sdk.XF.Helpers.ViewControls;
+using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Pages;
-using Dordenor.Models;
 using VellaTix.Sdk.XF.Tiles;
-using VellaTix.Sdk.Options.Models;
-using Alrito.Play.XF.Tiles;
 
 namespace Alrito.Play.XF.Pages {
     public partial class PriceListPage : BaseTemplatedPage {

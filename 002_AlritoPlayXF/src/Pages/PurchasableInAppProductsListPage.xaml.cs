@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.Abstractions.Models.ProductPurchase;
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;

@@ -5,21 +5,14 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using Autofac;
 using Alrito.Play.XF.Controllers;
-using Alrito.Play.XF.Helpers;
-using Dordenor.Modules.Mobile.Events.Analytics;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Events;
-using Dordenor.Sdk.Abstractions.ExceptionHandling.Exceptions;
 using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Portable;
 using Dordenor.Sdk.XF;
-using Dordenor.Sdk.XF.Controls;
-using Dordenor.Sdk.XF.Events;
-using Dordenor.Sdk.XF.Events.Navigation;
-using Dordenor.Sdk.XF.Extensions;
-using Dordenor.Sdk.XF.Helpers;
-using Dordenor.Sdk.XF.Localizations.Resources;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Controls;
+using VellaTix.Sdk.XF.Extensions;
+using VellaTix.Sdk.XF.Helpers;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.XF.Views;
@@ -51,6 +44,7 @@ namespace Alrito.Play.XF.Pages
         public RegisterPage()
         {
             InitializeComponent();
+            ApplyBindings();
             AnalyticsPageName = "Registration screen";
             controller = GetDependency<RegisterController>();
             keyboardService = GetDependency<IKeyboardService>();

@@ -18,8 +18,8 @@ namespace Dordenor.Sdk.XF.AppStart
     using Dordenor.Sdk.Portable.AppStart;
     using Dordenor.Sdk.Portable.Infrastructure;
     using Dordenor.Sdk.Portable.Sentry.Utilities;
-    using Dordenor.Sdk.XF.Services;
-    using Dordenor.Sdk.XF.Services.Implementations;
+    using VellaTix.Sdk.XF.Services;
+    using VellaTix.Sdk.XF.Services.Implementations;
     using Xamarin.Essentials;
     using Xamarin.Forms;
 
@@ -94,7 +94,7 @@ namespace Dordenor.Sdk.XF.AppStart
             AppContainer.Container = builder.Build(ContainerBuildOptions.None);
 
             // init sdk
-            _ = StateManager.InitStateManager();
+            StateManager.InitStateManager();
             ConfigureCacheProvider(appSettings);
 
             // Load base app resources
@@ -105,7 +105,7 @@ namespace Dordenor.Sdk.XF.AppStart
             var loadResources = Task.Run(() =>
             {
                 // Load additional resources asynchronously
-                (Application.Current as DordenorSdkXfApp)?.LoadResources();
+                (Application.Current as VellaTix.Sdk.XF.CalleLinXfApp)?.LoadResources();
             });
 
             await Task.WhenAll(
@@ -237,7 +237,7 @@ namespace Dordenor.Sdk.XF.AppStart
                     var navigationService = scope.Resolve<INavigationService>();
                     // Navigation comes first and the stack is cleared afterwards, so the new page
                     // is left as the only one in the stack.
-                    _ = await navigationService.NavigationPages.NavigateToAsync(pageKey, navigationParameter, false);
+                    await navigationService.NavigationPages.NavigateToAsync(pageKey, navigationParameter, false);
                     this.ClearStack(navigationService);
                 }
 
@@ -269,7 +269,7 @@ namespace Dordenor.Sdk.XF.AppStart
                 using (var scope = AppContainer.Container.BeginLifetimeScope())
                 {
                     var navigationService = scope.Resolve<INavigationService>();
-                    _ = await navigationService.NavigationPages.NavigateToAsync<TPage>(null, false);
+                    await navigationService.NavigationPages.NavigateToAsync<TPage>(null, false);
                     this.ClearStack(navigationService);
                 }
 

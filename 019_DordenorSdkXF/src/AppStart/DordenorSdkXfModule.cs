@@ -3,9 +3,9 @@ namespace Dordenor.Sdk.XF.AppStart
     using Autofac;
     using Dordenor.Modules.Mobile.AppStart;
     using Dordenor.Sdk.Abstractions.Services;
-    using Dordenor.Sdk.XF.Navigation;
-    using Dordenor.Sdk.XF.Services;
-    using Dordenor.Sdk.XF.Services.Implementations;
+    using VellaTix.Sdk.XF.Navigation;
+    using VellaTix.Sdk.XF.Services;
+    using VellaTix.Sdk.XF.Services.Implementations;
 
     /// <summary>
     /// Navigation helpers and page scroll or state helpers are per lifetime scope; navigation

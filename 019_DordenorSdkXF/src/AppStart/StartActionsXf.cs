@@ -6,7 +6,7 @@ namespace Dordenor.Sdk.XF.AppStart
     using Abstractions.Data;
     using Abstractions.Services;
     using Dordenor.Modules.Mobile.Logging;
-    using Dordenor.Sdk.XF.Services;
+    using VellaTix.Sdk.XF.Services;
     using Xamarin.Essentials;
 
     /// <summary>
@@ -100,7 +100,7 @@ namespace Dordenor.Sdk.XF.AppStart
         public async Task ResetNavigationAsync()
         {
             var mainPage = this.GetAppMainPage();
-            _ = await this.navigationService.NavigationPages.NavigateToAsync(mainPage.Name, mainPage.Parameter, false);
+            await this.navigationService.NavigationPages.NavigateToAsync(mainPage.Name, mainPage.Parameter, false);
             this.navigationService.NavigationPages.ClearNavigationStack(false);
         }
 

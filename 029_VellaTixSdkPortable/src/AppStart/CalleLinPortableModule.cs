@@ -88,6 +88,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<BelberelPlaylistApiService>().As<IBelberelPlaylistApiService>().InstancePerLifetimeScope();
             builder.RegisterType<BelberelTransactionApiService>().As<IBelberelTransactionApiService>().InstancePerLifetimeScope();
             builder.RegisterType<BelberelUserApiService>().As<IBelberelUserApiService>().InstancePerLifetimeScope();
+            builder.RegisterType<CmsApiService>().As<ICmsApiService>().InstancePerLifetimeScope();
             builder.RegisterType<DeviceApiService>().As<IDeviceApiService>().InstancePerLifetimeScope();
             builder.RegisterType<EpgTileApiService>().As<IEpgTileApiService>().InstancePerLifetimeScope();
             builder.RegisterType<EpgTileApiConnector>().As<IEpgTileApiConnector>().InstancePerLifetimeScope();
@@ -145,6 +146,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<ContinueContentsManager>().As<IContinueContentsManager>().SingleInstance();
             // A platform part that registers its own VellaTix device platform before this module keeps it.
             builder.RegisterType<VellaTixDevicePlatform>().As<IDevicePlatform>().SingleInstance().PreserveExistingDefaults();
+            builder.RegisterType<CurrencyFormatter>().As<ICurrencyFormatter>().InstancePerLifetimeScope();
             builder.RegisterType<DayFormatService>().As<IDayFormatService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorsProfile>().As<IErrorsProfile>().InstancePerLifetimeScope();

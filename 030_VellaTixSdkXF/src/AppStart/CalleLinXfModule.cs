@@ -69,6 +69,11 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<AssetNavigationService>().As<IAssetNavigationService>().InstancePerLifetimeScope();
             builder.RegisterType<AssetToolbarItemsManager>().As<IAssetToolbarItemsManager>().InstancePerLifetimeScope();
             builder.RegisterType<ChannelsListFilter>().As<IChannelsListFilter>().InstancePerLifetimeScope();
+            // TV guide state per guide screen (resolved by type by the TV guide view models).
+            builder.RegisterType<VellaTix.Sdk.Portable.Repositories.TvGuideByChannelsRepository>().AsSelf().InstancePerLifetimeScope();
+            builder.RegisterType<VellaTix.Sdk.Portable.Repositories.TvGuideByHoursRepository>().AsSelf().InstancePerLifetimeScope();
+            builder.RegisterType<VellaTix.Sdk.Portable.Repositories.MiniTvGuideByChannelsRepository>().AsSelf().InstancePerLifetimeScope();
+            builder.RegisterType<VellaTix.Sdk.Portable.Repositories.MiniTvGuideByHoursRepository>().AsSelf().InstancePerLifetimeScope();
             // Singletons are resolved from the root scope. Any per-scope dependency they take is
             // created once there and lives as long as the container.
             builder.RegisterType<ChromecastServiceV2>().As<IChromecastService>().SingleInstance();
@@ -102,6 +107,8 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<OneSignalNotificationOpenedService>().As<IOneSignalNotificationOpenedService>().InstancePerLifetimeScope();
             builder.RegisterType<PageNamesManager>().As<IPageNamesManager>().SingleInstance();
             builder.RegisterType<PageCacheProvider>().As<IPageCacheProvider>().SingleInstance();
+            builder.RegisterType<ClearCacheService>().As<IClearCacheService>().InstancePerLifetimeScope();
+            builder.RegisterType<LiveDataPermissions>().As<ILiveDataPermissions>().InstancePerLifetimeScope();
             builder.RegisterType<PageTrackerService>().As<IPageTrackerService>().SingleInstance();
             // PagesManager is shared between the public and internal interfaces, so state set
             // through one is visible through the other.

@@ -1,4 +1,5 @@
-using Dordenor.Sdk.XF.Commands;
+using VellaTix.Sdk.Portable.Commands;
+using VellaTix.Sdk.XF.Commands;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Services;
 using System.Threading.Tasks;

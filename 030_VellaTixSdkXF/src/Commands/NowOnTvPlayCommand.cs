@@ -78,7 +78,7 @@ namespace VellaTix.Sdk.XF.Commands
             // is cleared on both branches afterwards.
             tileModel.IsPlayClicked = true;
 
-            var lockedContentResult = await restrictedContentService.GetLockedContentResultAsync<IRestrictedContentModel>(tileModel);
+            var lockedContentResult = await restrictedContentService.GetLockedContentResultAsync(tileModel.Id);
             // A null result also counts as restricted, so the PIN dialog is shown unless the check
             // returns Ok.
             if (lockedContentResult?.RestrictedContentResult != RestrictedContentResult.Ok)

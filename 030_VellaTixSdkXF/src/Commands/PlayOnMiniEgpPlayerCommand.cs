@@ -96,7 +96,7 @@ namespace VellaTix.Sdk.XF.Commands
             // with no start time play without a PIN.
             if ((lockedContentResult is null
                 || lockedContentResult.RestrictedContentResult != RestrictedContentResult.NoRestrictions)
-                && assetStart.HasValue && assetStart <= this.serverTime.Now)
+                && assetStart <= this.serverTime.Now)
             {
                 await this.pinDialogService.DisplayDialogAsync(
                     this.stringsService.Format("sdk.confirmYourPin"),

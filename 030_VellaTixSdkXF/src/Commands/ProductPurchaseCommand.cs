@@ -1,5 +1,6 @@
 #nullable enable
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Models;
@@ -67,10 +68,17 @@ namespace VellaTix.Sdk.XF.Commands
         {
             if (parameter is IProductPurchaseModel args)
             {
-                this.LogBreadcrumb();
+                VellaTix.Sdk.Abstractions.Infrastructure.Logger.WriteLine($"{nameof(ProductPurchaseCommand)}: {args.GetType().Name}");
                 await this.ExecuteAsync(args);
             }
         }
+
+        private readonly System.Reactive.Subjects.Subject<Unit> subject = new System.Reactive.Subjects.Subject<Unit>();
+
+        /// <summary>
+        /// Completes when a payment is confirmed (PaymentConfirmed message).
+        /// </summary>
+        public IObservable<Unit> Completed => this.subject;
 
         public void OnCompleted()
         {
@@ -95,7 +103,9 @@ namespace VellaTix.Sdk.XF.Commands
                 }
             }
 
-            if (product is NoInAppProductPurchaseModel notInApp)
+            // Products sold outside the app (neither an in-app nor a web-view purchase) open the
+            // how-to-watch page (no NoInAppProductPurchaseModel exists in any part).
+            if (product is not IInAppProductPurchaseModel && product is not VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView.IWebViewProductPurchaseModel)
             {
                 await this.HandleHowToWatchAsync(product);
                 return;

@@ -5,6 +5,7 @@ using VellaTix.Sdk.Portable.Commands;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.ViewModels;
 using System.Windows.Input;
+using HourMinuteModel = VellaTix.Sdk.Portable.Models.HourMinuteModel;
 
 namespace VellaTix.Sdk.XF.Commands
 {
@@ -34,10 +35,7 @@ namespace VellaTix.Sdk.XF.Commands
                 // while the update runs off the UI thread.
                 var copy = new HourMinuteModel(hourMinuteModel);
                 await Task.Run(() =>
-                    vm.UpdateTvGuideAsync(
-                        filterSettings: null,
-                        timeFrom: null,
-                        hourViewFilter: copy)).ConfigureAwait(false);
+                    vm.UpdateTvGuideAsync(null, null, copy)).ConfigureAwait(false);
             }
         }
     }

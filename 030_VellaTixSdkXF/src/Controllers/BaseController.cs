@@ -17,7 +17,7 @@ namespace VellaTix.Sdk.XF.Controllers
     /// <summary>
     /// Base controller, inherited from INPC
     /// </summary>
-    public abstract class BaseController : INotifyPropertyChanged, IBaseControllerInternal, IDisposable
+    public abstract partial class BaseController : INotifyPropertyChanged, IBaseControllerInternal, IDisposable
     {
         /// <summary>
         /// Timer interval in seconds

@@ -76,7 +76,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // Both syncs run in parallel and must both finish before FillData reads the channels
             // and the stored blocked list, otherwise the flags would come from stale data.
             await Task.WhenAll(
-                epgDtoRepository.SyncChannelsAsync(),
+                epgDtoRepository.SyncChannelsAsync(null),
                 playlistDtoRepository.SyncContentListAsync(PlaylistType.BlockedChannels, false))
                 .ConfigureAwait(false);
 
@@ -213,7 +213,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
             // The Realm instance is passed on so the playlist is read from the same Realm as the
             // channels.
-            var (realm, epgChannels) = epgDtoRepository.GetChannels(true);
+            var (realm, epgChannels) = epgDtoRepository.GetChannels(true, null);
 
             // A channel counts as blocked when its codename is a key in the stored playlist. A
             // null codename is looked up as an empty key, and a missing playlist marks nothing

@@ -1,8 +1,8 @@
 using System;
 using Dordenor.Sdk.Abstractions.Data;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Controllers;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Controllers;
+using VellaTix.Sdk.XF.Services;
 using Dordenor.Video.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
@@ -17,6 +17,7 @@ using System.Reactive.Linq;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using ProductResult = VellaTix.Sdk.Abstractions.Contracts.Messages.ProductResult;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
@@ -34,6 +35,7 @@ namespace VellaTix.Sdk.XF.Controllers
         private readonly ISubject<BuyProductModel> requestReloadSubject
             = new Subject<BuyProductModel>();
         private readonly IInAppBillingService inAppBillingService;
+        private readonly VellaTix.Sdk.Abstractions.Services.IPaymentServiceNameHandler<PriceResult> paymentServiceNameHandler;
         private readonly INavigationService navigationService;
         private readonly ISettingsManager settingsManager;
         private readonly IStringsService stringsService;
@@ -53,8 +55,10 @@ namespace VellaTix.Sdk.XF.Controllers
             IStringsService stringsService,
             ITokenManager tokenManager,
             IUserManager userManager,
-            IUserTransactionsService userTransactionsService)
+            IUserTransactionsService userTransactionsService,
+            VellaTix.Sdk.Abstractions.Services.IPaymentServiceNameHandler<PriceResult> paymentServiceNameHandler)
         {
+            this.paymentServiceNameHandler = paymentServiceNameHandler;
             this.currencyFormatter = currencyFormatter;
             this.devicePlatform = devicePlatform;
             this.inAppBillingService = inAppBillingService;
@@ -257,7 +261,7 @@ namespace VellaTix.Sdk.XF.Controllers
             var products = await userTransactionsService.GetPriceListProductsAsync(PriceListProductsCodename);
             // TakeWhile stops at the first product with no price valid for this platform's payment
             // service, so later products are dropped even when they have valid prices.
-            return products?.TakeWhile(x => x.Prices.Where(price => inAppBillingService.IsPaymentServiceNameValid(price))?.Any() == true)
+            return products?.TakeWhile(x => x.Prices.Where(price => paymentServiceNameHandler.IsPaymentServiceNameValid(price))?.Any() == true)
                 .Where(x => Model.ProductCodenames.Contains(x.Codename)).Select(p =>
             {
                 // Bought status needs a logged-in user and a loaded profile product list;
@@ -289,7 +293,7 @@ namespace VellaTix.Sdk.XF.Controllers
         private string GetMobilePrice(ProductResult product)
         {
             // Shows the first price the billing service accepts; none gives an empty label.
-            var price = product?.Prices?.FirstOrDefault(x => inAppBillingService.IsPaymentServiceNameValid(x));
+            var price = product?.Prices?.FirstOrDefault(x => paymentServiceNameHandler.IsPaymentServiceNameValid(x));
             if (price == null)
             {
                 return string.Empty;
@@ -301,7 +305,7 @@ namespace VellaTix.Sdk.XF.Controllers
             return stringsService.Format("sdk.priceDescriptionDaily", (priceFormatted, TimeSpan.FromMinutes(product.DurationMinutes).Days));
         }
 
-        private bool ValidatePriceListItem(PriceResult price) => inAppBillingService.IsPaymentServiceNameValid(price);
+        private bool ValidatePriceListItem(PriceResult price) => paymentServiceNameHandler.IsPaymentServiceNameValid(price);
 
         public class PaymentConfirmedEventHandler
             : WebViewEventHandler

@@ -14,7 +14,6 @@ using FFImageLoading.Transformations;
 using Dordenor.IpRestriction.Contract.Messages;
 using Belberel.Social.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Data;
-using VellaTix.Sdk.Abstractions.Data.RestrictedContent;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Models.RestrictedContent;
 using VellaTix.Sdk.Abstractions.Services;
@@ -29,6 +28,7 @@ using VellaTix.Sdk.XF.Definitions;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Forms;
+using RegionResult = VellaTix.Sdk.Abstractions.Contracts.Messages.RegionResult;
 
 public class ChannelController
     : BaseController<TvGuideModel>, INavigationParameter, IAppearingAsync
@@ -748,12 +748,12 @@ public class ChannelController
             toastKey = "sdk.channelDeletedFromFavourites";
             isAdd = false;
 
-            isSuccess = await this.favoritesContentManager.DeleteFromFavoritesListAsync(this.Model.SelectedChannel.ChannelCodename);
+            isSuccess = await this.favoritesContentManager.DeleteFromFavoritesListAsync(this.Model.SelectedChannel.ChannelCodename, null);
         }
         else
         {
             isAdd = true;
-            isSuccess = await this.favoritesContentManager.AddToFavoritesListAsync(this.Model.SelectedChannel.ChannelCodename);
+            isSuccess = await this.favoritesContentManager.AddToFavoritesListAsync(this.Model.SelectedChannel.ChannelCodename, null);
         }
 
         this.toastService.ShowToast(this.stringsService.Format(toastKey,
@@ -945,7 +945,7 @@ public class ChannelController
         var navigationParameter = asset.AssetNavigationParameter;
         navigationParameter.AutoPlay = true;
 
-        var restrictedContent = await this.restrictedContentService.GetLockedContentResultAsync(asset);
+        var restrictedContent = await this.restrictedContentService.GetLockedContentResultAsync(asset.Id);
 
         // A null result is treated as restricted, so a PIN dialog is shown.
         if (restrictedContent == null || restrictedContent.RestrictedContentResult !=
@@ -1019,7 +1019,20 @@ public class ChannelController
             var offset = new Thickness(50, 100, 0, 0);
             var switchModeItems = new List<ContextMenuItem>();
 
-            foreach (var channel in this.channelsListFilter.GetSortedChannelsList(baseChannelDatas))
+            // The filter sorts AssetLiveData channels; this (older) page holds IBaseChannelData, so
+            // the same items (initial, codename, name, icon) are built here, sorted by name.
+            var sortedChannels = baseChannelDatas
+                .Select(c => new FilterChannelItemModel
+                {
+                    ShortName = c.ChannelName?.Length > 0 ? c.ChannelName[0].ToString().ToUpper() : string.Empty,
+                    ChannelCodename = c.ChannelCodename,
+                    Name = c.ChannelName,
+                    ChannelIcon = c.ChannelIcon,
+                })
+                .OrderBy(c => c.Name)
+                .ToList();
+
+            foreach (var channel in sortedChannels)
             {
                 switchModeItems.Add(new ContextMenuItem
                 {
@@ -1073,7 +1086,7 @@ public class ChannelController
         await this.InvokeUpdateStatusesAndPlayButtonAsync();
     }
 
-    private async void OnPlayerAssetUpdated(IPlayAssetModel playAssetModel)
+    private async void OnPlayerAssetUpdated(string playerAssetId)
     {
         await this.InvokeUpdateStatusesAndPlayButtonAsync();
     }

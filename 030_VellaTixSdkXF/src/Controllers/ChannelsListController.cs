@@ -8,6 +8,7 @@ using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Forms;
+using Dordenor.Sdk.Portable.Infrastructure;
 
 namespace VellaTix.Sdk.XF.Controllers
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using VellaTix.Sdk.Abstractions.Data;
-using VellaTix.Sdk.Abstractions.Exceptions;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.XF.Models;

@@ -1,5 +1,5 @@
-using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.XF.Controllers;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Commands;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Tiles.Models;

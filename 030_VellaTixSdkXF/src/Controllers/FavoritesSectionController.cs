@@ -18,6 +18,8 @@ using VellaTix.Sdk.XF.Extensions;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Tiles.Models;
 using Xamarin.Forms;
+using GetSectionContentArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.GetSectionContentArgs;
+using GetSectionContentResponse = VellaTix.Sdk.Abstractions.Contracts.Messages.GetSectionContentResponse;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
@@ -131,7 +133,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // ends the load below.
             System.Collections.Generic.List<TalladexListTileModel> tiles = null;
 
-            await this.responseHandler.HandleAsync(response, handleSuccessAsync: async () =>
+            await this.responseHandler.HandleAsync(response, async () =>
             {
                 var tilesIds = response.ApiResponse?.SectionContent?.TilesIds;
                 if (tilesIds != null)

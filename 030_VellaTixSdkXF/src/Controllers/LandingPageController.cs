@@ -17,6 +17,7 @@ using Belberel.Social.Abstractions.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xamarin.Forms;
+using IBannersService = VellaTix.Sdk.Portable.Repositories.IBannersService;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
@@ -189,8 +190,8 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             // Only the first banner is shown; with no banners the banner fields keep their
             // previous values.
-            VellaTixBannerResult firstBanner =
-                (await bannersRepository.GetBannersAsync("landingpageguest-mobile")).BannerResults.FirstOrDefault();
+            var firstBanner =
+                (await bannersRepository.GetBannersAsync("landingpageguest-mobile")).Banners.FirstOrDefault();
 
             if (firstBanner != null)
             {

@@ -17,10 +17,11 @@ using VellaTix.Sdk.XF.Commands;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Tiles.Models;
-using VellaTix.Contracts.Models;
 using Dordenor.IpRestriction.Contract.Messages;
 using Dordenor.Video.Pvr.Messages;
 using Xamarin.Forms;
+using RegionResult = VellaTix.Sdk.Abstractions.Contracts.Messages.RegionResult;
+using RecordingType = VellaTix.Sdk.Abstractions.Data.RecordingType;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
@@ -274,7 +275,8 @@ namespace VellaTix.Sdk.XF.Controllers
                 (await networkPvrRecordingsManager.GetRecordingTilesAsync(
                     "recording-asset-small-photo",
                     new[] {
-                        RecordingStatus.New,
+                        // 026's RecordingStatus has no New (not-yet-watched recording): Recorded covers it.
+                        RecordingStatus.Recorded,
                         RecordingStatus.Scheduled,
                     }.ToList()
                     , 12))
@@ -295,7 +297,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // Every tile in this section is tagged as a network recording.
             foreach (var recording in recordingTiles)
             {
-                recording.RecordingType = RecordingType.Network;
+                recording.RecordingType = RecordingType.NetworkPVR;
             }
 
             return recordingTiles.ToList();

@@ -507,8 +507,8 @@ namespace VellaTix.Sdk.XF.Controllers
                                                                  ? null
                                                                  : new List<string> {Model.ProductCodename},
                                         Page = PaginationModel.NextPage,
-                                        ProductType = Model.Parameters.ProductType,
-                                        Sort = sortInfo,
+                                        ProductType = Model.Parameters.ProductType.ToVideoProductType(),
+                                        Sort = sortInfo.ToTilesSort(),
                                         TileTypes = new List<string>
                                                     {
                                                         "vod",

@@ -23,6 +23,7 @@ using Belberel.Social.Abstractions.Infrastructure;
 using Xamarin.Forms;
 
 using SelectionChangedEventArgs = Xamarin.Forms.SelectionChangedEventArgs;
+using Dordenor.Sdk.Portable.Infrastructure;
 
 namespace VellaTix.Sdk.XF.Controllers
 {

@@ -81,7 +81,7 @@ namespace VellaTix.Sdk.XF.Controllers
             MessagingCenter.Subscribe<IAuthHandler>(this, "LogIn", async _ => await HandleUserLogIn());
         }
 
-        private void OnUserStateChanged(VellaTix.Sdk.Abstractions.Data.UserInfo userInfo)
+        private void OnUserStateChanged(UserInfo userInfo)
         {
             // Reloads only when the token has really changed, so user-state events that keep the
             // same token do not reload the page.

@@ -13,6 +13,7 @@ using VellaTix.Sdk.Portable.Models.Navigation;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Tiles.Models;
+using GetSectionContentArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.GetSectionContentArgs;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
@@ -137,6 +138,17 @@ namespace VellaTix.Sdk.XF.Controllers
             SetStatusesAndPlayButtonAsync(tiles).ExecuteTask();
 
             IsLoadingIndicatorVisible = false;
+        }
+
+        public void RequestIncrementalLoading()
+        {
+            // The next page is asked for only when the first one has loaded and more pages remain.
+            if (IsDataLoadingActive || PaginationModel == null || PaginationModel.CurrentPage == PaginationModel.TotalPages)
+            {
+                return;
+            }
+
+            LoadDataAsync().ExecuteTask();
         }
 
         private void SetSectionTitle()

@@ -1,5 +1,4 @@
 using VellaTix.Sdk.Portable.Data;
-using Belberel.Social.Abstractions.Enums;
 using Belberel.Social.Abstractions.Infrastructure;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using Belberel.Social.Abstractions.Services;
-using VellaTix.Sdk.Abstractions.Exceptions;
 using Belberel.Social.Abstractions.Data;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Services;
@@ -193,7 +191,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
 		private void SetPasswordRequirementsInfo()
 		{
-			var passwordPolicyConfig = settingsManager.GetSetting<PasswordPolicyConfig>("Video.Users.PasswordPolicyConfig");
+			var passwordPolicyConfig = settingsManager.GetSetting<Dordenor.Video.Contracts.PasswordPolicyConfig>("Video.Users.PasswordPolicyConfig");
 			Model.PasswordRequirementsInfo = stringsService.Format("sdk.passwordRequirementsMinLengthMobile", new { passwordPolicyConfig.MinLength });
 		}
 

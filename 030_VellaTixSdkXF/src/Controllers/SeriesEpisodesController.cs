@@ -8,9 +8,9 @@ using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Mapper;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Portable.Controllers;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure;
+using Logger = VellaTix.Sdk.Abstractions.Infrastructure.Logger;
 using VellaTix.Sdk.Portable.Models.Filters;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
@@ -290,15 +290,22 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             await Task.Run(async () =>
             {
-                var tilesToUpdate = new List<IBaseTileModel>();
+                // The episode models are not tile models (IBaseTileModel), so the progress is
+                // matched to them here by OriginEntityId, as ContinueContentsManager does for tiles.
+                var episodesToUpdate = new List<TalladexUserTileEpisodeModel>();
                 // Progress covers only the episodes of the currently selected season.
                 if (Model?.SelectedGroupEpisodes?.Any() == true)
                 {
-                    tilesToUpdate.AddRange(this.Model.SelectedGroupEpisodes);
+                    episodesToUpdate.AddRange(this.Model.SelectedGroupEpisodes);
+                }
+
+                if (episodesToUpdate.Count == 0)
+                {
+                    return;
                 }
 
                 var onlineOfflineMergedList =
-                    tilesToUpdate.Select(t => t.OriginEntityId);
+                    episodesToUpdate.Select(t => t.OriginEntityId);
 
                 var continueContentResults =
                     await continueContentsManager
@@ -306,11 +313,21 @@ namespace VellaTix.Sdk.XF.Controllers
                             onlineOfflineMergedList, true)
                         .ConfigureAwait(false);
 
-                // Progress is written to the tiles on the main thread because the tiles are bound
-                // to the UI.
+                if (continueContentResults?.Any() != true)
+                {
+                    return;
+                }
+
+                // Progress is written on the main thread because the episodes are bound to the UI.
                 MainThread.BeginInvokeOnMainThread(() =>
-                    continueContentsManager.UpdateWatchingProgress(tilesToUpdate,
-                        continueContentResults));
+                {
+                    foreach (var episode in episodesToUpdate)
+                    {
+                        continueContentResults.TryGetValue(episode.OriginEntityId, out var continueResult);
+                        episode.WatchingProgress = continueResult?.ProgressPercent ?? 0;
+                        episode.ProgressSeconds = continueResult?.ProgressSeconds;
+                    }
+                });
             }, OnBackCancellationToken);
         }
 
@@ -413,9 +430,9 @@ namespace VellaTix.Sdk.XF.Controllers
             // right now; its play button is then hidden and its type set to Disable.
             talladexUserEpisode.IsWatched = talladexUserEpisode.Codename == playingAssetCodename;
             talladexUserEpisode.IsPlayButtonVisible = !talladexUserEpisode.IsWatched && assetData.CanPlay;
-            talladexUserEpisode.PlayButtonColor = CalculateEpisodePlayButtonColor(assetData);
+            talladexUserEpisode.PlayButtonColor = CalculateEpisodePlayButtonColor(assetData).ToHex();
             talladexUserEpisode.PlayButtonType =
-                talladexUserEpisode.IsWatched ? PlayButtonType.Disable : PlayButtonType.Play;
+                talladexUserEpisode.IsWatched ? PlayButtonType.Unavailable : PlayButtonType.Play;
         }
         
         private Color CalculateEpisodePlayButtonColor(TalladexAssetModel model)

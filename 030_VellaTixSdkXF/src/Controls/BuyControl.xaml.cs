@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Controls;
 
-[XamlFilePath("Controls/BuyControl.xaml")]
 public partial class BuyControl : ExtendedButton
 {
     /// <summary>

@@ -1,10 +1,8 @@
-using VellaTix.Sdk.XF.Extension;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Controls
 {
-	[Xamarin.Forms.Xaml.XamlFilePath("Controls/SubheaderControl.XF.xaml")]
 	public partial class SubheaderControl : Grid
 	{
 		/// <summary>

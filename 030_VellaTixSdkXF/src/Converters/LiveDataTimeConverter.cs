@@ -2,6 +2,7 @@ using VellaTix.Sdk.Abstractions.LiveData;
 using System;
 using Xamarin.Forms;
 using System.Globalization;
+using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Converters
 {

@@ -34,8 +34,8 @@ namespace VellaTix.Sdk.XF.Converters
                     case AssetType.Episode:
 	                    // Both numbers are required, so a half-filled suffix never appears. Season
 	                    // "2" and episode "5" give the watch caption + " S2 E5".
-	                    if (string.IsNullOrWhiteSpace(assetLiveData.SeasonNumber) ||
-	                        string.IsNullOrWhiteSpace(assetLiveData.EpisodeNumber))
+	                    if (assetLiveData.SeasonNumber == null ||
+	                        assetLiveData.EpisodeNumber == null)
 	                    {
 							return stringService.Format("sdk.watch");
                         }
@@ -46,8 +46,8 @@ namespace VellaTix.Sdk.XF.Converters
 	                case AssetType.Series:
                         // For a series the numbers come from the episode queued to play. A null
                         // details object or a null episode counts as blank.
-                        if (string.IsNullOrWhiteSpace(assetLiveData.SeriesDetailsLiveData?.EpisodeToPlay?.EpisodeNumber) ||
-                            string.IsNullOrWhiteSpace(assetLiveData.SeriesDetailsLiveData?.EpisodeToPlay?.SeasonNumber))
+                        if (assetLiveData.SeriesDetailsLiveData?.EpisodeToPlay?.EpisodeNumber == null ||
+                            assetLiveData.SeriesDetailsLiveData?.EpisodeToPlay?.SeasonNumber == null)
                         {
                             return stringService.Format("sdk.watch");
                         }

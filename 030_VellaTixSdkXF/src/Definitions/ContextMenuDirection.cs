@@ -16,6 +16,12 @@ namespace VellaTix.Sdk.XF.Definitions
         Left = 1,
         Up = 2,
         Right = 4,
-        Down = 8
+        Down = 8,
+
+        /// <summary>
+        /// The menu opens from the tapped (parent) element towards its content, the platform's
+        /// default placement (031's DroidContextMenuService default).
+        /// </summary>
+        ParentToChild = 16
     }
 }

@@ -8,7 +8,7 @@ namespace VellaTix.Sdk.XF.Definitions
     /// </summary>
     public interface IDataTemplateSelectorManager
     {
-        (string key, DataTemplate dataTemplate) OnSelectKeyedTemplate(object item);
+        (string Key, DataTemplate Value) OnSelectKeyedTemplate(object item);
         /// <summary>
         /// Returns every template the selector can produce, for example so they can be registered
         /// in advance.

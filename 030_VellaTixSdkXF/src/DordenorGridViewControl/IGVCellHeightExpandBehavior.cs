@@ -10,6 +10,9 @@ namespace VellaTix.Sdk.XF.DordenorGridViewControl
 
         Auto,
         
-        AutoPerRow
+        AutoPerRow,
+
+        // Every cell takes the full height of its row (FavoriteVodsPage).
+        Fill
     }
 } 

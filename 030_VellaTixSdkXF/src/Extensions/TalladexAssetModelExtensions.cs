@@ -3,7 +3,6 @@ using Dordenor.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Models;
-using VellaTix.Sdk.Portable.Presentation.Utils;
 using VellaTix.Sdk.Portable.Utils;
 using VellaTix.Sdk.XF.Models;
 

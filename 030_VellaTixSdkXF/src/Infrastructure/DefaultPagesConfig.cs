@@ -1,6 +1,7 @@
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
+using SectionTarget = VellaTix.Contracts.Messages.SectionTarget;
 using System.Collections.Generic;
 
 namespace VellaTix.Sdk.XF.Infrastructure
@@ -22,15 +23,15 @@ namespace VellaTix.Sdk.XF.Infrastructure
             // stringsService on each call, and only it is flagged for the context menu.
             return new List<PageConfigItem>
             {
-                new PageConfigItem { TemplateCodename = "Collection" , VisibilityForUser = SectionTarget.Both },
-                new PageConfigItem { TemplateCodename = "Product" , VisibilityForUser = SectionTarget.Both },
-                new PageConfigItem { TemplateCodename = "Svods" , VisibilityForUser = SectionTarget.Both },
-                new PageConfigItem { TemplateCodename = "Vods" , VisibilityForUser = SectionTarget.Both, Parameters = new Dictionary<string, string>() {} },
-                new PageConfigItem { TemplateCodename = "LocalVods" , VisibilityForUser = SectionTarget.Both},
+                new PageConfigItem { TemplateCodename = "Collection" , VisibilityForUser = SectionTarget.All },
+                new PageConfigItem { TemplateCodename = "Product" , VisibilityForUser = SectionTarget.All },
+                new PageConfigItem { TemplateCodename = "Svods" , VisibilityForUser = SectionTarget.All },
+                new PageConfigItem { TemplateCodename = "Vods" , VisibilityForUser = SectionTarget.All, Parameters = new Dictionary<string, string>() {} },
+                new PageConfigItem { TemplateCodename = "LocalVods" , VisibilityForUser = SectionTarget.All},
                 new PageConfigItem
                 {
                     TemplateCodename = "SystemPage" ,
-                    VisibilityForUser = SectionTarget.Both,
+                    VisibilityForUser = SectionTarget.All,
                     Name = stringsService.Format("sdk.mobileSystemPageTitle"),
                     IsInContextMenu = true
                 }

@@ -1,7 +1,6 @@
 using System;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.Resources;
 
 namespace VellaTix.Sdk.XF.Models
 {

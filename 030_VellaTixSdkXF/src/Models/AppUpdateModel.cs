@@ -1,6 +1,5 @@
 using System;
 using VellaTix.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.Resources;
 
 namespace VellaTix.Sdk.XF.Models
 {

@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.XF.Models
     /// Bindable model for one video item. Every setter returns early when the value has not
     /// changed, so the UI gets a change notification only for real changes.
     /// </summary>
-    public class TalladexAssetModel : AssetModel, ICoverImageSizeModel, ITileWatchingStatus, ITilePermissions,
+    public partial class TalladexAssetModel : AssetModel, ICoverImageSizeModel, ITileWatchingStatus, ITilePermissions,
         ITileFreeAccessMode, IRecordingStatusModel, ITileProgress, ITileTiming, IAssetType, IFavoriteAssetModel,
         IAccessibilityData, IStarredAssetModel, IEpgAvailabilityDescriptionModel, IEpgAssetPermissionModel, IBaseTileModel, IBaseChannelData, IEpgAssetRecordingStatusModel
     {

@@ -1,5 +1,4 @@
 using FFImageLoading.Forms;
-using VellaTix.Sdk.Portable.Controls.Templates;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.MarkupExtensions;
 using Xamarin.Forms;
@@ -9,11 +8,6 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class AgreementsIosPage : BaseContentPage
     {
-        public AgreementsIosPage()
-        {
-            InitializeComponent();
-        }
-
         private void InitializeComponent()
         {
             Title = Translate("sdk.agreements");

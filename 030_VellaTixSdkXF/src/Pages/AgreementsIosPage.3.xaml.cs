@@ -104,15 +104,6 @@ namespace VellaTix.Sdk.XF.Pages
             return rootLayout;
         }
 
-        private object GetResource(string key)
-        {
-            // Page resources win over application resources; a key missing in both throws from the
-            // application dictionary lookup.
-            if (Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
-        }
-
         /// <summary>
         /// Builds a binding through CommandBindingExtension as if it were set in markup, so the
         /// extension sees the same target and ancestor chain a XAML parser would pass.

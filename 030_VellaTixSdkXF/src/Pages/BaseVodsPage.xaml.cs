@@ -1,6 +1,5 @@
 using VellaTix.Sdk.Abstractions.Models.PageParameters;
 using VellaTix.Sdk.XF.Controls;
-using VellaTix.Sdk.XF.Pages.TalladexBase;
 using VellaTix.Sdk.XF.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reactive.Linq;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.Portable.Models;
 using Xamarin.Forms;

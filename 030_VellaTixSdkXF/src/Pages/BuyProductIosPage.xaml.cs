@@ -1,6 +1,6 @@
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.XF.Controllers;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using Xamarin.Forms.Xaml;
 using VellaTix.Sdk.XF.Controls;
 
@@ -18,7 +18,7 @@ namespace VellaTix.Sdk.XF.Pages
         public BuyProductIosPage(BuyProductModel buyProductModel)
             : base()
         {
-            AnaliticsPageName = "Buy product screen";
+            AnalyticsPageName = "Buy product screen";
             InitializeComponent();
             controller = GetDependency<BuyProductController>();
             // The parameter is set before BindingContext so bindings read the controller with the

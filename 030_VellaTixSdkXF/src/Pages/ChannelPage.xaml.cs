@@ -6,6 +6,7 @@ using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Portable;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Extensions;
+using static Dordenor.Sdk.Portable.Extensions.EnumerableExtensions;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Controls;
@@ -15,7 +16,6 @@ using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 using Application = Xamarin.Forms.Application;
-using PageOrientation = Xamarin.Forms.PlatformConfiguration.iOSSpecific.PageOrientation;
 
 namespace VellaTix.Sdk.XF.Pages
 {

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Autofac;
 using VellaTix.Sdk.Abstractions;
 using VellaTix.Sdk.Abstractions.Data;
-using VellaTix.Sdk.Abstractions.Extensions;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;

@@ -1,6 +1,7 @@
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 namespace VellaTix.Sdk.XF.Pages;
 

@@ -3,10 +3,7 @@ using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.Helpers;
 using VellaTix.Sdk.XF.MarkupExtensions;
-using Belberel.Social.Forms;
 using Belberel.Social.XF.Controls;
-using Belberel.Social.XF.Controls.Interfaces;
-using Belberel.Social.XF.Controls.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -14,6 +11,17 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class DeleteAccountConfirmationPage : BaseContentPage, IRemoveCastFromNavigation
     {
+        private ScrollView Stack;
+        private CustomEntry PasswordEntry;
+
+        /// <summary>
+        /// Scrolls the focused entry into view above the keyboard.
+        /// </summary>
+        private void LoginEntry_Focused(object sender, FocusEventArgs e)
+        {
+            Stack?.ScrollToAsync((Element)sender, ScrollToPosition.MakeVisible, true);
+        }
+
         private void InitializeComponent()
         {
             Title = Translate("sdk.deleteUserAccount");

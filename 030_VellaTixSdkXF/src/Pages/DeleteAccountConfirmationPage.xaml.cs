@@ -5,7 +5,6 @@ using VellaTix.Sdk;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.Extensions;
-using VellaTix.Sdk.Portable.Utilities;
 using PlatformConfigurationPage = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page;
 
 namespace VellaTix.Sdk.XF.Pages

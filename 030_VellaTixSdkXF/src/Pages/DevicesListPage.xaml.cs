@@ -1,8 +1,10 @@
 using System.Linq;
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using Application = Xamarin.Forms.Application;
 
 namespace VellaTix.Sdk.XF.Pages
 {

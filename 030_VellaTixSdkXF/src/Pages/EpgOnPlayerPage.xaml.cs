@@ -3,11 +3,7 @@ using Rg.Plugins.Popup;
 using Autofac;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Infrastructure;
-using VellaTix.Sdk.Abstractions.Infrastructure.Devices;
-using VellaTix.Sdk.Abstractions.Messages;
-using VellaTix.Sdk.XF.Pages.Controls;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Portable.Infrastructure.Globals;
 
 namespace VellaTix.Sdk.XF.Pages
 {

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.XF.Pages
         {
             InitializeComponent();
 
-            AnaliticsPageName = "Favorite vods page";
+            AnalyticsPageName = "Favorite vods page";
 
             // XAML bindings for tiles, spinner and search command resolve against this.
             BindingContext = GetDependency<FavoriteVodsController>();

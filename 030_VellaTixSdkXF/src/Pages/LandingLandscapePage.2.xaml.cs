@@ -1,14 +1,8 @@
 using Autofac;
 using FFImageLoading.Forms;
-using VellaTix.Sdk.Abstractions.Interfaces.Services;
-using VellaTix.Sdk.Abstractions.Interfaces.Services.Models;
-using VellaTix.Sdk.Portable.Constants;
-using VellaTix.Sdk.XF.Animations.Abstractions;
 using VellaTix.Sdk.XF.Controls;
-using VellaTix.Sdk.XF.Interfaces;
 using VellaTix.Sdk.XF.MarkupExtensions;
 using VellaTix.Sdk.XF.Services;
-using VellaTix.Sdk.XF.Services.Models;
 using VellaTix.Sdk.XF.XamlInjector;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

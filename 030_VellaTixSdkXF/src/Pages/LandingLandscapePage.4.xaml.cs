@@ -1,5 +1,4 @@
 using FFImageLoading.Forms;
-using VellaTix.Sdk.XF.Common;
 using VellaTix.Sdk.XF.MarkupExtensions;
 using VellaTix.Sdk.XF.ViewModels;
 using Xamarin.Forms;
@@ -7,14 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages/LandingLandscapePage.xaml")]
     public partial class LandingLandscapePage : BaseContentPage
     {
-        public LandingLandscapePage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateItemTemplate()
         {
             // The factory runs once per realized item, so each cell gets its own image and labels
@@ -74,19 +67,5 @@ namespace VellaTix.Sdk.XF.Pages
             });
         }
 
-        /// <summary>
-        /// Looks the key up in the page's own resources first, so a page-level entry overrides the
-        /// app-wide one; only when the page has no such key does it fall back to the application
-        /// dictionary, whose indexer throws if the key is missing there too.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-            {
-                return value;
-            }
-
-            return Application.Current.Resources[key];
-        }
     }
 }

@@ -71,10 +71,9 @@ namespace VellaTix.Sdk.XF.Pages
                 {
                     foreach (var parent in parentValues)
                     {
-                        // IsResourcesCreated is checked before Resources because reading Resources
-                        // in Xamarin.Forms creates an empty dictionary when none exists yet.
-                        if (parent is IResourcesProvider provider
-                            && provider.IsResourcesCreated
+                        // (Xamarin.Forms keeps IResourcesProvider internal: the element's own
+                        // Resources are read, which creates an empty dictionary when none exists yet.)
+                        if (parent is VisualElement provider
                             && provider.Resources.TryGetValue(key, out var value))
                         {
                             return value;

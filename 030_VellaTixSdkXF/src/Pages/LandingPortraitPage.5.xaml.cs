@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FFImageLoading.Forms;
 using VellaTix.Sdk.XF.Behaviors;
 using VellaTix.Sdk.XF.Controls;
-using VellaTix.Sdk.XF.ThemeManager;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -56,16 +55,5 @@ namespace VellaTix.Sdk.XF.Pages
             return grid;
         }
 
-        /// <summary>
-        /// Page resources are checked first; a key missing from both page and application resources
-        /// throws from the application lookup.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-
-            return Application.Current.Resources[key];
-        }
     }
 }

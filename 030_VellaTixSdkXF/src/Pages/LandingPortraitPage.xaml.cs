@@ -3,6 +3,7 @@ using VellaTix.Sdk.XF.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 namespace VellaTix.Sdk.XF.Pages
 {

@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages/MorePage.xaml")]
     public partial class MorePage : BaseTemplatedPage
     {
         public MorePage () : base("More")

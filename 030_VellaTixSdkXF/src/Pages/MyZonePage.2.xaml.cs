@@ -1,15 +1,8 @@
 using System.Threading.Tasks;
 using Autofac;
-using VellaTix.Sdk.Abstractions.Managers.Navigation;
-using VellaTix.Sdk.Abstractions.PopupDialogs;
-using VellaTix.Sdk.Abstractions.SmsAuthorization;
-using VellaTix.Sdk.Abstractions.ViewModels.MyZone;
-using VellaTix.Sdk.Portable.Managers.GoToPage;
-using VellaTix.Sdk.Portable.Models.ViewModelModels.Navigation;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
 using VellaTix.Sdk.XF.MarkupExtensions;
-using VellaTix.Sdk.XF.ViewModels.MyZone;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -17,41 +10,6 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class MyZonePage : BaseContentPage, IScrollContentToTop
     {
-        /// <summary>
-        /// The service and popup dialog types are passed to the base page alongside the view model;
-        /// the page depends on the view model implementing IXfMyZoneViewModel.
-        /// </summary>
-        public MyZonePage() : base(new XfMyZoneViewModel(),
-            typeof(ISmsAuthorizationFlowService),
-            typeof(ISmsAuthorizationFlowAccessCheckPopupDialog),
-            typeof(IKidsLockCodeAccessCheckPopupDialog))
-        {
-            InitializeComponent();
-        }
-
-        protected override async void OnAppearingInitial()
-        {
-            base.OnAppearingInitial();
-            // async void: the caller cannot await the load, and an exception thrown here is not
-            // returned to it.
-            await ((IXfMyZoneViewModel)ViewModel).OnAppearingBasic();
-        }
-
-        protected override async void OnAppearingRefresh()
-        {
-            base.OnAppearingRefresh();
-            await ((IXfMyZoneViewModel)ViewModel).OnAppearingRefresh();
-        }
-
-        protected override Task UpdateViewModel()
-        {
-            // Reuses the refresh path so an update request reloads the view model the same way as
-            // a repeat appearance; the returned task completes before that reload does.
-            OnAppearingRefresh();
-            
-            return Task.CompletedTask;
-        }
-
         private void InitializeComponent()
         {
             Title = Translate("sdk.myZone");

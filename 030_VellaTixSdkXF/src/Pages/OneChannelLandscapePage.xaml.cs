@@ -187,7 +187,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 HorizontalOptions = LayoutOptions.Start
             };
-            datePicker.SetValue(Layout.PaddingProperty, new Thickness(40, 0));
+            datePicker.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(40, 0));
             datePicker.SetBinding(VisualElement.IsVisibleProperty, new Binding(
                 "Model.LiveData.AvailableDays.Items.Count",
                 converter: (IValueConverter)FindResource("NumberValueToVisibilityConverter")));

@@ -185,7 +185,7 @@ namespace VellaTix.Sdk.XF.Pages
             Grid.SetRow(datePickerGrid, 1);
             datePickerGrid.SetAppThemeColor(BackgroundColorProperty, (Color)FindResource("ColorCardsBg"), (Color)FindResource("ColorCardsBgDarkMode"));
 
-            datePicker.SetValue(Layout.PaddingProperty, new Thickness(16d, 0d));
+            datePicker.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(16d, 0d));
             datePicker.HorizontalOptions = LayoutOptions.Start;
             datePicker.SetBinding(IsVisibleProperty, new Binding(
                 "Model.LiveData.AvailableDays.Items.Count",

@@ -1,4 +1,3 @@
-using VellaTix.Sdk.Abstractions.Enums;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.XF.Controllers;

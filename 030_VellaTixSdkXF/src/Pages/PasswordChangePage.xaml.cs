@@ -1,5 +1,5 @@
 using System;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -27,7 +27,7 @@ namespace VellaTix.Sdk.XF.Pages
         public PasswordChangePage()
         {
             InitializeComponent();
-            AnaliticsPageName = "Password change screen";
+            AnalyticsPageName = "Password change screen";
             controller = GetDependency<PasswordChangeController>();
             keyboardService = GetDependency<Dordenor.Sdk.Abstractions.Services.IKeyboardService>();
             BindingContext = controller;

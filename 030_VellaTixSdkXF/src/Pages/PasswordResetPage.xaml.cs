@@ -26,6 +26,16 @@ namespace VellaTix.Sdk.XF.Pages
             On<iOS>().SetUseSafeArea(false);
         }
 
+        private void CustomEntry_Focused(object sender, FocusEventArgs e)
+        {
+            if (Device.RuntimePlatform.Equals(Device.Android))
+            {
+                // Android only: the spacer under the form makes room for the keyboard while the
+                // e-mail field has focus.
+                AdditionalSpaceBoxView.HeightRequest = additionalBottomSpaceHeight;
+            }
+        }
+
         private void CustomEntry_Unfocused(object sender, FocusEventArgs e)
         {
             if (Device.RuntimePlatform.Equals(Device.Android))

@@ -1,6 +1,6 @@
 using System;
 using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.XF.Controllers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -21,7 +21,7 @@ namespace VellaTix.Sdk.XF.Pages
         {
             InitializeComponent();
 
-            AnaliticsPageName = "Pin change screen";
+            AnalyticsPageName = "Pin change screen";
 
             keyboardService = GetDependency<IKeyboardService>();
             controller = GetDependency<PinChangeController>();

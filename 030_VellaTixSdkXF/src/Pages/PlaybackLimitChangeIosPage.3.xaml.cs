@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PlaybackLimitChangeIosPage : BaseContentPage
     {
         private sealed partial class IosItemTemplate

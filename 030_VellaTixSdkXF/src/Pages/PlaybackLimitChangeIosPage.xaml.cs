@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 namespace VellaTix.Sdk.XF.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Pages/PlaybackLimitChangeIosPage.xaml")]
     public partial class PlaybackLimitChangeIosPage : BaseContentPage
     {
         public PlaybackLimitChangeIosPage()

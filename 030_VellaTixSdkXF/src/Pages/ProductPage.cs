@@ -1,11 +1,7 @@
 using VellaTix.Sdk.Abstractions.Helpers;
-using VellaTix.Sdk.Abstractions.Models.Configuration;
-using VellaTix.Sdk.Abstractions.Models.PageData;
 using VellaTix.Sdk.Abstractions.Models.PageParameters;
-using VellaTix.Sdk.Portable.Extensions.Controllers;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Controls;
-using VellaTix.Sdk.XF.ExtensionMethods;
 using VellaTix.Sdk.XF.Helpers;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
 using VellaTix.Sdk.XF.MarkupExtensions;

@@ -10,7 +10,6 @@ using VellaTix.Sdk.XF.Controllers;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages/PurchasableInAppProductsListPage.xaml")]
     public partial class PurchasableInAppProductsListPage : BaseContentPage
     {
         private readonly PurchasableInAppProductsListController controller;

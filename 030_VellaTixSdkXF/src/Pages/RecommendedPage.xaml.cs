@@ -1,7 +1,6 @@
 using Dordenor.Modules.Mobile.Data;
 
 using VellaTix.Sdk.Portable.Data;
-using VellaTix.Sdk.Portable.Helpers;
 using VellaTix.Sdk.Portable.Models.Navigation;
 using VellaTix.Sdk.XF.Controllers;
 
@@ -9,6 +8,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 
 using Page = Xamarin.Forms.Page;
+using Application = Xamarin.Forms.Application;
 
 namespace VellaTix.Sdk.XF.Pages
 {
@@ -28,7 +28,7 @@ namespace VellaTix.Sdk.XF.Pages
             controller.SetParameter(toplistNavigationModel);
             BindingContext = controller;
 
-            On<iOS>().SetUseSafeArea(false);
+            On<Xamarin.Forms.PlatformConfiguration.iOS>().SetUseSafeArea(false);
         }
 
         /// <summary>

@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages/RegisterPage.xaml")]
     public partial class RegisterPage : BaseContentPage, IRemoveCastFromNavigation
     {
         private double additionalBottomSpaceHeight = 0;

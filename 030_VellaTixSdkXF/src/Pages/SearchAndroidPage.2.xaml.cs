@@ -12,19 +12,6 @@ namespace VellaTix.Sdk.XF.Pages
     public partial class SearchAndroidPage : BaseSearchPage, IRemoveCastFromNavigation
     {
         /// <summary>
-        /// Loads the page's XAML, then looks up named elements. The lookups must come after
-        /// LoadFromXaml because the names exist only once the layout is built. A name missing from
-        /// the XAML gives null, and the Grid cast throws if "MainGrid" names a different element
-        /// type.
-        /// </summary>
-        void __InitComponentRuntime()
-        {
-            this.LoadFromXaml(typeof(SearchAndroidPage));
-            searchBar = this.FindByName<LiveSearchBar>("searchBar");
-            MainGrid = (Grid)this.FindByName("MainGrid");
-        }
-
-        /// <summary>
         /// Each _Get helper returns (value, true) only when every link of the path is non-null.
         /// Otherwise it returns default: (null, false), (false, false) or (0, false), so the flag,
         /// not the value, tells a broken path from a real false or zero.

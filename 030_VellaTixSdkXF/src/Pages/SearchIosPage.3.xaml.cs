@@ -1,4 +1,3 @@
-using VellaTix.Sdk.Abstractions.Contracts.Actions;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

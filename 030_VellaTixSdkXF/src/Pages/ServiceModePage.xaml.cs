@@ -1,9 +1,9 @@
 using VellaTix.Sdk.XF.Controllers;
-using VellaTix.Sdk.XF.Internals;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 namespace VellaTix.Sdk.XF.Pages {
     public partial class ServiceModePage : BaseContentPage {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
  
 namespace VellaTix.Sdk.XF.Pages {
   [XamlCompilation(XamlCompilationOptions.Compile)]
-  [XamlFilePath("Pages/SettingsIosPortraitPageContent.xaml")]
   public partial class SettingsIosPortraitPageContent : ScrollView {
     public SettingsIosPortraitPageContent () {
       // Builds the list from XAML; items bind through the inherited BindingContext.

@@ -3,11 +3,12 @@ using VellaTix.Sdk.Portable.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Page = Xamarin.Forms.PlatformConfiguration.iOSSpecific.Page;
+using Application = Xamarin.Forms.Application;
 
 namespace VellaTix.Sdk.XF.Pages
 {
 
-    public class SettingsMasterDetailIosPage : MasterDetailPage
+    public class SettingsMasterDetailIosPage : Xamarin.Forms.MasterDetailPage
     {
 
         ContentPage _blankPage;

@@ -2,7 +2,6 @@ using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Extensions;
-using VellaTix.Sdk.Portable.ViewModels;
 using VellaTix.Sdk.XF.Services;
 using Newtonsoft.Json;
 using System;
@@ -11,6 +10,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.Xaml;
+using Application = Xamarin.Forms.Application;
 
 namespace VellaTix.Sdk.XF.Pages
 {

@@ -9,7 +9,6 @@ using Device = Xamarin.Forms.Device;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.Models.Media;
 using VellaTix.Sdk.Portable.Utils;
 using Xamarin.Essentials;
 

@@ -9,7 +9,6 @@ using VellaTix.Sdk.XF.Controls;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages\\TvGuidePage.xaml")]
     public partial class TvGuidePage : BaseTemplatedPage, IScrollContentToTop
     {
         private bool hoursListScrolled;

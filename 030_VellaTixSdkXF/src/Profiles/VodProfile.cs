@@ -23,9 +23,6 @@ namespace VellaTix.Sdk.XF.Profiles
   using Dordenor.Belberel.Vod.Tiles.Contracts;
   using Dordenor.Modules.Mobile.Profiles;
   using Dordenor.Video.Contracts;
-  using Dordenor.Video.Pvr.Contracts;
-  using Belberel.Social.Abstractions.Model;
-  using Belberel.Social.XF.Models;
   using Xamarin.Forms;
 
   public class VodProfile : TalladexProfileBase, IProfile

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Resources
 {
-    [XamlFilePath("Resources/AppTheme.xaml")]
     public partial class AppTheme : ResourceDictionary
     {
         /// <summary>

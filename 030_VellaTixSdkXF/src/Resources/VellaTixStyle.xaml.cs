@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using VellaTix.Sdk.Abstractions.Contracts.Enums;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Models;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Utils;
-using VellaTix.Sdk.XF.Screens;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Templates;
 using VellaTix.Sdk.XF.Views;
@@ -85,6 +82,7 @@ namespace VellaTix.Sdk.XF.Resources
             // InitFonts is virtual and runs from this constructor. An override runs before the
             // body of a derived constructor, so it cannot rely on state that constructor sets.
             InitFonts();
+            AddDefaultResources();
             // Runs last so that keys defined in the XAML replace any computed value with the same
             // key.
             InitializeComponent();

@@ -8,5 +8,7 @@ namespace VellaTix.Sdk.XF.Services
     public interface IAssetNavigationService
     {
         Task NavigateAsync(string assetLiveData);
+
+        Task NavigateAsync(VellaTix.Sdk.Abstractions.Models.BelberelNavigationModel navigationModel);
     }
 }

@@ -1,7 +1,6 @@
 using VellaTix.Sdk.XF.Tiles.ViewCells;
 using System.Collections.Generic;
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.Abstractions.Media;
 using VellaTix.Sdk.XF.Definitions;
 using VellaTix.Sdk.XF.Tiles.Models;
 using Xamarin.Forms;

@@ -4,6 +4,7 @@ using VellaTix.Sdk.XF.Definitions;
 using VellaTix.Sdk.XF.Tiles.RealmViewCells;
 using VellaTix.Sdk.XF.Tiles.ViewCells;
 using VellaTix.Sdk.XF.Tiles.ViewCells.SearchTags;
+using SearchTagsContainerCell = VellaTix.Sdk.XF.Tiles.ViewCells.SearchTags.SearchTagsContainerCell;
 using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;

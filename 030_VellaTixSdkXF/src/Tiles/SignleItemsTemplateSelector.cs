@@ -5,6 +5,8 @@ using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.XF.Definitions;
 using VellaTix.Sdk.XF.Tiles.RealmViewCells;
 using VellaTix.Sdk.XF.Tiles.ViewCells;
+using BannerCategoriesCell = VellaTix.Sdk.XF.Tiles.RealmViewCells.BannerCategoriesCell;
+using BannerListCell = VellaTix.Sdk.XF.Tiles.RealmViewCells.BannerListCell;
 using Xamarin.Forms;
 
 namespace VellaTix.Sdk.XF.Tiles

@@ -32,7 +32,7 @@ namespace VellaTix.Sdk.XF.Tiles
 
 		protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
 		{
-			return OnSelectKeyedTempalte(item).dataTemplate;
+			return OnSelectKeyedTemplate(item).Value;
 		}
 
 		/// <summary>
@@ -40,18 +40,18 @@ namespace VellaTix.Sdk.XF.Tiles
 		/// GetAllDataTemplates; anything that is not a guide tile, or has an unknown cell type,
 		/// gives (null, null).
 		/// </summary>
-		public (string key, DataTemplate dataTemplate) OnSelectKeyedTempalte(object item)
+		public (string Key, DataTemplate Value) OnSelectKeyedTemplate(object item)
 		{
 			if (!(item is ITvGuideTileModel tvGuideTileModel))
 				return (null, null);
 
 			switch (tvGuideTileModel.CellType)
 			{
-				case TvGuideCellType.Channel:
+				case TvGuideCellType.ChannelCell:
 					return (channelCellKey, dataTemplates[channelCellKey]);
-				case TvGuideCellType.Hour:
+				case TvGuideCellType.HourCell:
 					return (hourCellKey, dataTemplates[hourCellKey]);
-				case TvGuideCellType.Indicator:
+				case TvGuideCellType.IndicatorCell:
 					return (indicatorCellKey, dataTemplates[indicatorCellKey]);
 				default:
 					return (null, null);

@@ -1,6 +1,5 @@
 using System;
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.XF.Host;
 using VellaTix.Sdk.XF.Tiles.ViewCells;
 using VellaTix.Sdk.XF.Utils;
 using VellaTix.Sdk.XF.ViewModels;

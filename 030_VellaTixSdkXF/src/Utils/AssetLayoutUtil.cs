@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using VellaTix.Contracts.Messages;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Tiles;
+using Dordenor.Modules.Mobile.Tiles;
+using Dordenor.Modules.Mobile.Data;
 using VellaTix.Sdk.Abstractions.Models;
 
 namespace VellaTix.Sdk.XF.Utils

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.XF.Utils
         private static readonly Dictionary<DataType, Keyboard> keyboardStyle = new()
         {
             { DataType.Email, Keyboard.Email},
-            { DataType.Number, Keyboard.Numeric},
+            { DataType.Integer, Keyboard.Numeric},
             { DataType.String, Keyboard.Text},
         };
 

@@ -19,7 +19,6 @@ using VellaTix.Sdk.Portable.Utils;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
-using VellaTix.Sdk.XF.Services.BaseEntitlements;
 using VellaTix.Sdk.XF.Services.Implementations;
 using Belberel.Social.Abstractions.Services;
 using Realms;
@@ -194,7 +193,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 // and a 20:00 start, the button shows until 19:59. A missing start compares as
                 // MinValue and so blocks scheduling. Dvr entries are always allowed.
                 var canRecord = asset.AssetType != AssetType.dvr
-                    ? (asset.Start?.Subtract(lpvrScheduleRecordingThresholdSeconds) ?? DateTimeOffset.MinValue) >
+                    ? asset.Start.Subtract(lpvrScheduleRecordingThresholdSeconds) >
                       serverTime.Now
                     : true;
                 Model.IsLocalScheduleRecordVisible = userManager.IsLoggedIn && asset.IsLocalPvrEnabled &&
@@ -299,7 +298,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 // Searches from one second after this programme stops, so the programme itself is
                 // not returned as its own follower. If the stop time is missing, the search starts
                 // from the current server time.
-                var from = (asset.Stop ?? serverTime.Now).AddSeconds(1);
+                var from = asset.Stop.AddSeconds(1);
                 // With a stop of 20:00:00 the window runs from 20:00:01 to 20:00:01 the next day,
                 // capped at amountOfAssets programmes.
                 var to = from.AddDays(1);

@@ -22,6 +22,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using IBannersService = VellaTix.Sdk.Portable.Repositories.IBannersService;
 
 namespace VellaTix.Sdk.XF.ViewModels
 {
@@ -185,7 +186,7 @@ namespace VellaTix.Sdk.XF.ViewModels
         private async Task LoadBannersSectionAsync()
         {
             var response = await bannersRepository.GetBannersAsync("landingpageguest-mobile").ConfigureAwait(false);
-            var banner = response.BannerResults.FirstOrDefault();
+            var banner = response.Banners.FirstOrDefault();
             if (banner == null)
                 return;
 

@@ -1,13 +1,11 @@
 using System;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.UI.AltHome.Tiles;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories;
-using VellaTix.Sdk.Portable.Repositories.AssetRepositories;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.Portable.Utils;
 using VellaTix.Sdk.XF.Commands;

@@ -12,7 +12,6 @@ using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories;
-using VellaTix.Sdk.Portable.Repositories.AssetRepositories;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.XF.Commands;
 using VellaTix.Sdk.XF.Controllers;

@@ -2,7 +2,6 @@ namespace VellaTix.Sdk.XF.ViewModels;
 
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.Portable.Data.Api;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories.LiveData;

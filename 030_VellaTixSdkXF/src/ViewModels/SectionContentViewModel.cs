@@ -116,7 +116,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 // Continue sections build their tiles from Items; every other section type uses
                 // TilesIds.
                 var args = sectionType != SectionType.Continue ? response.ApiResponse
-                    ?.SectionContent.TilesIds?.Select(x => new BaseTileArgs((BaseTileResult)x)).ToArray()
+                    ?.SectionContent.TilesIds?.Select(x => new BaseTileArgs(x.Id, x.Type)).ToArray()
                     : response.ApiResponse?.SectionContent.Items?.Select(x => new BaseTileArgs(x)).ToArray();
 
                 if (args != null)

@@ -404,7 +404,8 @@ namespace VellaTix.Sdk.XF.ViewModels
                         view,
                         contextMenuItems,
                         stringsService.Format("sdk.selectChannel"),
-                        margin: padding);
+                        null,
+                        padding);
                 }
 
                 isBusy = false;

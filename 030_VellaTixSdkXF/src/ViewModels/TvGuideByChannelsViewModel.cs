@@ -22,7 +22,7 @@ using Realms;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using ActiveTab = VellaTix.Sdk.Abstractions.Data.ActiveTab;
-using ILogger = VellaTix.Sdk.Abstractions.Infrastructure.ILogger;
+using HourMinuteModel = VellaTix.Sdk.Portable.Models.HourMinuteModel;
 
 namespace VellaTix.Sdk.XF.ViewModels
 {
@@ -335,48 +335,20 @@ namespace VellaTix.Sdk.XF.ViewModels
 
                 now = serverTime.Now;
 
-                // Only today's schedule, keyed by the server date, is searched, so this follows
-                // server time and not the date shown in the guide.
-                using (var tiles = tilesDtoDb.Find<OneDayProgramsDtoResult>(OneDayProgramsDtoResult.GetId(now.Date)))
+                // The programme on air is looked up among the selected channel's programmes that
+                // the repository loaded into ProgramItems (the guide's current day).
+                asset = pageLiveData.ProgramItems.FirstOrDefault(x => x.Start <= now && now < x.Stop);
+
+                if (asset == null)
                 {
-                    var byDate = tiles.Item;
-
-                    var byChannels = byDate?
-                        .ProgramsByChannels
-                        .FirstOrDefault(x => x.ChannelCodename == selectedChannel);
-
-                    if (byChannels == null)
-                    {
-                        return;
-                    }
-
-                    // The first programme whose From–To range contains the current server time is
-                    // taken as the one on air.
-                    var tile = byChannels
-                        .BasePrograms
-                        .FirstOrDefault(x => now.IsBetween(x.From, x.To));
-
-                    if (string.IsNullOrWhiteSpace(tile?.Id))
-                    {
-                        Logger.WriteLine($"Cannot find current tile for channel {selectedChannel}");
-                        return;
-                    }
-
-                    // The tile id is also the key of the live data asset, so the asset must
-                    // already exist in the realm.
-                    asset = realm.Find<AssetLiveData>(tile.Id);
-
-                    if (asset == null)
-                    {
-                        Logger.Break($"Asset is not created {tile.Id}");
-                        return;
-                    }
-
-                    realm.Write(() =>
-                    {
-                        pageLiveData.CurrentProgram = asset;
-                    });
+                    Logger.WriteLine($"Cannot find current tile for channel {selectedChannel}");
+                    return;
                 }
+
+                realm.Write(() =>
+                {
+                    pageLiveData.CurrentProgram = asset;
+                });
             }
         }
 

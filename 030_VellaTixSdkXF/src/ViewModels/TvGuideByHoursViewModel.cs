@@ -13,6 +13,7 @@ using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using HourMinuteModel = VellaTix.Sdk.Portable.Models.HourMinuteModel;
 
 namespace VellaTix.Sdk.XF.ViewModels
 {

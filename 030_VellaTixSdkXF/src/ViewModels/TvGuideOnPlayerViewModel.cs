@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -12,6 +13,7 @@ using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Pages;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Forms;
+using HourMinuteModel = VellaTix.Sdk.Portable.Models.HourMinuteModel;
 
 namespace VellaTix.Sdk.XF.ViewModels
 {
@@ -126,6 +128,55 @@ namespace VellaTix.Sdk.XF.ViewModels
                 changeTabToTvGuideCommand = value;
                 OnPropertyChanged(nameof(ChangeTabToTvGuideCommand));
             }
+        }
+
+        /// <summary>
+        /// Position of the programme on air in the guide tab's list (the page scrolls to it);
+        /// 0 when none is on air.
+        /// </summary>
+        public int IndexTvGuideSelected
+        {
+            get
+            {
+                var now = serverTime.Now;
+                return ReadIndex(tvGuideByChannels, data => IndexOf(data.ProgramItems, x => x.Start <= now && now < x.Stop));
+            }
+        }
+
+        /// <summary>
+        /// Position of the selected channel in the guide tab's channel list.
+        /// </summary>
+        public int IndexChannelOnTvSelected =>
+            ReadIndex(tvGuideByChannels, data => IndexOf(data.AvailableChannels, x => data.SelectedChannel != null && x.Id == data.SelectedChannel.Id));
+
+        /// <summary>
+        /// Position of the playing channel (Model.CurrentChannelCodename) in the now-on-TV list
+        /// (one programme per channel).
+        /// </summary>
+        public int IndexNowOnTvSelected =>
+            ReadIndex(tvGuideByHours, data => IndexOf(
+                data.ProgramItems,
+                x => !string.IsNullOrEmpty(Model.CurrentChannelCodename) && (x.ChannelLiveData?.Codename ?? x.Codename) == Model.CurrentChannelCodename));
+
+        private int ReadIndex(ITvGuideRepository repository, Func<TvGuideLiveData, int> read)
+        {
+            using (var realm = liveDataDb.GetRealm())
+            {
+                return Math.Max(0, read(repository.GetPageLiveData(realm)));
+            }
+        }
+
+        private static int IndexOf(IList<AssetLiveData> items, Func<AssetLiveData, bool> match)
+        {
+            for (var i = 0; i < items.Count; i++)
+            {
+                if (match(items[i]))
+                {
+                    return i;
+                }
+            }
+
+            return -1;
         }
 
         public Action ChannelListScrollToCurrentChannelAction

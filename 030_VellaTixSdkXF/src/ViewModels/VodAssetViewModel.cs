@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
@@ -11,8 +12,6 @@ using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories;
-using VellaTix.Sdk.Portable.ViewModels;
-using VellaTix.Sdk.XF.Pages.Tiles;
 
 namespace VellaTix.Sdk.XF.ViewModels
 {

@@ -5,11 +5,9 @@ using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
-using VellaTix.Sdk.Portable.ViewModels;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Pages;
-using VellaTix.Sdk.Portable.Base;
 using VellaTix.Sdk.Abstractions.Definitions;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Portable.RealmDb;
@@ -173,8 +171,8 @@ namespace VellaTix.Sdk.XF.ViewModels
                 OrCollectionCodenames = this.orCollectionCodenames?.ToList(),
                 OrProductCodenames = orProductCodenames,
                 Page = this.PaginationModel.NextPage,
-                ProductType = this.Model.Parameters.ProductType,
-                Sort = sortInfo,
+                ProductType = this.Model.Parameters.ProductType.ToVideoProductType(),
+                Sort = sortInfo.ToTilesSort(),
                 TileTypes = new List<string> { "vod", "ser" },
             };
 

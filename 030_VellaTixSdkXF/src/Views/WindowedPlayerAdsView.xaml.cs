@@ -1,5 +1,4 @@
 using VellaTix.Sdk.XF.Controls;
-using VellaTix.Sdk.XF.ControlsHelpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -18,18 +18,18 @@ namespace Alrito.Play.XF.Services.Implementations
     public class AlritoBootstrapConfigurationManager : TalladexBootstrapConfigurationManager
     {
         public AlritoBootstrapConfigurationManager(
-            IResponseHandler responseHandler, 
-            IConnectionStateManager connectionStateManager, 
-            IBootstrapApiService bootstrapApiService, 
+            Dordenor.Sdk.Abstractions.Services.IResponseHandler responseHandler, 
+            Dordenor.Sdk.Abstractions.Services.IConnectionStateManager connectionStateManager, 
+            Dordenor.Sdk.Abstractions.Services.IBootstrapApiService bootstrapApiService, 
             AppSettings appSettings, 
-            ISettingsManager settingsManager, 
-            IAppDataContainer<DordenorSdkAppData> dordenorSdkAppDataContainer, 
-            IAppDataContainer<CalleLinAppData> vellaTixAppDataContainer, 
-            IConfigurationContainer<TalladexSdkConfiguration> configurationContainer, 
+            Dordenor.Sdk.Abstractions.Services.ISettingsManager settingsManager, 
+            Dordenor.Sdk.Abstractions.Services.IAppDataContainer<DordenorSdkAppData> dordenorSdkAppDataContainer, 
+            VellaTix.Sdk.Abstractions.Services.IAppDataContainer<CalleLinAppData> vellaTixAppDataContainer, 
+            VellaTix.Sdk.Abstractions.Services.IConfigurationContainer<TalladexSdkConfiguration> configurationContainer, 
             IRegionManager regionManager, 
-            ILocalizationService localizationService, 
+            VellaTix.Sdk.Abstractions.Services.ILocalizationService localizationService, 
             ILifetimeScope scope, 
-            IAlertService alertService) :
+            VellaTix.Sdk.Abstractions.Services.IAlertService alertService) :
             base(
                 responseHandler, 
                 connectionStateManager, 

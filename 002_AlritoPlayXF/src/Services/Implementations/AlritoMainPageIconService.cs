@@ -5,7 +5,7 @@ namespace Alrito.Play.XF.Services.Implementations
     using System.Linq;
     using Xamarin.Forms;
 
-    public class AlritoMainPageIconService : IMainPageIconService
+    public class AlritoMainPageIconService : IMainPagePngIconService
     {
         /// <summary>
         /// Keys use the codename constants below, so a page codename must match one of them exactly

@@ -1,7 +1,9 @@
 namespace Alrito.Play.XF.Services.Implementations
 {
+    using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+    using VellaTix.Sdk.Abstractions.Contracts.Messages;
     using VellaTix.Sdk.Abstractions.DataModels;
-    using VellaTix.Sdk.Abstractions.Models;
+    using VellaTix.Sdk.Abstractions.LiveData;
     using VellaTix.Sdk.Abstractions.Services;
     using System.Collections.Generic;
 
@@ -22,46 +24,51 @@ namespace Alrito.Play.XF.Services.Implementations
             this.metadataService = metadataService;
         }
 
-        public IEnumerable<string> GetGenreCodenames(IEnumerable<CategoryDataModel> categories)
+        public IEnumerable<string> GetGenreCodenames(IEnumerable<TileCategory> categories)
         {
             return this.metadataService.GetGenreCodenames(categories);
         }
 
-        public ImageDataModel GetMainImage(IEnumerable<ImageDataModel> images, params string[] rolesToSearchFor)
+        public TileImage GetMainImage(IList<TileImage> images, params string[] rolesToSearchFor)
         {
             return this.metadataService.GetMainImage(images, rolesToSearchFor);
         }
 
-        public string MapGenre(IEnumerable<CategoryDataModel> categories, bool mapOnlyMain = false)
+        public string GetGenre(IList<TileCategory> categories, bool mapOnlyMain = false)
         {
             // Always returns empty regardless of the categories, so tiles show no genre text.
             // GetGenreCodenames still forwards, so genre codenames remain available elsewhere.
             return string.Empty;
         }
 
-        public void SetEpgTileTitleDescription(ITileMetadataSeries tileMetadata)
+        public string MapGenre(IEnumerable<CategoryDataModel> categories, bool mapOnlyMain = false)
         {
-            this.metadataService.SetEpgTileTitleDescription(tileMetadata);
+            return string.Empty;
         }
 
-        public void SetFreeAccessType(List<TilePurchaseOptionDataModel> purchaseOptions, ITileFreeAccessMode tileAvailability)
+        public string GetAgeRatingDescription(IList<TileCategory> categories)
         {
-            this.metadataService.SetFreeAccessType(purchaseOptions, tileAvailability);
+            return this.metadataService.GetAgeRatingDescription(categories);
         }
 
-        public void SetSeriesTileTitleDescription(ITileMetadataSeries tileMetadata)
+        public void MapTileTitleDescription(ITileMediaOptionsDto tileMediaOptions, AssetLiveData assetLiveData)
         {
-            this.metadataService.SetSeriesTileTitleDescription(tileMetadata);
+            this.metadataService.MapTileTitleDescription(tileMediaOptions, assetLiveData);
         }
 
-        public void SetTileTitle(ITileTitle tileTitle)
+        public void SetSeriesTileTitleDescription(AssetLiveData assetLiveData)
         {
-            this.metadataService.SetTileTitle(tileTitle);
+            this.metadataService.SetSeriesTileTitleDescription(assetLiveData);
         }
 
-        public void SetVodTileTitleDescription(ITileMetadataSeries tileMetadata)
+        public void SetTileTitle(AssetLiveData assetLiveData)
         {
-            this.metadataService.SetVodTileTitleDescription(tileMetadata);
+            this.metadataService.SetTileTitle(assetLiveData);
+        }
+
+        public void SetTileDateDescription(AssetLiveData assetLiveData)
+        {
+            this.metadataService.SetTileDateDescription(assetLiveData);
         }
     }
 }

@@ -7,10 +7,5 @@ namespace VellaTix.Sdk.XF.Controls.AssetPage
 {
 	public partial class AssetHeader : StackLayout
 	{
-		public AssetHeader()
-		{
-			// Builds the markup-declared children; named elements stay null until this runs.
-			InitializeComponent();
-		}
 	}
 }

@@ -6,7 +6,7 @@ namespace VellaTix.Sdk.XF.Resources.Colors
     /// <summary>
     /// Contains colors for app themes.
     /// </summary>
-    public static class BrandColors
+    public static partial class BrandColors
     {
         /// <summary>
         /// Gets colors of the "ORS" theme.

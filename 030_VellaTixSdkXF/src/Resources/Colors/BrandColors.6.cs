@@ -11,7 +11,7 @@ namespace VellaTix.Sdk.XF.Resources.Colors
     /// (start) and ColorPrimary (end). Changing those two keys therefore recolours all three
     /// gradients at once.
     /// </summary>
-    public static class BrandColors
+    public static partial class BrandColors
     {
         /// <summary>
         /// Each access to this property builds a new dictionary, because it is expression-bodied

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using Belberel.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Services;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Belberel.Sdk.Abstractions.Services;
-using Belberel.Sdk.Portable.Infrastructure;
+using VellaTix.Sdk.Portable.Infrastructure;
+using BelberelConstants = VellaTix.Sdk.Portable.Infrastructure.CalleLinConstants;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {

@@ -3,7 +3,6 @@ using VellaTix.Sdk.Abstractions.Contracts;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
-using VellaTix.Sdk.Abstractions.Extensions;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Models.ProductPurchase;
@@ -18,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using CheckContentRightsResponse = VellaTix.Sdk.Abstractions.Contracts.Messages.CheckContentRightsResponse;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {

@@ -7,6 +7,7 @@ using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using System.Linq;
+using Belberel.Sdk.Portable.Services.Implementations;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {
@@ -53,7 +54,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             IEnumerable<DeviceDataModel> devices = await base.GetDevicesAsync();
 
             // Response codes other than the two device limits are ignored here.
-            switch (response.ApiResponse.Result.Code)
+            switch ((ResponseCode)response.ApiResponse.Result.Code)
             {
                 case ResponseCode.OnDevicesCountExceeded:
                     await HandleOnDevicesLimitExceededErrorAsync(devices);
@@ -78,7 +79,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
             // The count and the limit are filled into the localized description, e.g. 6 devices
             // against a limit of 5.
-            string description = this.stringsService.Format("sdk.toManyDevicesDescription", arg: new { numberOfDevices, maxUserDeviceCount });
+            string description = this.stringsService.Format("sdk.toManyDevicesDescription", new { numberOfDevices, maxUserDeviceCount });
             // True means the user chose "go to settings"; the player is closed on either choice.
             if (await this.alertService.DisplayAlertAsync(
                 this.stringsService.Format("sdk.toManyDevices"), 

@@ -152,7 +152,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                                                             Parameters = GetParameters(p)
                                                         },
                                                         TemplateCodename = p.TemplateCodename,
-                                                        VisibilityForUser = p.VisibilityForUser
+                                                        VisibilityForUser = (VellaTix.Sdk.Abstractions.Contracts.Messages.SectionTarget)p.VisibilityForUser
                                                     })
                                        .ToList();
             // Must run on the same list instance that is published below, because it mutates the
@@ -178,7 +178,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                                             },
                                  ["VodsLocal"] = new VodsPageParameters("VodsLocal")
                                                  {
-                                                     LayoutKind = tilesLayoutService.GetLayoutKind("recommended-vod-asset"),
+                                                     LayoutKind = "recommended-vod-asset",
                                                      CollectionCodename = "local-vods"
                                                  },
                                  ["Svods"] = new VodsPageParameters("Svods")

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Dordenor.Sdk.Abstractions.Data;
-using VellaTix.Sdk.Portable.Configuration;
 using VellaTix.Sdk.XF.Utils;
 using Xamarin.Forms;
 
@@ -11,7 +10,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
     /// Picks a main-screen tab icon by page codename, using a separate icon set for Android and for
     /// every other platform.
     /// </summary>
-    public class MainPageIconService : IMainPageIconService
+    public class MainPageIconService : IMainPagePngIconService
     {
         private Dictionary<string, string> iosIconsDictionary =
             new Dictionary<string, string>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
@@ -44,7 +45,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // One second past the current programme's stop avoids matching it again. Example: stop
             // 20:00:00 searches 20:00:01 to 20:00:01 next day; without a stop, the search starts
             // one second after the current server time.
-            var start = (liveData.Stop ?? serverTime.Now).AddSeconds(1);
+            var start = liveData.Stop.AddSeconds(1);
             var end = start.AddDays(1);
             var channelCodename = liveData.ChannelLiveData?.Codename ?? string.Empty;
 
@@ -93,7 +94,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
             // The Realm result is disposed at method end, so only the id string leaves it.
             using var realmItems = liveDataDb.FindMany<AssetLiveData>(programs);
-            var liveDatas = realmItems.Item;
+            IEnumerable<AssetLiveData> liveDatas = realmItems.Item;
 
             if (liveDatas == null)
             {

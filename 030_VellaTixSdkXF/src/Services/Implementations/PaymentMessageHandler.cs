@@ -4,15 +4,11 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 	using System.Collections.Generic;
 	using System.Threading.Tasks;
 	using Autofac;
-	using VellaTix.Sdk.Abstractions.AppEvents;
 	using VellaTix.Sdk.Abstractions.LiveData;
 	using VellaTix.Sdk.Abstractions.Models;
 	using VellaTix.Sdk.Abstractions.Services;
 	using VellaTix.Sdk.Portable.Extensions;
 	using VellaTix.Sdk.XF.Controllers;
-	using VellaTix.Sdk.XF.Pages.Interfaces;
-	using VellaTix.Sdk.XF.Services.Interfaces;
-	using VellaTix.Sdk.XF.Tools.Base;
 	using Plugin.InAppBilling;
 	using Xamarin.Essentials;
 

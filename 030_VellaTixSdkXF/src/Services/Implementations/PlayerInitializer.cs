@@ -12,7 +12,6 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 	using VellaTix.Sdk.Portable.Extensions;
 	using VellaTix.Sdk.Portable.RealmDb;
 	using VellaTix.Sdk.Portable.Sentry.Data;
-	using VellaTix.Sdk.XF.Services.Interfaces;
 	using Xamarin.Forms;
 
 	/// <summary>

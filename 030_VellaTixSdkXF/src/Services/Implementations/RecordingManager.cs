@@ -296,7 +296,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             var seriesId = asset.SeriesId;
             // Removal goes through RecordingOrderId and deletes all related recordings
             // (DeleteRelatedRecording.All). On failure nothing is shown and nothing is changed.
-            if(!await tilesDtoRepository.RemoveRecordingSeriesAsync(asset.RecordingOrderId, DeleteRelatedRecording.All))
+            if(!await tilesDtoRepository.RemoveRecordingSeriesAsync(asset.RecordingOrderId ?? 0, DeleteRelatedRecording.All))
             {
                 return result;
             }

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Infrastructure;
-using VellaTix.Sdk.Abstractions.Models.Videos.Playback;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Portable.Data;
@@ -12,6 +11,7 @@ using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.Portable.Utils;
+using VellaTix.Sdk.Abstractions.Utils;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {
@@ -76,7 +76,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // is keyed by the raw asset id.
             var result = await tilesDtoRepository.ScheduleRecordingAsync(new VellaTix.Sdk.Abstractions.Contracts.Messages.ExternalEntityIdentifier
             {
-                Id = IdUtils.GetTileId(assetId)
+                Id = IdUtils.GetTileIdType(assetId).originEntityId
             });
 
             if (result.Success)
@@ -246,7 +246,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             var result = false;
             // Removes only the series schedule. On failure it returns false and shows no toast or
             // error.
-            if (await tilesDtoRepository.RemoveRecordingSeriesAsync(asset.RecordingOrderId,
+            if (await tilesDtoRepository.RemoveRecordingSeriesAsync(asset.RecordingOrderId ?? 0,
                 DeleteRelatedRecording.RemoveSchedule))
             {
                 var toastMessage = stringsService.Format("sdk.serieScheduleDeleteInfo");
@@ -291,7 +291,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 {
                     Codename = asset.Codename
                 }, 
-                enablePartialRecordings: false
+                false
             );
 
             if (recordingsResult.Success)

@@ -93,8 +93,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // "19:05".
             var recordAgain = await alertService.DisplayAlertAsync(
                 stringsService.Format("sdk.localPvrRecordingsConflictLabel"),
-                stringsService.Format("sdk.localPvrRecordingsConflict", conflict?.Recording?.Program?.Title,
-                    conflict?.Recording?.Program?.Start.LocalDateTime.ToString("HH:mm"), conflict?.Channel.Title),
+                stringsService.Format("sdk.localPvrRecordingsConflict", new { Title = conflict?.Recording?.Program?.Title,
+                    Time = conflict?.Recording?.Program?.Start.LocalDateTime.ToString("HH:mm"), Channel = conflict?.Channel.Title }),
                 stringsService.Format("sdk.scheduleRecording"),
                 stringsService.Format("sdk.cancel"));
 

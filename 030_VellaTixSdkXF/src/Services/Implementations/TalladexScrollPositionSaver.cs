@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Xamarin.Forms;
+using Dordenor.Sdk.Portable.Extensions;
 
 namespace VellaTix.Sdk.XF.Services.Implementations
 {

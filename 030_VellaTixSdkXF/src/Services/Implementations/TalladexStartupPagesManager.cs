@@ -117,7 +117,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // The bad-request and unprocessable-entity handlers are empty, so neither completes
             // Onboarding and the chain stops there.
             await responseHandler.HandleAsync<GetPageContentsResult>(response,
-            handleSuccess: () =>
+            () =>
             {
                 // When content exists the modal opens, and completion comes later from its close
                 // via SetupEvents.
@@ -133,10 +133,10 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                     whenPageCompleted.OnNext(StartupPageType.Onboarding);
                 }
             },
-            handleBadRequest: () =>
+            () =>
             {
             },
-            handleUnprocessableEntity: () =>
+            () =>
             {
             }).ConfigureAwait(false);
         }

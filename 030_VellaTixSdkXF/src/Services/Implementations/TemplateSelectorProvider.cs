@@ -55,7 +55,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
     public class TemplateSelectorData
     {
-        public IDataTemplateController TemplateSelector { get; set; }
+        public DataTemplateSelector TemplateSelector { get; set; }
         public double ContainerHeight { get; set; }
     }
 }

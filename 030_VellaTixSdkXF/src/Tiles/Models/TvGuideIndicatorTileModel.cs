@@ -28,7 +28,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_renderItemOnFullSpan == value) return;
                 _renderItemOnFullSpan = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -67,7 +67,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecordNetworkPvr == value) return;
                 _canRecordNetworkPvr = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
         
@@ -78,7 +78,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecordLocalPvr == value) return;
                 _canRecordLocalPvr = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -89,11 +89,11 @@ namespace VellaTix.Sdk.XF.Tiles.Models
         /// </summary>
         public TvGuideCellType CellType
         {
-            get => TvGuideCellType.Indicator;
+            get => TvGuideCellType.IndicatorCell;
             set
             {
                 if (CellType == value) return;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -104,7 +104,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_hasBeenWatched == value) return;
                 _hasBeenWatched = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -117,7 +117,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // notifies, while null and null count as equal and do not.
                 if (string.Equals(_title, value, StringComparison.Ordinal)) return;
                 _title = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
         
@@ -128,7 +128,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_subtitle, value, StringComparison.Ordinal)) return;
                 _subtitle = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
         
@@ -139,7 +139,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_titleWithSubtitle, value, StringComparison.Ordinal)) return;
                 _titleWithSubtitle = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -150,7 +150,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seasonEpisodeShortForm, value, StringComparison.Ordinal)) return;
                 _seasonEpisodeShortForm = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
         
@@ -161,7 +161,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_genreWithSeasonEpisode, value, StringComparison.Ordinal)) return;
                 _genreWithSeasonEpisode = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -172,7 +172,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_episodeNumber, value, StringComparison.Ordinal)) return;
                 _episodeNumber = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -183,7 +183,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seasonNumber, value, StringComparison.Ordinal)) return;
                 _seasonNumber = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -194,7 +194,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_genre, value, StringComparison.Ordinal)) return;
                 _genre = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -205,7 +205,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_titleDescription, value, StringComparison.Ordinal)) return;
                 _titleDescription = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -216,7 +216,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPlayClicked == value) return;
                 _isPlayClicked = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -229,7 +229,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // between "no rating" and 0 still notifies.
                 if (AgeRating == value) return;
                 _ageRating = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -240,7 +240,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_ageRatingDescription, value, StringComparison.Ordinal)) return;
                 _ageRatingDescription = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -251,7 +251,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAdultContent == value) return;
                 _isAdultContent = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -267,7 +267,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_playButtonType == value) return;
                 _playButtonType = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -278,7 +278,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canPlay == value) return;
                 _canPlay = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -289,7 +289,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isWatched == value) return;
                 _isWatched = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -300,7 +300,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPlaySectionVisible == value) return;
                 _isPlaySectionVisible = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -311,7 +311,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPpv == value) return;
                 _isPpv = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -322,7 +322,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isNPvrEnabled == value) return;
                 _isNPvrEnabled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -333,7 +333,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isLPvrEnabled == value) return;
                 _isLPvrEnabled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -344,7 +344,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isCatchupEnabled == value) return;
                 _isCatchupEnabled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -355,7 +355,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isBlackouted == value) return;
                 _isBlackouted = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -366,7 +366,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAllowedInPackage == value) return;
                 _isAllowedInPackage = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -377,7 +377,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAllowedInRegion == value) return;
                 _isAllowedInRegion = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -388,7 +388,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_hasPlayableStream == value) return;
                 _hasPlayableStream = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -399,7 +399,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isRecorded == value) return;
                 _isRecorded = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -410,7 +410,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isScheduled == value) return;
                 _isScheduled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -421,7 +421,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecord == value) return;
                 _canRecord = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -432,7 +432,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_recordingType == value) return;
                 _recordingType = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -450,7 +450,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // change and notifies.
                 if (_progressSeconds == value) return;
                 _progressSeconds = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -461,7 +461,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_watchingProgress == value) return;
                 _watchingProgress = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -472,7 +472,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canWatchAsset == value) return;
                 _canWatchAsset = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -483,7 +483,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_metadataImage, value, StringComparison.Ordinal)) return;
                 _metadataImage = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -494,7 +494,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_description, value, StringComparison.Ordinal)) return;
                 _description = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -505,7 +505,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_durationSeconds == value) return;
                 _durationSeconds = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -516,7 +516,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isNuragoEnabled == value) return;
                 _isNuragoEnabled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -527,7 +527,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isTimeshiftEnabled == value) return;
                 _isTimeshiftEnabled = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -538,7 +538,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_mainGenre, value, StringComparison.Ordinal)) return;
                 _mainGenre = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -555,7 +555,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_startPosition == value) return;
                 _startPosition = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -569,7 +569,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_timeshiftSeconds == value) return;
                 _timeshiftSeconds = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -580,7 +580,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_channelId == value) return;
                 _channelId = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -591,7 +591,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelCodename, value, StringComparison.Ordinal)) return;
                 _channelCodename = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -602,7 +602,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelName, value, StringComparison.Ordinal)) return;
                 _channelName = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -613,7 +613,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isChannelPublished == value) return;
                 _isChannelPublished = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -624,7 +624,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelIcon, value, StringComparison.Ordinal)) return;
                 _channelIcon = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -635,7 +635,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isChannelIconVisible == value) return;
                 _isChannelIconVisible = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -654,7 +654,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isFreeAccess == value) return;
                 _isFreeAccess = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -670,7 +670,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(AvailableAudioTracks, value)) return;
                 _audioTracks = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -685,7 +685,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(AvailableSubtitles, value)) return;
                 _subtitles = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -699,7 +699,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(QualityLevels, value)) return;
                 _qualityLevels = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -710,7 +710,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_assetType == value) return;
                 _assetType = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 
@@ -721,7 +721,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seriesDescription, value, StringComparison.Ordinal)) return;
                 _seriesDescription = value;
-                InvokePropertyChanged();
+                OnPropertyChanged();
             }
         }
 

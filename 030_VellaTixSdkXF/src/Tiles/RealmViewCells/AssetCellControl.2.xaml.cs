@@ -68,5 +68,15 @@ namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
             BindableProperty.Create(nameof(IsRemoveRecordVisible), typeof(bool), typeof(AssetCellControl));
 
         #endregion
+
+        /// <summary>
+        /// Layout of a tile without a cover image: the empty cover and the channel logo are
+        /// hidden, the poster placeholder and the title are shown instead.
+        /// </summary>
+        private void SetNoPosterUi()
+        {
+            CoverImage.IsVisible = false;
+            ChannelIcon.IsVisible = false;
+        }
     }
 }

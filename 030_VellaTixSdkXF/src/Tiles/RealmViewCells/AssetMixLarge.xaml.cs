@@ -1,7 +1,5 @@
-using VellaTix.Sdk.Common;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
-using VellaTix.Sdk.XF.Utils.Converters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {
-    [XamlFilePath("Tiles/RealmViewCells/AssetMixXLarge.xaml")]
     public partial class AssetMixXLarge : XF.DordenorGridViewControl.FastCell
     {
         /// <summary>

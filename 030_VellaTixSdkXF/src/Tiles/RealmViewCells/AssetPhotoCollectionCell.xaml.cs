@@ -5,7 +5,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {
-    [XamlFilePath("Tiles/RealmViewCells/AssetPhotoCollectionCell.xaml")]
     public partial class AssetPhotoCollectionCell : FastCell
     {
         /// <summary>

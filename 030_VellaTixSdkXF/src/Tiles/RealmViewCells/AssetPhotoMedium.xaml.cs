@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {
-    [XamlFilePath("Tiles/RealmViewCells/AssetPhotoMedium.xaml")]
     public partial class AssetPhotoMedium : DordenorGridViewControl.FastCell
     {
         protected override void InitializeCell()

@@ -1,8 +1,4 @@
-using Dordenor.Modules.Mobile.Resources;
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.XF.Common.Map;
-using VellaTix.Sdk.XF.Common.Markers;
-using VellaTix.Sdk.XF.Images;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using VellaTix.Sdk.Google.Analytics4;
 using VellaTix.Sdk.XF.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

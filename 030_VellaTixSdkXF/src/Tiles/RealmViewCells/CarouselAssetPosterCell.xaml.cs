@@ -1,10 +1,6 @@
 using System.Runtime.CompilerServices;
 using FFImageLoading.Forms;
-using VellaTix.Sdk.Portable.Helpers;
-using VellaTix.Sdk.Realm.Tiles;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
-using VellaTix.Sdk.XF.Ui;
-using VellaTix.Sdk.XF.Ui.Cell;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,12 +1,10 @@
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.Abstractions.SdkEntities;
 using VellaTix.Sdk.XF.Extensions;
 using VellaTix.Sdk.XF.MarkupExtensions;
 using VellaTix.Sdk.XF.Tiles.Extensions;
 using VellaTix.Sdk.XF.Tiles.Models;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static VellaTix.Sdk.Abstractions.SdkEntities.SdkEntityEnumerations;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {

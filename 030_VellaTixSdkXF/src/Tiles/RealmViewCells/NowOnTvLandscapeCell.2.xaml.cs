@@ -13,11 +13,6 @@ namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {
 	public partial class NowOnTvLandscapeCell : FastCell
 	{
-		public NowOnTvLandscapeCell()
-		{
-			InitializeComponent();
-		}
-
 		private void InitializeComponent()
 		{
 			INameScope nameScope = NameScope.GetNameScope(this) ?? new NameScope();

@@ -1,8 +1,5 @@
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.Abstractions.MsgOutbox;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
-using Dordenor.Player.Plugins.Abstractions.Model.Asset;
-using Dordenor.Player.Plugins.Abstractions.Model.Channel;
 using System.Reactive.Disposables;
 using Xamarin.Forms;
 

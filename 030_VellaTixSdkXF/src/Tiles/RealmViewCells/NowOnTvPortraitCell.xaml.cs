@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.XamlInjector;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
-using VellaTix.Sdk.Presenters.Tiles;
 using FFImageLoading.Forms;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells

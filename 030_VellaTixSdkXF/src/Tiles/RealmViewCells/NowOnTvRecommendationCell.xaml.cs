@@ -1,6 +1,5 @@
 using VellaTix.Sdk.Abstractions;
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.Abstractions.MvvmEF.Models;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

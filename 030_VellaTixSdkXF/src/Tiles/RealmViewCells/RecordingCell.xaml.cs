@@ -1,5 +1,4 @@
 using VellaTix.Sdk.Abstractions.LiveData;
-using VellaTix.Sdk.XF.Tiles.Bindings.Assets.ImageParamsConverters;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,7 +2,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.RealmViewCells
 {
-	[XamlFilePath("Tiles/RealmViewCells/SearchCarouselPosterMedium.xaml")]
 	public partial class SearchCarouselPosterMedium : VellaTix.Sdk.XF.DordenorGridViewControl.FastCell
 	{
         protected override void InitializeCell()

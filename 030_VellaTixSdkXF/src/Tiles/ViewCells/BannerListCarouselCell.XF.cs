@@ -3,7 +3,6 @@ using Xamarin.Forms;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {
-	[Xamarin.Forms.Xaml.XamlFilePath("Tiles/ViewCells/BannerListCarouselCell.xaml")]
 	public partial class BannerListCarouselCell : FastCell
 	{
 		/// <summary>

@@ -1,7 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Dordenor.Sdk.XF.Tiles.Models;
-using Dordenor.Sdk.XF.Controls;
+using VellaTix.Sdk.XF.Tiles.Models;
+using VellaTix.Sdk.XF.Controls;
+using VellaTix.Sdk.XF.DordenorGridViewControl;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {

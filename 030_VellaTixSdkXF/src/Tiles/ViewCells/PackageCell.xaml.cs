@@ -1,10 +1,10 @@
-using Dordenor.Sdk.XF.Controls;
+using VellaTix.Sdk.XF.Controls;
+using VellaTix.Sdk.XF.DordenorGridViewControl;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {
-	[XamlFilePath("Tiles\\ViewCells\\PackageCell.xaml")]
 	public partial class PackageCell : FastCell
 	{
 		protected override void InitializeCell()

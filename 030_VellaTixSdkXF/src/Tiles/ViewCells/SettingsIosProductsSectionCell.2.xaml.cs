@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using Autofac;
-using Dordenor.Mobile.Core.CoreServices.Restriction.Helpers;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.MarkupExtensions;
@@ -26,7 +25,7 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells
 
             var productsLayout = new StackLayout();
             productsLayout.SetBinding(BindableLayout.ItemsSourceProperty, nameof(UserProductsCellModel.UserProducts));
-            BindableLayout.SetItemTemplate(productsLayout, new DataTemplate(CreateUserProductView));
+            BindableLayout.SetItemTemplate(productsLayout, new DataTemplate(CreateProductItemView));
             Children.Add(productsLayout);
 
             var changePlanLabel = new Label

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {
-  [XamlFilePath("Tiles/ViewCells/SettingsOneLineTextCell.xaml")]
   public partial class SettingsOneLineTextCell : StackLayout
   {
     public SettingsOneLineTextCell()

@@ -1,4 +1,3 @@
-using Dordenor.Modules.LocalizationPlugin;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 using VellaTix.Sdk.XF;

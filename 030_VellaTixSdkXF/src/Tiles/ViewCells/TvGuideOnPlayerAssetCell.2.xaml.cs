@@ -9,7 +9,6 @@ using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
 using VellaTix.Sdk.XF.MarkupExtensions;
-using VellaTix.Sdk.XF.Players;
 
 using Xamarin.Essentials;
 using Xamarin.Forms;

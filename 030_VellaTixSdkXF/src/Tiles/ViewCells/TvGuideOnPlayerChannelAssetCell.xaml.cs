@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {
-	[XamlFilePath("Tiles/RealmViewCells/TvGuideOnPlayerChannelAssetCell.xaml")]
 	public partial class TvGuideOnPlayerChannelAssetCell : DordenorGridViewControl.FastCell
 	{
 		protected override void InitializeCell()

@@ -4,7 +4,7 @@ using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Forms;
 
-namespace VellaTix.Sdk.XF.Controllers.VellaTix.Sdk.XF.Controllers
+namespace VellaTix.Sdk.XF.Controllers
 {
     public class WebPageController : BaseController<WebPageModel>, INavigationParameter
     {

@@ -1,0 +1,100 @@
+using System.Linq;
+using System.Windows.Input;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.XF.Models;
+using VellaTix.Sdk.XF.Services;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Controllers
+{
+    /// <summary>
+    /// Sets the daily playback limit of this device: "off" or one of the operator's limits
+    /// (minutes); OK applies the chosen one through the watching-limits manager.
+    /// </summary>
+    public class PlaybackLimitChangeController : BaseController<PlaybackLimitChangeModel>
+    {
+        private readonly IWatchingLimitsManager watchingLimitsManager;
+        private readonly INavigationService navigationService;
+
+        public PlaybackLimitChangeController(
+            IWatchingLimitsManager watchingLimitsManager,
+            IStringsService stringsService,
+            INavigationService navigationService)
+        {
+            this.watchingLimitsManager = watchingLimitsManager;
+            this.navigationService = navigationService;
+
+            var minutesText = stringsService.Format("sdk.minutes");
+            Model.WatchingLimitsList.Add(new PlaybackLimitItemModel { Text = stringsService.Format("sdk.playbackLimitOff"), Minutes = 0 });
+            foreach (var minutes in watchingLimitsManager.TimeLimitsArray ?? new int[0])
+            {
+                Model.WatchingLimitsList.Add(new PlaybackLimitItemModel { Text = $"{minutes} {minutesText}", Minutes = minutes });
+            }
+
+            Model.WatchingLimitDescription = stringsService.Format("sdk.playbackLimitFormIntroduction");
+            Model.IsWatchingLimitDescriptionVisible = !string.IsNullOrEmpty(Model.WatchingLimitDescription);
+            if (!watchingLimitsManager.IsWatchingLimitEnabled)
+            {
+                Select(Model.WatchingLimitsList[0]);
+            }
+
+            foreach (var item in Model.WatchingLimitsList)
+            {
+                item.PropertyChanged += (_, e) => OnPropertyChanged(nameof(IsPositiveButtonEnabled));
+            }
+
+            SetCommands();
+        }
+
+        public bool IsPositiveButtonEnabled => Model.WatchingLimitsList.Any(item => item.IsSelected);
+
+        public ICommand PositiveButtonCommand { get; private set; }
+
+        public ICommand NegativeButtonCommand { get; private set; }
+
+        public ICommand IosItemTapCommand { get; private set; }
+
+        protected override void SetCommands()
+        {
+            base.SetCommands();
+
+            IosItemTapCommand = new Command<PlaybackLimitItemModel>(Select);
+            NegativeButtonCommand = new Command(async () => await navigationService.NavigationPopups.ClosePopupAsync());
+            PositiveButtonCommand = new Command(async () =>
+            {
+                var selected = Model.WatchingLimitsList.FirstOrDefault(item => item.IsSelected);
+                if (selected == null)
+                {
+                    return;
+                }
+
+                if (selected.Minutes > 0)
+                {
+                    watchingLimitsManager.EnableWatchingLimit(selected.Minutes);
+                }
+                else
+                {
+                    watchingLimitsManager.DisableWatchingLimit();
+                }
+
+                await navigationService.NavigationPopups.ClosePopupAsync();
+            });
+        }
+
+        private void Select(PlaybackLimitItemModel item)
+        {
+            if (item == null)
+            {
+                return;
+            }
+
+            foreach (var other in Model.WatchingLimitsList)
+            {
+                other.IsSelected = ReferenceEquals(other, item);
+            }
+
+            Model.SelectedIndex = Model.WatchingLimitsList.IndexOf(item);
+            OnPropertyChanged(nameof(IsPositiveButtonEnabled));
+        }
+    }
+}

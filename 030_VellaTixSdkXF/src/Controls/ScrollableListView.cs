@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Controls
+{
+    /// <summary>
+    /// A list view that can sit inside another scrolling view.
+    /// </summary>
+    public class ScrollableListView : ListView
+    {
+    }
+}

@@ -1,0 +1,39 @@
+using VellaTix.Sdk.XF.Controls;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Pages
+{
+    /// <summary>
+    /// The named elements and the item template loaders that the code-built layout
+    /// (LandingPortraitPage.2) sets: uo makes the channel logo tile of .3, uq the hit tile of .4
+    /// (which looks resources up through root and parentValues), ur the CMS tile of .5.
+    /// </summary>
+    public partial class LandingPortraitPage
+    {
+        private LandingPortraitPage LandingPage;
+        private Grid MainGrid;
+        private ExtendedButton JoinUsButton;
+
+        private sealed class uo
+        {
+            internal LandingPortraitPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => CreateImageTemplate().CreateContent();
+        }
+
+        private sealed partial class uq
+        {
+            internal LandingPortraitPage root;
+            internal object[] parentValues;
+        }
+
+        private sealed class ur
+        {
+            internal LandingPortraitPage root;
+            internal object[] parentValues;
+
+            internal object LoadDataTemplate() => root.LoadItemTemplate();
+        }
+    }
+}

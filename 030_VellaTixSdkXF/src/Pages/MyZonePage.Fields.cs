@@ -1,0 +1,13 @@
+using VellaTix.Sdk.XF.DordenorGridViewControl;
+
+namespace VellaTix.Sdk.XF.Pages
+{
+    /// <summary>
+    /// The named elements of the code-built layout in MyZonePage.2.xaml.cs.
+    /// </summary>
+    public partial class MyZonePage
+    {
+        private Xamarin.Forms.ScrollView ScrollView;
+        private DordenorGridView BannersGallery;
+    }
+}

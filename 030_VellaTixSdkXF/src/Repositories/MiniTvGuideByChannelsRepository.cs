@@ -1,0 +1,20 @@
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Portable.RealmDb;
+using VellaTix.Sdk.Portable.Repositories.LiveData;
+
+namespace VellaTix.Sdk.Portable.Repositories
+{
+    /// <summary>
+    /// The guide state kept under the key "MiniTvGuideByChannelsKeyId" (resolved by type by the TV guide view models).
+    /// </summary>
+    public class MiniTvGuideByChannelsRepository : TvGuideRepository
+    {
+        public MiniTvGuideByChannelsRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime)
+            : base(liveDataDb, liveDataRepository, serverTime)
+        {
+        }
+
+        protected override string KeyId => "MiniTvGuideByChannelsKeyId";
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Alrito.Play.XF.AppStart;
+using Dordenor.Sdk.Abstractions.Data;
+using Tests.Portable;
+using VellaTix.Sdk.Portable.Data;
+using VellaTix.Sdk.XF.Services;
+using Xunit;
+using DordenorServices = Dordenor.Sdk.Abstractions.Services;
+using VellaTixServices = VellaTix.Sdk.Abstractions.Services;
+
+namespace Tests.App
+{
+    /// <summary>
+    /// Alrito Play's start actions choose the first page: a blocked device first, then for a guest
+    /// the landing page when it is enabled, else the login page when the login screen is on
+    /// start, else (and always for a logged-in user) the tabbed home.
+    /// </summary>
+    [Collection("Android device")]
+    public class AlritoStartActionsTests
+    {
+        public AlritoStartActionsTests()
+        {
+            if (Android.App.Application.Context == null)
+                new Android.App.Application();
+            if (!Xamarin.Forms.Forms.IsInitialized)
+                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            if (Xamarin.Forms.Application.Current == null)
+                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+        }
+
+        [Theory]
+        [InlineData(true, false, true, false, "Landing")]
+        [InlineData(true, false, false, true, "Login")]
+        [InlineData(true, false, false, false, "TabbedHome")]
+        [InlineData(true, true, true, true, "TabbedHome")]
+        [InlineData(false, false, true, false, "BlockedDevice")]
+        public async Task FirstPageFollowsDeviceUserAndConfiguration(bool deviceAllowed, bool loggedIn, bool landingEnabled, bool loginOnStart, string expectedPage)
+        {
+            var navigatedTo = new List<object>();
+            var clears = 0;
+            var pages = Fake<INavigationPages>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["NavigateToAsync"] = a => { navigatedTo.Add(a[0]); return Task.CompletedTask; },
+                ["ClearNavigationStack"] = a => { clears++; return null; },
+            });
+            var navigation = Fake<INavigationService>.Create(new Dictionary<string, Func<object[], object>> { ["get_NavigationPages"] = a => pages });
+            var configuration = new TalladexSdkConfiguration { IsLandingPageEnabled = landingEnabled, LoginScreenOnStartEnabled = loginOnStart };
+            var startActions = new AlritoStartActions(
+                Fake<DordenorServices.IAppUpdateService>.Create(),
+                Fake<DordenorServices.IConnectionStateManager>.Create(),
+                navigation,
+                Fake<DordenorServices.IServiceModeService>.Create(),
+                Fake<DordenorServices.IAppDataContainer<DordenorSdkAppData>>.Create(),
+                Fake<VellaTixServices.IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsLoggedIn"] = a => loggedIn }),
+                Fake<VellaTixServices.IStartupPagesManager>.Create(),
+                Fake<VellaTixServices.IConfigurationContainer<TalladexSdkConfiguration>>.Create(new Dictionary<string, Func<object[], object>> { ["get_Configuration"] = a => configuration }))
+            {
+                IsDeviceAllowed = deviceAllowed
+            };
+
+            await startActions.ResetNavigationAsync();
+
+            Assert.Equal(expectedPage, Assert.Single(navigatedTo));
+            Assert.Equal(1, clears);
+        }
+    }
+}
