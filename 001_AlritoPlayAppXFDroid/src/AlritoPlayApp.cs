@@ -20,6 +20,7 @@ using Dordenor.Sdk.Portable.AppStart;
 using Dordenor.Sdk.Portable.Infrastructure;
 using Dordenor.Sdk.XF;
 using Dordenor.Sdk.XF.AppStart;
+using Belberel.Sdk.Portable.AppStart;
 using Belberel.Social.Azure.XF.AppStart;
 using Xamarin.Forms;
 
@@ -27,7 +28,7 @@ using ColorsHelper = VellaTix.Sdk.XF.Helpers.ColorsHelper;
 
 namespace Alrito.Play.App.XF.Droid
 {
-    public class AlritoPlayApp : DordenorSdkXfApp
+    public class AlritoPlayApp : VellaTix.Sdk.XF.CalleLinXfApp
     {
         public AlritoPlayApp()
         {
@@ -46,7 +47,7 @@ namespace Alrito.Play.App.XF.Droid
             // resolved from these modules.
             await bootstrap.ConfigureEngineAsync(new AlritoPlayAppSettings(),
                 new DordenorSdkPortableModule(), new DordenorSdkLibDroidModule(), new DordenorSdkXfModule(), new DordenorSdkXfDroidModule(),
-                new CalleLinPortableModule(), new CalleLinLibDroidModule(), new CalleLinXfModule(), new CalleLinXfDroidModule(),
+                new CalleLinPortableModule(), new BelberelSdkPortableModule(), new CalleLinLibDroidModule(), new CalleLinXfModule(), new CalleLinXfDroidModule(),
                 new AlritoPlayPortableModule(), new AlritoPlayXfModule(), new AlritoDroidModule(), new BelberelSocialAzureXfModule()
             );
 

@@ -12,7 +12,7 @@ using Plugin.CurrentActivity;
 
 namespace Dordenor.Sdk.Lib.Droid.Services.Implementations
 {
-    public class DroidAnalyticsService : IAnalyticsService
+    public class DroidAnalyticsService : IAnalyticsService, VellaTix.Sdk.Abstractions.Services.IAnalyticsService
     {
         /// <summary>
         /// Must be assigned before use; while it is null every method in this class returns without

@@ -22,7 +22,7 @@ namespace Dordenor.Sdk.Lib.Droid.AppStart
 
             builder.RegisterType<DroidDeviceInfo>().As<IDeviceInfo>().As<IDroidDrmDeviceInfo>().SingleInstance();
             builder.RegisterType<DroidAlertService>().As<IAlertService>().SingleInstance();
-            builder.RegisterType<DroidAnalyticsService>().As<IAnalyticsService>().InstancePerLifetimeScope();
+            builder.RegisterType<DroidAnalyticsService>().As<IAnalyticsService>().As<VellaTix.Sdk.Abstractions.Services.IAnalyticsService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidDevicePlatform>().As<IDevicePlatform>().InstancePerLifetimeScope();
             builder.RegisterType<DroidMetricsService>().As<IMetricsService>().SingleInstance();
             builder.RegisterType<DroidScreenDimensionsService>().As<IScreenDimensionsService>().InstancePerLifetimeScope();

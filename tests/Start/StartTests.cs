@@ -1,0 +1,52 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Server;
+using Xunit;
+
+namespace Tests.Start
+{
+    /// <summary>
+    /// Alrito Play's start, as the README command runs it: the host (Android's part) starts
+    /// MainApplication and MainActivity of 001, and the app reaches the backend stand-in through
+    /// the machine's HTTP proxy setting. The app can start once per process, so each test runs the
+    /// host as its own process and reads the screens it prints.
+    /// </summary>
+    public class StartTests
+    {
+        static string RunHost(string commands, string systemProperties = null)
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
+                root = Path.GetDirectoryName(root);
+            using var server = ServerHost.Start(0);
+            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            };
+            start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
+            if (systemProperties != null)
+                start.Environment["ANDROID_SYSTEM_PROPERTIES"] = systemProperties;
+            using var host = Process.Start(start);
+            var output = host.StandardOutput.ReadToEndAsync();
+            host.StandardInput.Write(commands);
+            host.StandardInput.Close();
+            if (!host.WaitForExit(120_000))
+                host.Kill(true);
+            return output.Result;
+        }
+
+        [Fact]
+        public void ARootedDeviceSeesOnlyTheRootedPage()
+        {
+            var screens = RunHost("wait AlritoIsRootedPage\nquit\n", "ro.build.tags=test-keys");
+
+            var loading = screens.IndexOf("LoadingAndroidPage", StringComparison.Ordinal);
+            Assert.True(loading >= 0, screens);
+            Assert.True(screens.IndexOf("AlritoIsRootedPage", loading, StringComparison.Ordinal) > loading, screens);
+            Assert.DoesNotContain("TabbedHomePage", screens);
+        }
+    }
+}

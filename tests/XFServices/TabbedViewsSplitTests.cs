@@ -1,0 +1,154 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.App;
+using Autofac;
+using Autofac.Features.Indexed;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.XF.Pages;
+using VellaTix.Sdk.XF.Services.Implementations;
+using Xunit;
+using PageConfigItem = VellaTix.Contracts.Configurations.PageConfigItem;
+using PlatformPagesConfigItems = VellaTix.Sdk.Abstractions.Contracts.Messages.PlatformPagesConfigItems;
+using SectionTarget = VellaTix.Contracts.Messages.SectionTarget;
+using ViewSectionTarget = VellaTix.Sdk.Abstractions.Contracts.Messages.SectionTarget;
+
+namespace Tests.XFServices
+{
+    /// <summary>
+    /// The tabbed home's split of the configured pages (FormsPagesConfigurationManager, which
+    /// TabbedPageManager reads): tabs (in menu, with a page, at most five), the More page and the
+    /// context menu, each for the guest or the logged-in user.
+    /// </summary>
+    [Collection("Android device")]
+    public class TabbedViewsSplitTests
+    {
+        public TabbedViewsSplitTests()
+        {
+            if (Android.App.Application.Context == null)
+                new Android.App.Application();
+            if (!Xamarin.Forms.Forms.IsInitialized)
+                Xamarin.Forms.Forms.Init(new Activity(), null);
+            if (Xamarin.Forms.Application.Current == null)
+                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+        }
+
+        [Fact]
+        public void PagesSplitIntoTabsMoreAndContextMenuPerUserState()
+        {
+            var user = UserManagerStub.Create();
+            var builder = new ContainerBuilder();
+            builder.RegisterInstance<IPagesConfig>(new NoDefaultPages()).Keyed<IPagesConfig>("DefaultPageConfig");
+            using var container = builder.Build();
+            var manager = new FormsPagesConfigurationManager(container.Resolve<IIndex<string, IPagesConfig>>(), user.Proxy, null);
+
+            manager.RegisterViews(new PlatformPagesConfigItems
+            {
+                Item("NowOnTv", SectionTarget.All, menu: true),
+                Item("TvGuide", SectionTarget.All, menu: true),
+                Item("ListOfLists", SectionTarget.Authenticated, menu: true, codename: "home"),
+                Item("ListOfLists", SectionTarget.NonAuthenticated, menu: true, codename: "guest-home"),
+                Item("Catalog", SectionTarget.All, menu: true),
+                Item("Favourites", SectionTarget.Authenticated, menu: true),
+                Item("PriceListPage", SectionTarget.All, menu: true),
+                Item("PromoCodePage", SectionTarget.All, menu: true),
+                Item("Redirect", SectionTarget.All, menu: true, url: "https://example.org"),
+                Item("NoSuchTemplate", SectionTarget.All, menu: true),
+                Item("MySettings", SectionTarget.All, more: true),
+                Item("LanguageChange", SectionTarget.NonAuthenticated, more: true),
+                Item("Cms", SectionTarget.All, contextMenu: true, codename: "help"),
+                Item("ContextMenu", SectionTarget.All, menu: true, more: true, contextMenu: true),
+            });
+
+            // Unknown templates are dropped; the rest stay in configuration order.
+            Assert.DoesNotContain(manager.ViewsDefinitions, v => v.TemplateCodename == "NoSuchTemplate");
+
+            // The "ContextMenu" entry leaves every list and becomes the menu's own definition,
+            // because another item is flagged for the context menu.
+            Assert.Equal("ContextMenu", manager.ContextMenuDefinition?.TemplateCodename);
+
+            user.IsLoggedIn = false;
+            Assert.Equal(
+                new[] { "NowOnTv", "TvGuide", "ListOfLists", "Catalog", "PriceListPage" },
+                manager.CurrentTabViewsDefinitions.Select(v => v.TemplateCodename));
+            Assert.Equal(typeof(NowOnTvPage), manager.CurrentTabViewsDefinitions.First().ViewType);
+            Assert.Equal(new[] { "MySettings", "LanguageChange" }, manager.CurrentMorePageViewsDefinitions.Select(v => v.TemplateCodename));
+            Assert.Equal(new[] { "Cms" }, manager.CurrentContextMenuViewsDefinitions.Select(v => v.TemplateCodename));
+
+            user.IsLoggedIn = true;
+            Assert.Equal(
+                new[] { "NowOnTv", "TvGuide", "ListOfLists", "Catalog", "Favourites" },
+                manager.CurrentTabViewsDefinitions.Select(v => v.TemplateCodename));
+            Assert.All(manager.CurrentTabViewsDefinitions, v => Assert.NotEqual(ViewSectionTarget.Guest, v.VisibilityForUser));
+            Assert.Equal(new[] { "MySettings" }, manager.CurrentMorePageViewsDefinitions.Select(v => v.TemplateCodename));
+            Assert.Equal(new[] { "Cms" }, manager.CurrentContextMenuViewsDefinitions.Select(v => v.TemplateCodename));
+        }
+
+        private static PageConfigItem Item(string template, SectionTarget target, bool menu = false, bool more = false, bool contextMenu = false, string codename = null, string url = null)
+        {
+            var parameters = new Dictionary<string, string>();
+            if (codename != null)
+                parameters["PageCodename"] = codename;
+            if (url != null)
+                parameters["Url"] = url;
+            return new PageConfigItem
+            {
+                TemplateCodename = template,
+                Name = template,
+                VisibilityForUser = target,
+                IsInMenu = menu,
+                IsInMorePage = more,
+                IsInContextMenu = contextMenu,
+                Parameters = parameters,
+            };
+        }
+
+        private class NoDefaultPages : IPagesConfig
+        {
+            public IEnumerable<PageConfigItem> GetPagesConfig() => new List<PageConfigItem>();
+        }
+
+        /// <summary>
+        /// IUserManager with a settable IsLoggedIn; every other member returns its default.
+        /// </summary>
+        public class UserManagerStub : DispatchProxy
+        {
+            public bool IsLoggedIn { get; set; }
+
+            public static UserManagerStubHandle Create()
+            {
+                var proxy = Create<IUserManager, UserManagerStub>();
+                return new UserManagerStubHandle(proxy, (UserManagerStub)(object)proxy);
+            }
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                if (targetMethod.Name == "get_IsLoggedIn")
+                    return IsLoggedIn;
+                var type = targetMethod.ReturnType;
+                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            }
+        }
+
+        public class UserManagerStubHandle
+        {
+            private readonly UserManagerStub stub;
+
+            public UserManagerStubHandle(IUserManager proxy, UserManagerStub stub)
+            {
+                Proxy = proxy;
+                this.stub = stub;
+            }
+
+            public IUserManager Proxy { get; }
+
+            public bool IsLoggedIn
+            {
+                get => stub.IsLoggedIn;
+                set => stub.IsLoggedIn = value;
+            }
+        }
+    }
+}
