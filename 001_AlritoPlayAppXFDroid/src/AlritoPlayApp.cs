@@ -89,7 +89,7 @@ namespace Alrito.Play.App.XF.Droid
 
             // CustomColors is passed last, after the dark theme and club palette, to supply these
             // three background colours.
-            var themesDic = visionColorsHelper.GetColorsDictionary(VellaTix.Sdk.XF.Resources.Colors.ThemeColors.DarkTheme, AlritoPlayColors.AlritoPlay, CustomColors);
+            var themesDic = visionColorsHelper.GetColorsDictionary(VellaTix.Sdk.XF.Resources.Colors.ThemeColors.DarkTheme, VellaTix.Sdk.XF.Resources.Colors.BrandColors.AlritoPlay, CustomColors);
             var appTheme = new AppTheme(themesDic);
 
             LoadResourcesInternal(

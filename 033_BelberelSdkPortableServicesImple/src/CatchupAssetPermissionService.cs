@@ -1,4 +1,7 @@
+using Realms;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 
@@ -25,29 +28,30 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
         #region Public methods
 
-        public PermissionResponse CheckEpgAssetPermissions(IEpgAssetPermissionModel asset, ChannelStatusResponse channelStatus)
+        public PermissionResponse CheckEpgAssetPermissions(AssetLiveData asset, RealmObject realmObject, ChannelStatusResponse channelStatus)
         {
-            var isCatchupAllowed = catchupPermissionService.CheckCatchupPermission(asset);
+            var tile = realmObject as IEpgProgramTileDto;
+            var isCatchupAllowed = catchupPermissionService.CheckCatchupPermission(asset, realmObject as IProgramTileDto);
 
             var permissions = new PermissionResponse();
 
             bool isAllowedInRegion = true;
-            if (asset.IsRegionRestrictionEnabled)
+            if (tile?.IsRegionRestrictionEnabled == true)
             {
-                isAllowedInRegion = regionManager.IsRegionAllowed(asset.RegionRestrictions);
+                isAllowedInRegion = regionManager.IsRegionAllowed(tile.RegionRestrictions);
             }
             permissions.IsAllowedInRegion = isAllowedInRegion;
 
             if (asset.IsFreeAccess)
             {
                 permissions.HasPlayableStream = true;
-                permissions.IsAllowedInPackage = channelStatus.IsAllowedInPackage || !asset.IsChannelPublished;
+                permissions.IsAllowedInPackage = channelStatus.IsAllowedInPackage || !asset.ChannelLiveData.IsPublished;
                 permissions.CanPlay = isCatchupAllowed && permissions.IsAllowedInRegion && !asset.IsBlackouted;
             }
             else
             {
                 permissions.HasPlayableStream = true;
-                permissions.IsAllowedInPackage = channelStatus.IsAllowedInPackage || !asset.IsChannelPublished;
+                permissions.IsAllowedInPackage = channelStatus.IsAllowedInPackage || !asset.ChannelLiveData.IsPublished;
                 permissions.CanPlay = isCatchupAllowed && permissions.IsAllowedInPackage && permissions.IsAllowedInRegion && !asset.IsBlackouted;
             }
 

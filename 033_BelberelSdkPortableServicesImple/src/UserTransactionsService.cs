@@ -3,7 +3,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Data;
-using Dordenor.Video.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase;
 using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
@@ -40,7 +41,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		/// <summary>
 		/// Any validity other than Invalid counts as logged in.
 		/// </summary>
-		private bool IsUserLogged => this.tokenManager.TokenValidity != TokenValidity.Invalid;
+		private bool IsUserLogged => this.tokenManager.TokenValidity != TokenValidity.NoData;
 
 		public async Task<bool> CancelProductPaymentAsync(int paymentOrderId, string credential)
 		{
@@ -107,12 +108,12 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			return await this.CheckUserRightAsync(u => productsCodenames.Any(p => p == u.ProductCodename) && u.DateFrom <= now && u.DateTo > now);
 		}
 
-		public async Task<IEnumerable<UserProductResult>> GetUserProductsAsync()
+		public async Task<IEnumerable<UserProductResult>> GetUserProductsAsync(GetUserProductsArgs args = null)
 		{
 			this.ClearUserDataOnUserChange();
 			if (this.userProducts == null && this.IsUserLogged)
 			{
-				var response = await this.transactionApiService.GetUserProductsAsync(new GetUserProductsArgs());
+				var response = await this.transactionApiService.GetUserProductsAsync(args ?? new GetUserProductsArgs());
 
 				await this.responseHandler.HandleAsync(response, () =>
 				{
@@ -127,7 +128,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
 		public async Task<IEnumerable<ProductResult>> GetPriceListProductsAsync(string productListCodename)
 		{
-			var args = new GetProductsArgs
+			var args = new GetProductsV2Args
 			{
 				ProductListCodenames = new List<string> { productListCodename },
 				ExcludeProductsWithoutPrices = true
@@ -167,6 +168,82 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		public void ClearUserProducts()
 		{
 			this.userProducts = null;
+		}
+
+		public async Task<CheckContentRightsResponse> CheckContentRightsAsync(string contentCodename)
+		{
+			CheckContentRightsResponse rights = null;
+			var response = await this.transactionApiService.CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = contentCodename });
+			await this.responseHandler.HandleAsync(response, () => rights = response.ApiResponse);
+			return rights;
+		}
+
+		public async Task<bool> BuyExternalAsync(string productCodename, string paymentMethodCodename, decimal? expectedAmount,
+			Dictionary<string, string> parameters, string movieCodename = "")
+		{
+			var isSuccess = false;
+			var response = await this.transactionApiService.BuyExternalAsync(new BuyExternalArgs
+			{
+				ProductCodename = productCodename, PaymentMethodCodename = paymentMethodCodename, ExpectedAmount = expectedAmount,
+				Parameters = parameters, MovieCodename = movieCodename
+			});
+
+			// A purchase changes the user's rights and products, so both caches are dropped.
+			await this.responseHandler.HandleAsync(response, async () =>
+			{
+				await this.ClearUserRightsAsync();
+				this.ClearUserProducts();
+				isSuccess = true;
+			});
+			return isSuccess;
+		}
+
+		public async Task<bool> VerifyTransactionAsync(VerifyTransactionArgs args)
+		{
+			var isSuccess = false;
+			var response = await this.transactionApiService.VerifyTransactionAsync(args);
+			await this.responseHandler.HandleAsync(response, async () =>
+			{
+				await this.ClearUserRightsAsync();
+				this.ClearUserProducts();
+				isSuccess = true;
+			});
+			return isSuccess;
+		}
+
+		public IProductPurchaseModel GetProductPurchase(ProductResult product, string assetCodename = "", string assetId = "",
+			string assetName = "", string pageKey = "", PromoCodeInfo promoCodeInfo = null)
+		{
+			return new ProductPurchaseModel
+			{
+				AssetCodename = assetCodename, AssetName = assetName, PageKey = pageKey, PromoCodeInfo = promoCodeInfo,
+				ProductCodename = product.Codename, ProductName = product.Name, ProductType = product.Type,
+				IsRenewable = product.Type == ProductType.Subscription,
+				Price = product.Prices?.OrderBy(p => p.GrossValue).FirstOrDefault()
+			};
+		}
+
+		public string GetExternalProductId(ProductResult product)
+		{
+			// This version's ProductResult carries the store id only among its custom attributes.
+			if (product.CustomAttributes != null && product.CustomAttributes.TryGetValue("ExternalId", out var id) && !string.IsNullOrWhiteSpace(id?.ToString()))
+			{
+				return id.ToString();
+			}
+
+			throw new System.InvalidOperationException($"Product {product.Codename} has no external id.");
+		}
+
+		public ProductResult GetProductWithSpecifiedExternalId(List<ProductResult> products, string externalId)
+		{
+			return products.First(p => p.CustomAttributes != null && p.CustomAttributes.TryGetValue("ExternalId", out var id) && id?.ToString() == externalId);
+		}
+
+		public async Task<IList<UserProductResult>> GetUserInAppSubscriptionsAsync()
+		{
+			// In-app subscriptions are the renewable products bought through a store (they carry its external ids).
+			var products = await this.GetUserProductsAsync();
+			return products?.Where(p => p.ProductRenewable && p.ExternalIds != null && p.ExternalIds.Any()).ToList() ?? new List<UserProductResult>();
 		}
 
 		private async Task<bool> CheckUserRightAsync(System.Func<UserRightResult, bool> filter)

@@ -1,5 +1,7 @@
 using VellaTix.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles;
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using System;
@@ -28,13 +30,13 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         #endregion
 
         #region IAssetPermissionService
-        public PermissionResponse CheckVodAssetPermissions(IVodAssetPermissionModel asset)
+        public PermissionResponse CheckVodAssetPermissions(AssetLiveData asset, VellaTixVodTileDto vodTileDto)
         {
             var permissions = new PermissionResponse();
 
             var isRegionAllowed = true;
-            if (asset.IsRegionRestrictionEnabled)
-                isRegionAllowed = regionManager.IsRegionAllowed(asset.RegionRestrictions);
+            if (vodTileDto.IsRegionRestrictionEnabled)
+                isRegionAllowed = regionManager.IsRegionAllowed(vodTileDto.RegionRestrictions);
             permissions.IsAllowedInRegion = isRegionAllowed;
 
             if (asset.IsFreeAccess)
@@ -55,7 +57,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                     ?.ToList() ?? new List<string>();
 
                 permissions.HasPlayableStream = true;
-                permissions.IsAllowedInPackage = userProducts?.Intersect(asset.ProductCodenames ?? new List<string>()).Any() == true;
+                permissions.IsAllowedInPackage = userProducts?.Intersect(vodTileDto.ProductCodenames ?? new List<string>()).Any() == true;
                 permissions.IsPlayAvailable = userManager.IsLoggedIn ? permissions.IsAllowedInPackage : permissions.HasPlayableStream;
                 permissions.CanPlay = permissions.IsAllowedInPackage && permissions.IsAllowedInRegion;
             }

@@ -1,3 +1,4 @@
+using Autofac;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using Dordenor.Belberel.Tiles.Messages;
@@ -26,11 +27,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         #region Ctors
 
         public VodTileApiService(
-            IHttpClientService httpClientService,
+            ILifetimeScope scope,
             AppSettings appSettings,
             IDevicePlatform devicePlatform,
             ITokenManager tokenManager
-        ) : base(httpClientService, appSettings)
+        ) : base(appSettings, scope)
         {
             this.devicePlatform = devicePlatform;
             this.tokenManager = tokenManager;

@@ -39,6 +39,17 @@ namespace Tests.Start
         }
 
         [Fact]
+        public void ShowsTheLoadingPageThenTheFirstPageAfterTheBootstrap()
+        {
+            var screens = RunHost("wait TabbedHomePage\nquit\n");
+
+            var loading = screens.IndexOf("LoadingAndroidPage", StringComparison.Ordinal);
+            Assert.True(loading >= 0, screens);
+            Assert.True(screens.IndexOf("TabbedHomePage", loading, StringComparison.Ordinal) > loading, screens);
+            Assert.DoesNotContain("AlritoIsRootedPage", screens);
+        }
+
+        [Fact]
         public void ARootedDeviceSeesOnlyTheRootedPage()
         {
             var screens = RunHost("wait AlritoIsRootedPage\nquit\n", "ro.build.tags=test-keys");

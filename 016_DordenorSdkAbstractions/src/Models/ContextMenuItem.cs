@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Dordenor.Sdk.Abstractions.Models
 {
@@ -10,5 +11,7 @@ namespace Dordenor.Sdk.Abstractions.Models
 		public string Name { get; set; }
 
 		public Action Action { get; set; }
+
+		public Func<Task> ActionAsync { get; set; }
 	}
 }

@@ -12,7 +12,8 @@ namespace VellaTix.Sdk.XF.Services
         NotLearned,
         Learning,
         HasLearned,
-        ShouldLearnAgain
+        ShouldLearnAgain,
+        Prepared
     }
 
     /// <summary>

@@ -21,6 +21,7 @@ namespace VellaTix.Sdk.XF.Droid.AppStart
 
             builder.RegisterType<DroidAlertService>().As<IAlertService>().SingleInstance();
             builder.RegisterType<DroidScreenService>().As<IScreenService>().SingleInstance();
+            builder.RegisterType<DroidContextMenuService>().As<VellaTix.Sdk.XF.Services.IContextMenuService>().SingleInstance();
             builder.RegisterType<DroidSnackbarService>().As<ISnackbarService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerDroidPictureInPictureService>().As<IPictureInPictureService>().SingleInstance();
             builder.RegisterType<DroidMediaPlaybackForegroundService>().As<IDroidMediaPlaybackForegroundService>().SingleInstance();

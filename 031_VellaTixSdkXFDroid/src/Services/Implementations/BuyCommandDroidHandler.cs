@@ -2,8 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Dordenor.Sdk.Abstractions.Data;
-using Dordenor.Sdk.Abstractions.Services;
-using Dordenor.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
@@ -48,7 +47,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
         {
             // Needs a non-blank code, a Free discount type and at least one product codename; null
             // details or codenames fall through to the purchase page.
-            if (!string.IsNullOrWhiteSpace(product.PromoCode) && product.PromoCodeDetails?.Type == Dordenor.Video.PromoCodes.Contracts.Messages.PromoCodeDiscountType.Free && product.ProductCodenames?.Any() == true)
+            if (!string.IsNullOrWhiteSpace(product.PromoCode) && product.PromoCodeDetails?.Type == VellaTix.Sdk.Abstractions.Contracts.Messages.PromoCodeDiscountType.Free && product.ProductCodenames?.Any() == true)
             {
                 product.HasObtainedFreeProduct = await promoCodesService.UseFreePromoCodeAsync(
                     product.PromoCode,

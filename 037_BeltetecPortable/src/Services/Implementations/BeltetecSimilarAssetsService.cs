@@ -33,10 +33,12 @@ namespace Beltetec.Portable.Services.Implementations
 			string assetTemplate;
 			switch (assetType)
 			{
-				case AssetType.EpgAsset:
+				case AssetType.EpgPast:
+				case AssetType.EpgLive:
+				case AssetType.EpgFuture:
 					assetTemplate = "recommended-epg-asset-small-photo";
 					break;
-				case AssetType.NotSpecified:
+				case AssetType.Undefined:
 					assetTemplate = "recommended-epg-asset-small-photo";
 					break;
 

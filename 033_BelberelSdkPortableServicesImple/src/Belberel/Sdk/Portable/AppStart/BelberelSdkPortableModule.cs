@@ -28,6 +28,8 @@ namespace Belberel.Sdk.Portable.AppStart
             builder.RegisterType<AdultContentManager>().As<IAdultContentManager>().InstancePerLifetimeScope();
             builder.RegisterType<ActionProvider>().As<IActionProvider>().InstancePerLifetimeScope();
             builder.RegisterType<CapApiService>().As<ICapApiService>().InstancePerLifetimeScope();
+            // Rights, products and purchases (the purchase jobs resolve it).
+            builder.RegisterType<UserTransactionsService>().As<IUserTransactionsService>().InstancePerLifetimeScope();
 
             // Playback: content rights, CAP session pings, cast rights, touches on the player, timeshift, playback trackers.
             builder.RegisterType<AcquireContentParser>().As<IAcquireContentParser>().InstancePerLifetimeScope();
