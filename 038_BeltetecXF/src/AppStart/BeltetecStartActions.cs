@@ -12,22 +12,20 @@ namespace Beltetec.XF.AppStart
 	public class BeltetecStartActions : TalladexStartActions
 	{
 		public BeltetecStartActions(
-			IAppUpdateService appUpdateService,
-			IChromecastService chromecastService,
-			IConnectionStateManager connectionStateManager,
+			Dordenor.Sdk.Abstractions.Services.IAppUpdateService appUpdateService,
+			Dordenor.Sdk.Abstractions.Services.IConnectionStateManager connectionStateManager,
 			INavigationService navigationService,
-			IServiceModeService serviceModeService,
-			IAppDataContainer<CalleLinAppData> CalleLinAppDataContainer,
+			Dordenor.Sdk.Abstractions.Services.IServiceModeService serviceModeService,
+			Dordenor.Sdk.Abstractions.Services.IAppDataContainer<Dordenor.Sdk.Abstractions.Data.DordenorSdkAppData> dordenorSdkAppDataContainer,
 			IUserManager userManager,
 			IStartupPagesManager startupPagesManager,
 			IConfigurationContainer<TalladexSdkConfiguration> configurationContainer)
 			: base(
 				appUpdateService,
-				chromecastService,
 				connectionStateManager,
 				navigationService,
 				serviceModeService,
-				CalleLinAppDataContainer,
+				dordenorSdkAppDataContainer,
 				userManager,
 				startupPagesManager,
 				configurationContainer)

@@ -44,11 +44,11 @@ namespace Beltetec.XF.AppStart
 			// The settings page content is resolved by key, with separate views for portrait and
 			// landscape.
 			builder.RegisterType<BeltetecSettingsIosPortraitPageContent>()
-				.Keyed<View>(XamlInjectorKeys.SettingsPortraitPageContent)
+				.Keyed<View>(XamlInjectorKeys.SettingsIosPortraitPageContent)
 				.InstancePerLifetimeScope();
 
 			builder.RegisterType<BeltetecSettingsIosLandscapePageContent>()
-				.Keyed<View>(XamlInjectorKeys.SettingsLandscapePageContent)
+				.Keyed<View>(XamlInjectorKeys.SettingsIosLandscapePageContent)
 				.InstancePerLifetimeScope();
 		}
 	}

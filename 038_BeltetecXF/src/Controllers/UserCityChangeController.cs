@@ -73,7 +73,8 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
                 return;
             }
 
-            SetValue(nameof(SelectOtherAction), value);
+            this.selectOtherAction = value;
+            OnPropertyChanged();
         }
     }
 
@@ -87,7 +88,8 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
                 return;
             }
 
-            SetValue(nameof(ScrollToOther), value);
+            this.scrollToOther = value;
+            OnPropertyChanged();
         }
     }
 
@@ -101,7 +103,8 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
                 return;
             }
 
-            SetValue(nameof(SaveChangesCommand), value);
+            this.saveChangesCommand = value;
+            OnPropertyChanged();
         }
     }
 
@@ -115,7 +118,8 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
                 return;
             }
 
-            SetValue(nameof(DoneCommand), value);
+            this.doneCommand = value;
+            OnPropertyChanged();
         }
     }
 
@@ -298,7 +302,7 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
 
     private async Task SendChanges(string attribute, string value)
     {
-        await belberelUserApiService.SetUserAttributesAsync(new Dordenor.Video.Contracts.Messages.SetUserAttributesArgs()
+        await belberelUserApiService.SetUserAttributesAsync(new VellaTix.Sdk.Abstractions.Contracts.Messages.SetUserAttributesArgs()
         {
             Attributes = new Dictionary<string, object>()
             {

@@ -8,6 +8,8 @@ using Beltetec.XF.Models;
 using Dordenor.Belberel.Tiles.Denormalization;
 using Dordenor.Belberel.Tiles.Messages;
 using Dordenor.Video.Contracts.Messages;
+using GetCategoriesArgs = Dordenor.Belberel.Tiles.Messages.GetCategoriesArgs;
+using SetUserAttributesArgs = VellaTix.Sdk.Abstractions.Contracts.Messages.SetUserAttributesArgs;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Controllers;

@@ -1,6 +1,6 @@
 using VellaTix.Sdk.XF.Controllers;
 using System.Windows.Input;
-using VellaTix.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Services;
 using Xamarin.Forms;

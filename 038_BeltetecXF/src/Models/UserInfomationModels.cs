@@ -32,7 +32,8 @@ public class UserInfoChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Title), value);
+            this.title = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -47,7 +48,8 @@ public class UserInfoChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Value), value);
+            this.value = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -62,7 +64,8 @@ public class UserInfoChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(IsNumericKeyboard), value);
+            this.isNumericKeyboard = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -77,7 +80,8 @@ public class UserInfoChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(MaxCharacterNumber), value);
+            this.maxCharacterNumber = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -92,7 +96,8 @@ public class UserInfoChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Placeholder), value);
+            this.placeholder = value;
+            RaisePropertyChanged();
         }
     }
 }
@@ -119,7 +124,8 @@ public class IosItem : BaseModel
                 return;
             }
 
-            SetValue(nameof(IsSelected), value);
+            this.isSelected = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -134,7 +140,8 @@ public class IosItem : BaseModel
                 return;
             }
 
-            SetValue(nameof(Value), value);
+            this.value = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -149,7 +156,8 @@ public class IosItem : BaseModel
                 return;
             }
 
-            SetValue(nameof(CodeName), value);
+            this.codeName = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -164,7 +172,8 @@ public class IosItem : BaseModel
                 return;
             }
 
-            SetValue(nameof(ItemTapped), value);
+            this.itemTapped = value;
+            RaisePropertyChanged();
         }
     }
 }
@@ -196,7 +205,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Items), value);
+            this.items = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -211,7 +221,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(IosItems), value);
+            this.iosItems = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -233,7 +244,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(IsSelectOther), value);
+            this.isSelectOther = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -251,7 +263,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Other), value);
+            this.other = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -269,7 +282,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Title), value);
+            this.title = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -291,7 +305,8 @@ public class UserInfoSelectChangeModel : BaseModel
                 this.selectedIndex = value;
             }
 
-            SetValue(nameof(SelectedIndex), value);
+            this.selectedIndex = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -325,7 +340,8 @@ public class UserNameChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(Title), value);
+            this.title = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -343,7 +359,8 @@ public class UserNameChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(FirstName), value);
+            this.firstName = value;
+            RaisePropertyChanged();
         }
     }
 
@@ -361,7 +378,8 @@ public class UserNameChangeModel : BaseModel
                 return;
             }
 
-            SetValue(nameof(LastName), value);
+            this.lastName = value;
+            RaisePropertyChanged();
         }
     }
 }

@@ -1,22 +1,14 @@
-using Beltetec.XF.ViewModels;
-using Beltetec.XF.ViewModels.Pages;
 using FFImageLoading.Forms;
-using Dordenor.Modules.Mobile;
-using Dordenor.Video.Contracts.Enums;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.Pages;
-using VellaTix.Sdk.XF.Pages.Player;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Beltetec.XF.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LandingLandscapePage : BaseContentPage
     {
-        public LandingLandscapePage() => InitializeComponent();
-
         /// <summary>
         /// Each item is one grid of two equal star rows: the image and title span both, while the
         /// gradient sits in the lower half only.

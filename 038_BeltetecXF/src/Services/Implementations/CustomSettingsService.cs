@@ -69,7 +69,7 @@ namespace Beltetec.XF.Services.Implementations {
             // When Logout is missing, GetCellIndex yields null, null + 1 stays null, and the ??
             // falls back to Count, so the cells are appended. With Logout at index 3, insertion
             // starts at 4.
-            var currentIndex = GetCellIndex(SettingsCellName.Logout, standardCellsModels) + 1 ?? standardCellsModels.Count;
+            var currentIndex = GetCellIndex(SettingsCellName.LogoutButton, standardCellsModels) + 1 ?? standardCellsModels.Count;
 
             var userNameCell = new SettingsCellModel(SettingsCellName.NickName)
             {
@@ -82,7 +82,7 @@ namespace Beltetec.XF.Services.Implementations {
             additionalCells.Add(userNameCell);
             standardCellsModels.Insert(currentIndex++, userNameCell);
 
-            var userOfficialNameCell = new SettingsCellModel(SettingsCellName.OfficialName)
+            var userOfficialNameCell = new SettingsCellModel(SettingsCellName.Name)
             {
                 FirstLineText = stringsService.Format("sdk.billingName"),
                 Command = EditName
@@ -162,7 +162,7 @@ namespace Beltetec.XF.Services.Implementations {
             UpdateValueInCell(SettingsCellName.FavouriteCategory, categoryTile?.Name);
             UpdateValueInCell(SettingsCellName.NickName, nickName);
             // A missing first or last name still leaves a separating space, for example "Ann ".
-            UpdateValueInCell(SettingsCellName.OfficialName, name + " " + lastName);
+            UpdateValueInCell(SettingsCellName.Name, name + " " + lastName);
             UpdateValueInCell(SettingsCellName.City, city);
             UpdateValueInCell(SettingsCellName.PostalCode, postalCode);
         }
