@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Essentials.Connectivity (NetworkAccess, ConnectionProfile, the change
 // event): this machine has internet; the network never changes during the run.
 using System;
+using System.Collections.Generic;
 
 namespace Xamarin.Essentials
 {
@@ -31,6 +32,8 @@ namespace Xamarin.Essentials
     public static class Connectivity
     {
         public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+
+        public static IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
 
         public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
     }

@@ -54,7 +54,7 @@ namespace Dordenor.Sdk.Portable.AppStart
             // argument.
             builder.RegisterGeneric(typeof(ConfigurationContainer<>)).As(typeof(IConfigurationContainer<>)).SingleInstance();
             builder.RegisterType<ConnectionStateManager>().As<IConnectionStateManager>().As<VellaTix.Sdk.Abstractions.Services.IConnectionStateManager>().SingleInstance();
-            builder.RegisterType<ConnectivityService>().As<IConnectivityService>().InstancePerLifetimeScope();
+            builder.RegisterType<ConnectivityService>().As<IConnectivityService>().As<VellaTix.Sdk.Abstractions.Services.IConnectivityService>().InstancePerLifetimeScope();
             builder.RegisterType<CheckMyIpService>().As<ICheckMyIpService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorHandler>().As<IErrorHandler>().InstancePerLifetimeScope();

@@ -66,6 +66,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Repositories.PlaylistDtoRepository>().As<Repositories.IPlaylistDtoRepository>().InstancePerLifetimeScope();
             builder.RegisterType<Repositories.TilesDtoApiService>().AsSelf().InstancePerLifetimeScope();
             builder.RegisterType<Repositories.TilesDtoRepository>().As<Repositories.ITilesDtoRepository>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerEventFactory>().As<VellaTix.Sdk.Abstractions.Services.IPlayerEventFactory>().InstancePerLifetimeScope();
 
             // HTTP core.
             builder.RegisterType<StandardJsonSerializerSettings>().AsSelf().InstancePerDependency();

@@ -68,6 +68,7 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<AssetControllerProvider>().As<IAssetControllerProvider>().InstancePerLifetimeScope();
             builder.RegisterType<AssetNavigationService>().As<IAssetNavigationService>().InstancePerLifetimeScope();
             builder.RegisterType<AssetToolbarItemsManager>().As<IAssetToolbarItemsManager>().InstancePerLifetimeScope();
+            builder.RegisterType<BannerLayoutTemplateMapper>().As<IBannerLayoutTemplateMapper>().InstancePerLifetimeScope();
             builder.RegisterType<ChannelsListFilter>().As<IChannelsListFilter>().InstancePerLifetimeScope();
             // TV guide state per guide screen (resolved by type by the TV guide view models).
             builder.RegisterType<VellaTix.Sdk.Portable.Repositories.TvGuideByChannelsRepository>().AsSelf().InstancePerLifetimeScope();

@@ -1,9 +1,10 @@
+using System.Collections.Generic;
 using Dordenor.Sdk.Abstractions.Services;
 using Xamarin.Essentials;
 
 namespace Dordenor.Sdk.Portable.Services.Implementations
 {
-	public class ConnectivityService : IConnectivityService
+	public class ConnectivityService : IConnectivityService, VellaTix.Sdk.Abstractions.Services.IConnectivityService
 	{
 		/// <summary>
 		/// Relies on the ordering of the NetworkAccess enum, so Internet or any higher value counts
@@ -11,5 +12,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 		/// </summary>
 		public bool IsNetworkConnected => Connectivity.NetworkAccess >= DesiredNetworkAccess;
 		public NetworkAccess DesiredNetworkAccess { get; } = NetworkAccess.Internet;
+
+		public IEnumerable<ConnectionProfile> GetConnectionProfiles() => Connectivity.ConnectionProfiles;
 	}
 }
