@@ -1,10 +1,10 @@
 // The host: does Android's part and no more. It creates the app's MainApplication and MainActivity
 // as Android does, runs them on the one UI loop, prints the screen whenever it changes and reads
 // the finger's commands from standard input: tap N, type N text, back, wait TEXT, quit (or EOF).
+// The app to start is the first argument: alrito (the default), vellatix or velrazo.
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
-using Alrito.Play.App.XF.Droid;
 using Android.App;
 using Android.Runtime;
 using Xamarin.Forms.Platform.Android;
@@ -14,18 +14,24 @@ namespace Host
     public static class Program
     {
         /// <summary>Starts the app as Android does: the application's OnCreate, then the launcher activity.</summary>
-        public static Activity Start()
+        public static Activity Start(string app = "alrito")
         {
-            var app = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+            var (application, activity) = app switch
+            {
+                "alrito" => ((Application)new Alrito.Play.App.XF.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), (Activity)new Alrito.Play.App.XF.Droid.MainActivity()),
+                "vellatix" => (new VellaTix.App.XF.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), new VellaTix.App.XF.Droid.MainActivity()),
+                "velrazo" => (new Velrazo.Mobile.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), new Velrazo.Mobile.Droid.MainActivity()),
+                _ => throw new ArgumentException("No app " + app + ": alrito, vellatix or velrazo."),
+            };
             var instrumentation = new Instrumentation();
-            instrumentation.CallApplicationOnCreate(app);
-            return instrumentation.LaunchActivity(new MainActivity());
+            instrumentation.CallApplicationOnCreate(application);
+            return instrumentation.LaunchActivity(activity);
         }
 
-        public static int Main()
+        public static int Main(string[] args)
         {
             UiLoop.Main.ProcessKilled += (s, e) => Environment.Exit(0);
-            Start();
+            Start(args.Length > 0 ? args[0] : "alrito");
             var commands = new BlockingCollection<string>();
             new Thread(() =>
             {

@@ -2,6 +2,7 @@
 # Starts the backend stand-in (stubs/Server) on loopback in the background and the app on the host
 # (this folder). The app reaches the backend through this machine's HTTP proxy setting (http_proxy),
 # not through an address in the app. Type commands: tap N, type N text, back, wait TEXT, quit.
+# The app is the first argument: alrito (the default), vellatix or velrazo.
 set -e
 cd "$(dirname "$0")/.."
 port="${PORT:-5080}"
@@ -14,4 +15,4 @@ until (exec 3<>"/dev/tcp/localhost/$port") 2>/dev/null; do
   kill -0 $server 2>/dev/null || { cat host/bin/server.log; exit 1; }
   sleep 0.2
 done
-http_proxy="http://localhost:$port" dotnet run --no-build --project host
+http_proxy="http://localhost:$port" dotnet run --no-build --project host -- "$@"

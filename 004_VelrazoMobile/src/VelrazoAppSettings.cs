@@ -11,7 +11,7 @@ namespace Velrazo.Mobile
         /// </summary>
         public VelrazoAppSettings()
         {
-            ApiHost = "https://api.tvstreaming.example";
+            ApiHost = "http://api.tvstreaming.example/";
             ApiVersion = "v1";
             AppConfigurationKeys = new string[] { };
             AppName = "Velrazo TV Online";

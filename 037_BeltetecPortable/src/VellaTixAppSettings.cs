@@ -1,6 +1,6 @@
 using VellaTix.Sdk.Abstractions.Data;
 
-namespace Beltetec.Portable
+namespace VellaTix.Portable
 {
 	/// <summary>
 	/// App settings used for production.
@@ -9,7 +9,7 @@ namespace Beltetec.Portable
 	{
 		public VellaTixAppSettings()
 		{
-			ApiHost = "https://api.app.streaming.example";
+			ApiHost = "http://api.app.streaming.example/";
 			AppName = "DORVORA";
 			AppVersion = "1.4.6.134";
 			CapSecretKey = "<CAP_SECRET_KEY>";

@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
-using Belberel.Sdk.XF.Droid;
+using VellaTix.Sdk.XF.Droid;
 using Xamarin.Forms;
 using Velrazo.Mobile;
 
@@ -25,7 +25,7 @@ namespace Velrazo.Mobile.Droid
         DataHost = "*",
         DataScheme = "pl.velrazo.promaxtv",
         Categories = new[] { Android.Content.Intent.CategoryDefault, Android.Content.Intent.CategoryBrowsable } )]
-    public class MainActivity : BelberelMainActivity
+    public class MainActivity : TalladexMainActivity
     {
         // The toolbar and tab layout resources are static and must be set before base.OnCreate,
         // because the Forms activity reads them while it builds its layout.

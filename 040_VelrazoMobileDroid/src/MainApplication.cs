@@ -1,6 +1,6 @@
 using Android.App;
 using Android.Runtime;
-using Belberel.Sdk.Lib.Droid.Infrastructure;
+using VellaTix.Sdk.Lib.Droid.Infrastructure;
 using Dordenor.Sdk.XF.Droid;
 using Dordenor.Sdk.Abstractions.Data;
 using Velrazo.Mobile;
@@ -8,7 +8,7 @@ using Velrazo.Mobile;
 namespace Velrazo.Mobile.Droid
 {
     [Application]
-    public class MainApplication : DordenorApplication, IChromecastApp
+    public class MainApplication : DordenorSdkXfDroidApp, IChromecastApp
     {
         public MainApplication(System.IntPtr handle, JniHandleOwnership transer)
             : base(handle, transer)

@@ -7,7 +7,6 @@ using Belberel.Sdk.XF;
 using Belberel.Sdk.XF.AppStart;
 using Belberel.Sdk.XF.Droid;
 using Belberel.Sdk.XF.Droid.AppStart;
-using Belberel.Sdk.XF.Resources;
 using Belberel.Sdk.Lib.Droid.AppStart;
 using VellaTix.Sdk.XF.Resources;
 using VellaTix.Sdk.XF.Resources.Colors;
@@ -16,15 +15,16 @@ using Velrazo.Mobile.Pages;
 using Dordenor.Sdk.Lib.Droid.AppStart;
 using Dordenor.Sdk.Abstractions.Data;
 using Dordenor.Sdk.App.XF.DroidStart;
-using Dordenor.Sdk.Abstractions.AppStart;
+using Dordenor.Modules.Mobile.AppStart;
 using VellaTix.Sdk.Portable.AppStart;
 using VellaTix.Sdk.XF.AppStart;
 using VellaTix.Sdk.XF.Droid.AppStart;
 using VellaTix.Sdk.XF.Helpers;
+using VellaTix.Sdk.XF;
 
 namespace Velrazo.Mobile.Droid
 {
-    public class VelrazoApp : BelberelApp
+    public class VelrazoApp : CalleLinXfApp
     {
         public VelrazoApp() : base()
         {
@@ -69,7 +69,7 @@ namespace Velrazo.Mobile.Droid
             await RaiseAppLoadedAsync();
         }
 
-        protected override void LoadResources()
+        public override void LoadResources()
         {
             // The light base palette is combined with the light blue-pink brand colours; the same
             // theme instance is then passed to the style.

@@ -14,13 +14,14 @@ namespace Tests.Start
     /// </summary>
     public class StartTests
     {
-        static string RunHost(string commands, string systemProperties = null)
+        /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
+        internal static string RunHost(string commands, string systemProperties = null, string app = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
                 root = Path.GetDirectoryName(root);
             using var server = ServerHost.Start(0);
-            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
+            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll") + (app != null ? " " + app : ""))
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,

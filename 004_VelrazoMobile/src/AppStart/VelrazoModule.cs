@@ -1,7 +1,7 @@
 namespace Velrazo.Mobile.AppStart
 {
-    using Dordenor.Sdk.Abstractions.Data;
-    using Dordenor.Sdk.Portable.AppStart;
+    using Dordenor.Modules.Mobile.AppStart;
+    using Dordenor.Modules.Mobile.Data;
 
     public class VelrazoModule : StartupModule
     {

@@ -38,6 +38,12 @@ namespace Dordenor.Sdk.Abstractions.Data
         public string CapSecretKey { get; set; }
 
         [JsonProperty]
+        public string ApiVersion { get; set; }
+
+        [JsonProperty]
+        public string[] AppConfigurationKeys { get; set; }
+
+        [JsonProperty]
         public string ApiHost { get; set; } =
             "http://api-stage.example/";
 

@@ -22,17 +22,52 @@ namespace Dordenor.Sdk.XF.AppStart
     using VellaTix.Sdk.XF.Services.Implementations;
     using Xamarin.Essentials;
     using Xamarin.Forms;
+    using VellaTixAppStart = VellaTix.Sdk.XF.AppStart;
 
     /// <summary>
     /// Bootstrapper for Xamarin.Forms apps: builds the container, loads resources, waits for the
     /// wanted network access and then sets the first page, deferring page switches while the app
-    /// sleeps.
+    /// sleeps. It is the VellaTix generation's bootstrapper too (030's IBootstrapXF).
     /// </summary>
-    public class BootstrapXF: BootstrapShared, IBootstrapXF
+    public class BootstrapXF: BootstrapShared, IBootstrapXF, VellaTixAppStart.IBootstrapXF
     {
         protected readonly Application application;
 
         public event MainPageSetEventHandler MainPageSet;
+
+        private VellaTixAppStart.MainPageSetEventHandler vellaTixMainPageSet;
+
+        /// <summary>
+        /// VellaTix handlers hear the same main-page changes.
+        /// </summary>
+        event VellaTixAppStart.MainPageSetEventHandler VellaTixAppStart.IBootstrapXF.MainPageSet
+        {
+            add
+            {
+                if (vellaTixMainPageSet == null)
+                    MainPageSet += RaiseVellaTixMainPageSetAsync;
+                vellaTixMainPageSet += value;
+            }
+            remove
+            {
+                vellaTixMainPageSet -= value;
+                if (vellaTixMainPageSet == null)
+                    MainPageSet -= RaiseVellaTixMainPageSetAsync;
+            }
+        }
+
+        private Task RaiseVellaTixMainPageSetAsync(IBootstrapXF bootstrap) => vellaTixMainPageSet?.Invoke(this) ?? Task.CompletedTask;
+
+        /// <summary>
+        /// A VellaTix app gives its settings as 027's AppSettings, which has the same members: the
+        /// engine takes a copy of them as Dordenor AppSettings.
+        /// </summary>
+        Task VellaTix.Sdk.Abstractions.AppStart.IBootstrap.ConfigureEngineAsync(VellaTix.Sdk.Abstractions.Data.AppSettings appSettings, params IStartupModule[] modulesToLoad)
+        {
+            return ConfigureEngineAsync(
+                Newtonsoft.Json.JsonConvert.DeserializeObject<AppSettings>(Newtonsoft.Json.JsonConvert.SerializeObject(appSettings)),
+                modulesToLoad);
+        }
 
         public BootstrapXF(Application application)
         {

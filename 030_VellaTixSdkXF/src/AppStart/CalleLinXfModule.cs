@@ -92,9 +92,10 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<TalladexPlayerLayerConfiguration>().As<IPlayerLayerConfiguration>().InstancePerLifetimeScope();
             builder.RegisterType<TalladexRecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
             builder.RegisterType<TalladexScrollPositionSaver>().As<IScrollPositionSaver>().InstancePerLifetimeScope();
-            // One registration under two services. IStartActions and IBootstrapData therefore
-            // resolve to the same single instance.
-            builder.RegisterType<TalladexStartActions>().As<IStartActions>().As<IBootstrapData>().SingleInstance();
+            // One registration under the services of both generations. IStartActions and IBootstrapData therefore
+            // resolve to the same single instance; the bootstrapper (019's BootstrapXF) resolves the Dordenor ones.
+            builder.RegisterType<TalladexStartActions>().As<IStartActions>().As<IBootstrapData>()
+                .As<Dordenor.Sdk.Abstractions.AppStart.IStartActions>().As<Dordenor.Sdk.Abstractions.AppStart.IBootstrapData>().SingleInstance();
             builder.RegisterType<TalladexStartupPagesManager>().As<IStartupPagesManager>().InstancePerLifetimeScope();
             builder.RegisterType<BelberelPushRegistration>().As<IBelberelPushRegistration>().InstancePerLifetimeScope();
             builder.RegisterType<IpRestrictionApiService>().As<IIpRestrictionApiService>().InstancePerLifetimeScope();

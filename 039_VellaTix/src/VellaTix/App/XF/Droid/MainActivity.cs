@@ -8,6 +8,7 @@ using Android.Runtime;
 using VellaTix.Portable;
 using Android.Content;
 using VellaTix.Sdk.Lib.Droid.Infrastructure;
+using Dordenor.Sdk.XF.Droid.Infrastructure;
 
 namespace VellaTix.App.XF.Droid
 {

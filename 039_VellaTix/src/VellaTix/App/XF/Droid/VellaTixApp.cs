@@ -20,6 +20,12 @@ using Belberel.Social.XF.AppStart;
 using Xamarin.Forms;
 using System.Threading.Tasks;
 using System;
+using Belberel.Sdk.Portable.AppStart;
+using Dordenor.Sdk.App.XF.DroidStart;
+using Dordenor.Sdk.Lib.Droid.AppStart;
+using Dordenor.Sdk.Portable.AppStart;
+using DordenorSdkXfModule = Dordenor.Sdk.XF.AppStart.DordenorSdkXfModule;
+using BootstrapXF = Dordenor.Sdk.XF.AppStart.BootstrapXF;
 
 namespace VellaTix.App.XF.Droid
 {
@@ -37,11 +43,17 @@ namespace VellaTix.App.XF.Droid
             IBootstrapXF boostrap = new BootstrapXF(this);
 
             // Every module is handed to one engine setup call, and the bootstrap is only returned
-            // after that setup has finished.
+            // after that setup has finished. The bootstrapper is the Dordenor one, so the SDK's
+            // Dordenor and Belberel modules come first, as in the other apps' starts.
             await boostrap.ConfigureEngineAsync
             (
                 new VellaTixAppSettings(),
+                new DordenorSdkPortableModule(),
+                new DordenorSdkLibDroidModule(),
+                new DordenorSdkXfModule(),
+                new DordenorSdkXfDroidModule(),
                 new CalleLinPortableModule(),
+                new BelberelSdkPortableModule(),
                 new CalleLinLibDroidModule(),
                 new CalleLinXfModule(),
                 new CalleLinXfDroidModule(),
