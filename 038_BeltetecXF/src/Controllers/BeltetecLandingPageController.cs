@@ -4,6 +4,7 @@ using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Services;
 using Belberel.Social.Abstractions.Services;
+using IBannersService = VellaTix.Sdk.Portable.Repositories.IBannersService;
 
 namespace Beltetec.XF.Controllers;
 
@@ -16,10 +17,8 @@ public class BeltetecLandingPageController : LandingPageController
     public BeltetecLandingPageController(
         IBannersService bannersService,
         ICmsApiService cmsApiService,
-        IEpgTileApiConnector epgTileApiConnector,
         IExternalLinksService externalLinksService,
         IConfigurationContainer<TalladexSdkConfiguration> talladexConfigurationContainer,
-        IRecommendationService recommendationService,
         ILocalizationService localizationService,
         INavigationService navigationService,
         IResponseHandler responseHandler,
@@ -29,10 +28,8 @@ public class BeltetecLandingPageController : LandingPageController
         : base(
             bannersService,
             cmsApiService,
-            epgTileApiConnector,
             externalLinksService,
             talladexConfigurationContainer,
-            recommendationService,
             localizationService,
             navigationService,
             responseHandler,

@@ -3,7 +3,6 @@ using System.Globalization;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;
-using Dordenor.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Utils;
 using Xamarin.Forms;
 

@@ -8,6 +8,7 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Infrastructure;
 using VellaTix.Sdk.XF.Services.Implementations;
 using System.Collections.Generic;
+using ProductType = VellaTix.Sdk.Abstractions.Contracts.Messages.ProductType;
 
 namespace Beltetec.XF.Services.Implementations {
     /// <summary>

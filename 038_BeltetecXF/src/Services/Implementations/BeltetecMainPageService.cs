@@ -5,6 +5,8 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Models;
+using SectionTemplate = VellaTix.Sdk.Abstractions.Contracts.Messages.SectionTemplate;
 
 namespace Beltetec.XF.Services.Implementations
 {
@@ -25,6 +27,7 @@ namespace Beltetec.XF.Services.Implementations
             IVodService vodService,
             ITilesLayoutService tilesLayoutService,
             ILifetimeScope scope,
+            IDeviceConfig deviceConfig,
             ITilesApiConnector tilesApiConnector) : base(bannersFactory,
                                         bannersService,
                                         configurationContainer,
@@ -41,6 +44,7 @@ namespace Beltetec.XF.Services.Implementations
                                         vodService,
                                         tilesLayoutService,
                                         scope,
+                                        deviceConfig,
                                         tilesApiConnector)
         {
         }
