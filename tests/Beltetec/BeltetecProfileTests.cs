@@ -6,6 +6,7 @@ using Xamarin.Forms.Platform.Android;
 using Autofac;
 using Beltetec.XF.Controllers;
 using Beltetec.XF.Models;
+using Beltetec.Portable.Services;
 using Beltetec.XF.Services.Implementations;
 using Tests.Portable;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
@@ -40,39 +41,65 @@ namespace Tests.Beltetec
                 Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
         }
 
+        /// <summary>
+        /// Anna signed in on the server stand-in with the given attributes; the user manager reads
+        /// her profile from the server, as the app's does, and navigation records going back.
+        /// </summary>
+        private sealed class SignedIn : IDisposable
+        {
+            public readonly PortableStack Stack;
+            public readonly IBelberelUserApiService UserApi;
+            public readonly IUserProfileApiService ProfileApi;
+            public readonly IUserManager UserManager;
+            public readonly INavigationService Navigation;
+            public readonly IStringsService Strings;
+            public readonly TaskCompletionSource<bool> WentBack = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+            public GetProfileResponse Profile;
+
+            public SignedIn(Dictionary<string, object> attributes)
+            {
+                Stack = new PortableStack(register: b =>
+                {
+                    b.RegisterType<BelberelUserApiService>().As<IBelberelUserApiService>();
+                    b.RegisterType<UserProfileApiService>().As<IUserProfileApiService>();
+                    b.RegisterType<VellaTixTilesMap>().As<VellaTix.Sdk.Abstractions.Tiles.ITilesMap>();
+                    b.RegisterType<TilesJsonSerializerSettings>().AsSelf();
+                    b.RegisterType<TilesApiService>().As<ITilesApiService>();
+                });
+                Stack.LogIn();
+                UserApi = Stack.Resolve<IBelberelUserApiService>();
+                ProfileApi = Stack.Resolve<IUserProfileApiService>();
+                Strings = Stack.Resolve<IStringsService>();
+                UserApi.SetUserAttributesAsync(new SetUserAttributesArgs { Attributes = attributes }).Wait();
+                ReadProfile().Wait();
+                UserManager = Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    ["get_UserProfile"] = _ => Profile,
+                    ["GetUserProfileAsync"] = _ => ReadProfile(),
+                });
+                Navigation = Fake<INavigationService>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    ["GoBackAsync"] = _ => { WentBack.TrySetResult(true); return Task.CompletedTask; },
+                });
+            }
+
+            public async Task ReadProfile() =>
+                Profile = (await ProfileApi.GetUserProfileAsync(new GetProfileArgs { Token = Stack.Resolve<ITokenManager>().Token })).ApiResponse;
+
+            public async Task SaveAndWaitForBack(System.Windows.Input.ICommand save)
+            {
+                save.Execute(null);
+                Assert.True(await Task.WhenAny(WentBack.Task, Task.Delay(Timeout)) == WentBack.Task);
+                Assert.True(UiLoop.Main.WaitForIdle(Timeout));
+            }
+
+            public void Dispose() => Stack.Dispose();
+        }
+
         [Fact]
         public async Task PostalCodeEditedOnItsPageShowsInTheRowAfterLogout()
         {
-            using var stack = new PortableStack(register: b =>
-            {
-                b.RegisterType<BelberelUserApiService>().As<IBelberelUserApiService>();
-                b.RegisterType<UserProfileApiService>().As<IUserProfileApiService>();
-                b.RegisterType<VellaTixTilesMap>().As<VellaTix.Sdk.Abstractions.Tiles.ITilesMap>();
-                b.RegisterType<TilesJsonSerializerSettings>().AsSelf();
-                b.RegisterType<TilesApiService>().As<ITilesApiService>();
-            });
-            stack.LogIn();
-            var userApi = stack.Resolve<IBelberelUserApiService>();
-            var profileApi = stack.Resolve<IUserProfileApiService>();
-            await userApi.SetUserAttributesAsync(new SetUserAttributesArgs
-            {
-                Attributes = new Dictionary<string, object> { ["User_City"] = "Porto", ["User_Favorite_Category"] = "drama" }
-            });
-
-            GetProfileResponse profile = null;
-            async Task ReadProfile() => profile = (await profileApi.GetUserProfileAsync(new GetProfileArgs { Token = stack.Resolve<ITokenManager>().Token })).ApiResponse;
-            await ReadProfile();
-            var userManager = Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>>
-            {
-                ["get_UserProfile"] = _ => profile,
-                ["GetUserProfileAsync"] = _ => ReadProfile(),
-            });
-            var wentBack = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            var navigation = Fake<INavigationService>.Create(new Dictionary<string, Func<object[], object>>
-            {
-                ["GoBackAsync"] = _ => { wentBack.TrySetResult(true); return Task.CompletedTask; },
-            });
-            var strings = stack.Resolve<IStringsService>();
+            using var user = new SignedIn(new Dictionary<string, object> { ["User_City"] = "Porto", ["User_Favorite_Category"] = "drama" });
 
             var rows = new ThreadSafeObservableCollection<SettingsCellModel>(new[]
             {
@@ -80,7 +107,7 @@ namespace Tests.Beltetec
                 new SettingsCellModel(SettingsCellName.LogoutButton),
                 new SettingsCellModel(SettingsCellName.ChangePin),
             });
-            using var settings = new CustomSettingsService(strings, navigation, userManager, stack.Resolve<ITilesApiService>(), stack.Resolve<IResponseHandler>());
+            using var settings = new CustomSettingsService(user.Strings, user.Navigation, user.UserManager, user.Stack.Resolve<ITilesApiService>(), user.Stack.Resolve<IResponseHandler>());
             await settings.UpdateSettingsCells(rows, null);
             Assert.True(UiLoop.Main.WaitForIdle(Timeout));
 
@@ -97,18 +124,40 @@ namespace Tests.Beltetec
             Assert.Equal("Drama", Row(SettingsCellName.FavouriteCategory));
             Assert.Equal(string.Empty, Row(SettingsCellName.PostalCode));
 
-            var page = new UserInfoChangeController(strings, Fake<IKeyboardService>.Create(), userApi, userManager, navigation, profileApi)
+            var page = new UserInfoChangeController(user.Strings, Fake<IKeyboardService>.Create(), user.UserApi, user.UserManager, user.Navigation, user.ProfileApi)
             {
                 InformationType = UserAdditionalInformationType.PostalCode
             };
             Assert.Equal(5, page.Model.MaxCharacterNumber);
             page.Model.Value = "40 100";
-            page.SaveChangesCommand.Execute(null);
-            Assert.True(await Task.WhenAny(wentBack.Task, Task.Delay(Timeout)) == wentBack.Task);
-            Assert.True(UiLoop.Main.WaitForIdle(Timeout));
+            await user.SaveAndWaitForBack(page.SaveChangesCommand);
 
             // Spaces are dropped before the attribute is saved.
             Assert.Equal("40100", Row(SettingsCellName.PostalCode));
+        }
+
+        [Fact]
+        public async Task CityNotInTheListOpensAsOtherAndOtherSavesItsTrimmedText()
+        {
+            using var user = new SignedIn(new Dictionary<string, object> { ["User_City"] = "Volos" });
+            var cities = Fake<IBeltetecCityStore>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_BeltetecCities"] = _ => new BeltetecCities { Cities = new List<string> { "Athens", "Patras" } },
+            });
+            var page = new UserCityChangeController(user.Strings, Fake<IKeyboardService>.Create(), user.UserApi, user.UserManager, user.Navigation, cities);
+
+            await page.OnAppearingAsync();
+
+            // The list is the placeholder, the cities and "other"; a saved city not among them is
+            // "other" with its text.
+            Assert.Equal(3, page.Model.SelectedIndex);
+            Assert.True(page.IsSelectedOther(page.Model.SelectedIndex.Value));
+            Assert.Equal("Volos", page.Model.Other);
+
+            page.Model.Other = "  Larisa ";
+            await user.SaveAndWaitForBack(page.SaveChangesCommand);
+
+            Assert.Equal("Larisa", user.Profile.Attributes["User_City"]);
         }
     }
 }
