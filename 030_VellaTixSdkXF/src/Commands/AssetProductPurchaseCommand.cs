@@ -66,7 +66,7 @@ namespace VellaTix.Sdk.XF.Commands
             }
 
             // Free Promo Code purchase
-            if (asset.PromoCodeDetails?.Type == Sdk.Abstractions.Contracts.Messages.PromoCodeDiscountType.ProductDiscount
+            if (asset.PromoCodeDetails?.Type == Sdk.Abstractions.Contracts.Messages.PromoCodeDiscountType.Free
                 && !string.IsNullOrWhiteSpace(asset.PromoCodeProductCodename))
             {
                 // The button is disabled while the promo call runs, which also makes CanExecute
