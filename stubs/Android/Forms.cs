@@ -1012,5 +1012,8 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
     public abstract class ViewRenderer<TView, TControl> : Xamarin.Forms.Platform.Android.ViewRenderer<TView, TControl> where TView : View where TControl : AView
     {
         protected ViewRenderer(Context context) : base(context) { }
+
+        [Obsolete("This constructor is obsolete as of version 2.5. Please use ViewRenderer(Context) instead.")]
+        protected ViewRenderer() { }
     }
 }

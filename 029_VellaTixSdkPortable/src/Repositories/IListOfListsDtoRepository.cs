@@ -1,6 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Models;
+// The page of sections with its paging, as the page API answers it.
+using PageContent = VellaTix.Sdk.Abstractions.Contracts.Messages.GetPageContentResponse;
 
 namespace VellaTix.Sdk.Portable.Repositories
 {

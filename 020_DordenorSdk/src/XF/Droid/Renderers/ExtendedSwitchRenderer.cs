@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using ColorStateList = Android.Content.Res.ColorStateList;
 
+[assembly: ExportRenderer(typeof(ExtendedSwitch), typeof(Dordenor.Sdk.XF.Droid.Renderers.ExtendedSwitchRenderer))]
+
 namespace Dordenor.Sdk.XF.Droid.Renderers
 {
     /// <summary>

@@ -12,6 +12,8 @@ using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Xaml;
 using AView = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(ExtendedTableView), typeof(Dordenor.Sdk.XF.Droid.Renderers.TableViewRendererDroid))]
+
 namespace Dordenor.Sdk.XF.Droid.Renderers
 {
     public class TableViewRendererDroid : TableViewRenderer

@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Dordenor.Common.Contracts;
+
+namespace Dordenor.Video.Contracts.Messages
+{
+    /// <summary>
+    /// Profile update; the nullable Sex and BirthDate can be left unset.
+    /// </summary>
+    public class SetUserDataArgs : IPlatformArgs, IUserArgs
+    {
+        public string PlatformCodename { get; set; }
+        public string Token { get; set; }
+        public string Email { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string DisplayName { get; set; }
+        public UserSex? Sex { get; set; }
+        public DateTimeOffset? BirthDate { get; set; }
+        public string TelephoneNumber { get; set; }
+        public Dictionary<string, object> UserAttributes { get; set; }
+    }
+
+    /// <summary>
+    /// ConfirmationRequired is true when a change, such as a new Email, waits for confirmation.
+    /// </summary>
+    public class SetUserDataResult : ServiceResultBase
+    {
+        public bool ConfirmationRequired { get; set; }
+    }
+}
