@@ -6,23 +6,24 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using Newtonsoft.Json.Linq;
+using DordenorData = Dordenor.Sdk.Abstractions.Data;
+using DordenorServices = Dordenor.Sdk.Abstractions.Services;
 
 namespace Beltetec.Portable.Services.Implementations
 {
-	public class BeltetecBootstrapConfigurationManager : BootstrapConfigurationManager
+	public class BeltetecBootstrapConfigurationManager : TalladexBootstrapConfigurationManager
 	{
 		private readonly IBeltetecCityStore beltetecCityStore;
 
-		public BeltetecBootstrapConfigurationManager(IResponseHandler responseHandler,
-			IConnectionStateManager connectionStateManager,
-			IBootstrapApiService bootstrapApiService, 
-			AppSettings appSettings,
-			ISettingsManager settingsManager, 
-			IAppDataContainer<CalleLinAppData> calleLinAppDataContainer,
+		public BeltetecBootstrapConfigurationManager(DordenorServices.IResponseHandler responseHandler,
+			DordenorServices.IConnectionStateManager connectionStateManager,
+			DordenorServices.IBootstrapApiService bootstrapApiService, 
+			DordenorData.AppSettings appSettings,
+			DordenorServices.ISettingsManager settingsManager, 
+			DordenorServices.IAppDataContainer<DordenorData.DordenorSdkAppData> dordenorSdkAppDataContainer,
 			IAppDataContainer<CalleLinAppData> vellaTixAppDataContainer,
 			IConfigurationContainer<TalladexSdkConfiguration> configurationContainer,
 			IRegionManager regionManager,
-			IStringsService stringsService,
 			ILocalizationService localizationService,
 			ILifetimeScope scope,
 			IAlertService alertService,
@@ -31,11 +32,10 @@ namespace Beltetec.Portable.Services.Implementations
 			bootstrapApiService, 
 			appSettings,
 			settingsManager, 
-			calleLinAppDataContainer,
+			dordenorSdkAppDataContainer,
 			vellaTixAppDataContainer,
 			configurationContainer,
 			regionManager,
-			stringsService, 
 			localizationService,
 			scope,
 			alertService)
@@ -43,7 +43,7 @@ namespace Beltetec.Portable.Services.Implementations
 			this.beltetecCityStore = beltetecCityStore;
 		}
 
-		protected override void HandleBootstrapResponse(ApiResponseWrapper<BootstrapResponse> response)
+		protected override void HandleBootstrapResponse(DordenorData.ApiResponseWrapper<BootstrapResponse> response)
 		{
 			// The base handler runs first, so the shared settings are applied even when no city
 			// list is present.
