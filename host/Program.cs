@@ -31,7 +31,15 @@ namespace Host
         public static int Main(string[] args)
         {
             UiLoop.Main.ProcessKilled += (s, e) => Environment.Exit(0);
-            Start(args.Length > 0 ? args[0] : "alrito");
+            try
+            {
+                Start(args.Length > 0 ? args[0] : "alrito");
+            }
+            catch (ArgumentException e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 2;
+            }
             var commands = new BlockingCollection<string>();
             new Thread(() =>
             {
