@@ -97,6 +97,9 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<TalladexStartActions>().As<IStartActions>().As<IBootstrapData>()
                 .As<Dordenor.Sdk.Abstractions.AppStart.IStartActions>().As<Dordenor.Sdk.Abstractions.AppStart.IBootstrapData>().SingleInstance();
             builder.RegisterType<TalladexStartupPagesManager>().As<IStartupPagesManager>().InstancePerLifetimeScope();
+            // The SDK's start configuration (SDK switches, pages of the tabs) over the Dordenor one; an app's module may register its own.
+            builder.RegisterType<TalladexBootstrapConfigurationManager>().As<IBootstrapConfigurationManager>()
+                .As<Dordenor.Sdk.Abstractions.Services.IBootstrapConfigurationManager>().InstancePerLifetimeScope();
             builder.RegisterType<BelberelPushRegistration>().As<IBelberelPushRegistration>().InstancePerLifetimeScope();
             builder.RegisterType<IpRestrictionApiService>().As<IIpRestrictionApiService>().InstancePerLifetimeScope();
             builder.RegisterType<LogoutCallbackService>().As<ILogoutCallbackService>().InstancePerLifetimeScope();
