@@ -66,6 +66,10 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Repositories.PlaylistDtoRepository>().As<Repositories.IPlaylistDtoRepository>().InstancePerLifetimeScope();
             builder.RegisterType<Repositories.TilesDtoApiService>().AsSelf().InstancePerLifetimeScope();
             builder.RegisterType<Repositories.TilesDtoRepository>().As<Repositories.ITilesDtoRepository>().InstancePerLifetimeScope();
+            builder.RegisterType<Repositories.EpgDtoRepository>().As<Repositories.IEpgDtoRepository>().InstancePerLifetimeScope();
+            builder.RegisterType<Repositories.LiveData.LiveDataFactory>().As<Repositories.LiveData.ILiveDataFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<Repositories.LiveData.BannersLiveDataFactory>().As<Repositories.LiveData.IBannersLiveDataFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<Repositories.LiveData.LiveDataRepository>().As<Repositories.LiveData.ILiveDataRepository>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerEventFactory>().As<VellaTix.Sdk.Abstractions.Services.IPlayerEventFactory>().InstancePerLifetimeScope();
 
             // HTTP core.

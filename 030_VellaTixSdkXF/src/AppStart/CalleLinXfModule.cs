@@ -123,6 +123,7 @@ namespace VellaTix.Sdk.XF.AppStart
                 .Keyed<IAuthConcreteErrorHandler>(10533)
                 .InstancePerLifetimeScope();
             builder.RegisterType<RatingService>().As<IRatingService>().InstancePerLifetimeScope();
+            builder.RegisterType<ContactFormApiService>().As<IContactFormApiService>().InstancePerLifetimeScope();
             builder.RegisterType<RealTimeEpgService>().As<IRealTimeEpgService>().SingleInstance();
             builder.RegisterType<RecordingManager>().As<IRecordingManager>().InstancePerLifetimeScope();
             builder.RegisterType<RecordingManagerOnTvGuide>().As<IRecordingManagerOnTvGuide>().InstancePerLifetimeScope();

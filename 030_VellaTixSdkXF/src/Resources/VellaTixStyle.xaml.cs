@@ -218,7 +218,7 @@ namespace VellaTix.Sdk.XF.Resources
             var endlessScrollBottomMargin = Device.Idiom == TargetIdiom.Tablet
                 ? CalleLinConstants.Margins.EndlessScrollBottomMarginOnTablet
                 : CalleLinConstants.Margins.EndlessScrollBottomMarginOnPhone;
-            this[CalleLinConstants.Resources.DynamicResourceKeys.DoubleContentMargin] = contentMargins;
+            this[CalleLinConstants.Resources.DynamicResourceKeys.DoubleContentMargin] = (double)contentMargins;
             this[CalleLinConstants.Resources.DynamicResourceKeys.EndlessScrollBottomPadding] = endlessScrollBottomMargin;
             this[CalleLinConstants.Resources.DynamicResourceKeys.DoubleContentPaddingAll] =
                 new Thickness(contentMargins);
@@ -308,7 +308,7 @@ namespace VellaTix.Sdk.XF.Resources
 
         /// <summary>
         /// Builds the height, width and crop keys for each image role and tile size. The key names
-        /// follow the pattern "ImageHeightAssetWideMedium", built from the role and the size enum
+        /// follow the pattern "ImageHeightAssetPhotoMedium", built from the role and the size enum
         /// names, so renaming an enum member renames the resource keys. Large and XLarge use the
         /// photo width for both roles.
         /// </summary>
@@ -322,20 +322,20 @@ namespace VellaTix.Sdk.XF.Resources
                 [TemplateSizeEnum.XLarge] = (XLargePhotoTileWidth, XLargePhotoTileWidth)
             };
 
-            var imageRoleList = new[] { ImageRoleEnum.SplitWideAndTall, ImageRoleEnum.Wide, ImageRoleEnum.Tall };
+            var imageRoleList = new[] { ImageRoleEnum.Mix, ImageRoleEnum.Photo, ImageRoleEnum.Poster };
             foreach (var imageRole in imageRoleList)
             {
-                // Tall images are 2:3 (width over height) and every other role is 16:9. A Tall
-                // tile 100 wide gets floor(100 / (2/3)) = 150 high, and a Wide tile 160 wide gets
+                // Poster images are 2:3 (width over height) and every other role is 16:9. A Tall
+                // tile 100 wide gets floor(100 / (2/3)) = 150 high, and a Photo tile 160 wide gets
                 // floor(160 / (16/9)) = 90 high.
-                var imageAspectRatio = imageRole == ImageRoleEnum.Tall
+                var imageAspectRatio = imageRole == ImageRoleEnum.Poster
                     ? 2d / 3
                     : 16d / 9;
                 var imageRoleString = imageRole.ToString();
 
                 foreach (var (size, (posterSpace, photoSpace)) in sizesForVirtualizingLists)
                 {
-                    var currentSpaceForImage = imageRole == ImageRoleEnum.Tall ? posterSpace : photoSpace;
+                    var currentSpaceForImage = imageRole == ImageRoleEnum.Poster ? posterSpace : photoSpace;
 
                     var assetTileKey = string.Format(
                         "Asset{0}{1}",
@@ -353,7 +353,7 @@ namespace VellaTix.Sdk.XF.Resources
                             ServerCropMethodType.CropCenter,
                             currentSpaceForImage * density,
                             imageHeight * density);
-                    if (imageRole == ImageRoleEnum.SplitWideAndTall)
+                    if (imageRole == ImageRoleEnum.Mix)
                     {
                         // The inner tall image in a split tile is 16 DIU shorter than the tile
                         // image and 2:3 in shape. A 90 high image gives a mix height of 74 and a
