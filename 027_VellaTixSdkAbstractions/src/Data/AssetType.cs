@@ -20,6 +20,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         Start,
         VodSeries,
         dvr,
+        // Kinds of programme the guide's hour cells colour differently.
+        Ads,
+        Teleshopping,
         // Names other versions of the SDK give the three EPG states.
         Past = EpgPast,
         Live = EpgLive,

@@ -8,7 +8,7 @@ using Realms;
 namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
 {
     /// <inheritdoc cref="ICollectionTileDto" />
-    public class CollectionTileDto : RealmObject, ICollectionTileDto
+    public class CollectionTileDto : RealmObject, ICollectionTileDto, IBaseTileDto
     {
         #region Fields
 

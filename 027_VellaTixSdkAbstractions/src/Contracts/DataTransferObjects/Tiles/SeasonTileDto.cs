@@ -18,7 +18,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     /// default(DateTimeOffset). AgeRating is the only nullable scalar. The Preserve attributes keep
     /// members that are reached only by reflection from being trimmed by the linker.
     /// </summary>
-    public class SeasonTileDto : RealmObject, ICollectionContentTileDto, ICountriesTile, IMediaContentTileDto, IMediaFilesTileDto, IPeopleTile, IPublishedTile, ISeasonTileDto
+    public class SeasonTileDto : RealmObject, ICollectionContentTileDto, ICountriesTile, IMediaContentTileDto, IMediaFilesTileDto, IPeopleTile, IPublishedTile, ISeasonTileDto, IBaseTileDto
     {
         #region Implementation of ICollectionContentTileDto
 

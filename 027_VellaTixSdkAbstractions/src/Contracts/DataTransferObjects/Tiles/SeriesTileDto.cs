@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     /// </summary>
     [Preserve(AllMembers = true)]
     public class SeriesTileDto : RealmObject, ICollectionContentTileDto, IPeopleTile, IPublishedTile, IMediaFilesTileDto, ICountriesTile, ICategorizedTile, 
-        ITileImagesDto, ISeriesTileDto, IMediaContentTileDto
+        ITileImagesDto, ISeriesTileDto, IMediaContentTileDto, IBaseTileDto
     {
         #region Data Members
 

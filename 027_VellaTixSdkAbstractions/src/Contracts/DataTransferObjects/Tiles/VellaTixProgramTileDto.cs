@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     [Preserve(AllMembers = true)]
     public class VellaTixProgramTileDto :
         RealmObject,
-        IVellaTixProgramTileDto
+        IVellaTixProgramTileDto, IBaseTileDto
     {
         #region Const
 
