@@ -10,8 +10,9 @@ namespace VellaTix.Sdk.Portable.Repositories
     /// </summary>
     public class MiniTvGuideByChannelsRepository : TvGuideRepository
     {
-        public MiniTvGuideByChannelsRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime)
-            : base(liveDataDb, liveDataRepository, serverTime)
+        public MiniTvGuideByChannelsRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime,
+            IEpgDtoRepository epgDtoRepository, ILiveDataFactory liveDataFactory)
+            : base(liveDataDb, liveDataRepository, serverTime, epgDtoRepository, liveDataFactory)
         {
         }
 

@@ -10,8 +10,9 @@ namespace VellaTix.Sdk.Portable.Repositories
     /// </summary>
     public class TvGuideByChannelsRepository : TvGuideRepository
     {
-        public TvGuideByChannelsRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime)
-            : base(liveDataDb, liveDataRepository, serverTime)
+        public TvGuideByChannelsRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime,
+            IEpgDtoRepository epgDtoRepository, ILiveDataFactory liveDataFactory)
+            : base(liveDataDb, liveDataRepository, serverTime, epgDtoRepository, liveDataFactory)
         {
         }
 

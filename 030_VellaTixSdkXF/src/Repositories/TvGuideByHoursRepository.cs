@@ -10,8 +10,9 @@ namespace VellaTix.Sdk.Portable.Repositories
     /// </summary>
     public class TvGuideByHoursRepository : TvGuideRepository
     {
-        public TvGuideByHoursRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime)
-            : base(liveDataDb, liveDataRepository, serverTime)
+        public TvGuideByHoursRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime,
+            IEpgDtoRepository epgDtoRepository, ILiveDataFactory liveDataFactory)
+            : base(liveDataDb, liveDataRepository, serverTime, epgDtoRepository, liveDataFactory)
         {
         }
 

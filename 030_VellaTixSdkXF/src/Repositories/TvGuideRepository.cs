@@ -38,8 +38,14 @@ namespace VellaTix.Sdk.Portable.Repositories
         private DateTimeOffset? hoursDayEnd;
         private bool isSingleProgramForChannel;
 
-        protected TvGuideRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime)
+        protected readonly IEpgDtoRepository epgDtoRepository;
+        protected readonly ILiveDataFactory liveDataFactory;
+
+        protected TvGuideRepository(ILiveDataDb liveDataDb, ILiveDataRepository liveDataRepository, IServerTime serverTime,
+            IEpgDtoRepository epgDtoRepository, ILiveDataFactory liveDataFactory)
         {
+            this.epgDtoRepository = epgDtoRepository;
+            this.liveDataFactory = liveDataFactory;
             this.liveDataDb = liveDataDb;
             this.liveDataRepository = liveDataRepository;
             this.serverTime = serverTime;
@@ -82,8 +88,19 @@ namespace VellaTix.Sdk.Portable.Repositories
             });
         }
 
-        public Task FillAvailableDaysAsync()
+        /// <summary>
+        /// The days the server has guide data for (EpgTile/GetAvailableDays), the selected day kept
+        /// when it is one of them; when the server cannot be asked, a week each side of today.
+        /// </summary>
+        public async Task FillAvailableDaysAsync()
         {
+            var availableDays = await epgDtoRepository.GetAvailableDaysAsync().ConfigureAwait(false);
+            if (availableDays != null)
+            {
+                liveDataFactory.CreateAvailableDaysLiveData(availableDays);
+                return;
+            }
+
             var today = serverTime.Now.LocalDateTime.Date;
 
             WriteLiveData((realm, liveData) =>
@@ -116,8 +133,6 @@ namespace VellaTix.Sdk.Portable.Repositories
 
                 liveData.SelectedDay = selectedDay;
             });
-
-            return Task.CompletedTask;
         }
 
         public void FillHours()

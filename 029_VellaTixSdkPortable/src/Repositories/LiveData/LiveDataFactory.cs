@@ -47,7 +47,10 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             liveDataDb.Write(() =>
             {
                 using var realm = liveDataDb.GetRealm();
-                foreach (var key in new[] { TvGuideLiveData.ByHoursKeyId, TvGuideLiveData.ByChannelsKeyId })
+                // Every guide's state takes the days (the two main guides' states are made when missing).
+                var keys = realm.All<TvGuideLiveData>().Select(t => t.Id).ToList()
+                    .Union(new[] { TvGuideLiveData.ByHoursKeyId, TvGuideLiveData.ByChannelsKeyId }).ToList();
+                foreach (var key in keys)
                 {
                     var tvGuide = realm.Find<TvGuideLiveData>(key) ?? realm.Add(new TvGuideLiveData { Id = key });
                     tvGuide.FirstAvailableDate = first;
@@ -191,6 +194,8 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             metadataService.SetTileTitle(asset);
             if (asset.SeasonNumber != null || asset.EpisodeNumber != null || asset.Type == "prg")
                 metadataService.SetSeriesTileTitleDescription(asset);
+            if (asset.Type == "prg")
+                asset.TimeGenreSeasonEpisodeDescription = string.Join(" · ", new[] { asset.AssetTime, asset.GenreWithSeasonEpisode }.Where(t => !string.IsNullOrWhiteSpace(t)));
             if (images.Images != null)
             {
                 imagesMapper.MapTileImages(images, asset);
@@ -321,10 +326,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             var recommended = recommendationTileArgs.Select(a => realm.Find<AssetLiveData>(a.Id)).Where(a => a != null).ToList();
             if (recommended.Count == 0)
                 return;
-            var item = new NowOnTvPageLiveData.PageItem { HeaderText = "Recommended" };
+            // A header row, then the row of the recommended tiles (NowOnTvTemplateSelector tells them apart).
+            var item = new NowOnTvPageLiveData.PageItem();
             foreach (var asset in recommended)
                 item.CarouselItems.Add(asset);
             nowOnTvPage.Items.Insert(0, item);
+            nowOnTvPage.Items.Insert(0, new NowOnTvPageLiveData.PageItem { HeaderText = "Recommended" });
         }
 
         /// <summary>
@@ -348,7 +355,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             foreach (var program in ordered)
             {
                 program.IsFavorite = Rank(program) != int.MaxValue;
-                nowOnTvPage.Items.Add(new NowOnTvPageLiveData.PageItem { Program = program, HeaderText = program.ChannelLiveData?.Title });
+                nowOnTvPage.Items.Add(new NowOnTvPageLiveData.PageItem { Program = program });
             }
         }
 

@@ -35,10 +35,11 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly IResponseHandler responseHandler;
         private readonly ITokenManager tokenManager;
         private readonly IServerTime serverTime;
+        private readonly IStringsService stringsService;
 
         public LiveDataRepository(ILiveDataDb liveDataDb, ITilesDtoDb tilesDtoDb, ILiveDataFactory liveDataFactory, IBannersLiveDataFactory bannersLiveDataFactory,
             ITilesDtoRepository tilesDtoRepository, IEpgDtoRepository epgDtoRepository, IPlaylistDtoRepository playlistDtoRepository,
-            IBannersService bannersService, IPageApiService pageApiService, IResponseHandler responseHandler, ITokenManager tokenManager, IServerTime serverTime)
+            IBannersService bannersService, IPageApiService pageApiService, IResponseHandler responseHandler, ITokenManager tokenManager, IServerTime serverTime, IStringsService stringsService)
         {
             this.liveDataDb = liveDataDb;
             this.tilesDtoDb = tilesDtoDb;
@@ -52,6 +53,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             this.responseHandler = responseHandler;
             this.tokenManager = tokenManager;
             this.serverTime = serverTime;
+            this.stringsService = stringsService;
         }
 
         /// <summary>How many sections one page of a list of lists asks for.</summary>
@@ -146,6 +148,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             await epgDtoRepository.SyncFilterNowOnTvTilesAsync().ConfigureAwait(false);
             var now = serverTime.Now;
             var programs = new List<BaseTileArgs>();
+            var nextPrograms = new Dictionary<string, BaseTileArgs>();
             using (var dtoRealm = tilesDtoDb.GetRealm())
             {
                 var channels = dtoRealm.Find<FilterChannelTilesDto>(EpgDtoRepository.NowOnTvKey)?.BaseChannels.ToList() ?? new List<BaseTileDto>();
@@ -153,19 +156,28 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                 {
                     var list = dtoRealm.Find<FilterProgramDtoResult>(EpgDtoRepository.NowOnTvKey + "." + channel.Codename)?.BasePrograms;
                     var current = list?.FirstOrDefault(p => p.From <= now && now < p.To) ?? list?.FirstOrDefault();
-                    if (current != null)
-                        programs.Add(new BaseTileArgs(current.Id, current.Type ?? "prg"));
+                    if (current == null)
+                        continue;
+                    programs.Add(new BaseTileArgs(current.Id, current.Type ?? "prg"));
+                    var next = list.FirstOrDefault(p => p.From >= current.To);
+                    if (next != null)
+                        nextPrograms[current.Id] = new BaseTileArgs(next.Id, next.Type ?? "prg");
                 }
             }
 
-            WriteAssets(programs);
+            WriteAssets(programs.Concat(nextPrograms.Values).ToList());
             liveDataDb.Write(() =>
             {
                 using var realm = liveDataDb.GetRealm();
                 var items = liveDataFactory.CreateNowOnTvItemsLiveData(realm);
                 items.Items.Clear();
                 foreach (var program in programs.Select(p => realm.Find<AssetLiveData>(p.Id)).Where(p => p != null))
+                {
+                    var next = nextPrograms.TryGetValue(program.Id, out var nextArgs) ? realm.Find<AssetLiveData>(nextArgs.Id) : null;
+                    program.NextAssetId = next?.Id;
+                    program.TitleOfNextWithNextPrefix = next == null ? null : $"{stringsService.Format("sdk.next")} {next.Title}";
                     items.Items.Add(program);
+                }
             });
         }
 

@@ -1,0 +1,79 @@
+// The rules the home pages rest on, through the live-data layer as the portable module joins it
+// (HomeStack): the list of lists is loaded page by page, Now on TV lists the favourite channels
+// first, and the TV guide offers the days the server has a guide for.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Portable.RealmDb;
+using VellaTix.Sdk.Portable.Repositories;
+using VellaTix.Sdk.Portable.Repositories.LiveData;
+using Xunit;
+
+namespace Tests.Home
+{
+    public class HomeRulesTests
+    {
+        [Fact]
+        public async Task TheListOfListsLoadsItsSectionsPageByPageUntilTheLast()
+        {
+            using var stack = HomeStack.New();
+            var repository = (LiveDataRepository)stack.Resolve<ILiveDataRepository>();
+            var liveDataDb = stack.Resolve<ILiveDataDb>();
+            repository.SectionsPageLimit = 2;
+
+            await repository.SyncListOfListAsync("mainpage");
+            using (var first = liveDataDb.Find<ListOfListsLiveData>("mainpage"))
+            {
+                Assert.False(first.Item.IsLoading);
+                Assert.Equal(2, first.Item.CarouselsLiveData.Count);
+                Assert.Equal((1, 3), (first.Item.PaginationModel.CurrentPage, first.Item.PaginationModel.TotalPages));
+            }
+
+            Assert.False(await repository.IncrementalLoadListOfListsAsync("mainpage"));
+            Assert.True(await repository.IncrementalLoadListOfListsAsync("mainpage"));
+            // Past the last page nothing more is asked for.
+            Assert.True(await repository.IncrementalLoadListOfListsAsync("mainpage"));
+
+            using var all = liveDataDb.Find<ListOfListsLiveData>("mainpage");
+            Assert.Equal(new[] { "Now on TV", "Top picks", "New", "For kids" }, all.Item.CarouselsLiveData.Skip(1).Select(c => c.HeaderText));
+            Assert.Equal("CarouselBannerList", all.Item.CarouselsLiveData[0].TemplateSelectorKey);
+            Assert.Equal(2, all.Item.CarouselsLiveData[0].Items.Count);
+        }
+
+        [Fact]
+        public async Task NowOnTvListsTheFavouriteChannelsFirstThenTheOthersInTheirOrder()
+        {
+            using var stack = HomeStack.New();
+            var channels = stack.Server.Store.Channels.OrderBy(c => c.OrderNumber).ToList();
+            stack.Server.Store.Users.Single(u => u.Login == "anna@example.com").Playlists["favourites"] = new List<string> { channels[2].Codename };
+            stack.LogIn();
+
+            await stack.Resolve<ILiveDataRepository>().SyncNowOnTvPageAsync();
+
+            using var page = stack.Resolve<ILiveDataDb>().Find<NowOnTvPageLiveData>(NowOnTvPageLiveData.PrimaryKeyId);
+            Assert.Equal(new[] { channels[2], channels[0], channels[1] }.Select(c => c.Codename),
+                page.Item.Items.Select(i => i.Program.ChannelLiveData.Codename));
+            Assert.Equal(new[] { true, false, false }, page.Item.Items.Select(i => i.Program.IsFavorite));
+            var now = DateTimeOffset.Now;
+            Assert.All(page.Item.Items, i => Assert.True(i.Program.Start <= now && now < i.Program.Stop, i.Program.Title));
+        }
+
+        [Fact]
+        public async Task TheGuideOffersTheDaysTheServerHasAGuideForWithTodaySelected()
+        {
+            using var stack = HomeStack.New();
+            var days = await stack.Resolve<IEpgDtoRepository>().GetAvailableDaysAsync();
+
+            stack.Resolve<ILiveDataFactory>().CreateAvailableDaysLiveData(days);
+
+            using var guide = stack.Resolve<ILiveDataDb>().Find<TvGuideLiveData>(TvGuideLiveData.ByHoursKeyId);
+            var first = stack.Server.Store.EpgFrom.ToLocalTime().Date;
+            var last = stack.Server.Store.EpgTo.ToLocalTime().Date;
+            Assert.Equal(Enumerable.Range(0, (last - first).Days + 1).Select(d => first.AddDays(d)), guide.Item.AvailableDays.Items.Select(d => d.DateTime));
+            Assert.Equal(DateTime.Today, guide.Item.SelectedDay.DateTime);
+            Assert.Equal(new[] { DateTime.Today }, guide.Item.AvailableDays.Items.Where(d => d.IsToday).Select(d => d.DateTime));
+        }
+    }
+}
