@@ -36,6 +36,8 @@ namespace Alrito.Play.XF.AppStart
                 .RegisterType<AlritoStartActions>()
                 .As<Dordenor.Sdk.Abstractions.AppStart.IStartActions>()
                 .As<Dordenor.Sdk.Abstractions.AppStart.IBootstrapData>()
+                .As<VellaTix.Sdk.Abstractions.AppStart.IStartActions>()
+                .As<VellaTix.Sdk.Abstractions.AppStart.IBootstrapData>()
                 .SingleInstance();
 
 
