@@ -213,5 +213,6 @@ namespace Server
         }
 
         public void Revoke(string token) => tokens.Remove(token ?? "");
+        public void RevokeAll(User user) { foreach (var t in tokens.Where(t => t.Value.User == user).ToList()) tokens.Remove(t.Key); }
     }
 }

@@ -11,8 +11,7 @@ namespace VellaTix.Sdk.Portable.Repositories
         Favorites = 0,
         LockedChannels = 1,
         Starred = 2,
-        // The names the XF pages use for the same playlists.
+        // The name the XF pages use for the same playlist.
         Favourites = Favorites,
-        BlockedChannels = LockedChannels,
     }
 }

@@ -77,7 +77,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // and the stored blocked list, otherwise the flags would come from stale data.
             await Task.WhenAll(
                 epgDtoRepository.SyncChannelsAsync(null),
-                playlistDtoRepository.SyncContentListAsync(PlaylistType.BlockedChannels, false))
+                playlistDtoRepository.SyncContentListAsync(PlaylistType.LockedChannels, false))
                 .ConfigureAwait(false);
 
             // FillData asserts it runs on the main thread. After ConfigureAwait(false) this method
@@ -188,7 +188,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // A null selection is sent as an empty array, which unblocks every channel rather than
             // skipping the save.
             await playlistDtoRepository.SetContentsListAsync(
-                PlaylistType.BlockedChannels,
+                PlaylistType.LockedChannels,
                 selectedChannels?.Select(x => new EntityIdentifier { Id = x.Id, Codename = x.Codename }).ToArray()
                 ?? Array.Empty<EntityIdentifier>()).ConfigureAwait(false);
 
@@ -218,7 +218,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // A channel counts as blocked when its codename is a key in the stored playlist. A
             // null codename is looked up as an empty key, and a missing playlist marks nothing
             // blocked.
-            var playlistDto = playlistDtoRepository.GetContentListDto(PlaylistType.BlockedChannels, realm);
+            var playlistDto = playlistDtoRepository.GetContentListDto(PlaylistType.LockedChannels, realm);
             var orderedEnumerable = epgChannels?.Select(c => new BlockedChannelModel
             {
                 Id = c.OriginEntityId,

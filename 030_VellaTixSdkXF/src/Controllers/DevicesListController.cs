@@ -59,6 +59,11 @@ namespace VellaTix.Sdk.XF.Controllers
 
         public ICommand RemoveAllDevicesCommand { get; private set; }
 
+        /// <summary>
+        /// A row's remove label: removes that row's device.
+        /// </summary>
+        public ICommand RemoveAppCommand { get; private set; }
+
         public async Task OnAppearingAsync()
         {
             await LoadDevicesAsync();
@@ -90,6 +95,7 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             base.SetCommands();
 
+            RemoveAppCommand = new Command<DeviceItemModel>(async device => await RemoveDeviceAsync(device?.Key));
             RemoveAllDevicesCommand = new Command(async () =>
             {
                 var others = DevicesList.Where(d => d.RemoveOptionEnabled).Select(d => d.Key).ToList();

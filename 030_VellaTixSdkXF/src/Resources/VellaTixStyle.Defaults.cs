@@ -59,8 +59,11 @@ namespace VellaTix.Sdk.XF.Resources
             // Colours and fonts under other names.
             this["NonImageBackgroundColor"] = ColorOf("ColorCardsBg");
             this["WhiteText"] = Color.White;
-            this["ListViewDividerColorDroid"] = ColorOf("ColorDivider");
-            this["ListViewDividerColorIos"] = ColorOf("ColorDividerIos");
+            // The divider "colours" are styles: DevicesListPage sets them as ListView.Style / BoxView.Style.
+            this["ListViewDividerColorDroid"] = new Style(typeof(ListView)) { Setters = { new Setter { Property = ListView.SeparatorColorProperty, Value = ColorOf("ColorDivider") } } };
+            this["ListViewDividerColorIos"] = new Style(typeof(ListView)) { Setters = { new Setter { Property = ListView.SeparatorColorProperty, Value = ColorOf("ColorDividerIos") } } };
+            this["BoxViewDividerColorDroid"] = new Style(typeof(BoxView)) { Setters = { new Setter { Property = VisualElement.BackgroundColorProperty, Value = ColorOf("ColorDivider") } } };
+            this["BoxViewDividerColorIos"] = new Style(typeof(BoxView)) { Setters = { new Setter { Property = VisualElement.BackgroundColorProperty, Value = ColorOf("ColorDividerIos") } } };
             this["ArimoRegular"] = FontOf("FontRegular");
             this["ArimoSemiBold"] = FontOf("FontMedium");
 
