@@ -2,7 +2,7 @@
 // account: the devices a user starts with, promo codes (each redeemed once), the products a user
 // owns through them, in-app transactions (never paid here), ending every session, deleting the
 // account, setting a password and the contact form. Seeded from data.json's "UserDevices" and
-// "PromoCodes".
+// "PromoCodes", "ProductLists".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +26,10 @@ namespace Server
             if (usedPromoCodes.ContainsKey(code)) throw new ApiError(2, "promo_code_already_used", "This code has already been used.");
             return promo;
         }
+
+        /// <summary>A product belongs to its own list and to the lists of "ProductLists" that name it (the price list).</summary>
+        private bool InProductList(JsonNode product, string list) =>
+            (string)product["List"] == list || (store.Data["ProductLists"]?[list] as JsonArray)?.Any(x => (string)x == (string)product["Codename"]) == true;
 
         private void RegisterSettings()
         {

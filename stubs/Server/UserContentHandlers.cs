@@ -255,7 +255,7 @@ namespace Server
                 var lists = c.List("ProductListCodenames");
                 var products = store.Data["Products"].AsArray()
                     .Where(p => codenames.Count == 0 || codenames.Contains((string)p["Codename"]))
-                    .Where(p => lists.Count == 0 || lists.Contains((string)p["List"]));
+                    .Where(p => lists.Count == 0 || lists.Any(l => InProductList(p, l)));
                 if (c.Bool("Desc") == true) products = products.Reverse();
                 var (items, pagination) = Page(products, page, limit);
                 return new { Pagination = pagination, Products = items.Select(Product) };

@@ -1,0 +1,52 @@
+using System.Threading.Tasks;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase.InApp;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
+using Xamarin.Forms;
+
+namespace VellaTix.Sdk.XF.Services.Implementations
+{
+    /// <summary>
+    /// Runs a purchase: an in-app product through the store's billing (its answer arrives as the
+    /// billing service's PaymentConfirmed / PaymentFailed messages), any other product on the
+    /// portal's buy page; a free promo code is redeemed and announced as "FreePromoCodeUsed".
+    /// </summary>
+    public class PurchaseCommandHandler : BasePurchaseCommandHandler
+    {
+        private readonly IInAppBillingService inAppBillingService;
+        private readonly INavigationService navigationService;
+        private readonly IPromoCodesService promoCodesService;
+
+        public PurchaseCommandHandler(IInAppBillingService inAppBillingService, INavigationService navigationService, IPromoCodesService promoCodesService)
+        {
+            this.inAppBillingService = inAppBillingService;
+            this.navigationService = navigationService;
+            this.promoCodesService = promoCodesService;
+        }
+
+        public override async Task HandlePurchaseCommandAsync(IProductPurchaseModel product)
+        {
+            if (product is IInAppProductPurchaseModel inAppProduct)
+            {
+                NotifyPaymentStarted();
+                await inAppBillingService.PurchaseAsync(inAppProduct);
+                if (!await inAppBillingService.WasItemPurchased(inAppProduct))
+                {
+                    NotifyPaymentCancelled();
+                }
+
+                return;
+            }
+
+            await navigationService.NavigationPages.NavigateToAsync("BuyProduct", product);
+        }
+
+        public override async Task<bool> HandleFreePromoCodeUseAsync(string promoCode, string productCodename, string productName, string assetCodename)
+        {
+            var used = await promoCodesService.UseFreePromoCodeAsync(promoCode, productCodename, productName, assetCodename);
+            MessagingCenter.Send<IPurchaseCommandHandler>(this, "FreePromoCodeUsed");
+            return used;
+        }
+    }
+}
