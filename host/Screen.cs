@@ -170,6 +170,13 @@ namespace Host
                     Line("[" + Number(() => menu.IsPresented = !menu.IsPresented) + "] (menu)");
                 Walk(shown, false);
 
+                // Forms pages that Android views hold over the activity's content (the player's control layers).
+                foreach (var over in Renderers(Instrumentation.Activities.LastOrDefault()?.Window.DecorView))
+                {
+                    Line("--- " + over.GetType().Name + " ---");
+                    Walk(over, false);
+                }
+
                 foreach (var dialog in Dialog.Showing)
                 {
                     Line("--- dialog ---");
@@ -188,6 +195,18 @@ namespace Host
                         Line("[" + Number(() => popupMenu.PerformItemClick(index)) + "] " + popupMenu.Menu.GetItem(i));
                     }
                 }
+            }
+
+            static IEnumerable<VisualElement> Renderers(AView view)
+            {
+                if (view == null || view.Visibility != Android.Views.ViewStates.Visible)
+                    yield break;
+                if (view is IVisualElementRenderer renderer && renderer.Element != null)
+                    yield return renderer.Element;
+                else if (view is AViewGroup group)
+                    for (var i = 0; i < group.ChildCount; i++)
+                        foreach (var element in Renderers(group.GetChildAt(i)))
+                            yield return element;
             }
 
             static string Title(Page page)

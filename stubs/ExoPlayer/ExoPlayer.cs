@@ -107,6 +107,21 @@ namespace Com.Google.Android.Exoplayer2
 
         public void Stop() => Pause();
 
+        /// <summary>The audio and text tracks (languages) and video heights the stream offers; the stand-in device reports these for every stream.</summary>
+        public IList<string> AudioLanguages { get; } = new List<string> { "en", "pt" };
+        public IList<string> TextLanguages { get; } = new List<string> { "en", "pt" };
+        public IList<int> VideoHeights { get; } = new List<int> { 1080, 720, 480 };
+
+        /// <summary>The chosen track of each kind (-1: none or automatic) and the volume.</summary>
+        public int SelectedAudio { get; private set; }
+        public int SelectedText { get; private set; } = -1;
+        public int SelectedVideo { get; private set; } = -1;
+        public float Volume { get; set; } = 1f;
+
+        public void SelectAudio(int index) { SelectedAudio = index; Console.WriteLine("[player] audio track: " + AudioLanguages[index]); }
+        public void SelectText(int index) { SelectedText = index; Console.WriteLine("[player] text track: " + (index < 0 ? "off" : TextLanguages[index])); }
+        public void SelectVideo(int index) { SelectedVideo = index; Console.WriteLine("[player] video: " + (index < 0 ? "auto" : VideoHeights[index] + "p")); }
+
         public void Release()
         {
             Pause();

@@ -49,18 +49,15 @@ namespace Tests.Portable
             "Dordenor.Sdk.Abstractions.Services.IAlertService",
             "Dordenor.Sdk.Abstractions.Services.IDevicePlatform",
             "Dordenor.Sdk.Abstractions.Services.IStringsService",
-            "VellaTix.Sdk.Abstractions.Infrastructure.IPlayerConfiguration",
             "VellaTix.Sdk.Abstractions.Infrastructure.IPlayerLayerContainer",
             "VellaTix.Sdk.Abstractions.Services.IAlertService",
             "VellaTix.Sdk.Abstractions.Services.IAnalyticsService",
             "VellaTix.Sdk.Abstractions.Services.IAssetPlayerService",
-            "VellaTix.Sdk.Abstractions.Services.IAudioTrackDescriptionService",
             "VellaTix.Sdk.Abstractions.Services.IBannerDataService",
             "VellaTix.Sdk.Abstractions.Services.IBannerLayoutTemplateMapper",
             "VellaTix.Sdk.Abstractions.Services.IChromecastService",
             "VellaTix.Sdk.Abstractions.Services.IConnectionStateManager",
             "VellaTix.Sdk.Abstractions.Services.IDeviceInfo",
-            "VellaTix.Sdk.Abstractions.Services.IMediaFormatManager",
             "VellaTix.Sdk.Abstractions.Services.IMetadataService",
             "VellaTix.Sdk.Abstractions.Services.IPlayerEventFactory",
             "VellaTix.Sdk.Abstractions.Services.IPlayerInitializer",
@@ -72,7 +69,6 @@ namespace Tests.Portable
             "VellaTix.Sdk.Abstractions.Services.IServiceModeService",
             "VellaTix.Sdk.Abstractions.Services.ISettingsManager",
             "VellaTix.Sdk.Abstractions.Services.IStringsService",
-            "VellaTix.Sdk.Abstractions.Services.ISubtitleTrackDescriptionService",
             "VellaTix.Sdk.Abstractions.Services.ITaskManager",
             "VellaTix.Sdk.Abstractions.Services.ITimeshiftManager",
             "VellaTix.Sdk.Abstractions.Services.IToastService",
@@ -82,11 +78,8 @@ namespace Tests.Portable
             "VellaTix.Sdk.Abstractions.Services.IUserTransactionsService",
             "VellaTix.Sdk.Portable.Repositories.LiveData.ILiveDataRepository",
             "VellaTix.Sdk.Portable.Services.ISqLiteService",
-            // The player model updater's, which no part implements yet.
-            "VellaTix.Sdk.Abstractions.Services.IBingeWatchingManager",
-            "VellaTix.Sdk.Abstractions.Services.IPlayerWatermarkService",
-            "VellaTix.Sdk.Abstractions.Services.ISkipIntroManager",
-            "VellaTix.Sdk.Portable.Services.ITrackerDataInterpreter",
+            // The player's states, which the platform module registers by name.
+            "VellaTix.Sdk.Abstractions.Data.IPlayerStateConfiguration",
         };
 
         [Fact]

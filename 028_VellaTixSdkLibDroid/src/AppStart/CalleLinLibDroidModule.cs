@@ -37,7 +37,9 @@ namespace VellaTix.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidChromecastService>().As<IDroidChromecastService>().SingleInstance();
             builder.RegisterType<AndroidLoggerProvider>().As<ILoggerProvider>().SingleInstance();
 
-            // The player states of the floating player, keyed by the state names they lead to.
+            // The player states, keyed by the state names they lead to.
+            builder.RegisterType<PlayerWindowStateConfiguration>().Keyed<IPlayerStateConfiguration>("Window");
+            builder.RegisterType<PlayerFullscreenStateConfiguration>().Keyed<IPlayerStateConfiguration>("Fullscreen");
             builder.RegisterType<PlayerFloatingStateConfiguration>().Keyed<IPlayerStateConfiguration>("Floating");
             builder.RegisterType<PlayerFloatingHiddenLeftStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenLeft");
             builder.RegisterType<PlayerFloatingHiddenRightStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenRight");

@@ -6,6 +6,7 @@ using Dordenor.Modules.Mobile.AppStart;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Mapper;
 using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Tiles;
 using VellaTix.Sdk.Portable.Commands;
 using VellaTix.Sdk.Portable.Data;
@@ -179,6 +180,16 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PlayerAnalitics>().As<IPlayerAnalitics>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerCertificateService>().As<IPlayerCertificateService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerConfigurationFactory>().As<IPlayerConfigurationFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerConfiguration>().As<IPlayerConfiguration>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerErrorHandler>().As<IPlayerErrorHandler>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerTrackManager>().As<IPlayerTrackManager>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerWatermarkService>().As<IPlayerWatermarkService>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayMediaFileService>().As<IPlayMediaFileService>().InstancePerLifetimeScope();
+            builder.RegisterType<MediaFormatManager>().As<IMediaFormatManager>().InstancePerLifetimeScope();
+            builder.RegisterType<BingeWatchingManager>().As<IBingeWatchingManager>().InstancePerLifetimeScope();
+            builder.RegisterType<SkipIntroManager>().As<ISkipIntroManager>().InstancePerLifetimeScope();
+            builder.RegisterType<TrackerDataInterpreter>().As<ITrackerDataInterpreter>().InstancePerLifetimeScope();
+            builder.RegisterType<TrackDescriptionService>().As<IAudioTrackDescriptionService>().As<ISubtitleTrackDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PrimeTimeService>().As<IPrimeTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
@@ -216,7 +227,8 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<WatchingLimitsManager>().As<IWatchingLimitsManager>().InstancePerLifetimeScope();
             builder.RegisterType<WatchingLimitsPlayerManager>().As<IWatchingLimitsPlayerManager>().InstancePerLifetimeScope();
 
-            // Players by video type (live is registered by the Belberel module).
+            // Players by video type.
+            builder.RegisterType<LivePlayerService>().Keyed<IAssetPlayerService>(VideoType.Live).InstancePerLifetimeScope();
             builder.RegisterType<VodPlayerService>().Keyed<IAssetPlayerService>(VideoType.Vod).InstancePerLifetimeScope();
             builder.RegisterType<VodPlayerService>().Keyed<IAssetPlayerService>(VideoType.Trailer).InstancePerLifetimeScope();
             builder.RegisterType<CatchupPlayerService>().Keyed<IAssetPlayerService>(VideoType.Catchup).InstancePerLifetimeScope();

@@ -61,6 +61,7 @@ namespace VellaTix.Sdk.XF.Controllers
             TransformToFloatingCommand = new Command(async () => await playerEventFactory.ExecuteAsync("TransformToFloatingCommand"));
             TransformToFullscreenCommand = new Command(async () => await playerEventFactory.ExecuteAsync("TransformToFullscreenCommand"));
             TransformToWindowedModeCommand = new Command(async () => await playerEventFactory.ExecuteAsync("TransformToWindowedModeCommand"));
+            OptionsCommand = new Command<object>(ShowOptions);
             PlayAssetFromTrailerCommand = new Command(async () =>
             {
                 var codename = Model?.AssetDetails?.Codename;
@@ -88,6 +89,11 @@ namespace VellaTix.Sdk.XF.Controllers
         public ICommand TransformToFullscreenCommand { get; }
 
         public ICommand TransformToWindowedModeCommand { get; }
+
+        /// <summary>
+        /// The player's options menu (next to the icon it is given): audio, subtitles, quality.
+        /// </summary>
+        public ICommand OptionsCommand { get; }
 
         /// <summary>
         /// After a trailer, plays the asset itself.
@@ -301,10 +307,30 @@ namespace VellaTix.Sdk.XF.Controllers
             }
 
             playerLogic.PlaybackData = playbackData;
+            var trackManager = scope.ResolveOptional<IPlayerTrackManager>();
+            if (trackManager != null)
+            {
+                trackManager.InitializeTrackManagers(Model);
+                trackManager.MediaTracks = item.MediaTracks?.ToList() ?? new List<Dordenor.Video.Contracts.Messages.MediaTrackResult>();
+            }
+
+
             return string.IsNullOrEmpty(playbackData.LicenseUrl)
                 ? playerLogic.PlayAsync(item.StreamUrl, StreamTypeOfModel(), null)
                 : playerLogic.PlayDrmAsync(item.StreamUrl, playbackData.DrmSystemType, playbackData.LicenseUrl,
                     playbackData.LicenseChallengeCustomData, StreamTypeOfModel(), null);
+        }
+
+        private void ShowOptions(object anchor)
+        {
+            var strings = scope.Resolve<IStringsService>();
+            var popups = scope.Resolve<INavigationService>().NavigationPopups;
+            scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, new[]
+            {
+                new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.audio"), ActionAsync = () => popups.OpenPopupAsync("AudioSelect") },
+                new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.subtitles"), ActionAsync = () => popups.OpenPopupAsync("SubtitleSelect") },
+                new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.quality"), ActionAsync = () => popups.OpenPopupAsync("QualitySelect") },
+            });
         }
 
         private Task ShowMessageAsync(string messageCodename)

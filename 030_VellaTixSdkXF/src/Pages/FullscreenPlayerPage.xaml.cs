@@ -27,6 +27,7 @@ namespace VellaTix.Sdk.XF.Pages
 			ContinueWatchingLabel.FontSize = 17;
 
 			OptionsIcon.TapCommandParameter = OptionsIcon;
+			OptionsIcon.SetBinding(IconWithLabelControl.TapCommandProperty, nameof(Controllers.TalladexPlayerController.OptionsCommand));
 
 			if (Device.RuntimePlatform == "iOS")
 			{

@@ -1,3 +1,4 @@
+using VellaTix.Sdk.XF.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -13,6 +14,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             // Passing the icon itself lets the tap handler anchor the options menu beside it.
             OptionsIcon.TapCommandParameter = OptionsIcon;
+            OptionsIcon.SetBinding(IconWithLabelControl.TapCommandProperty, nameof(Controllers.TalladexPlayerController.OptionsCommand));
         }
     }
 }

@@ -4,6 +4,8 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Lib.Droid.Services;
 using VellaTix.Sdk.XF.Droid.Services;
 using VellaTix.Sdk.XF.Droid.Services.Implementations;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.XF.Services;
 
 namespace VellaTix.Sdk.XF.Droid.AppStart
 {
@@ -26,6 +28,16 @@ namespace VellaTix.Sdk.XF.Droid.AppStart
             builder.RegisterType<PlayerDroidPictureInPictureService>().As<IPictureInPictureService>().SingleInstance();
             builder.RegisterType<DroidMediaPlaybackForegroundService>().As<IDroidMediaPlaybackForegroundService>().SingleInstance();
             builder.RegisterType<DroidBottomBarAppearanceService>().As<IDroidBottomBarAppearanceService>().SingleInstance();
+            // The native player of a player scope: ExoPlayer, its container and layers.
+            builder.RegisterType<Player.DroidPlayerLogic>().As<IPlayerLogic>().As<IPlayerStreamLayer>().InstancePerLifetimeScope();
+            builder.RegisterType<Player.DroidPlayerLayerContainer>().As<IPlayerLayerContainer>().InstancePerLifetimeScope();
+            builder.RegisterType<Player.DroidPlayerLayerProvider>().As<IPlayerLayerProvider>().InstancePerLifetimeScope();
+            // What ExoPlayer plays on Android: Widevine-protected MPEG-DASH, else HLS.
+            builder.RegisterInstance(new VellaTix.Sdk.Abstractions.Data.DrmDescription(
+                VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType.Widevine,
+                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.MpegDash,
+                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.HLS));
+            builder.RegisterType<Player.DroidDeviceMeasurementsProvider>().As<IDeviceXFMeasurementsProvider>().As<IPlayerMeasurementsCalculator>().SingleInstance();
         }
     }
 }

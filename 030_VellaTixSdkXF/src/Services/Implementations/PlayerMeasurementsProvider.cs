@@ -36,7 +36,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
         public PlayerMeasurements GetContainerMeasurements(string containerName)
         {
             // Returns empty measurements when the named view is not on the current page.
-            var container = navigationService.CurrentPage.FindByName<View>(containerName);
+            var container = navigationService.CurrentPage?.FindByName<View>(containerName);
 
             if (container == null)
             {
@@ -50,8 +50,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
         public PlayerMeasurements GetContainerMeasurementsIncludingScroll(string containerName, string scrollViewName)
         {
-            var container = navigationService.CurrentPage.FindByName<View>(containerName);
-            var scrollView = navigationService.CurrentPage.FindByName<ScrollView>(scrollViewName);
+            var container = navigationService.CurrentPage?.FindByName<View>(containerName);
+            var scrollView = navigationService.CurrentPage?.FindByName<ScrollView>(scrollViewName);
 
             var measurements = container != null
                 ? deviceMeasurementsProvider.GetContainerMeasurements(container)

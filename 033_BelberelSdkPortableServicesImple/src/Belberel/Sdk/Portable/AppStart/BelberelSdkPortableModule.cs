@@ -33,6 +33,8 @@ namespace Belberel.Sdk.Portable.AppStart
 
             // Playback: content rights, CAP session pings, cast rights, touches on the player, timeshift, playback trackers.
             builder.RegisterType<AcquireContentParser>().As<IAcquireContentParser>().InstancePerLifetimeScope();
+            builder.Register(c => new AutoMapper.MapperConfiguration(cfg => cfg.AddProfile(new Mappers.AcquireContentProfile(c.Resolve<VellaTix.Sdk.Abstractions.Data.DrmDescription>()))).CreateMapper())
+                .As<AutoMapper.IMapper>().SingleInstance();
             builder.RegisterType<AcquireContentManager>().As<IAcquireContentManager>().InstancePerLifetimeScope();
             builder.RegisterType<CapService>().As<ICapService>().InstancePerLifetimeScope();
             builder.RegisterType<CastAcquireContentManager>().As<ICastAcquireContentManager>().InstancePerLifetimeScope();

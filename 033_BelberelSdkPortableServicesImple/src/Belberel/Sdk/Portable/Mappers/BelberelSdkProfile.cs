@@ -94,21 +94,6 @@ namespace Belberel.Sdk.Portable.Mappers
             CreateMap<CountryResult, CountryDataModel>();
             CreateMap<ImageResult, ImageDataModel>();
 
-            CreateMap<MediaFileResult, PlaybackItem>()
-                .AfterMap((src, dest) =>
-                {
-                    dest.DrmSystemType = drmDescription.DrmSystemType;
-                    // Takes the first format whose type matches the device DRM. If none matches,
-                    // StreamUrl and MediaTracks keep whatever convention mapping gave them.
-                    // DrmSystemType is set either way.
-                    var format = src?.Formats?.FirstOrDefault(f => f.Type == drmDescription.MediaFileFormatType);
-                    if (format != null)
-                    {
-                        dest.StreamUrl = format.Url;
-                        dest.MediaTracks = format.MediaTracks;
-                    }
-                });
-
             CreateMap<PersonResult, PersonDataModel>();
             CreateMap<SearchGroupResult, SearchGroupDataModel>();
             CreateMap<SearchTileResult, BaseTileDataModel>();
@@ -120,9 +105,7 @@ namespace Belberel.Sdk.Portable.Mappers
             CreateMap<TilePublicationPeriod, PublicationPeriodDataModel>();
             CreateMap<TileToplist, ToplistDataModel>();
 
-            // IncludeBase makes the base AfterMap also run for timed media files, so they get the
-            // same DRM stream selection.
-            CreateMap<TimedMediaFileResult, PlaybackItem>().IncludeBase<MediaFileResult, PlaybackItem>();
+            // The acquire-content maps (media files to playback items) are AcquireContentProfile's.
 
             CreateMap<UserAgreementResult, AgreementModel>().AfterMap((src, dest) =>
             {
