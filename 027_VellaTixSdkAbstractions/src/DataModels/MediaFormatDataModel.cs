@@ -7,5 +7,7 @@ namespace VellaTix.Sdk.Abstractions.DataModels
     public class MediaFormatDataModel
     {
         public MediaFileFormatType Type { get; set; }
+
+        public string Url { get; set; }
     }
 }

@@ -148,6 +148,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             // A platform part that registers its own VellaTix device platform before this module keeps it.
             builder.RegisterType<VellaTixDevicePlatform>().As<IDevicePlatform>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<CurrencyFormatter>().As<ICurrencyFormatter>().InstancePerLifetimeScope();
+            builder.RegisterType<AvailabilityDescriptionService>().As<IAvailabilityDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<DayFormatService>().As<IDayFormatService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorsProfile>().As<IErrorsProfile>().InstancePerLifetimeScope();
@@ -166,6 +167,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<MapperConfiguration>().As<IMapperConfiguration>().SingleInstance();
             builder.RegisterType<MapperService>().As<IMapper>().InstancePerLifetimeScope();
             builder.RegisterType<MediaFormatFinder>().As<IMediaFormatFinder>().InstancePerLifetimeScope();
+            builder.RegisterType<MediaFormatManager>().As<IMediaFormatManager>().InstancePerLifetimeScope();
             builder.RegisterType<NetworkPvrRecordingsManager>().As<INetworkPvrRecordingsManager>().InstancePerLifetimeScope();
             builder.RegisterType<NowOnTvTilesService>().As<INowOnTvTilesService>().InstancePerLifetimeScope();
             builder.RegisterType<PageParameterFactory>().As<IPageParameterFactory>().InstancePerLifetimeScope();
@@ -181,12 +183,14 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PlayerConfigurationFactory>().As<IPlayerConfigurationFactory>().InstancePerLifetimeScope();
             builder.RegisterType<PrimeTimeService>().As<IPrimeTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
+            builder.RegisterType<ProductBuyDescriptionService>().As<IProductBuyDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
             builder.RegisterType<PropertiesHelper>().As<IPropertiesHelper>().InstancePerLifetimeScope();
             builder.RegisterType<CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>().SingleInstance();
             builder.RegisterType<ProxyCommand>().AsSelf().InstancePerDependency();
             builder.RegisterType<ProxyCommandFactory>().As<IProxyCommandFactory>().InstancePerLifetimeScope();
             builder.RegisterType<RecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
+            builder.RegisterType<RecordingPermissionService>().As<IRecordingPermissionService>().InstancePerLifetimeScope();
             builder.RegisterType<RefreshPermissionServices>().As<IRefreshPermissionServices>().InstancePerLifetimeScope();
             builder.RegisterType<RegionManager>().As<IRegionManager>().SingleInstance();
             builder.RegisterType<RepeatActionService>().As<IRepeatActionService>().InstancePerLifetimeScope();

@@ -26,6 +26,9 @@ namespace VellaTix.Sdk.XF.Droid.AppStart
             builder.RegisterType<PlayerDroidPictureInPictureService>().As<IPictureInPictureService>().SingleInstance();
             builder.RegisterType<DroidMediaPlaybackForegroundService>().As<IDroidMediaPlaybackForegroundService>().SingleInstance();
             builder.RegisterType<DroidBottomBarAppearanceService>().As<IDroidBottomBarAppearanceService>().SingleInstance();
+            // The formats ExoPlayer plays here: DASH with Widevine, else HLS.
+            builder.RegisterInstance(new VellaTix.Sdk.Abstractions.Data.DrmDescription(VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType.Widevine,
+                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.MpegDash, VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.HLS));
         }
     }
 }
