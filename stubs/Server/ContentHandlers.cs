@@ -314,14 +314,16 @@ namespace Server
                 var now = store.Now;
                 var found = query.Length == 0 ? new List<Tile>() : store.Tiles
                     .Where(t => t.Type != "ssn" && t.Season == null && (t.Type != "prg" || (t.Stop > now && t.Start < now.AddDays(2))))
-                    .Where(t => t.Title.Contains(query, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(query, StringComparison.OrdinalIgnoreCase))
+                    // Every word of the query, in any order, in the title or the description.
+                    .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
                     .ToList();
                 var names = new Dictionary<string, string> { ["chn"] = "Channels", ["prg"] = "TV programmes", ["vod"] = "Films", ["ser"] = "Series" };
                 return new
                 {
                     SearchGroups = found.GroupBy(t => t.Type).OrderBy(g => Array.IndexOf(names.Keys.ToArray(), g.Key)).Select(g => new
                     {
-                        GroupCodename = g.Key, GroupDisplayName = names[g.Key], TilesCount = g.Count(),
+                        // The client finds the channels' row under "channels", the others under their tile type.
+                        GroupCodename = g.Key == "chn" ? "channels" : g.Key, GroupDisplayName = names[g.Key], TilesCount = g.Count(),
                         Tiles = g.Select(t => new { t.Id, t.Type, OriginEntityId = t.OriginId, t.Codename, Highlight = t.Title }),
                     }),
                     Tags = found.SelectMany(t => t.Categories).Distinct(), IsFuzzySearch = false,

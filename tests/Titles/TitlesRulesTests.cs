@@ -1,0 +1,137 @@
+// Rules the title jobs rest on: search grouping and its more-than-12 rule, the catalogue's filter
+// and sort arguments as the stand-in answers them, and who may record a programme.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Autofac;
+using Tests.Portable;
+using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Tiles;
+using VellaTix.Sdk.Portable.Data;
+using VellaTix.Sdk.Portable.RealmDb;
+using VellaTix.Sdk.Portable.Repositories;
+using VellaTix.Sdk.Portable.Repositories.LiveData;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.Portable.Tiles;
+using VellaTix.Sdk.XF.Commands;
+using Xunit;
+using Answers = System.Collections.Generic.Dictionary<string, System.Func<object[], object>>;
+using TileSort = Dordenor.Belberel.Tiles.Messages.SortInfo;
+
+namespace Tests.Titles
+{
+    public class TitlesRulesTests
+    {
+        private static IConfigurationContainer<TalladexSdkConfiguration> Configuration(TalladexSdkConfiguration configuration) =>
+            Fake<IConfigurationContainer<TalladexSdkConfiguration>>.Create(new Answers { ["get_Configuration"] = _ => configuration });
+
+        [Fact]
+        public async Task SearchGroupsByKindAndStoresAtMostTwelveOfEachGroup()
+        {
+            var synced = new List<BaseTileArgs>();
+            using var stack = new PortableStack(register: builder =>
+            {
+                builder.RegisterType<SearchApiService>().As<ISearchApiService>();
+                builder.RegisterInstance(Configuration(new TalladexSdkConfiguration()));
+                builder.RegisterInstance(Fake<ILiveDataRepository>.Create(new Answers
+                {
+                    ["SyncAssetsAsync"] = a => { synced.AddRange((IEnumerable<BaseTileArgs>)a[0]); return Task.CompletedTask; },
+                }));
+                builder.RegisterType<SearchService>().As<ISearchService>();
+            });
+            var search = stack.Resolve<ISearchService>();
+
+            var news = await search.SearchAsync("news");
+            var groups = news.SearchGroups.ToDictionary(g => g.GroupCodename, g => g.Tiles.Count);
+            Assert.Equal(1, groups["channels"]);
+            Assert.True(groups["prg"] > 12, string.Join(",", groups));
+            Assert.Equal(groups.Values.Sum(n => Math.Min(n, 12)), synced.Count);
+
+            var words = await search.SearchAsync("lights harbour");
+            Assert.Contains(words.SearchGroups.Single(g => g.GroupCodename == "ser").Tiles, t => t.Id == "ser.201");
+
+            Assert.Empty((await search.SearchAsync("xyzzy")).SearchGroups);
+        }
+
+        [Fact]
+        public void AGroupsFullListOpensOnlyPastTwelveResults()
+        {
+            var command = new GoToSearchConcreteResultPageCommand(null);
+            var twelve = new SearchCarouselLiveData();
+            foreach (var i in Enumerable.Range(1, 12)) twelve.TilesArgs.Add($"prg.{i}");
+            var thirteen = new SearchCarouselLiveData();
+            foreach (var i in Enumerable.Range(1, 13)) thirteen.TilesArgs.Add($"prg.{i}");
+
+            Assert.False(command.CanExecute(twelve));
+            Assert.True(command.CanExecute(thirteen));
+        }
+
+        [Fact]
+        public async Task TheCatalogueFilterKeepsTheCategoryAndTheSortOrdersIt()
+        {
+            using var stack = new PortableStack(register: builder =>
+            {
+                builder.RegisterType<VellaTixTilesMap>().As<ITilesMap>();
+                builder.RegisterType<TilesJsonSerializerSettings>().AsSelf();
+                builder.RegisterType<TilesApiService>().As<ITilesApiService>();
+                builder.RegisterType<RecommendationApiService>().As<IRecommendationApiService>();
+                builder.RegisterInstance(Fake<INetworkPvrRecordingsManager>.Create());
+                builder.RegisterInstance(Fake<ILocalPvrRecordingsManager>.Create());
+                builder.RegisterInstance(Fake<IContinueContentsManager>.Create());
+                builder.RegisterType<TilesDtoApiService>().AsSelf();
+                builder.RegisterType<TilesDtoRepository>().As<ITilesDtoRepository>();
+            });
+            var repository = stack.Resolve<ITilesDtoRepository>();
+
+            async Task<List<string>> Filter(string category, string field, Dordenor.Belberel.Tiles.Messages.SortDirection direction)
+            {
+                var id = await repository.SyncFilterTilesAsync(new FilterTilesV2Args
+                {
+                    Page = 1, Limit = 20, TileTypes = new[] { "vod", "ser" },
+                    AndCategoryCodenames = category == null ? null : new[] { category },
+                    Sort = new List<TileSort> { new TileSort { Field = field, Direction = direction } },
+                });
+                using var dto = stack.Resolve<ITilesDtoDb>().Find<FilterTilesDto>(id);
+                return dto.Item.Tiles.Select(t => stack.Server.Store.Find(t.Id).Title).ToList();
+            }
+
+            var byTitle = await Filter(null, "Title", Dordenor.Belberel.Tiles.Messages.SortDirection.Asc);
+            Assert.Equal(byTitle.OrderBy(t => t, StringComparer.Ordinal), byTitle);
+            Assert.Contains("Harbour Lights", byTitle);
+            var comedies = await Filter("comedy", "Title", Dordenor.Belberel.Tiles.Messages.SortDirection.Desc);
+            Assert.Equal(new[] { "Laugh Out Loud", "City Lights 2" }, comedies);
+        }
+
+        [Fact]
+        public void ASignedInUserMayRecordAComingProgrammeOfARecordableChannelOnly()
+        {
+            var now = DateTimeOffset.Now;
+            var loggedIn = true;
+            var configuration = new TalladexSdkConfiguration { IsNetworkPvrEnabled = true };
+            var permissions = new RecordingPermissionService(Configuration(configuration),
+                Fake<IUserManager>.Create(new Answers { ["get_IsLoggedIn"] = _ => loggedIn }),
+                Fake<IServerTime>.Create(new Answers { ["get_Now"] = _ => now }));
+            var coming = new AssetLiveData { IsNpvrEnabled = true, IsSeriesRecordingEnabled = true, Start = now.AddHours(1), Stop = now.AddHours(2) };
+            var ended = new AssetLiveData { IsNpvrEnabled = true, IsSeriesRecordingEnabled = true, Start = now.AddHours(-2), Stop = now.AddHours(-1) };
+            var notRecordable = new AssetLiveData { IsNpvrEnabled = false, Start = now.AddHours(1), Stop = now.AddHours(2) };
+
+            Assert.True(permissions.CheckNetworkPvrPermission(coming, null, null));
+            Assert.True(permissions.CheckSeriesNetworkPvrPermission(coming, null, null));
+            Assert.False(permissions.CheckNetworkPvrPermission(ended, null, null));
+            Assert.False(permissions.CheckNetworkPvrPermission(notRecordable, null, null));
+            Assert.False(permissions.CheckLocalPvrPermission(coming));
+
+            loggedIn = false;
+            Assert.False(permissions.CheckNetworkPvrPermission(coming, null, null));
+            loggedIn = true;
+            configuration.IsNetworkPvrEnabled = false;
+            Assert.False(permissions.CheckSeriesNetworkPvrPermission(coming, null, null));
+        }
+    }
+}
