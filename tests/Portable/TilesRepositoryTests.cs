@@ -19,7 +19,7 @@ namespace Tests.Portable
 {
     public class TilesRepositoryTests
     {
-        private static PortableStack NewStack() => new PortableStack(register: builder =>
+        internal static PortableStack NewStack() => new PortableStack(register: builder =>
         {
             builder.RegisterType<VellaTixTilesMap>().As<ITilesMap>();
             builder.RegisterType<TilesJsonSerializerSettings>().AsSelf();

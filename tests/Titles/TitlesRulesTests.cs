@@ -12,13 +12,11 @@ using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Abstractions.Tiles;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.Portable.Services.Implementations;
-using VellaTix.Sdk.Portable.Tiles;
 using VellaTix.Sdk.XF.Commands;
 using Xunit;
 using Answers = System.Collections.Generic.Dictionary<string, System.Func<object[], object>>;
@@ -75,18 +73,7 @@ namespace Tests.Titles
         [Fact]
         public async Task TheCatalogueFilterKeepsTheCategoryAndTheSortOrdersIt()
         {
-            using var stack = new PortableStack(register: builder =>
-            {
-                builder.RegisterType<VellaTixTilesMap>().As<ITilesMap>();
-                builder.RegisterType<TilesJsonSerializerSettings>().AsSelf();
-                builder.RegisterType<TilesApiService>().As<ITilesApiService>();
-                builder.RegisterType<RecommendationApiService>().As<IRecommendationApiService>();
-                builder.RegisterInstance(Fake<INetworkPvrRecordingsManager>.Create());
-                builder.RegisterInstance(Fake<ILocalPvrRecordingsManager>.Create());
-                builder.RegisterInstance(Fake<IContinueContentsManager>.Create());
-                builder.RegisterType<TilesDtoApiService>().AsSelf();
-                builder.RegisterType<TilesDtoRepository>().As<ITilesDtoRepository>();
-            });
+            using var stack = TilesRepositoryTests.NewStack();
             var repository = stack.Resolve<ITilesDtoRepository>();
 
             async Task<List<string>> Filter(string category, string field, Dordenor.Belberel.Tiles.Messages.SortDirection direction)
