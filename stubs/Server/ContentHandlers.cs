@@ -162,6 +162,8 @@ namespace Server
                     "title" => t => t.Title,
                     "year" or "productionyear" or "publishdate" or "premieredate" => t => t.Year,
                     "duration" or "durationseconds" => t => t.DurationSeconds,
+                    // Most watched: how many users have watched some of it.
+                    "playcounts" => t => c.Store.Users.Count(u => u.Progress.ContainsKey(t.Codename)),
                     _ => t => t.OriginId,
                 };
                 ordered = ordered == null ? (desc ? tiles.OrderByDescending(key) : tiles.OrderBy(key))
