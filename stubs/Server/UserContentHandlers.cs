@@ -47,7 +47,7 @@ namespace Server
             if (!program.Channel.Npvr) throw new ApiError(3, "recording_not_allowed", "This channel cannot be recorded.");
             if (program.Stop <= store.Now) throw new ApiError(3, "program_ended", "This programme has already ended.");
             if (u.Recordings.Any(r => r.Program == program)) throw new ApiError(3, "recording_exists", "This programme is already being recorded.");
-            if (UsedSeconds(u) + program.DurationSeconds > QuotaSeconds) throw new ApiError(3, "quota_exceeded", "There is no room left for this recording.");
+            if (UsedSeconds(u) + program.DurationSeconds > QuotaSeconds) throw new ApiError(3, "quota_insufficient", "There is no room left for this recording.");
             var recording = new Recording { RecordingId = store.NextId(), OrderId = orderId, Program = program };
             u.Recordings.Add(recording);
             return recording;
@@ -142,7 +142,7 @@ namespace Server
                 if (airings.Count > 0 && UsedSeconds(u) + airings[0].DurationSeconds > QuotaSeconds)
                 {
                     u.Orders.Remove(orderId);
-                    throw new ApiError(3, "quota_exceeded", "There is no room left for this recording.");
+                    throw new ApiError(3, "quota_insufficient", "There is no room left for this recording.");
                 }
                 foreach (var p in airings)
                 {

@@ -118,7 +118,7 @@ namespace Tests.Server
                 scheduled.Add(((int)answer["RecordingId"], seconds));
             }
             Assert.NotNull(refused);
-            Assert.Equal("quota_exceeded", (string)refused["Result"]["MessageCodename"]);
+            Assert.Equal("quota_insufficient", (string)refused["Result"]["MessageCodename"]);
             Assert.True(used <= limit);
             Assert.Equal(used, (int)Get(client, $"v1/Quota/GetQuota?Token={token}")["ScheduledValue"]);
 
