@@ -149,6 +149,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             // A platform part that registers its own VellaTix device platform before this module keeps it.
             builder.RegisterType<VellaTixDevicePlatform>().As<IDevicePlatform>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<CurrencyFormatter>().As<ICurrencyFormatter>().InstancePerLifetimeScope();
+            builder.RegisterType<AvailabilityDescriptionService>().As<IAvailabilityDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<DayFormatService>().As<IDayFormatService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorsProfile>().As<IErrorsProfile>().InstancePerLifetimeScope();
@@ -167,6 +168,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<MapperConfiguration>().As<IMapperConfiguration>().SingleInstance();
             builder.RegisterType<MapperService>().As<IMapper>().InstancePerLifetimeScope();
             builder.RegisterType<MediaFormatFinder>().As<IMediaFormatFinder>().InstancePerLifetimeScope();
+            builder.RegisterType<MediaFormatManager>().As<IMediaFormatManager>().InstancePerLifetimeScope();
             builder.RegisterType<NetworkPvrRecordingsManager>().As<INetworkPvrRecordingsManager>().InstancePerLifetimeScope();
             builder.RegisterType<NowOnTvTilesService>().As<INowOnTvTilesService>().InstancePerLifetimeScope();
             builder.RegisterType<PageParameterFactory>().As<IPageParameterFactory>().InstancePerLifetimeScope();
@@ -185,19 +187,20 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PlayerTrackManager>().As<IPlayerTrackManager>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerWatermarkService>().As<IPlayerWatermarkService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayMediaFileService>().As<IPlayMediaFileService>().InstancePerLifetimeScope();
-            builder.RegisterType<MediaFormatManager>().As<IMediaFormatManager>().InstancePerLifetimeScope();
             builder.RegisterType<BingeWatchingManager>().As<IBingeWatchingManager>().InstancePerLifetimeScope();
             builder.RegisterType<SkipIntroManager>().As<ISkipIntroManager>().InstancePerLifetimeScope();
             builder.RegisterType<TrackerDataInterpreter>().As<ITrackerDataInterpreter>().InstancePerLifetimeScope();
             builder.RegisterType<TrackDescriptionService>().As<IAudioTrackDescriptionService>().As<ISubtitleTrackDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PrimeTimeService>().As<IPrimeTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
+            builder.RegisterType<ProductBuyDescriptionService>().As<IProductBuyDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
             builder.RegisterType<PropertiesHelper>().As<IPropertiesHelper>().InstancePerLifetimeScope();
             builder.RegisterType<CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>().SingleInstance();
             builder.RegisterType<ProxyCommand>().AsSelf().InstancePerDependency();
             builder.RegisterType<ProxyCommandFactory>().As<IProxyCommandFactory>().InstancePerLifetimeScope();
             builder.RegisterType<RecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
+            builder.RegisterType<RecordingPermissionService>().As<IRecordingPermissionService>().InstancePerLifetimeScope();
             builder.RegisterType<RefreshPermissionServices>().As<IRefreshPermissionServices>().InstancePerLifetimeScope();
             builder.RegisterType<RegionManager>().As<IRegionManager>().SingleInstance();
             builder.RegisterType<RepeatActionService>().As<IRepeatActionService>().InstancePerLifetimeScope();

@@ -32,12 +32,10 @@ namespace VellaTix.Sdk.XF.Droid.AppStart
             builder.RegisterType<Player.DroidPlayerLogic>().As<IPlayerLogic>().As<IPlayerStreamLayer>().InstancePerLifetimeScope();
             builder.RegisterType<Player.DroidPlayerLayerContainer>().As<IPlayerLayerContainer>().InstancePerLifetimeScope();
             builder.RegisterType<Player.DroidPlayerLayerProvider>().As<IPlayerLayerProvider>().InstancePerLifetimeScope();
-            // What ExoPlayer plays on Android: Widevine-protected MPEG-DASH, else HLS.
-            builder.RegisterInstance(new VellaTix.Sdk.Abstractions.Data.DrmDescription(
-                VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType.Widevine,
-                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.MpegDash,
-                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.HLS));
             builder.RegisterType<Player.DroidDeviceMeasurementsProvider>().As<IDeviceXFMeasurementsProvider>().As<IPlayerMeasurementsCalculator>().SingleInstance();
+            // The formats ExoPlayer plays here: DASH with Widevine, else HLS.
+            builder.RegisterInstance(new VellaTix.Sdk.Abstractions.Data.DrmDescription(VellaTix.Sdk.Abstractions.Contracts.Messages.DrmSystemType.Widevine,
+                VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.MpegDash, VellaTix.Sdk.Abstractions.Contracts.Messages.MediaFileFormatType.HLS));
         }
     }
 }
