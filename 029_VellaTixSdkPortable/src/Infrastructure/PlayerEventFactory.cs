@@ -7,28 +7,43 @@ namespace VellaTix.Sdk.Portable.Infrastructure
 {
     /// <summary>
     /// Runs the player event registered under a key. A running event that can be cancelled by the
-    /// new key is cancelled; a new event that may not follow the running one is skipped.
+    /// new key is cancelled; a new event that may not follow the running one is skipped. While a
+    /// player scope lives, the events are that scope's, so they act on the player shown.
     /// </summary>
     public class PlayerEventFactory : IPlayerEventFactory
     {
         private readonly IIndex<string, IPlayerEvent> playerEvents;
+        private readonly System.Lazy<IPlayerManagerService> playerManagerService;
         private readonly object sync = new object();
         private IPlayerEvent current;
         private CancellationTokenSource currentCancellation;
 
-        public PlayerEventFactory(IIndex<string, IPlayerEvent> playerEvents)
+        public PlayerEventFactory(IIndex<string, IPlayerEvent> playerEvents, System.Lazy<IPlayerManagerService> playerManagerService)
         {
             this.playerEvents = playerEvents;
+            this.playerManagerService = playerManagerService;
         }
 
-        public Task ExecuteAsync(string eventKey) => RunAsync(eventKey, (e, token) => e.ExecutePlayerEventAsync(token));
+        private IIndex<string, TEvent> Events<TEvent>() where TEvent : IPlayerEvent
+            => playerManagerService.Value.PlayerScopeIsLife
+                ? playerManagerService.Value.Resolve<IIndex<string, TEvent>>()
+                : (IIndex<string, TEvent>)(object)(typeof(TEvent) == typeof(IPlayerEvent) ? playerEvents : null);
 
+        public Task ExecuteAsync(string eventKey) => RunAsync<IPlayerEvent>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token));
+
+        /// <summary>
+        /// The event registered with a parameter of the type (IPlayerEvent of T) gets the parameter;
+        /// one registered without gets none.
+        /// </summary>
         public Task ExecuteAsync<T>(string eventKey, T parameter) =>
-            RunAsync(eventKey, (e, token) => e is IPlayerEvent<T> typed ? typed.ExecutePlayerEventAsync(token, parameter) : e.ExecutePlayerEventAsync(token));
+            Events<IPlayerEvent<T>>()?.TryGetValue(eventKey, out _) == true
+                ? RunAsync<IPlayerEvent<T>>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token, parameter))
+                : RunAsync<IPlayerEvent>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token));
 
-        private async Task RunAsync(string eventKey, System.Func<IPlayerEvent, CancellationToken, Task> run)
+        private async Task RunAsync<TEvent>(string eventKey, System.Func<TEvent, CancellationToken, Task> run) where TEvent : IPlayerEvent
         {
-            if (!playerEvents.TryGetValue(eventKey, out var playerEvent))
+            var events = Events<TEvent>();
+            if (events == null || !events.TryGetValue(eventKey, out var playerEvent))
                 return;
 
             CancellationTokenSource cancellation;

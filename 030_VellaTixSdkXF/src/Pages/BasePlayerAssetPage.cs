@@ -1,5 +1,7 @@
 using System;
+using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Services;
@@ -51,6 +53,22 @@ namespace VellaTix.Sdk.XF.Pages
         {
             playerManagerService.OnPageDisappearing();
             base.OnDisappearing();
+        }
+
+        /// <summary>
+        /// Back first brings a fullscreen player back to the page's window; only then does it
+        /// leave the page.
+        /// </summary>
+        protected override bool OnBackButtonPressed()
+        {
+            if (playerManagerService.PlayerScopeIsLife
+                && playerManagerService.Resolve<IPlayerLayerContainer>().CurrentPlayerState == "Fullscreen")
+            {
+                GetDependency<IPlayerEventFactory>().ExecuteAsync("OnBackButtonPressed", GetType().Name);
+                return true;
+            }
+
+            return base.OnBackButtonPressed();
         }
 
         protected override void Dispose(bool disposing)
