@@ -227,7 +227,7 @@ namespace Server
                 u.Pin = pin;
                 return null;
             });
-            On("*/ValidateUserPinCode", c => new { IsCorrectedPinCode = c.User.Pin == c.Str("Pin") });
+            On("*/ValidateUserPinCode", c => c.User.Pin == c.Str("Pin") ? new { IsCorrectedPinCode = true } : throw new ApiError(10601, "wrong_pin", "The PIN is wrong."));
             On("*/GetUserMessages", c => new { Messages = Messages(c.User, c.Bool("IncludeRead") == true) });
             On("*/MarkAsRead", c =>
             {
