@@ -28,7 +28,7 @@ namespace Tests.Player
             Server = ServerHost.Start(0);
             HttpClient.DefaultProxy = new WebProxy($"http://localhost:{Server.Port}") { BypassProxyOnLocal = true };
             Host.Program.Start();
-            Host.Screen.WaitFor(s => s.Contains("TabbedHomePage"), TimeSpan.FromSeconds(60));
+            Host.Screen.WaitFor(s => s.Contains("tabs:"), TimeSpan.FromSeconds(60));
             Container = VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container;
             Run(async () => Assert.True(await Container.Resolve<IUserManager>().AuthenticateAsync("anna@example.com", "Secret123",
                 new System.Collections.Generic.Dictionary<string, string> { ["Service"] = "Dordenor" }, true)));
