@@ -16,6 +16,13 @@ namespace Host
         /// <summary>Starts the app as Android does: the application's OnCreate, then the launcher activity.</summary>
         public static Activity Start()
         {
+            // Xamarin.Android loads every assembly of the app package when the process starts
+            // (AndroidEnablePreloadAssemblies), so XAML finds the types of any XML namespace they declare.
+            foreach (var file in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+            {
+                try { System.Reflection.Assembly.LoadFrom(file); }
+                catch (BadImageFormatException) { }
+            }
             var app = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
             var instrumentation = new Instrumentation();
             instrumentation.CallApplicationOnCreate(app);

@@ -274,7 +274,9 @@ namespace Host
                 // Other views with an ItemsSource and ItemTemplate are drawn by their own renderers: shown as a collection.
                 if (element is View custom && Property(custom, "ItemsSource") is IEnumerable source && Property(custom, "ItemTemplate") is DataTemplate template)
                 {
-                    WalkItems(custom, source, template, null, null, false, null);
+                    // A view that takes item taps from its platform view (SendItemTapped) has its items numbered.
+                    var tapped = custom.GetType().GetMethod("SendItemTapped", new[] { typeof(object) });
+                    WalkItems(custom, source, template, null, tapped == null ? null : item => tapped.Invoke(custom, new[] { item }), false, null);
                     return;
                 }
                 if (element is IElementController controller)

@@ -94,5 +94,17 @@ namespace VellaTix.Sdk.XF.DordenorGridViewControl
         public void RaiseOnStartScroll() => OnStartScroll?.Invoke(this, EventArgs.Empty);
 
         public void RaiseOnStopScroll() => OnStopScroll?.Invoke(this, EventArgs.Empty);
+
+        /// <summary>
+        /// A tap on an item, as the platform view reports it: the command GoToCommandConverter picks
+        /// by the tile's type (a channel's guide, any other tile's asset page) runs for the item.
+        /// </summary>
+        public void SendItemTapped(object item)
+        {
+            var type = (item as VellaTix.Sdk.Abstractions.LiveData.IBaseTileLiveData)?.Type;
+            if (new Converters.GoToCommandConverter().Convert(type, typeof(System.Windows.Input.ICommand), null, System.Globalization.CultureInfo.CurrentCulture) is System.Windows.Input.ICommand command
+                && command.CanExecute(item))
+                command.Execute(item);
+        }
     }
 }

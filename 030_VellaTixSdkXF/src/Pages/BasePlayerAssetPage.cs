@@ -24,6 +24,8 @@ namespace VellaTix.Sdk.XF.Pages
             var asset = GetDependency<ILiveDataDb>().Find<AssetLiveData>(assetId);
             assetModel = asset;
             Controller = GetDependency<IAssetControllerProvider>().GetAssetController(this, asset.Item);
+            // The id the page was opened with is the asset its view model shows.
+            (Controller as INavigationParameter)?.SetParameter(assetId);
             BindingContext = Controller;
         }
 

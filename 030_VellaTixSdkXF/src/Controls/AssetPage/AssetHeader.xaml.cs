@@ -7,5 +7,9 @@ namespace VellaTix.Sdk.XF.Controls.AssetPage
 {
 	public partial class AssetHeader : StackLayout
 	{
+		public AssetHeader()
+		{
+			InitializeComponent();
+		}
 	}
 }
