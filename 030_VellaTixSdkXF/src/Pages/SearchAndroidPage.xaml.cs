@@ -51,6 +51,15 @@ namespace VellaTix.Sdk.XF.Pages
 			}
 		}
 
+		/// <summary>
+		/// A tapped past query is searched again (the view model's LastSearchQueryClickCommand).
+		/// </summary>
+		private void OnLastSearchQueryTapped(object sender, ItemTappedEventArgs e)
+		{
+			if (this.searchViewModel.LastSearchQueryClickCommand?.CanExecute(e.Item) == true)
+				this.searchViewModel.LastSearchQueryClickCommand.Execute(e.Item);
+		}
+
 		#endregion
 
 		#region Overrides   

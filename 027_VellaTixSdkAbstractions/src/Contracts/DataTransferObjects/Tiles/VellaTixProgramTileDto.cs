@@ -13,7 +13,10 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     [Preserve(AllMembers = true)]
     public class VellaTixProgramTileDto :
         RealmObject,
-        IVellaTixProgramTileDto
+        IVellaTixProgramTileDto,
+        IBaseTileDto,
+        IEpgProgramTileDto,
+        IProgramTileDto
     {
         #region Const
 

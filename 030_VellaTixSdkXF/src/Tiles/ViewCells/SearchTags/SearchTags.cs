@@ -163,7 +163,7 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells.SearchTags
                         Text = str,
                         FontFamily = str.Equals(query) ? FontMedium : FontRegular,
                         FontSize = Application.Current?.Resources
-                            .GetResourceOrDefault<OnPlatform<float>>("SearchTagFontSize").Default ?? 14
+                            .GetResourceOrDefault<OnPlatform<float>>("SearchTagFontSize")?.Default ?? 14
                     });
 
                 label.TextColor = ColorText;
