@@ -4,6 +4,8 @@
 // The app to start is the first argument: alrito (the default), vellatix or velrazo.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using Android.App;
 using Android.Runtime;
@@ -23,9 +25,23 @@ namespace Host
                 "velrazo" => (new Velrazo.Mobile.Droid.MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer), new Velrazo.Mobile.Droid.MainActivity()),
                 _ => throw new ArgumentException("No app " + app + ": alrito, vellatix or velrazo."),
             };
+            // Xamarin.Android loads every assembly of the app package when the process starts
+            // (AndroidEnablePreloadAssemblies), so XAML finds the types of any XML namespace they declare.
+            Preload(application.GetType().Assembly, new HashSet<string>());
             var instrumentation = new Instrumentation();
             instrumentation.CallApplicationOnCreate(application);
             return instrumentation.LaunchActivity(activity);
+        }
+
+        static void Preload(Assembly assembly, HashSet<string> loaded)
+        {
+            if (!loaded.Add(assembly.FullName))
+                return;
+            foreach (var name in assembly.GetReferencedAssemblies())
+            {
+                try { Preload(Assembly.Load(name), loaded); }
+                catch (System.IO.FileNotFoundException) { }
+            }
         }
 
         public static int Main(string[] args)

@@ -170,6 +170,13 @@ namespace Host
                     Line("[" + Number(() => menu.IsPresented = !menu.IsPresented) + "] (menu)");
                 Walk(shown, false);
 
+                // Forms pages that Android views hold over the activity's content (the player's control layers).
+                foreach (var over in Renderers(Instrumentation.Activities.LastOrDefault()?.Window.DecorView))
+                {
+                    Line("--- " + over.GetType().Name + " ---");
+                    Walk(over, false);
+                }
+
                 foreach (var dialog in Dialog.Showing)
                 {
                     Line("--- dialog ---");
@@ -188,6 +195,18 @@ namespace Host
                         Line("[" + Number(() => popupMenu.PerformItemClick(index)) + "] " + popupMenu.Menu.GetItem(i));
                     }
                 }
+            }
+
+            static IEnumerable<VisualElement> Renderers(AView view)
+            {
+                if (view == null || view.Visibility != Android.Views.ViewStates.Visible)
+                    yield break;
+                if (view is IVisualElementRenderer renderer && renderer.Element != null)
+                    yield return renderer.Element;
+                else if (view is AViewGroup group)
+                    for (var i = 0; i < group.ChildCount; i++)
+                        foreach (var element in Renderers(group.GetChildAt(i)))
+                            yield return element;
             }
 
             static string Title(Page page)
@@ -255,7 +274,9 @@ namespace Host
                 // Other views with an ItemsSource and ItemTemplate are drawn by their own renderers: shown as a collection.
                 if (element is View custom && Property(custom, "ItemsSource") is IEnumerable source && Property(custom, "ItemTemplate") is DataTemplate template)
                 {
-                    WalkItems(custom, source, template, null, null, false, null);
+                    // A view that takes item taps from its platform view (SendItemTapped) has its items numbered.
+                    var tapped = custom.GetType().GetMethod("SendItemTapped", new[] { typeof(object) });
+                    WalkItems(custom, source, template, null, tapped == null ? null : item => tapped.Invoke(custom, new[] { item }), false, null);
                     return;
                 }
                 if (element is IElementController controller)

@@ -6,6 +6,7 @@ using Dordenor.Modules.Mobile.AppStart;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Mapper;
 using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Tiles;
 using VellaTix.Sdk.Portable.Commands;
 using VellaTix.Sdk.Portable.Data;
@@ -152,6 +153,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             // A platform part that registers its own VellaTix device platform before this module keeps it.
             builder.RegisterType<VellaTixDevicePlatform>().As<IDevicePlatform>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<CurrencyFormatter>().As<ICurrencyFormatter>().InstancePerLifetimeScope();
+            builder.RegisterType<AvailabilityDescriptionService>().As<IAvailabilityDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<DayFormatService>().As<IDayFormatService>().InstancePerLifetimeScope();
             builder.RegisterType<ErrorsManager>().As<IErrorsManager>().SingleInstance();
             builder.RegisterType<ErrorsProfile>().As<IErrorsProfile>().InstancePerLifetimeScope();
@@ -170,6 +172,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<MapperConfiguration>().As<IMapperConfiguration>().SingleInstance();
             builder.RegisterType<MapperService>().As<IMapper>().InstancePerLifetimeScope();
             builder.RegisterType<MediaFormatFinder>().As<IMediaFormatFinder>().InstancePerLifetimeScope();
+            builder.RegisterType<MediaFormatManager>().As<IMediaFormatManager>().InstancePerLifetimeScope();
             builder.RegisterType<NetworkPvrRecordingsManager>().As<INetworkPvrRecordingsManager>().InstancePerLifetimeScope();
             builder.RegisterType<NowOnTvTilesService>().As<INowOnTvTilesService>().InstancePerLifetimeScope();
             builder.RegisterType<PageParameterFactory>().As<IPageParameterFactory>().InstancePerLifetimeScope();
@@ -183,14 +186,25 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PlayerAnalitics>().As<IPlayerAnalitics>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerCertificateService>().As<IPlayerCertificateService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerConfigurationFactory>().As<IPlayerConfigurationFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerConfiguration>().As<IPlayerConfiguration>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerErrorHandler>().As<IPlayerErrorHandler>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerTrackManager>().As<IPlayerTrackManager>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayerWatermarkService>().As<IPlayerWatermarkService>().InstancePerLifetimeScope();
+            builder.RegisterType<PlayMediaFileService>().As<IPlayMediaFileService>().InstancePerLifetimeScope();
+            builder.RegisterType<BingeWatchingManager>().As<IBingeWatchingManager>().InstancePerLifetimeScope();
+            builder.RegisterType<SkipIntroManager>().As<ISkipIntroManager>().InstancePerLifetimeScope();
+            builder.RegisterType<TrackerDataInterpreter>().As<ITrackerDataInterpreter>().InstancePerLifetimeScope();
+            builder.RegisterType<TrackDescriptionService>().As<IAudioTrackDescriptionService>().As<ISubtitleTrackDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PrimeTimeService>().As<IPrimeTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
+            builder.RegisterType<ProductBuyDescriptionService>().As<IProductBuyDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
             builder.RegisterType<PropertiesHelper>().As<IPropertiesHelper>().InstancePerLifetimeScope();
             builder.RegisterType<CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>().SingleInstance();
             builder.RegisterType<ProxyCommand>().AsSelf().InstancePerDependency();
             builder.RegisterType<ProxyCommandFactory>().As<IProxyCommandFactory>().InstancePerLifetimeScope();
             builder.RegisterType<RecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
+            builder.RegisterType<RecordingPermissionService>().As<IRecordingPermissionService>().InstancePerLifetimeScope();
             builder.RegisterType<RefreshPermissionServices>().As<IRefreshPermissionServices>().InstancePerLifetimeScope();
             builder.RegisterType<RegionManager>().As<IRegionManager>().SingleInstance();
             builder.RegisterType<RepeatActionService>().As<IRepeatActionService>().InstancePerLifetimeScope();
@@ -220,7 +234,8 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<WatchingLimitsManager>().As<IWatchingLimitsManager>().InstancePerLifetimeScope();
             builder.RegisterType<WatchingLimitsPlayerManager>().As<IWatchingLimitsPlayerManager>().InstancePerLifetimeScope();
 
-            // Players by video type (live is registered by the Belberel module).
+            // Players by video type.
+            builder.RegisterType<LivePlayerService>().Keyed<IAssetPlayerService>(VideoType.Live).InstancePerLifetimeScope();
             builder.RegisterType<VodPlayerService>().Keyed<IAssetPlayerService>(VideoType.Vod).InstancePerLifetimeScope();
             builder.RegisterType<VodPlayerService>().Keyed<IAssetPlayerService>(VideoType.Trailer).InstancePerLifetimeScope();
             builder.RegisterType<CatchupPlayerService>().Keyed<IAssetPlayerService>(VideoType.Catchup).InstancePerLifetimeScope();

@@ -1,0 +1,139 @@
+using System;
+using Autofac;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.Services;
+using Xunit;
+
+namespace Tests.Player
+{
+    /// <summary>
+    /// The player's jobs (jobs.md I1-I3), through the program as 001 joins it: the asset's stream
+    /// is acquired from the backend stand-in and played on the ExoPlayer stand-in, the player's
+    /// control page shows over the app, its options open the track popups and the player changes
+    /// form.
+    /// </summary>
+    [Collection("Player")]
+    public class PlayerJobTests
+    {
+        private readonly PlayerApp app;
+
+        public PlayerJobTests(PlayerApp app) => this.app = app;
+
+        private static AssetLiveData Vod(string codename) => new AssetLiveData
+        {
+            Id = "vod-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
+        };
+
+        [Fact]
+        public void PlayingAVodTitle_PlaysTheStreamTheBackendServed_UnderTheWindowedControls()
+        {
+            app.Play(app.Store(Vod("the-long-road")));
+
+            Assert.StartsWith("http://media.example/vod/the-long-road/manifest.mpd?session=1-", app.Device.CurrentMediaItem.Uri);
+            Assert.True(app.Device.PlayWhenReady);
+            Assert.Contains("--- WindowedPlayerPage ---", app.Screen());
+        }
+
+        [Fact]
+        public void AProgrammeOnAir_PlaysItsChannelLive()
+        {
+            var now = DateTimeOffset.Now;
+            app.Play(app.Store(new AssetLiveData
+            {
+                Id = "prg-news-now", Codename = "news-now", Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
+                Start = now.AddMinutes(-10), Stop = now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
+            }));
+
+            var device = app.Device;
+            Assert.StartsWith("http://media.example/live/news24/manifest.mpd", device.CurrentMediaItem.Uri);
+        }
+
+        [Fact]
+        public void ATitleWithoutRights_IsNotPlayed_AndTheViewerIsTold()
+        {
+            app.Play(app.Store(Vod("midnight-train")));
+
+            Assert.Null(app.Device?.CurrentMediaItem);
+            var screen = app.Screen();
+            Assert.Contains("--- dialog ---", screen);
+            Assert.Contains("(9504)", screen);
+            app.Tap("OK");
+            Assert.False(app.Players.PlayerScopeIsLife);
+        }
+
+        [Fact]
+        public void TheParentalPin_IsCheckedAgainstTheUsersPin_AWrongOneIsAskedAgain()
+        {
+            var pins = app.Container.Resolve<IPinDialogService>();
+            var accepted = false;
+            System.Threading.Tasks.Task<bool> dialog = null;
+            Xamarin.Forms.Platform.Android.UiLoop.Main.Invoke(() =>
+            {
+                dialog = pins.DisplayDialogAsync("Confirm your PIN", "This title is for adults.", "OK", "Cancel", "PIN",
+                    () => { accepted = true; return System.Threading.Tasks.Task.CompletedTask; }, null, null, true);
+            });
+
+            Assert.Contains("This title is for adults.", app.Screen());
+            TypePin("9999");
+            Assert.False(accepted);
+            Assert.Contains("The PIN is not valid.", app.Screen());
+            app.Tap("button \"OK\"");
+            Assert.Contains("This title is for adults.", app.Screen());
+
+            TypePin("1234");
+            Assert.True(dialog.Wait(TimeSpan.FromSeconds(5)) && dialog.Result);
+            Assert.True(accepted);
+        }
+
+        private void TypePin(string pin)
+        {
+            var entry = app.Screen().Split('\n');
+            var line = System.Array.Find(entry, l => l.Contains("] entry"));
+            Assert.Null(Host.Screen.Execute("type " + line.Substring(line.IndexOf('[') + 1, line.IndexOf(']') - line.IndexOf('[') - 1) + " " + pin));
+            app.Tap("button \"OK\"");
+            System.Threading.Thread.Sleep(500);
+        }
+
+        [Fact]
+        public void TheOptionsOpenTheTrackPopups_AndAChoiceChangesThePlayersTrack()
+        {
+            app.Play(app.Store(Vod("little-bear")));
+
+            app.Tap("(IconWithLabelControl)");
+            var audio = app.Tap("Audio");
+            Assert.Contains("AudioSelectPage", audio);
+            Assert.Contains("English", audio);
+            app.Tap("português");
+            Assert.Equal(1, app.Device.SelectedAudio);
+
+            app.Tap("(IconWithLabelControl)");
+            var quality = app.Tap("Quality");
+            Assert.Contains("Automatic", quality);
+            app.Tap("720p");
+            Assert.Equal(720, app.Device.VideoHeights[app.Device.SelectedVideo]);
+
+            app.Tap("(IconWithLabelControl)");
+            Assert.Contains("SubtitleSelectPage", app.Tap("Subtitles"));
+            app.Tap("English");
+            Assert.Equal(0, app.Device.SelectedText);
+        }
+
+        [Fact]
+        public void TurningThePhone_MakesThePlayerFullscreen_AndBackMakesItWindowedAgain()
+        {
+            app.Play(app.Store(Vod("sea-stories")));
+            var container = app.Players.Resolve<IPlayerLayerContainer>();
+
+            app.Run(() => app.Container.Resolve<IPlayerEventFactory>().ExecuteAsync("OnLandscapeOrientation"));
+            Assert.Equal("Fullscreen", container.CurrentPlayerState);
+            Assert.Contains("--- FullscreenPlayerPage ---", app.Screen());
+
+            // Back on the asset page (BasePlayerAssetPage) while the player is fullscreen.
+            app.Run(() => app.Container.Resolve<IPlayerEventFactory>().ExecuteAsync("OnBackButtonPressed", "AssetPortraitPage"));
+            Assert.Equal("Window", container.CurrentPlayerState);
+            Assert.Contains("--- WindowedPlayerPage ---", app.Screen());
+        }
+    }
+}
