@@ -2,6 +2,7 @@
 // top, the Android dialogs and snackbar) as numbered text, and acts on those numbers the way a
 // finger and Android's renderers would (tap, type, back).
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -231,6 +232,10 @@ namespace Host
                         return;
                     case CheckBox check:
                         Line("[" + Number(() => check.IsChecked = !check.IsChecked) + "] checkbox " + (check.IsChecked ? "[x]" : "[ ]"));
+                        return;
+                    case DatePicker date:
+                        Line("[" + Number(null, s => date.Date = DateTime.Parse(s, CultureInfo.InvariantCulture)) + "] date " + date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
+                             + " (" + date.MinimumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " to " + date.MaximumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ")");
                         return;
                     case Picker picker:
                         var choices = picker.Items.ToList();

@@ -4,8 +4,6 @@ namespace VellaTix.Sdk.XF.Pages
     using Abstractions.LiveData;
     using Controllers;
     using Belberel.Sdk.Abstractions;
-    using Portable.Abstractions;
-    using Portable.Common;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
     using XF.Controls;
