@@ -5,6 +5,8 @@ using System.Linq;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;
+using Dordenor.Sdk.Portable.Extensions;
+using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Utils;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
@@ -17,7 +19,6 @@ using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
 {
-    [XamlFilePath("Pages/TvGuideByChannelsPage.xaml")]
     public partial class TvGuideByChannelsPage : BaseContentPage
     {
         private readonly TvGuideByChannelsViewModel viewModel;
@@ -168,7 +169,7 @@ namespace VellaTix.Sdk.XF.Pages
                 // the time of day is compared, so a programme that crosses midnight matches
                 // neither side's check for late hours.
                 index = viewModel.Model.LiveData.ProgramItems.IndexOf(
-                    p => p.Start?.TimeOfDay <= hourModel.ToTimeSpan() && p.Stop?.TimeOfDay > hourModel.ToTimeSpan());
+                    p => p.Start.TimeOfDay <= hourModel.ToTimeSpan() && p.Stop.TimeOfDay > hourModel.ToTimeSpan());
                 // Same one-row offset as the current-programme scroll: a match at index 5 scrolls
                 // to 4. A match at 0 or no match (a negative result) both scroll to the top.
                 index = index > 0 ? index - 1 : 0;
@@ -191,7 +192,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 // Without the contrast colour resource, the method stops after removal and shows
                 // no icon.
-                if (!Application.Current.Resources.TryGetValue("ColorPrimaryContrast", out var colorPrimaryContrastObj))
+                if (!Xamarin.Forms.Application.Current.Resources.TryGetValue("ColorPrimaryContrast", out var colorPrimaryContrastObj))
                 {
                     return;
                 }
