@@ -231,7 +231,7 @@ namespace Server
                 if (t.Type == "prg" && t.Start > now) throw new ApiError(9512, "media_content_not_enabled", "This programme has not started yet.");
                 if (t.Type == "prg" && t.Stop <= now && !(t.Channel.CatchupDays > 0 && t.Start >= now.AddDays(-t.Channel.CatchupDays)))
                     throw new ApiError(9512, "media_content_not_enabled", "This programme can no longer be watched.");
-                if (!t.IsFree) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
+                if (!t.IsFree && !Owns(user, t)) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
                 if (user != null && !string.IsNullOrEmpty(c.Str("DeviceKey")) && Device(user, c.Str("DeviceKey")) == null)
                     throw new ApiError(9122, "invalid_device_key", "This device is not registered.");
                 // A live programme plays its channel; a past one its catch-up recording.
@@ -247,7 +247,7 @@ namespace Server
                 };
             });
 
-            // Purchases: products can be listed, but no payment is ever taken, so nothing is owned.
+            // Purchases: products can be listed; what a user owns comes from PurchaseHandlers.cs.
             On("BelberelTransaction/GetProducts", c =>
             {
                 var (page, limit) = c.Paging();
@@ -265,15 +265,14 @@ namespace Server
             On("BelberelTransaction/CheckContentRights", c =>
             {
                 var t = store.Find(c.Str("ContentCodename")) ?? throw new ApiError(2, "content_not_found");
+                var owned = Owns(c.OptionalUser, t);
                 return new
                 {
-                    CanPlay = t.IsFree, CanPlayInFuture = false, CanBuy = !t.IsFree,
+                    CanPlay = t.IsFree || owned, CanPlayInFuture = false, CanBuy = !t.IsFree && !owned,
                     PurchaseOptions = new { Products = Products(t.Products).Select(Product) }, PlayOptions = Array.Empty<object>(),
                 };
             });
             On("BelberelTransaction/CancelPaymentOrder", c => { var _ = c.User; throw new ApiError(2, "payment_order_not_found"); });
-            On("PromoCodes/GetPromoCodeDetails", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
-            On("PromoCodes/UseFreeCode", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
         }
     }
 }
