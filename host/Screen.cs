@@ -65,8 +65,16 @@ namespace Host
                 });
                 return null;
             }
+            if (parts[0] == "link" && parts.Length > 1)
+            {
+                // Android hands a VIEW intent with the link to the running activity (singleTask), as `am start -d` does.
+                var link = string.Join(" ", parts.Skip(1));
+                var activity = Instrumentation.Activities.LastOrDefault();
+                new Instrumentation().CallActivityOnNewIntent(activity, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(link)));
+                return null;
+            }
             if ((parts[0] != "tap" && parts[0] != "type") || parts.Length < 2 || !int.TryParse(parts[1], out var n))
-                return "commands: tap N | type N text | back | wait TEXT | quit";
+                return "commands: tap N | type N text | back | link URI | wait TEXT | quit";
             var targets = s_targets;
             if (n < 1 || n > targets.Count)
                 return "no [" + n + "] on the screen";

@@ -19,4 +19,16 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		public PriceResult Price { get; set; }
 		public PromoCodeInfo PromoCodeInfo { get; set; }
 	}
+
+	/// <summary>A product bought in the app's store (Google Play billing) under its store id.</summary>
+	public class InAppProductPurchaseModel : ProductPurchaseModel, VellaTix.Sdk.Abstractions.Models.ProductPurchase.InApp.IInAppProductPurchaseModel
+	{
+		public string ExternalProductId { get; set; }
+	}
+
+	/// <summary>A product bought on the operator's portal in a web view.</summary>
+	public class WebViewProductPurchaseModel : ProductPurchaseModel, VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView.IWebViewProductPurchaseModel
+	{
+		public string AssetId { get; set; }
+	}
 }

@@ -15,6 +15,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		private readonly IResponseHandler responseHandler;
 		private readonly ITokenManager tokenManager;
 		private readonly IUserManager userManager;
+		private readonly IConfigurationContainer<VellaTix.Sdk.Portable.Data.TalladexSdkConfiguration> configurationContainer;
 
 		private IList<UserRightResult> userRights;
 		private IList<UserProductResult> userProducts;
@@ -30,8 +31,10 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			IBelberelTransactionApiService transactionApiService,
 			IResponseHandler responseHandler,
 			ITokenManager tokenManager,
-			IUserManager userManager)
+			IUserManager userManager,
+			IConfigurationContainer<VellaTix.Sdk.Portable.Data.TalladexSdkConfiguration> configurationContainer)
 		{
+			this.configurationContainer = configurationContainer;
 			this.transactionApiService = transactionApiService;
 			this.responseHandler = responseHandler;
 			this.tokenManager = tokenManager;
@@ -214,13 +217,18 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		public IProductPurchaseModel GetProductPurchase(ProductResult product, string assetCodename = "", string assetId = "",
 			string assetName = "", string pageKey = "", PromoCodeInfo promoCodeInfo = null)
 		{
-			return new ProductPurchaseModel
-			{
-				AssetCodename = assetCodename, AssetName = assetName, PageKey = pageKey, PromoCodeInfo = promoCodeInfo,
-				ProductCodename = product.Codename, ProductName = product.Name, ProductType = product.Type,
-				IsRenewable = product.Type == ProductType.Subscription,
-				Price = product.Prices?.OrderBy(p => p.GrossValue).FirstOrDefault()
-			};
+			// Bought in the app's store when in-app purchases are on and the product has a store id;
+			// else on the portal in a web view when web purchases are on; else outside the app.
+			var configuration = this.configurationContainer.Configuration;
+			var externalId = product.CustomAttributes != null && product.CustomAttributes.TryGetValue("ExternalId", out var id) ? id?.ToString() : null;
+			ProductPurchaseModel model = configuration.IsInAppPurchasesEnabled && !string.IsNullOrWhiteSpace(externalId)
+				? new InAppProductPurchaseModel { ExternalProductId = externalId }
+				: configuration.IsWebPurchasesEnabled ? new WebViewProductPurchaseModel { AssetId = assetId } : new ProductPurchaseModel();
+			(model.AssetCodename, model.AssetName, model.PageKey, model.PromoCodeInfo) = (assetCodename, assetName, pageKey, promoCodeInfo);
+			(model.ProductCodename, model.ProductName, model.ProductType) = (product.Codename, product.Name, product.Type);
+			model.IsRenewable = product.Type == ProductType.Subscription;
+			model.Price = product.Prices?.OrderBy(p => p.GrossValue).FirstOrDefault();
+			return model;
 		}
 
 		public string GetExternalProductId(ProductResult product)

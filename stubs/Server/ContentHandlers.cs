@@ -28,7 +28,8 @@ namespace Server
         {
             Id = (int)p["Id"], Codename = (string)p["Codename"], Name = (string)p["Name"], Description = (string)p["Description"],
             Type = (int)p["ProductType"], ProductType = (int)p["ProductType"], IsForSale = true, HasTryAndBuy = false,
-            Prices = new[] { new { Price = (decimal)p["Price"], Currency = (string)p["Currency"] } },
+            Prices = new[] { new { Price = (decimal)p["Price"], GrossValue = (decimal)p["Price"], Currency = (string)p["Currency"] } },
+            CustomAttributes = new { ExternalId = (string)p["Codename"] },
         };
 
         private IEnumerable<JsonNode> Products(IEnumerable<string> codenames) =>

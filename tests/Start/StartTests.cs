@@ -14,12 +14,13 @@ namespace Tests.Start
     /// </summary>
     public class StartTests
     {
-        static string RunHost(string commands, string systemProperties = null)
+        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
                 root = Path.GetDirectoryName(root);
             using var server = ServerHost.Start(0);
+            data?.Invoke(server.Store);
             var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
             {
                 RedirectStandardInput = true,

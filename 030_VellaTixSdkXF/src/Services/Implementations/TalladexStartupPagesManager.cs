@@ -57,6 +57,13 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
         public async Task ShowAgreementsAsync()
         {
+            // Messages follow the agreements, also when the agreements step is started on its own
+            // (after log-in).
+            WhenPageCompleted.Where(t => t == StartupPageType.Agreements).Take(1).Subscribe(async _ =>
+            {
+                await ShowMessagesAsync().ConfigureAwait(false);
+            });
+
             if ((userManager.UserProfile?.ShowAgreementsPopup == true) ||
                 (userManager.UserProfile?.AgreementCodenamesAfterLogin?.Any() == true))
             {
@@ -74,16 +81,11 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
         public async Task ShowOnboardingAsync()
         {
-            // Both links are subscribed before any OnNext below, otherwise a skipped onboarding
+            // The link is subscribed before any OnNext below, otherwise a skipped onboarding
             // would not advance the chain. Take(1) makes each link fire once per call.
             WhenPageCompleted.Where(t => t == StartupPageType.Onboarding).Take(1).Subscribe(async _ =>
             {
                 await ShowAgreementsAsync().ConfigureAwait(false);
-            });
-
-            WhenPageCompleted.Where(t => t == StartupPageType.Agreements).Take(1).Subscribe(async _ =>
-            {
-                await ShowMessagesAsync().ConfigureAwait(false);
             });
 
             // With the flag set, onboarding counts as done and the chain moves straight to

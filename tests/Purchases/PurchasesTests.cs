@@ -1,0 +1,162 @@
+// Purchases through the app's own services against the server stand-in: the price list, the
+// purchase each product gets, a promo code redeemed once, and Google Play billing, which answers
+// unpaid unless a test adds a purchase.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Autofac;
+using Belberel.Sdk.Portable.Services.Implementations;
+using Plugin.InAppBilling;
+using Tests.Portable;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase.InApp;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Data;
+using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
+using VellaTix.Sdk.Portable.Models;
+using VellaTix.Sdk.Portable.Services;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Tests.Purchases
+{
+    [Collection("Billing")]
+    public class PurchasesTests
+    {
+        static PortableStack Stack(bool inApp = true, bool web = false) => new PortableStack(register: b =>
+        {
+            var configuration = new TalladexSdkConfiguration { IsInAppPurchasesEnabled = inApp, IsWebPurchasesEnabled = web };
+            b.RegisterInstance(Fake<IConfigurationContainer<TalladexSdkConfiguration>>.Create(new Dictionary<string, Func<object[], object>> { ["get_Configuration"] = _ => configuration }));
+            b.RegisterInstance(Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsLoggedIn"] = _ => true }));
+            b.RegisterType<BelberelTransactionApiService>().As<IBelberelTransactionApiService>();
+            b.RegisterType<UserTransactionsService>().As<IUserTransactionsService>();
+            b.RegisterType<PromoCodesApiService>().As<IPromoCodesApiService>();
+            b.RegisterType<PromoCodesService>().As<IPromoCodesService>();
+            b.RegisterType<InAppBillingService>().As<IInAppBillingService>();
+        });
+
+        [Fact]
+        public async Task ThePriceListShowsTheOperatorsProducts()
+        {
+            using var stack = Stack();
+
+            var products = (await stack.Resolve<IUserTransactionsService>().GetPriceListProductsAsync("price-list-products")).ToList();
+
+            Assert.Equal(new[] { "Premium", "City Lights 2 (48 h)" }, products.Select(p => p.Name));
+            Assert.Equal(9.99m, products[0].Prices.Single().GrossValue);
+        }
+
+        [Theory]
+        [InlineData(true, false, typeof(IInAppProductPurchaseModel))]
+        [InlineData(false, true, typeof(IWebViewProductPurchaseModel))]
+        [InlineData(false, false, typeof(IProductPurchaseModel))]
+        public async Task AProductIsBoughtInTheStoreOnThePortalOrOutsideTheApp(bool inApp, bool web, Type expected)
+        {
+            using var stack = Stack(inApp, web);
+            var transactions = stack.Resolve<IUserTransactionsService>();
+            var premium = (await transactions.GetPriceListProductsAsync("price-list-products")).First();
+
+            var purchase = transactions.GetProductPurchase(premium, "midnight-train");
+
+            Assert.IsAssignableFrom(expected, purchase);
+            Assert.Equal(inApp || web, purchase is IInAppProductPurchaseModel || purchase is IWebViewProductPurchaseModel);
+            Assert.Equal(inApp ? "premium" : null, (purchase as IInAppProductPurchaseModel)?.ExternalProductId);
+        }
+
+        [Fact]
+        public async Task AFreePromoCodeIsRedeemedOnceAndRefusedTheSecondTime()
+        {
+            using var stack = Stack();
+            stack.LogIn();
+            var promoCodes = stack.Resolve<IPromoCodesService>();
+
+            var details = await promoCodes.GetPromoCodeDetailsAsync("FREEWEEK");
+            Assert.True(details.PromoCodeDetails.IsValid);
+            Assert.Equal(PromoCodeDiscountType.Free, details.PromoCodeDetails.Type);
+            Assert.Equal("premium", details.Products.Single().Codename);
+            Assert.True(await promoCodes.UseFreePromoCodeAsync("FREEWEEK", "premium", "Premium"));
+            Assert.True((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
+
+            var again = await promoCodes.GetPromoCodeDetailsAsync("FREEWEEK");
+            Assert.False(again.PromoCodeDetails.IsValid);
+            Assert.Equal("sdk.promoCodeInvalid", promoCodes.GetPromoCodeValidationMessage(again));
+            Assert.False(await promoCodes.UseFreePromoCodeAsync("FREEWEEK", "premium", "Premium"));
+            Assert.Contains("This code can no longer be used.", stack.Alerts);
+        }
+
+        [Theory]
+        [InlineData("NOSUCHCODE", false, "This code is not valid.")]
+        [InlineData("SUMMER2020", true, "sdk.promoCodeInvalid")]
+        [InlineData("HALFRENT", true, "")]
+        public async Task PromoCodeAnswers(string code, bool known, string message)
+        {
+            using var stack = Stack();
+            stack.LogIn();
+            var promoCodes = stack.Resolve<IPromoCodesService>();
+
+            var details = await promoCodes.GetPromoCodeDetailsAsync(code);
+
+            Assert.Equal(known, details.Result.Success);
+            Assert.Equal(message, promoCodes.GetPromoCodeValidationMessage(details));
+        }
+
+        [Fact]
+        public async Task ADiscountCodeIsNotRedeemedAsFree()
+        {
+            using var stack = Stack();
+            stack.LogIn();
+
+            Assert.False(await stack.Resolve<IPromoCodesService>().UseFreePromoCodeAsync("HALFRENT", "rent-city-lights-2", "City Lights 2 (48 h)"));
+            Assert.Contains("This code gives a discount, not a free product.", stack.Alerts);
+        }
+
+        [Fact]
+        public async Task AnInAppPurchaseEndsUnpaid()
+        {
+            using var stack = Stack();
+            stack.LogIn();
+            var transactions = stack.Resolve<IUserTransactionsService>();
+            var premium = (await transactions.GetPriceListProductsAsync("price-list-products")).First();
+            var outcome = new List<string>();
+            var sender = new object();
+            MessagingCenter.Subscribe<IInAppBillingService, PaymentMessageModel>(sender, "PaymentFailed", (_, __) => outcome.Add("failed"));
+            MessagingCenter.Subscribe<IInAppBillingService, IInAppProductPurchaseModel>(sender, "PaymentConfirmed", (_, __) => outcome.Add("confirmed"));
+            try
+            {
+                await stack.Resolve<IInAppBillingService>().PurchaseAsync((IInAppProductPurchaseModel)transactions.GetProductPurchase(premium));
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<IInAppBillingService, PaymentMessageModel>(sender, "PaymentFailed");
+                MessagingCenter.Unsubscribe<IInAppBillingService, IInAppProductPurchaseModel>(sender, "PaymentConfirmed");
+            }
+
+            Assert.Equal(new[] { "failed" }, outcome);
+            Assert.False((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
+        }
+
+        [Fact]
+        public async Task AStorePurchaseIsVerifiedOnceByTheServer()
+        {
+            using var stack = Stack();
+            stack.LogIn();
+            var billing = stack.Resolve<IInAppBillingService>();
+            Assert.False(await billing.TryToRestoreSubscriptionsAsync());
+            CrossInAppBilling.AddTestPurchase(ItemType.Subscription, new InAppBillingPurchase { Id = "GPA.1", ProductId = "premium", PurchaseToken = "token-1", State = PurchaseState.Purchased, TransactionDateUtc = DateTime.UtcNow });
+            try
+            {
+                Assert.True(await billing.TryToRestoreSubscriptionsAsync());
+                Assert.True((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
+                Assert.False(await billing.TryToRestoreSubscriptionsAsync());
+            }
+            finally
+            {
+                CrossInAppBilling.ClearTestPurchases();
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+// The start's steps before the main page, as the app runs them on the host: each shows when the
+// server's or the device's data calls for it (configuration mode setting, blocked device model,
+// newer app version, cookie policy to accept) and goes on to the tabbed home.
+using System;
+using System.Text.Json.Nodes;
+using Server;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Purchases
+{
+    public class StartStepsTests
+    {
+        static void ConfigurationMode(Store store) => store.Data["Settings"]["VellaTix.General.ConfigurationModeEnabled"] = true;
+        static void NewerVersion(Store store) => store.Data["StartRules"]["LatestAppVersion"] = "1.1";
+        static void CookiePolicy(Store store) => store.Data["StartRules"]["CookiePolicyCodenames"] = new JsonArray("privacy");
+        const string BlockedDevice = "ro.product.manufacturer=Acme";
+
+        static void AssertShownThenHome(string screens, string step)
+        {
+            var shown = screens.IndexOf("=== " + step, StringComparison.Ordinal);
+            Assert.True(shown >= 0, screens);
+            Assert.True(screens.IndexOf("TabbedHomePage", shown, StringComparison.Ordinal) > shown, screens);
+        }
+
+        [Fact]
+        public void ConfigurationModeShowsTheServicePageUntilSevenQuickTaps()
+        {
+            var screens = StartTests.RunHost("wait ServiceModePage\n" + string.Concat(System.Linq.Enumerable.Repeat("tap 1\n", 7)) + "wait TabbedHomePage\nquit\n", data: ConfigurationMode);
+
+            Assert.Contains("The service is being set up.", screens);
+            AssertShownThenHome(screens, "ServiceModePage");
+        }
+
+        [Fact]
+        public void ABlockedDeviceModelSeesOnlyTheBlockedDevicePage()
+        {
+            var screens = StartTests.RunHost("wait BlockedDevicePage\nquit\n", BlockedDevice);
+
+            Assert.Contains("This device (Acme Host, Android 11.0) is not allowed", screens);
+            Assert.DoesNotContain("TabbedHomePage", screens);
+        }
+
+        [Fact]
+        public void ANewerVersionIsOfferedAndTheUserMayContinue()
+        {
+            var screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait TabbedHomePage\nquit\n", data: NewerVersion);
+
+            Assert.Contains("button \"Continue\"", screens);
+            AssertShownThenHome(screens, "AppUpdatePage");
+        }
+
+        [Fact]
+        public void AnUnsupportedVersionMustUpdate()
+        {
+            var screens = StartTests.RunHost("wait AppUpdatePage\nquit\n", data: s => { NewerVersion(s); s.Data["StartRules"]["MinimumAppVersion"] = "1.1"; });
+
+            Assert.Contains("AppUpdatePage", screens);
+            Assert.DoesNotContain("button \"Continue\"", screens);
+        }
+
+        [Fact]
+        public void TheCookiePolicyIsShownWithItsDetailsAndAcceptedOnce()
+        {
+            var screens = StartTests.RunHost("wait CookiePolicyPage\ntap 1\nwait CookiePolicyDetailsPage\nback\nwait CookiePolicyPage\ntap 2\nwait TabbedHomePage\nquit\n", data: CookiePolicy);
+
+            Assert.Contains("We keep only what the service needs.", screens);
+            Assert.Contains("web: http://portal.alritoplay.example/page/privacy?webView", screens);
+            AssertShownThenHome(screens, "CookiePolicyPage");
+        }
+
+        [Fact]
+        public void StepsComeInOrderConfigurationBlockedUpdateCookies()
+        {
+            Action<Store> all = s => { ConfigurationMode(s); NewerVersion(s); CookiePolicy(s); };
+            Assert.Contains("=== ServiceModePage", StartTests.RunHost("wait ServiceModePage\nquit\n", BlockedDevice, all));
+
+            var screens = StartTests.RunHost("wait BlockedDevicePage\nquit\n", BlockedDevice, s => { NewerVersion(s); CookiePolicy(s); });
+            Assert.DoesNotContain("AppUpdatePage", screens);
+
+            screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait CookiePolicyPage\ntap 2\nwait TabbedHomePage\nquit\n", data: s => { NewerVersion(s); CookiePolicy(s); });
+            var update = screens.IndexOf("=== AppUpdatePage", StringComparison.Ordinal);
+            Assert.True(update >= 0 && screens.IndexOf("=== CookiePolicyPage", update, StringComparison.Ordinal) > update, screens);
+            AssertShownThenHome(screens, "CookiePolicyPage");
+        }
+    }
+}
