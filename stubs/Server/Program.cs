@@ -232,6 +232,7 @@ namespace Server
             RegisterAccount();
             RegisterContent();
             RegisterUserContent();
+            RegisterSettings();
             RegisterPurchases();
         }
 

@@ -247,7 +247,7 @@ namespace Server
                 };
             });
 
-            // Purchases: products can be listed; what a user owns comes from PurchaseHandlers.cs.
+            // Purchases: products can be listed, but no payment is ever taken, so nothing is owned.
             On("BelberelTransaction/GetProducts", c =>
             {
                 var (page, limit) = c.Paging();
@@ -265,14 +265,15 @@ namespace Server
             On("BelberelTransaction/CheckContentRights", c =>
             {
                 var t = store.Find(c.Str("ContentCodename")) ?? throw new ApiError(2, "content_not_found");
-                var owned = Owns(c.OptionalUser, t);
                 return new
                 {
-                    CanPlay = t.IsFree || owned, CanPlayInFuture = false, CanBuy = !t.IsFree && !owned,
+                    CanPlay = t.IsFree, CanPlayInFuture = false, CanBuy = !t.IsFree,
                     PurchaseOptions = new { Products = Products(t.Products).Select(Product) }, PlayOptions = Array.Empty<object>(),
                 };
             });
             On("BelberelTransaction/CancelPaymentOrder", c => { var _ = c.User; throw new ApiError(2, "payment_order_not_found"); });
+            On("PromoCodes/GetPromoCodeDetails", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
+            On("PromoCodes/UseFreeCode", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
         }
     }
 }

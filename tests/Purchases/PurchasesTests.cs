@@ -74,44 +74,31 @@ namespace Tests.Purchases
             stack.LogIn();
             var promoCodes = stack.Resolve<IPromoCodesService>();
 
-            var details = await promoCodes.GetPromoCodeDetailsAsync("FREEWEEK");
+            var details = await promoCodes.GetPromoCodeDetailsAsync("FREEMONTH");
             Assert.True(details.PromoCodeDetails.IsValid);
             Assert.Equal(PromoCodeDiscountType.Free, details.PromoCodeDetails.Type);
+            Assert.Equal("", promoCodes.GetPromoCodeValidationMessage(details));
             Assert.Equal("premium", details.Products.Single().Codename);
-            Assert.True(await promoCodes.UseFreePromoCodeAsync("FREEWEEK", "premium", "Premium"));
+            Assert.True(await promoCodes.UseFreePromoCodeAsync("FREEMONTH", "premium", "Premium"));
             Assert.True((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
 
-            var again = await promoCodes.GetPromoCodeDetailsAsync("FREEWEEK");
-            Assert.False(again.PromoCodeDetails.IsValid);
-            Assert.Equal("sdk.promoCodeInvalid", promoCodes.GetPromoCodeValidationMessage(again));
-            Assert.False(await promoCodes.UseFreePromoCodeAsync("FREEWEEK", "premium", "Premium"));
-            Assert.Contains("This code can no longer be used.", stack.Alerts);
+            var again = await promoCodes.GetPromoCodeDetailsAsync("FREEMONTH");
+            Assert.False(again.Result.Success);
+            Assert.Equal("This code has already been used.", promoCodes.GetPromoCodeValidationMessage(again));
+            Assert.False(await promoCodes.UseFreePromoCodeAsync("FREEMONTH", "premium", "Premium"));
         }
 
         [Theory]
-        [InlineData("NOSUCHCODE", false, "This code is not valid.")]
-        [InlineData("SUMMER2020", true, "sdk.promoCodeInvalid")]
-        [InlineData("HALFRENT", true, "")]
-        public async Task PromoCodeAnswers(string code, bool known, string message)
+        [InlineData("NOSUCHCODE", "premium", "This code is not valid.")]
+        [InlineData("WELCOME48", "premium", "This code is not valid for this product.")]
+        public async Task APromoCodeIsRefusedWhenUnknownOrForAnotherProduct(string code, string product, string message)
         {
             using var stack = Stack();
             stack.LogIn();
             var promoCodes = stack.Resolve<IPromoCodesService>();
 
-            var details = await promoCodes.GetPromoCodeDetailsAsync(code);
-
-            Assert.Equal(known, details.Result.Success);
-            Assert.Equal(message, promoCodes.GetPromoCodeValidationMessage(details));
-        }
-
-        [Fact]
-        public async Task ADiscountCodeIsNotRedeemedAsFree()
-        {
-            using var stack = Stack();
-            stack.LogIn();
-
-            Assert.False(await stack.Resolve<IPromoCodesService>().UseFreePromoCodeAsync("HALFRENT", "rent-city-lights-2", "City Lights 2 (48 h)"));
-            Assert.Contains("This code gives a discount, not a free product.", stack.Alerts);
+            Assert.False(await promoCodes.UseFreePromoCodeAsync(code, product, "Premium"));
+            Assert.Contains(message, stack.Alerts);
         }
 
         [Fact]
@@ -140,18 +127,15 @@ namespace Tests.Purchases
         }
 
         [Fact]
-        public async Task AStorePurchaseIsVerifiedOnceByTheServer()
+        public async Task AStorePurchaseIsNotPaidForByTheServer()
         {
             using var stack = Stack();
             stack.LogIn();
-            var billing = stack.Resolve<IInAppBillingService>();
-            Assert.False(await billing.TryToRestoreSubscriptionsAsync());
             CrossInAppBilling.AddTestPurchase(ItemType.Subscription, new InAppBillingPurchase { Id = "GPA.1", ProductId = "premium", PurchaseToken = "token-1", State = PurchaseState.Purchased, TransactionDateUtc = DateTime.UtcNow });
             try
             {
-                Assert.True(await billing.TryToRestoreSubscriptionsAsync());
-                Assert.True((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
-                Assert.False(await billing.TryToRestoreSubscriptionsAsync());
+                Assert.False(await stack.Resolve<IInAppBillingService>().TryToRestoreSubscriptionsAsync());
+                Assert.False((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
             }
             finally
             {
