@@ -231,7 +231,7 @@ namespace Server
                 if (t.Type == "prg" && t.Start > now) throw new ApiError(9512, "media_content_not_enabled", "This programme has not started yet.");
                 if (t.Type == "prg" && t.Stop <= now && !(t.Channel.CatchupDays > 0 && t.Start >= now.AddDays(-t.Channel.CatchupDays)))
                     throw new ApiError(9512, "media_content_not_enabled", "This programme can no longer be watched.");
-                if (!t.IsFree) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
+                if (!t.IsFree && !Owns(user, t)) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
                 if (user != null && !string.IsNullOrEmpty(c.Str("DeviceKey")) && Device(user, c.Str("DeviceKey")) == null)
                     throw new ApiError(9122, "invalid_device_key", "This device is not registered.");
                 // A live programme plays its channel; a past one its catch-up recording.

@@ -15,12 +15,13 @@ namespace Tests.Start
     public class StartTests
     {
         /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
-        internal static string RunHost(string commands, string systemProperties = null, string app = null)
+        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
                 root = Path.GetDirectoryName(root);
             using var server = ServerHost.Start(0);
+            data?.Invoke(server.Store);
             var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll") + (app != null ? " " + app : ""))
             {
                 RedirectStandardInput = true,
