@@ -59,7 +59,6 @@ namespace VellaTix.Sdk.XF.AppStart
             base.RegisterServices(builder);
 
             builder.RegisterType<AccountViewsService>().As<IAccountViewsService>().InstancePerLifetimeScope();
-            builder.RegisterType<PurchaseCommandHandler>().As<IPurchaseCommandHandler>().InstancePerLifetimeScope();
             // Auth error handlers are keyed by integer code. A consumer looks one up by code, and
             // a code with no registration does not resolve through ResolveKeyed.
             builder.RegisterType<AdditionalInfoRequiredErrorHandler>()
