@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Server;
+using Tile = Server.Tile;
 using Xunit;
 
 namespace Tests.Home
@@ -16,8 +17,14 @@ namespace Tests.Home
         public string Home { get; }
         public string NowOnTv { get; }
         public string TvGuide { get; }
+        public string ChannelSchedule { get; }
+        public string ChannelList { get; }
         public string[] ProgrammesNow { get; }
         public string[] ProgrammesOfTheHour { get; }
+        public Tile FirstChannelOfTheHour { get; }
+        public Tile FirstChannelByName { get; }
+        public string[] TodayOn(Tile channel) => programmesToday.Where(p => p.Channel == channel).Select(p => p.Title).ToArray();
+        private readonly Tile[] programmesToday;
 
         public HomeRun()
         {
@@ -29,7 +36,12 @@ namespace Tests.Home
             var now = store.Now;
             ProgrammesNow = store.Channels.Select(ch => store.Programs.First(p => p.Channel == ch && p.Start <= now && now < p.Stop).Title).ToArray();
             var hour = new DateTimeOffset(now.LocalDateTime.Date.AddHours(now.LocalDateTime.Hour));
-            ProgrammesOfTheHour = store.Programs.Where(p => p.Start < hour.AddHours(1) && p.Stop > hour).Select(p => p.Title).Distinct().ToArray();
+            var ofTheHour = store.Programs.Where(p => p.Start < hour.AddHours(1) && p.Stop > hour).OrderBy(p => p.Start).ThenBy(p => p.Channel.OrderNumber).ToList();
+            ProgrammesOfTheHour = ofTheHour.Select(p => p.Title).Distinct().ToArray();
+            FirstChannelOfTheHour = ofTheHour.First().Channel;
+            FirstChannelByName = store.Channels.OrderBy(c => c.Title).First();
+            var today = new DateTimeOffset(now.LocalDateTime.Date);
+            programmesToday = store.Programs.Where(p => p.Start < today.AddDays(1) && p.Stop > today).ToArray();
 
             var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
             {
@@ -40,16 +52,24 @@ namespace Tests.Home
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
             using var host = Process.Start(start);
             var output = host.StandardOutput.ReadToEndAsync();
-            // [7] is the Now on TV section's header ("see all"), [2] the TV guide tab.
-            host.StandardInput.Write($"wait For kids\ntap 7\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\nquit\n");
+            // On the home [9] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
+            // guide (24 hours from [12]) [37] is the first programme's channel logo, [10] the channel
+            // selector, and in the channel list [2] the first channel.
+            host.StandardInput.Write($"wait For kids\ntap 9\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
+                + "tap 37\nwait TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
             host.StandardInput.Close();
             if (!host.WaitForExit(180_000))
                 host.Kill(true);
             var screens = output.Result;
-            int nowOnTv = screens.IndexOf("> tap 7", StringComparison.Ordinal), tvGuide = screens.IndexOf("> tap 2", StringComparison.Ordinal);
-            Home = nowOnTv < 0 ? screens : screens.Substring(0, nowOnTv);
-            NowOnTv = nowOnTv < 0 ? "" : screens.Substring(nowOnTv, Math.Max(0, (tvGuide < 0 ? screens.Length : tvGuide) - nowOnTv));
-            TvGuide = tvGuide < 0 ? "" : screens.Substring(tvGuide);
+            // The screens after each step, up to the next step.
+            var steps = new[] { "> tap 9", "> tap 2", "> tap 37", "> tap 10", "> tap 2\n" }
+                .Select(step => screens.IndexOf(step, StringComparison.Ordinal)).ToArray();
+            string Part(int i) => steps[i] < 0 ? "" : screens.Substring(steps[i], (i + 1 < steps.Length && steps[i + 1] > steps[i] ? steps[i + 1] : screens.Length) - steps[i]);
+            Home = steps[0] < 0 ? screens : screens.Substring(0, steps[0]);
+            NowOnTv = Part(0);
+            TvGuide = Part(1);
+            ChannelSchedule = Part(2);
+            ChannelList = Part(3) + Part(4);
         }
     }
 
@@ -60,12 +80,14 @@ namespace Tests.Home
         public HomeJobsTests(HomeRun run) => this.run = run;
 
         [Fact]
-        public void C1_TheTabsAreTheBootstrapsPagesWithTheSearchAndAccountButtons()
+        public void C1_TheTabsAreTheBootstrapsPagesWithTheSearchAccountAndContextMenu()
         {
-            var tabs = run.Home.Split('\n').Last(l => l.StartsWith("tabs: ", StringComparison.Ordinal));
-            Assert.Equal("tabs: [1] ListOfListsPage * | [2] TvGuideByHoursPage | [3] VodsPage | [4] ListOfListsPage", tabs.Trim());
-            Assert.Contains("toolbar: [5] ", run.Home);
-            Assert.Contains("| [6] ", run.Home);
+            var lines = run.Home.Split('\n');
+            Assert.Equal("tabs: [1] ListOfListsPage * | [2] TvGuideByHoursPage | [3] VodsPage | [4] ListOfListsPage",
+                lines.Last(l => l.StartsWith("tabs: ", StringComparison.Ordinal)).Trim());
+            // Search and account icons, then the context menu: the page flagged for it and the app's own System page.
+            Assert.Matches(@"^toolbar: \[5\] .+ \| \[6\] .+ \| \[7\] Now on TV \| \[8\] System$",
+                lines.Last(l => l.StartsWith("toolbar: ", StringComparison.Ordinal)).Trim());
         }
 
         [Fact]
@@ -91,6 +113,23 @@ namespace Tests.Home
             Assert.Contains("TvGuideByHoursPage * ", run.TvGuide);
             foreach (var title in run.ProgrammesOfTheHour)
                 Assert.Contains(title, run.TvGuide);
+        }
+    
+
+        [Fact]
+        public void D3_AChannelsLogoInTheGuideOpensThatChannelsScheduleOfTheDay()
+        {
+            Assert.Contains($"=== {run.FirstChannelOfTheHour.Title} · TvGuideByChannelsPage ===", run.ChannelSchedule);
+            foreach (var title in run.TodayOn(run.FirstChannelOfTheHour))
+                Assert.Contains(title, run.ChannelSchedule);
+        }
+
+        [Fact]
+        public void D5_TheChannelListOpensAndTheChannelPickedShowsItsSchedule()
+        {
+            Assert.Contains("=== modal ChannelsListAndroidPage ===", run.ChannelList);
+            Assert.Contains($"[2] {run.FirstChannelByName.Title}", run.ChannelList);
+            Assert.Contains($"=== {run.FirstChannelByName.Title} · TvGuideByChannelsPage ===", run.ChannelList);
         }
     }
 }
