@@ -232,6 +232,7 @@ namespace Server
             RegisterAccount();
             RegisterContent();
             RegisterUserContent();
+            RegisterHome();
         }
 
         /// <summary>"Service/Method"; "*/Method" answers that method under any service name (calls whose service name the client part does not fix).</summary>
