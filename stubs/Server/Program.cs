@@ -234,6 +234,7 @@ namespace Server
             RegisterUserContent();
             RegisterSettings();
             RegisterPurchases();
+            RegisterHome();
         }
 
         /// <summary>"Service/Method"; "*/Method" answers that method under any service name (calls whose service name the client part does not fix).</summary>
