@@ -78,7 +78,7 @@ namespace Tests.Player
             Assert.Null(app.Device?.CurrentMediaItem);
             var screen = app.Screen();
             Assert.Contains("--- dialog ---", screen);
-            Assert.Contains("(9504)", screen);
+            Assert.Contains("You have no rights to watch this title. Buy it to watch it. (9504)", screen);
             app.Tap("OK");
             Assert.False(app.Players.PlayerScopeIsLife);
         }
