@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
+using Autofac;
 using Autofac.Features.Indexed;
 using VellaTix.Sdk.Abstractions.Services;
 
@@ -12,22 +13,22 @@ namespace VellaTix.Sdk.Portable.Infrastructure
     /// </summary>
     public class PlayerEventFactory : IPlayerEventFactory
     {
-        private readonly IIndex<string, IPlayerEvent> playerEvents;
+        private readonly ILifetimeScope scope;
         private readonly System.Lazy<IPlayerManagerService> playerManagerService;
         private readonly object sync = new object();
         private IPlayerEvent current;
         private CancellationTokenSource currentCancellation;
 
-        public PlayerEventFactory(IIndex<string, IPlayerEvent> playerEvents, System.Lazy<IPlayerManagerService> playerManagerService)
+        public PlayerEventFactory(ILifetimeScope scope, System.Lazy<IPlayerManagerService> playerManagerService)
         {
-            this.playerEvents = playerEvents;
+            this.scope = scope;
             this.playerManagerService = playerManagerService;
         }
 
         private IIndex<string, TEvent> Events<TEvent>() where TEvent : IPlayerEvent
             => playerManagerService.Value.PlayerScopeIsLife
                 ? playerManagerService.Value.Resolve<IIndex<string, TEvent>>()
-                : (IIndex<string, TEvent>)(object)(typeof(TEvent) == typeof(IPlayerEvent) ? playerEvents : null);
+                : scope.Resolve<IIndex<string, TEvent>>();
 
         public Task ExecuteAsync(string eventKey) => RunAsync<IPlayerEvent>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token));
 
@@ -36,14 +37,14 @@ namespace VellaTix.Sdk.Portable.Infrastructure
         /// one registered without gets none.
         /// </summary>
         public Task ExecuteAsync<T>(string eventKey, T parameter) =>
-            Events<IPlayerEvent<T>>()?.TryGetValue(eventKey, out _) == true
+            Events<IPlayerEvent<T>>().TryGetValue(eventKey, out _)
                 ? RunAsync<IPlayerEvent<T>>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token, parameter))
                 : RunAsync<IPlayerEvent>(eventKey, (e, token) => e.ExecutePlayerEventAsync(token));
 
         private async Task RunAsync<TEvent>(string eventKey, System.Func<TEvent, CancellationToken, Task> run) where TEvent : IPlayerEvent
         {
             var events = Events<TEvent>();
-            if (events == null || !events.TryGetValue(eventKey, out var playerEvent))
+            if (!events.TryGetValue(eventKey, out var playerEvent))
                 return;
 
             CancellationTokenSource cancellation;
