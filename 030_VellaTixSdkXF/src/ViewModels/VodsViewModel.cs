@@ -207,6 +207,10 @@ namespace VellaTix.Sdk.XF.ViewModels
 
                     liveData.Tiles.AddRange(tiles);
                 });
+
+                // A changed filter names another stored record (its id follows the parameters):
+                // the page shows the one just filled.
+                this.Model.LiveData = liveData;
             }
         }
 
