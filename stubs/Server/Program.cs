@@ -233,6 +233,7 @@ namespace Server
             RegisterContent();
             RegisterUserContent();
             RegisterHome();
+            RegisterSettings();
         }
 
         /// <summary>"Service/Method"; "*/Method" answers that method under any service name (calls whose service name the client part does not fix).</summary>
