@@ -186,6 +186,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<PrimeTimeService>().As<IPrimeTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<ProductExpirationTimeService>().As<IProductExpirationTimeService>().InstancePerLifetimeScope();
             builder.RegisterType<PromoCodesService>().As<IPromoCodesService>().InstancePerLifetimeScope();
+            builder.RegisterType<ProductBuyDescriptionService>().As<IProductBuyDescriptionService>().InstancePerLifetimeScope();
             builder.RegisterType<PropertiesHelper>().As<IPropertiesHelper>().InstancePerLifetimeScope();
             builder.RegisterType<CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>().SingleInstance();
             builder.RegisterType<ProxyCommand>().AsSelf().InstancePerDependency();

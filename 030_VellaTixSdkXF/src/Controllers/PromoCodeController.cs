@@ -77,8 +77,8 @@ namespace VellaTix.Sdk.XF.Controllers
             ValidatePromoCodeCommand = new Command(
                 async () =>
                 {
-                    // Rechecked here because the CanExecute delegate is evaluated only when the
-                    // command raises CanExecuteChanged, which this class never does.
+                    // Rechecked here: the button follows CanExecute only after CheckVisibility
+                    // raises CanExecuteChanged.
                     if (Model.IsVerifyCodeButtonEnabled)
                     {
                         await FetchPromoCodeDetailsInfoAsync();
@@ -171,6 +171,7 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             Model.ArePromoCodesEnabled = configurationContainer.Configuration.ArePromoCodesEnabled;
             Model.IsVerifyCodeButtonEnabled = !string.IsNullOrWhiteSpace(Model.PromoCodeInfo.PromoCode);
+            (ValidatePromoCodeCommand as Command)?.ChangeCanExecute();
 
             // A shorter code than last time means the user deleted characters, so the previous
             // check's details, products and message no longer match and are cleared. On the first
