@@ -232,6 +232,7 @@ namespace Server
             RegisterAccount();
             RegisterContent();
             RegisterUserContent();
+            RegisterHome();
             RegisterSettings();
             RegisterPurchases();
         }
