@@ -16,7 +16,7 @@ namespace Tests.Account
     /// </summary>
     public class AccountJobsTests
     {
-        const string LogIn = "wait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait SettingsAndroidPage\n";
+        const string LogIn = "wait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait SettingsAndroidPage\n";
 
         static string RunHost(ServerHost server, string commands)
         {
@@ -52,7 +52,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, "wait LoginPage\ntype 2 anna@example.com\ntype 3 wrong\nwait Wrong login\ntap 7\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait SettingsAndroidPage\n");
+            var screens = RunHost(server, "wait LoginPage\ntype 2 anna@example.com\ntype 3 wrong\nwait Wrong login\ntap 7\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait SettingsAndroidPage\n");
 
             var error = screens.IndexOf("Wrong login or password.", StringComparison.Ordinal);
             var agreements = screens.IndexOf("AgreementsAndroidPage", StringComparison.Ordinal);

@@ -25,7 +25,6 @@ namespace VellaTix.Sdk.XF.Droid.AppStart
             builder.RegisterType<DroidSnackbarService>().As<ISnackbarService>().InstancePerLifetimeScope();
             builder.RegisterType<PlayerDroidPictureInPictureService>().As<IPictureInPictureService>().SingleInstance();
             builder.RegisterType<DroidMediaPlaybackForegroundService>().As<IDroidMediaPlaybackForegroundService>().SingleInstance();
-            builder.RegisterType<PurchaseCommandDroidHandler>().As<VellaTix.Sdk.XF.Services.IPurchaseCommandHandler>().InstancePerLifetimeScope();
             builder.RegisterType<DroidKeyboardService>().As<IKeyboardService>().As<Dordenor.Sdk.Abstractions.Services.IKeyboardService>().SingleInstance();
             builder.RegisterType<DroidBottomBarAppearanceService>().As<IDroidBottomBarAppearanceService>().SingleInstance();
         }
