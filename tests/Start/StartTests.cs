@@ -14,7 +14,7 @@ namespace Tests.Start
     /// </summary>
     public class StartTests
     {
-        static string RunHost(string commands, string systemProperties = null)
+        internal static string RunHost(string commands, string systemProperties = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))

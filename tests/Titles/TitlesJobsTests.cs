@@ -1,0 +1,66 @@
+// The title jobs as the host runs them from the home (the README command's way): each test is one
+// run of the app on the host against the server stand-in, reading the screens it prints.
+using System;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Titles
+{
+    public class TitlesJobsTests
+    {
+        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\ntap 4\nwait I agree\ntap 1\nwait My list\n";
+
+        static string After(string screens, string command)
+        {
+            var at = screens.LastIndexOf("> " + command, StringComparison.Ordinal);
+            Assert.True(at >= 0, screens);
+            return screens.Substring(at);
+        }
+
+        [Fact]
+        public void ACatalogueTileOpensTheTitlesPageWithItsDescriptionAndButtons()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 13\nwait brothers\nquit\n");
+
+            var page = After(screens, "tap 13");
+            Assert.Contains("AssetPortraitPage", page);
+            Assert.Contains("The Long Road", page);
+            Assert.Contains("Two brothers cross the country to bury their father.", page);
+            Assert.Contains("SHARE", page);
+        }
+
+        [Fact]
+        public void SearchShowsGroupsOpensAGroupsFullListAndSaysWhenNothingMatches()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 5\nwait search\ntype 1 news\nwait Late Debate\ntap 10\nwait SearchConcreteGroupProgramsPage\nback\nwait Late Debate\ntype 1 xyzzy\nwait Nothing matches\nquit\n");
+
+            var results = After(screens, "type 1 news");
+            Assert.Contains("Channels (1)", results);
+            Assert.Contains("News 24", results);
+            Assert.Contains("TV programmes", results);
+            Assert.Contains("SearchConcreteGroupProgramsPage", After(screens, "tap 10"));
+            Assert.Contains("Nothing matches your search.", After(screens, "type 1 xyzzy"));
+        }
+
+        [Fact]
+        public void TheCatalogueFilterKeepsOneGenre()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 7\nwait Comedy\ntap 4\nwait City Lights\nquit\n");
+
+            Assert.Contains("Midnight Train", After(screens, "tap 3"));
+            var filtered = After(screens, "tap 4");
+            Assert.Contains("Laugh Out Loud", filtered);
+            Assert.DoesNotContain("Midnight Train", filtered);
+        }
+
+        [Fact]
+        public void ASignedInUserAddsATitleToFavouritesSeesItThereAndRemovesIt()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 12\nwait stranger\ntap 1\nwait stranger\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 11\nwait stranger\ntap 1\nwait stranger\nback\nwait FavoritesPage\nquit\n");
+
+            Assert.Contains("Midnight Train added to favourites.", screens);
+            Assert.Contains("Midnight Train", After(screens, "tap 5"));
+            Assert.Contains("Midnight Train removed from favourites.", screens);
+        }
+    }
+}
