@@ -162,7 +162,7 @@ namespace Server
                 }
                 return null;
             });
-            On("*/VerifyUserByCurrentAuthentication", c =>
+            On("*/VerifyUserByCurrentAuthenticationMethod", c =>
             {
                 var user = c.User;
                 if (!string.Equals(user.Login, c.Str("Login"), StringComparison.OrdinalIgnoreCase) || user.Password != c.Str("Password"))

@@ -18,7 +18,7 @@ namespace Tests.Account
     {
         const string LogIn = "wait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait SettingsAndroidPage\n";
 
-        static string RunHost(ServerHost server, string commands)
+        internal static string RunHost(ServerHost server, string commands)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))

@@ -41,6 +41,11 @@ namespace VellaTix.Sdk.XF.Controllers
             // the model, so it must already exist here.
             SetCommands();
             SetSocialsConfiguration();
+            Model.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Model.IsCheckButtonEnabled))
+                    (CheckCommand as Command)?.ChangeCanExecute();
+            };
         }
 
         public ICommand CheckCommand

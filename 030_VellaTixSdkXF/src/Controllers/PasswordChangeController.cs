@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.XF.Controllers
     /// <summary>
     /// Changes the signed-in user's password: the new one must meet the operator's password
     /// policy (setting "Video.Users.PasswordPolicyConfig"); the account service checks the
-    /// current one. Success goes back; a refusal shows the server's message.
+    /// current one. Success keeps the new one in the saved credentials and goes back; a refusal shows the server's message.
     /// </summary>
     public class PasswordChangeController : BaseController<PasswordChangeModel>
     {
@@ -21,6 +21,7 @@ namespace VellaTix.Sdk.XF.Controllers
         private readonly IResponseHandler responseHandler;
         private readonly IStringsService stringsService;
         private readonly INavigationService navigationService;
+        private readonly IUserManager userManager;
         private readonly PasswordPolicyConfig passwordPolicy;
 
         public PasswordChangeController(
@@ -35,6 +36,7 @@ namespace VellaTix.Sdk.XF.Controllers
             this.responseHandler = responseHandler;
             this.stringsService = stringsService;
             this.navigationService = navigationService;
+            this.userManager = userManager;
 
             passwordPolicy = settingsManager.GetSetting<PasswordPolicyConfig>("Video.Users.PasswordPolicyConfig") ?? new PasswordPolicyConfig();
             Model.IsLocalAccount = userManager.UserProfile?.IsLocalAccount ?? true;
@@ -85,6 +87,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
                 await responseHandler.HandleAsync(response, async () =>
                 {
+                    await userManager.UpdateUserPasswordAsync(Model.NewPassword);
                     Model.OldPassword = null;
                     Model.NewPassword = null;
                     await navigationService.GoBackAsync();

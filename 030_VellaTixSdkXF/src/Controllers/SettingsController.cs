@@ -91,8 +91,13 @@ namespace VellaTix.Sdk.XF.Controllers
                 }
 
                 cells.Add(Header(SettingsCellName.RestrictionHeader, "sdk.restrictions"));
-                cells.Add(Row(SettingsCellName.PlaybackLimit, "sdk.playbackLimit", "PlaybackLimitChange"));
-                cells.Add(Row(SettingsCellName.LockedChannels, "sdk.lockedChannels", "BlockedChannelsList"));
+                // The playback limit is a popup and the locked channels a modal: each closes itself as such.
+                var playbackLimit = Row(SettingsCellName.PlaybackLimit, "sdk.playbackLimit", null);
+                playbackLimit.Command = new Command(async () => await navigationService.NavigationPopups.OpenPopupAsync("PlaybackLimitChange"));
+                cells.Add(playbackLimit);
+                var lockedChannels = Row(SettingsCellName.LockedChannels, "sdk.lockedChannels", null);
+                lockedChannels.Command = new Command(async () => await navigationService.NavigationModals.OpenModalAsync("BlockedChannelsList"));
+                cells.Add(lockedChannels);
 
                 cells.Add(Header(SettingsCellName.AgreementsHeader, "sdk.agreements"));
                 var agreements = Row(SettingsCellName.Agreements, "sdk.agreements", null);

@@ -12,7 +12,8 @@ namespace VellaTix.Sdk.XF.Models
 
         public string Password { get; set; }
 
-        public bool IsCheckButtonEnabled { get; set; }
+        /// <summary>Both the login and the password are typed.</summary>
+        public bool IsCheckButtonEnabled => !string.IsNullOrWhiteSpace(Login) && !string.IsNullOrWhiteSpace(Password);
 
         public AppleLoginModel AppleLoginModel { get; set; } = new AppleLoginModel();
 

@@ -115,6 +115,7 @@ namespace VellaTix.Sdk.XF.Resources
             // Entries.
             AddEntryStyle("Entry13SanFranciscoRegular", 13);
             AddEntryStyle("FloatingLabelTemplate", 14);
+            AddEntryStyle("CustomEntryStyle", 14);
 
             // Buttons.
             AddButtonStyle("Label1415MediumButton", "ColorSecondary", "ColorSecondaryContrast");

@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using Server;
+using Xunit;
+using static Tests.Account.AccountJobsTests;
+
+namespace Tests.Account
+{
+    /// <summary>
+    /// The account jobs that follow the log-in, run from Alrito Play's start in the host as a user
+    /// does them (each host run is one app start against the same server stand-in): registering,
+    /// changing the password, the settings' locked channels, playback limit, agreements and system page, ending every
+    /// session and deleting the account. Each job is also given one harmless mistake first.
+    /// </summary>
+    public class SettingsJobsTests
+    {
+        /// <summary>The home's account icon, the log-in, the agreements after it, then the settings icon.</summary>
+        const string LogIn = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait FavoritesPage\ntap 7\nwait SettingsAndroidPage\n";
+
+        static ServerHost StartServer() => ServerHost.Start(0);
+
+        [Fact]
+        public void RegistersANewUserAfterAWeakPasswordIsRefusedAndLandsOnTheHome()
+        {
+            using var server = StartServer();
+
+            var screens = RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 6\nwait I accept\ntype 1 new@example.com\ntype 2 abc\ntap 5\ntap 7\nwait at least\ntap 9\n"
+                + "type 2 Newpass123\ntap 7\nwait OnboardingPage\ntap 3\nwait UserMessagePopupPage\ntap 1\nwait PriceListPage\nback\nwait ListOfListsPage\n");
+
+            Assert.Contains("The password needs at least 8 characters.", screens);
+            var user = server.Store.FindUser("new@example.com");
+            Assert.Equal("Newpass123", user.Password);
+            Assert.True(user.Agreements[1].Value);
+            Assert.Contains("=== ListOfListsPage", screens.Substring(screens.LastIndexOf("PriceListPage", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void ChangesThePasswordOnlyWithTheRightCurrentOneAndTheOldOneNoLongerLogsIn()
+        {
+            using var server = StartServer();
+
+            var change = RunHost(server, LogIn + "tap 2\nwait PasswordChangeAndroidPage\ntype 2 wrongpass\ntype 3 Newpass456\nwait current password is wrong\ntype 2 Secret123\ntap 1\nwait SettingsAndroidPage\n");
+            var again = RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait Wrong login\ntap 7\ntype 3 Newpass456\nwait FavoritesPage\n");
+
+            Assert.Contains("The current password is wrong.", change);
+            Assert.Equal("Newpass456", server.Store.FindUser("anna@example.com").Password);
+            var refused = again.IndexOf("Wrong login or password.", StringComparison.Ordinal);
+            Assert.True(refused > 0 && again.IndexOf("FavoritesPage", refused, StringComparison.Ordinal) > refused, again);
+        }
+
+        [Fact]
+        public void LocksAChannelSetsAPlaybackLimitAcceptsAnAgreementAndOpensTheSystemPagesDebugMode()
+        {
+            using var server = StartServer();
+
+            var screens = RunHost(server, LogIn + "tap 7\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
+                + "tap 6\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 6\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
+                + "tap 8\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 10\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
+
+            var anna = server.Store.FindUser("anna@example.com");
+            Assert.Equal(new[] { "kids-fun" }, anna.Playlists["locked-channels"]);
+            // A limit in force: the popup opens again without "No limit" chosen (the manager keeps no chosen value to show).
+            Assert.Contains("○ · No limit", screens.Substring(screens.LastIndexOf("PlaybackLimitChangeAndroidPage", StringComparison.Ordinal)));
+            Assert.True(anna.Agreements[2].Value);
+            Assert.Contains("button \"Clear app cache\"", screens);
+        }
+
+        [Fact]
+        public void LoggingOutOnAllDevicesEndsTheOtherDevicesSession()
+        {
+            using var server = StartServer();
+            var anna = server.Store.FindUser("anna@example.com");
+            var otherDevice = server.Store.IssueToken(anna, false).Token;
+
+            RunHost(server, LogIn + "tap 12\n");
+
+            Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
+            Assert.Equal("invalid_token", reason);
+        }
+
+        [Fact]
+        public void DeletesTheAccountOnlyAfterTheRightPassword()
+        {
+            using var server = StartServer();
+
+            var screens = RunHost(server, LogIn + "tap 11\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
+                + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nback\nback\nwait SettingsAndroidPage\n");
+
+            Assert.Contains("Wrong e-mail or password.", screens);
+            Assert.Null(server.Store.FindUser("anna@example.com"));
+        }
+    }
+}
