@@ -101,7 +101,7 @@ namespace Server
                 user.Password = c.Str("NewPassword") ?? c.Str("Password");
                 return new { PolicyConfig = new { MinLength = store.Setting("PasswordMinLength") } };
             });
-            On("*/SendMessage", c =>
+            On("*/AddContactMessage", c =>
             {
                 var email = c.Str("Email");
                 if (string.IsNullOrWhiteSpace(c.Str("Content"))) throw new ApiError(2, "empty_message", "Write a message.");

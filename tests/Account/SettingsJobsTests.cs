@@ -9,7 +9,8 @@ namespace Tests.Account
     /// <summary>
     /// The account jobs that follow the log-in, run from Alrito Play's start in the host as a user
     /// does them (each host run is one app start against the same server stand-in): registering,
-    /// changing the password, the settings' locked channels, playback limit, agreements and system page, ending every
+    /// changing the password, the settings' locked channels, playback limit, agreements, system page
+    /// and rating, resetting a forgotten password, ending every
     /// session and deleting the account. Each job is also given one harmless mistake first.
     /// </summary>
     public class SettingsJobsTests
@@ -55,7 +56,7 @@ namespace Tests.Account
 
             var screens = RunHost(server, LogIn + "tap 7\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
                 + "tap 6\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 6\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
-                + "tap 8\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 10\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
+                + "tap 8\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 11\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
 
             var anna = server.Store.FindUser("anna@example.com");
             Assert.Equal(new[] { "kids-fun" }, anna.Playlists["locked-channels"]);
@@ -66,13 +67,26 @@ namespace Tests.Account
         }
 
         [Fact]
+        public void RatesTheAppWithFeedbackAndRequestsAPasswordReset()
+        {
+            using var server = StartServer();
+
+            var screens = RunHost(server, LogIn + "tap 10\nwait Remind me later\ntap 16\nwait What can we do\ntype 15 More films please\ntap 17\nwait SettingsAndroidPage\n");
+            RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
+
+            Assert.Contains("[toast] Thank you for your feedback.", screens);
+            Assert.NotEqual(0, server.Store.FindUser("anna@example.com").RateThisAppState);
+            Assert.NotNull(server.Store.FindUser("rui@example.com").ResetCode);
+        }
+
+        [Fact]
         public void LoggingOutOnAllDevicesEndsTheOtherDevicesSession()
         {
             using var server = StartServer();
             var anna = server.Store.FindUser("anna@example.com");
             var otherDevice = server.Store.IssueToken(anna, false).Token;
 
-            RunHost(server, LogIn + "tap 12\n");
+            RunHost(server, LogIn + "tap 13\n");
 
             Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
             Assert.Equal("invalid_token", reason);
@@ -83,7 +97,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 11\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
+            var screens = RunHost(server, LogIn + "tap 12\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
                 + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nback\nback\nwait SettingsAndroidPage\n");
 
             Assert.Contains("Wrong e-mail or password.", screens);

@@ -16,7 +16,7 @@ namespace VellaTix.Sdk.XF.Controllers
 {
     /// <summary>
     /// Builds the settings rows (SettingsCellName) for the logged-in user: account, restrictions,
-    /// agreements, help and the app version, each opening its page; logout ends the session and
+    /// agreements, help, rating the app and the app version, each opening its page; logout ends the session and
     /// resets the navigation as the logout callback decides. An app can add or change rows through
     /// ICustomSettingsService.
     /// </summary>
@@ -30,6 +30,7 @@ namespace VellaTix.Sdk.XF.Controllers
         protected readonly IMasterDetailPageiOSService masterDetailPageService;
         protected readonly AppSettings appSettings;
         protected readonly ICustomSettingsService customSettingsService;
+        protected readonly IRatingService ratingService;
 
         public SettingsController(
             INavigationService navigationService,
@@ -39,8 +40,10 @@ namespace VellaTix.Sdk.XF.Controllers
             ILogoutCallbackService logoutCallbackService,
             IMasterDetailPageiOSService masterDetailPageService,
             AppSettings appSettings,
-            IEnumerable<ICustomSettingsService> customSettingsServices)
+            IEnumerable<ICustomSettingsService> customSettingsServices,
+            IRatingService ratingService)
         {
+            this.ratingService = ratingService;
             this.navigationService = navigationService;
             this.userManager = userManager;
             this.stringsService = stringsService;
@@ -107,6 +110,13 @@ namespace VellaTix.Sdk.XF.Controllers
 
             cells.Add(Header(SettingsCellName.HelpHeader, "sdk.help"));
             cells.Add(Row(SettingsCellName.ReadMoreOneLine, "sdk.help", "Help"));
+            if (userManager.IsLoggedIn)
+            {
+                var rate = Row(SettingsCellName.RateThisApp, "sdk.rateAppQuestion", null);
+                rate.Command = new Command(async () => await ratingService.ShowRatingDialog(force: true));
+                cells.Add(rate);
+            }
+
             var version = Row(SettingsCellName.AppVersion, "sdk.appVersion", "System");
             version.SecondLineText = appSettings.AppVersion;
             cells.Add(version);
