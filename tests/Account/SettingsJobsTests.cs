@@ -54,9 +54,9 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 7\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
-                + "tap 6\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 6\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
-                + "tap 8\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 11\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
+            var screens = RunHost(server, LogIn + "tap 8\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
+                + "tap 7\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 7\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
+                + "tap 9\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 12\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
 
             var anna = server.Store.FindUser("anna@example.com");
             Assert.Equal(new[] { "kids-fun" }, anna.Playlists["locked-channels"]);
@@ -71,7 +71,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 10\nwait Remind me later\ntap 16\nwait What can we do\ntype 15 More films please\ntap 17\nwait SettingsAndroidPage\n");
+            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 17\nwait What can we do\ntype 16 More films please\ntap 18\nwait SettingsAndroidPage\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
@@ -86,7 +86,7 @@ namespace Tests.Account
             var anna = server.Store.FindUser("anna@example.com");
             var otherDevice = server.Store.IssueToken(anna, false).Token;
 
-            RunHost(server, LogIn + "tap 13\n");
+            RunHost(server, LogIn + "tap 14\n");
 
             Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
             Assert.Equal("invalid_token", reason);
@@ -97,7 +97,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 12\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
+            var screens = RunHost(server, LogIn + "tap 13\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
                 + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nback\nback\nwait SettingsAndroidPage\n");
 
             Assert.Contains("Wrong e-mail or password.", screens);

@@ -88,6 +88,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 cells.Add(Row(SettingsCellName.ChangePassword, "sdk.changePassword", "PasswordChange"));
                 cells.Add(Row(SettingsCellName.ChangePin, "sdk.changePin", "PinChange"));
                 cells.Add(Row(SettingsCellName.Devices, "sdk.yourDevices", "DevicesList"));
+                cells.Add(Row(SettingsCellName.AtvLoginPin, "sdk.loginOnTV", "AtvLoginCode"));
                 if (configuration.ArePromoCodesEnabled && Device.RuntimePlatform == Device.Android)
                 {
                     cells.Add(Row(SettingsCellName.UsePromoCode, "sdk.usePromoCode", "PromoCode"));
