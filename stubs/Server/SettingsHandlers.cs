@@ -101,13 +101,6 @@ namespace Server
                 user.Password = c.Str("NewPassword") ?? c.Str("Password");
                 return new { PolicyConfig = new { MinLength = store.Setting("PasswordMinLength") } };
             });
-            On("*/AddContactMessage", c =>
-            {
-                var email = c.Str("Email");
-                if (string.IsNullOrWhiteSpace(c.Str("Content"))) throw new ApiError(2, "empty_message", "Write a message.");
-                Console.WriteLine($"Contact form from {email}: {c.Str("Content")}");
-                return null;
-            });
         }
     }
 }
