@@ -1,7 +1,11 @@
 // Part of the backend stand-in (see Program.cs): the contact form the rating dialog posts its
 // feedback to. Messages are kept in memory with the caller, when a valid token is given.
+// The second data sets of data.json ("DataSets": the guest landing page, the one-channel home),
+// one of which a test (Store.Use) or a run (SERVER_DATA_SET) lays over the data.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
 
 namespace Server
 {
@@ -21,6 +25,35 @@ namespace Server
                 ContactMessages.Add((store.Now, c.OptionalUser?.Login, c.Str("Email"), c.Str("ContactMessageTypeCodename"), content));
                 return null;
             });
+        }
+    }
+
+    public static class DataSets
+    {
+        /// <summary>
+        /// Lays the data set <paramref name="name"/> (under "DataSets" in data.json) over the data:
+        /// objects key by key, other values replaced. It reaches what the handlers read per call
+        /// (the bootstrap's configuration and pages, the pages' sections, banners), not the content
+        /// loaded at the start. No name leaves the data as it is.
+        /// </summary>
+        public static void Use(this Store store, string name)
+        {
+            if (string.IsNullOrEmpty(name))
+                return;
+            if (store.Data["DataSets"]?[name] is not JsonObject set)
+                throw new ArgumentException($"data.json has no data set '{name}'", nameof(name));
+            Merge(store.Data, set);
+        }
+
+        private static void Merge(JsonObject data, JsonObject set)
+        {
+            foreach (var (key, value) in set.ToList())
+            {
+                if (value is JsonObject part && data[key] is JsonObject whole)
+                    Merge(whole, part);
+                else
+                    data[key] = value?.DeepClone();
+            }
         }
     }
 }

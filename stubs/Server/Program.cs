@@ -7,7 +7,7 @@
 // It routes by path only, so requests sent through an HTTP proxy setting (original Host header)
 // are answered too.
 // Start: dotnet run --project stubs/Server -- --port 5080   (or --urls http://localhost:5080,
-// or the SERVER_PORT environment variable).
+// or the SERVER_PORT environment variable). SERVER_DATA_SET names a second data set (HomeHandlers.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +44,7 @@ namespace Server
             if (port == null && !hasUrls)
                 port = int.TryParse(Environment.GetEnvironmentVariable("SERVER_PORT"), out var p) ? p : 5080;
             using var host = ServerHost.Start(port, rest.ToArray(), log: true);
+            host.Store.Use(Environment.GetEnvironmentVariable("SERVER_DATA_SET"));
             Console.WriteLine($"Server stand-in listening on {host.BaseAddress} (Ctrl+C to stop)");
             host.WaitForShutdown();
         }

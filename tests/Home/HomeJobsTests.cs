@@ -28,9 +28,6 @@ namespace Tests.Home
 
         public HomeRun()
         {
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
-                root = Path.GetDirectoryName(root);
             using var server = ServerHost.Start(0);
             var store = server.Store;
             var now = store.Now;
@@ -43,26 +40,13 @@ namespace Tests.Home
             var today = new DateTimeOffset(now.LocalDateTime.Date);
             programmesToday = store.Programs.Where(p => p.Start < today.AddDays(1) && p.Stop > today).ToArray();
 
-            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
-            using var host = Process.Start(start);
-            var output = host.StandardOutput.ReadToEndAsync();
-            // On the home [9] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
-            // guide (24 hours from [12]) [37] is the first programme's channel logo, [10] the channel
+            // On the home [13] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
+            // guide (24 hours from [12], each twice) [62] is the first programme's channel logo, [10] the channel
             // selector, and in the channel list [2] the first channel.
-            host.StandardInput.Write($"wait For kids\ntap 9\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
-                + "tap 37\nwait TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
-            host.StandardInput.Close();
-            if (!host.WaitForExit(180_000))
-                host.Kill(true);
-            var screens = output.Result;
+            var screens = HomeHost.Run(server, $"wait For kids\ntap 13\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
+                + "tap 62\nwait TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
             // The screens after each step, up to the next step.
-            var steps = new[] { "> tap 9", "> tap 2", "> tap 37", "> tap 10", "> tap 2\n" }
+            var steps = new[] { "> tap 13", "> tap 2", "> tap 62", "> tap 10", "> tap 2\n" }
                 .Select(step => screens.IndexOf(step, StringComparison.Ordinal)).ToArray();
             string Part(int i) => steps[i] < 0 ? "" : screens.Substring(steps[i], (i + 1 < steps.Length && steps[i + 1] > steps[i] ? steps[i + 1] : screens.Length) - steps[i]);
             Home = steps[0] < 0 ? screens : screens.Substring(0, steps[0]);

@@ -8,7 +8,9 @@ namespace VellaTix.Sdk.Abstractions.Models
         ContentView,
         Modal,
         Popup,
-        SetAsRootPage,
+        // The name the context menu's navigation gives it (TabbedPageManager): pushed within the
+        // navigation, as the More page does.
+        SetAsRootPage = ContentView,
         // The newer name.
         WithinNavigation = ContentView
     }

@@ -64,7 +64,7 @@ namespace VellaTix.Sdk.XF.Commands
                     await navigationService.NavigationPages.NavigateToAsync("NetworkRecordings", recordingStatus)
                                                            .ConfigureAwait(false);
                 }
-                else if (model.SectionType == SectionType.List || model.SectionType == SectionType.NowOnTvChannel)
+                else if (model.SectionType == SectionType.NowOnTvChannel)
                 {
                     Logger.WriteLine("Ignoring navigation from invalid header");
                 }

@@ -96,14 +96,18 @@ namespace VellaTix.Sdk.XF.DordenorGridViewControl
         public void RaiseOnStopScroll() => OnStopScroll?.Invoke(this, EventArgs.Empty);
 
         /// <summary>
-        /// A tap on an item, as the platform view reports it: the command GoToCommandConverter picks
-        /// by the tile's type (a channel's guide, any other tile's asset page) runs for the item.
+        /// A tap on an item, as the platform view reports it: a banner's runs NavigateFromBannerCommand
+        /// (its target, as the other banner cells' taps), any other the command GoToCommandConverter
+        /// picks by the tile's type (a channel's guide, any other tile's asset page).
         /// </summary>
         public void SendItemTapped(object item)
         {
             var type = (item as VellaTix.Sdk.Abstractions.LiveData.IBaseTileLiveData)?.Type;
-            if (new Converters.GoToCommandConverter().Convert(type, typeof(System.Windows.Input.ICommand), null, System.Globalization.CultureInfo.CurrentCulture) is System.Windows.Input.ICommand command
-                && command.CanExecute(item))
+            var command = (item as VellaTix.Sdk.Abstractions.LiveData.AssetLiveData)?.BannerLiveData != null
+                ? Autofac.ResolutionExtensions.Resolve<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>(VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container)
+                    .GetCommand(nameof(Commands.NavigateFromBannerCommand), VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container)
+                : new Converters.GoToCommandConverter().Convert(type, typeof(System.Windows.Input.ICommand), null, System.Globalization.CultureInfo.CurrentCulture) as System.Windows.Input.ICommand;
+            if (command != null && command.CanExecute(item))
                 command.Execute(item);
         }
     }

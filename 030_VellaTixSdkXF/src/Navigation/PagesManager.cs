@@ -204,11 +204,13 @@ namespace VellaTix.Sdk.XF.Navigation
 
             if (parameter != null)
             {
-                var withParameter = constructors.FirstOrDefault(c =>
+                // The most specific of the constructors that take the parameter, as C# would choose
+                // (a page taking its model before one taking any object).
+                var withParameter = constructors.Where(c =>
                 {
                     var parameters = c.GetParameters();
                     return parameters.Length > 0 && parameters[0].ParameterType.IsInstanceOfType(parameter) && parameters.Skip(1).All(p => p.IsOptional);
-                });
+                }).OrderBy(c => c.GetParameters()[0].ParameterType == typeof(object)).FirstOrDefault();
 
                 if (withParameter != null)
                 {

@@ -248,11 +248,11 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             };
             carousel.TemplateSelectorKey = TemplateSelectorKeyOf(carousel);
             // The arrow shows where NavigateFromCarouselCommand leads somewhere: the Now on TV page,
-            // the recordings, a collection or category, or the section's own page (not for plain lists).
+            // the recordings, a collection or category, or the section's own page (not for banners or one channel).
             carousel.IsSubheaderArrowVisible = sectionContent.SectionType switch
             {
                 SectionType.Slot => false,
-                SectionType.List or SectionType.NowOnTvChannel => false,
+                SectionType.NowOnTvChannel => false,
                 _ => true,
             };
             var size = TileSizeOf(template);

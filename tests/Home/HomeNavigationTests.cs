@@ -1,0 +1,107 @@
+// Moving on from the home as the README command runs it (the host starts Alrito Play against the
+// server stand-in, a guest with no log-in): a banner opens its target, a list section's "see all"
+// its section page, the context menu its page; with the stand-in's guest-landing data set the
+// start shows the landing page.
+using System;
+using System.Diagnostics;
+using System.IO;
+using Server;
+using Xunit;
+
+namespace Tests.Home
+{
+    public static class HomeHost
+    {
+        /// <summary>Runs the host (Host.dll) against <paramref name="server"/> with the commands typed; returns the screens.</summary>
+        public static string Run(ServerHost server, string commands)
+        {
+            var root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
+                root = Path.GetDirectoryName(root);
+            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                UseShellExecute = false,
+            };
+            start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
+            using var host = Process.Start(start);
+            var output = host.StandardOutput.ReadToEndAsync();
+            host.StandardInput.Write(commands);
+            host.StandardInput.Close();
+            if (!host.WaitForExit(180_000))
+                host.Kill(true);
+            return output.Result;
+        }
+
+        /// <summary>The screens from the step <paramref name="step"/> (its echo) up to the next step.</summary>
+        public static string After(string screens, string step)
+        {
+            var from = screens.IndexOf("> " + step + "\n", StringComparison.Ordinal);
+            if (from < 0)
+                return "";
+            var to = screens.IndexOf("\n> ", from + 1, StringComparison.Ordinal);
+            return to < 0 ? screens.Substring(from) : screens.Substring(from, to - from);
+        }
+    }
+
+    public sealed class HomeNavigationRun
+    {
+        public string Screens { get; }
+
+        public HomeNavigationRun()
+        {
+            using var server = ServerHost.Start(0);
+            // On the home [10] is the first banner (The Long Road), [27] the Top picks header ("see
+            // all"), [7] the context menu's Now on TV.
+            Screens = HomeHost.Run(server, "wait For kids\ntap 10\nwait AssetPortraitPage\nback\nwait For kids\ntap 27\nwait Sea Stories\nback\n"
+                + "wait For kids\ntap 7\nwait NowOnTvPage\nquit\n");
+        }
+    }
+
+    public class HomeNavigationTests : IClassFixture<HomeNavigationRun>
+    {
+        private readonly HomeNavigationRun run;
+
+        public HomeNavigationTests(HomeNavigationRun run) => this.run = run;
+
+        [Fact]
+        public void C3_ABannerOpensItsTarget()
+        {
+            var banner = HomeHost.After(run.Screens, "tap 10");
+            Assert.Contains("=== AssetPortraitPage ===", banner);
+            Assert.Contains("Two brothers cross the country", banner);
+        }
+
+        [Fact]
+        public void C4_SeeAllOfAListSectionOpensItsSectionPage()
+        {
+            var section = HomeHost.After(run.Screens, "tap 27");
+            Assert.Contains("=== Top picks · SectionContentPage ===", section);
+            foreach (var title in new[] { "The Long Road", "Harbour Lights", "Sea Stories", "Midnight Train", "Laugh Out Loud" })
+                Assert.Contains(title, section);
+        }
+
+        [Fact]
+        public void C1_TheContextMenusEntryOpensItsPage()
+        {
+            Assert.Contains("=== NowOnTvPage ===", HomeHost.After(run.Screens, "tap 7"));
+        }
+    }
+
+    public class HomeLandingTests
+    {
+        [Fact]
+        public void A9_WithTheGuestLandingPageEnabledTheStartShowsIt()
+        {
+            using var server = ServerHost.Start(0);
+            server.Store.Use("guest-landing");
+            var screens = HomeHost.Run(server, "wait Films, series\nquit\n");
+            var landing = screens.Substring(Math.Max(0, screens.LastIndexOf("=== ", StringComparison.Ordinal)));
+            Assert.StartsWith("=== LandingPortraitPage ===", landing);
+            // The landing slot's banner and the way to log in.
+            Assert.Contains("Welcome", landing);
+            Assert.Contains("button \"Log in\"", landing);
+        }
+    }
+}
