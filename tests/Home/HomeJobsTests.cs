@@ -43,7 +43,7 @@ namespace Tests.Home
             // On the home [13] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
             // guide (24 hours from [12], each twice) [62] is the first programme's channel logo, [10] the channel
             // selector, and in the channel list [2] the first channel.
-            var screens = HomeHost.Run(server, $"wait For kids\ntap 13\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
+            var screens = HomeHost.Run(server, $"wait Kids Fun\ntap 13\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
                 + "tap 62\nwait TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
             // The screens after each step, up to the next step.
             var steps = new[] { "> tap 13", "> tap 2", "> tap 62", "> tap 10", "> tap 2\n" }
@@ -78,7 +78,7 @@ namespace Tests.Home
         public void C2_TheFirstTabShowsTheSectionsOfTheServersMainPage()
         {
             var home = run.Home.Substring(run.Home.LastIndexOf("=== ListOfListsPage", StringComparison.Ordinal));
-            foreach (var text in new[] { "The Long Road", "Harbour Lights", "Now on TV", "Top picks", "New", "For kids", "Little Bear" })
+            foreach (var text in new[] { "The Long Road", "Harbour Lights", "Now on TV", "Top picks", "New", "For kids", "Little Bear", "Channels", "Cinema One" })
                 Assert.Contains(text, home);
             Assert.True(home.IndexOf("Top picks", StringComparison.Ordinal) < home.IndexOf("For kids", StringComparison.Ordinal), home);
         }

@@ -1,7 +1,7 @@
 // Moving on from the home as the README command runs it (the host starts Alrito Play against the
 // server stand-in, a guest with no log-in): a banner opens its target, a list section's "see all"
 // its section page, the context menu its page; with the stand-in's guest-landing data set the
-// start shows the landing page.
+// start shows the landing page, which leads to the log-in (a wrong password gets the code's message).
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -96,12 +96,15 @@ namespace Tests.Home
         {
             using var server = ServerHost.Start(0);
             server.Store.Use("guest-landing");
-            var screens = HomeHost.Run(server, "wait Films, series\nquit\n");
-            var landing = screens.Substring(Math.Max(0, screens.LastIndexOf("=== ", StringComparison.Ordinal)));
+            // A guest's harmless mistake from there: logging in with a wrong password.
+            var screens = HomeHost.Run(server, "wait Films, series\ntap 1\nwait LoginPage\ntype 2 anna@example.com\ntype 3 wrong\nwait Wrong login\nquit\n");
+            var landing = screens.Substring(0, Math.Max(0, screens.IndexOf("> tap 1", StringComparison.Ordinal)));
+            landing = landing.Substring(Math.Max(0, landing.LastIndexOf("=== ", StringComparison.Ordinal)));
             Assert.StartsWith("=== LandingPortraitPage ===", landing);
             // The landing slot's banner and the way to log in.
             Assert.Contains("Welcome", landing);
-            Assert.Contains("button \"Log in\"", landing);
+            Assert.Contains("[1] button \"Log in\"", landing);
+            Assert.Contains("Login failed\nWrong login or password.", HomeHost.After(screens, "type 3 wrong"));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Tests.Home
             Assert.True(await repository.IncrementalLoadListOfListsAsync("mainpage"));
 
             using var all = liveDataDb.Find<ListOfListsLiveData>("mainpage");
-            Assert.Equal(new[] { "Now on TV", "Top picks", "New", "For kids" }, all.Item.CarouselsLiveData.Skip(1).Select(c => c.HeaderText));
+            Assert.Equal(new[] { "Now on TV", "Top picks", "New", "For kids", "Channels" }, all.Item.CarouselsLiveData.Skip(1).Select(c => c.HeaderText));
             Assert.Equal("CarouselBannerList", all.Item.CarouselsLiveData[0].TemplateSelectorKey);
             Assert.Equal(2, all.Item.CarouselsLiveData[0].Items.Count);
         }
