@@ -54,8 +54,8 @@ namespace Tests.Home
             using var server = ServerHost.Start(0);
             // On the home [10] is the first banner (The Long Road), [27] the Top picks header ("see
             // all"), [7] the context menu's Now on TV.
-            Screens = HomeHost.Run(server, "wait For kids\ntap 10\nwait AssetPortraitPage\nback\nwait For kids\ntap 27\nwait Sea Stories\nback\n"
-                + "wait For kids\ntap 7\nwait NowOnTvPage\nquit\n");
+            Screens = HomeHost.Run(server, "wait Kids Fun\ntap 10\nwait AssetPortraitPage\nback\nwait Kids Fun\ntap 27\nwait Sea Stories\nback\n"
+                + "wait Kids Fun\ntap 7\nwait NowOnTvPage\nquit\n");
         }
     }
 
