@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Autofac;
@@ -34,6 +35,7 @@ namespace VellaTix.Sdk.XF.Controllers
         private bool isSeeking;
         private bool wasPlayingBeforeSleep;
         private bool disposed;
+        private IDisposable progressTicks;
 
         public TalladexPlayerController(
             IPlayerLogic playerLogic,
@@ -121,6 +123,8 @@ namespace VellaTix.Sdk.XF.Controllers
 
         public async Task DestroyAsync()
         {
+            progressTicks?.Dispose();
+            progressTicks = null;
             await capService.HandleStopAsync().ConfigureAwait(false);
             await playerLogic.DestroyAsync().ConfigureAwait(false);
         }
@@ -179,6 +183,12 @@ namespace VellaTix.Sdk.XF.Controllers
             {
                 Model.IsMessageVisible = false;
             }
+
+            // The model updater keeps the position texts the control pages show; it is told the
+            // position once a second while the stream is on.
+            progressTicks ??= Observable.Interval(TimeSpan.FromSeconds(1))
+                .Subscribe(_ => Device.BeginInvokeOnMainThread(playerModelUpdater.UpdateProgress));
+            playerModelUpdater.UpdateProgress();
         }
 
         public void OnAdsStartPlaying()
@@ -271,14 +281,14 @@ namespace VellaTix.Sdk.XF.Controllers
             }
         }
 
-        public void SeekToTime(int seekSeconds) => playerLogic.SetProgress(seekSeconds * 1000f);
+        public void SeekToTime(int seekSeconds) => playerLogic.SetProgress(seekSeconds);
 
         /// <summary>
         /// Jumps ahead by the operator's forward step (setting, 30 s by default).
         /// </summary>
         private void SeekForward()
         {
-            var target = playerLogic.GetProgress() + forwardScrollSeconds * 1000L;
+            var target = playerLogic.GetProgress() + forwardScrollSeconds;
             var duration = playerLogic.GetDuration();
             playerLogic.SetProgress(duration > 0 ? Math.Min(target, duration) : target);
         }
@@ -291,6 +301,7 @@ namespace VellaTix.Sdk.XF.Controllers
             }
 
             disposed = true;
+            progressTicks?.Dispose();
             MessagingCenter.Send(this, "PlayerDisposed");
         }
 

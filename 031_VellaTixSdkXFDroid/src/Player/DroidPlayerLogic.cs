@@ -120,9 +120,11 @@ namespace VellaTix.Sdk.XF.Droid.Player
 
         public long GetBufferedProgress() => GetProgress();
 
-        public long GetDuration() => player == null || player.Duration == C.TimeUnset ? 0 : player.Duration;
+        // Progress and duration are in seconds, as the player model and timeshift read them;
+        // ExoPlayer counts milliseconds.
+        public long GetDuration() => player == null || player.Duration == C.TimeUnset ? 0 : player.Duration / 1000;
 
-        public long GetProgress() => player?.CurrentPosition ?? 0;
+        public long GetProgress() => (player?.CurrentPosition ?? 0) / 1000;
 
         public long GetProgressForLive() => GetProgress();
 
@@ -150,7 +152,7 @@ namespace VellaTix.Sdk.XF.Droid.Player
 
         public void SelectAutomaticQuality() => player?.SelectVideo(-1);
 
-        public void SetProgress(float time) => player?.SeekTo((long)time);
+        public void SetProgress(float time) => player?.SeekTo((long)(time * 1000));
 
         public void SkipAd()
         {

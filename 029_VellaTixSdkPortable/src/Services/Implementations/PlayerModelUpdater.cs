@@ -114,6 +114,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             // Elapsed on a thread-pool thread, not the main thread.
             ageRatingTimer.Elapsed += ResetAgeRatingVisibility;
             ageRatingTimer.AutoReset = false;
+
+            // Each player scope has one model, the one its pages bind to.
+            Model = new PlayerModel();
         }
         #endregion
         
@@ -765,6 +768,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 // A saved position of 0 also means starting at the stream start.
                 model.TimeModel.StartPositionSpan = new TimeSpan(0, 0,
                     tile.StartPosition != 0 ? watchedSeconds : streamStart);
+
+                // The remaining time the position texts count down from is the title's length.
+                model.TimeModel.Duration = TimeSpan.FromSeconds(tile.DurationSeconds);
 
                 start = new TimeSpan().ToString("mm\\:ss");
                 end = string.Empty;
