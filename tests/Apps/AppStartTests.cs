@@ -16,10 +16,10 @@ namespace Tests.Apps
         [InlineData("velrazo")]
         public void ShowsItsLoadingPageThenItsFirstPage(string app)
         {
-            var screens = RunHost("wait TabbedHomePage\nquit\n", app: app);
+            var screens = RunHost("wait tabs: [1]\nquit\n", app: app);
 
             var loading = screens.IndexOf("LoadingAndroidPage", StringComparison.Ordinal);
-            Assert.True(loading >= 0 && screens.IndexOf("TabbedHomePage", loading, StringComparison.Ordinal) > loading, screens);
+            Assert.True(loading >= 0 && screens.IndexOf("\ntabs: [1]", loading, StringComparison.Ordinal) > loading, screens);
             Assert.DoesNotContain("unhandled exception", screens);
         }
     }

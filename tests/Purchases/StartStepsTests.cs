@@ -20,13 +20,13 @@ namespace Tests.Purchases
         {
             var shown = screens.IndexOf("=== " + step, StringComparison.Ordinal);
             Assert.True(shown >= 0, screens);
-            Assert.True(screens.IndexOf("TabbedHomePage", shown, StringComparison.Ordinal) > shown, screens);
+            Assert.True(screens.IndexOf("\ntabs: [1]", shown, StringComparison.Ordinal) > shown, screens);
         }
 
         [Fact]
         public void ConfigurationModeShowsTheServicePageUntilSevenQuickTaps()
         {
-            var screens = StartTests.RunHost("wait ServiceModePage\n" + string.Concat(System.Linq.Enumerable.Repeat("tap 1\n", 7)) + "wait TabbedHomePage\nquit\n", data: ConfigurationMode);
+            var screens = StartTests.RunHost("wait ServiceModePage\n" + string.Concat(System.Linq.Enumerable.Repeat("tap 1\n", 7)) + "wait tabs: [1]\nquit\n", data: ConfigurationMode);
 
             Assert.Contains("The service is being set up.", screens);
             AssertShownThenHome(screens, "ServiceModePage");
@@ -38,13 +38,13 @@ namespace Tests.Purchases
             var screens = StartTests.RunHost("wait BlockedDevicePage\nquit\n", BlockedDevice);
 
             Assert.Contains("This device (Acme Host, Android 11.0) is not allowed", screens);
-            Assert.DoesNotContain("TabbedHomePage", screens);
+            Assert.DoesNotContain("\ntabs: [1]", screens);
         }
 
         [Fact]
         public void ANewerVersionIsOfferedAndTheUserMayContinue()
         {
-            var screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait TabbedHomePage\nquit\n", data: NewerVersion);
+            var screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait tabs: [1]\nquit\n", data: NewerVersion);
 
             Assert.Contains("button \"Continue\"", screens);
             AssertShownThenHome(screens, "AppUpdatePage");
@@ -62,7 +62,7 @@ namespace Tests.Purchases
         [Fact]
         public void TheCookiePolicyIsShownWithItsDetailsAndAcceptedOnce()
         {
-            var screens = StartTests.RunHost("wait CookiePolicyPage\ntap 1\nwait CookiePolicyDetailsPage\nback\nwait CookiePolicyPage\ntap 2\nwait TabbedHomePage\nquit\n", data: CookiePolicy);
+            var screens = StartTests.RunHost("wait We keep only\ntap 1\nwait CookiePolicyDetailsPage\nback\nwait CookiePolicyPage\ntap 2\nwait tabs: [1]\nquit\n", data: CookiePolicy);
 
             Assert.Contains("We keep only what the service needs.", screens);
             Assert.Contains("web: http://portal.alritoplay.example/page/privacy?webView", screens);
@@ -78,7 +78,7 @@ namespace Tests.Purchases
             var screens = StartTests.RunHost("wait BlockedDevicePage\nquit\n", BlockedDevice, s => { NewerVersion(s); CookiePolicy(s); });
             Assert.DoesNotContain("AppUpdatePage", screens);
 
-            screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait CookiePolicyPage\ntap 2\nwait TabbedHomePage\nquit\n", data: s => { NewerVersion(s); CookiePolicy(s); });
+            screens = StartTests.RunHost("wait AppUpdatePage\ntap 1\nwait CookiePolicyPage\ntap 2\nwait tabs: [1]\nquit\n", data: s => { NewerVersion(s); CookiePolicy(s); });
             var update = screens.IndexOf("=== AppUpdatePage", StringComparison.Ordinal);
             Assert.True(update >= 0 && screens.IndexOf("=== CookiePolicyPage", update, StringComparison.Ordinal) > update, screens);
             AssertShownThenHome(screens, "CookiePolicyPage");

@@ -43,11 +43,11 @@ namespace Tests.Start
         [Fact]
         public void ShowsTheLoadingPageThenTheFirstPageAfterTheBootstrap()
         {
-            var screens = RunHost("wait TabbedHomePage\nquit\n");
+            var screens = RunHost("wait tabs: [1]\nquit\n");
 
             var loading = screens.IndexOf("LoadingAndroidPage", StringComparison.Ordinal);
             Assert.True(loading >= 0, screens);
-            Assert.True(screens.IndexOf("TabbedHomePage", loading, StringComparison.Ordinal) > loading, screens);
+            Assert.True(screens.IndexOf("\ntabs: [1]", loading, StringComparison.Ordinal) > loading, screens);
             Assert.DoesNotContain("AlritoIsRootedPage", screens);
         }
 
@@ -59,7 +59,7 @@ namespace Tests.Start
             var loading = screens.IndexOf("LoadingAndroidPage", StringComparison.Ordinal);
             Assert.True(loading >= 0, screens);
             Assert.True(screens.IndexOf("AlritoIsRootedPage", loading, StringComparison.Ordinal) > loading, screens);
-            Assert.DoesNotContain("TabbedHomePage", screens);
+            Assert.DoesNotContain("\ntabs: [1]", screens);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Tests.Titles
 {
     public class TitlesJobsTests
     {
-        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\ntap 4\nwait I agree\ntap 1\nwait My list\n";
+        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\n";
 
         static string After(string screens, string command)
         {
@@ -56,7 +56,7 @@ namespace Tests.Titles
         [Fact]
         public void ASignedInUserAddsATitleToFavouritesSeesItThereAndRemovesIt()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 12\nwait stranger\ntap 1\nwait stranger\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 11\nwait stranger\ntap 1\nwait stranger\nback\nwait FavoritesPage\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 14\nwait stranger\ntap 1\nwait stranger\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 13\nwait stranger\ntap 1\nwait stranger\nback\nwait FavoritesPage\nquit\n");
 
             Assert.Contains("Midnight Train added to favourites.", screens);
             Assert.Contains("Midnight Train", After(screens, "tap 5"));
