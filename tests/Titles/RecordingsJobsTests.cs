@@ -1,0 +1,25 @@
+// The recording jobs as the host runs them from the home: a signed-in user records the programme
+// airing now on the first channel from its asset page and stops the recording again.
+using System;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Titles
+{
+    public class RecordingsJobsTests
+    {
+        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\ntap 4\nwait I agree\ntap 1\nwait Welcome\ntap 1\nwait My list\n";
+
+        [Fact]
+        public void ASignedInUserRecordsTheProgrammeOnNowAndStopsTheRecording()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait STOP RECORDING\ntap 7\nwait stopped\nquit\n");
+
+            var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
+            Assert.Contains("button \"RECORD\"", page);
+            Assert.Contains("The programme is set to record.", page);
+            Assert.Contains("button \"STOP RECORDING\"", page);
+            Assert.Contains("The recording was stopped.", page);
+        }
+    }
+}
