@@ -1,5 +1,6 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page and stops the recording again.
+// airing now on the first channel from its asset page and stops the recording again; past the
+// stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows.
 using System;
 using Tests.Start;
 using Xunit;
@@ -20,6 +21,16 @@ namespace Tests.Titles
             Assert.Contains("The programme is set to record.", page);
             Assert.Contains("button \"STOP RECORDING\"", page);
             Assert.Contains("The recording was stopped.", page);
+        }
+
+        [Fact]
+        public void ARecordingPastTheQuotaIsRefused()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
+
+            var page = screens.Substring(screens.LastIndexOf("> tap 7", StringComparison.Ordinal));
+            Assert.Contains("There is not enough space for the recording. Delete old recordings to make space.", page);
+            Assert.Contains("button \"My recordings\"", page);
         }
     }
 }
