@@ -16,7 +16,7 @@ namespace Tests.Account
     public class SettingsJobsTests
     {
         /// <summary>The home's account icon, the log-in, the agreements after it, then the settings icon.</summary>
-        const string LogIn = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait FavoritesPage\ntap 7\nwait SettingsAndroidPage\n";
+        const string LogIn = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait FavoritesPage\ntap 7\nwait SettingsAndroidPage\n";
 
         static ServerHost StartServer() => ServerHost.Start(0);
 

@@ -24,7 +24,7 @@ namespace Tests.Purchases
             Store server = null;
             var screens = StartTests.RunHost(
                 "wait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait SettingsAndroidPage\n"
-                + "tap 8\nwait PromoCodePage\ntype 1 FREEMONTH\ntap 2\nwait Get it with this code\ntap 4\nwait is now active\ntap 5\ntype 1 FREEMONTH\ntap 2\nwait already been used\nquit\n",
+                + "tap 9\nwait PromoCodePage\ntype 1 FREEMONTH\ntap 2\nwait Get it with this code\ntap 4\nwait is now active\ntap 5\ntype 1 FREEMONTH\ntap 2\nwait already been used\nquit\n",
                 data: s => { SettingsTab(s); server = s; });
 
             var message = screens.IndexOf("=== popup UserMessagePopupPage", StringComparison.Ordinal);

@@ -20,9 +20,9 @@ namespace Tests.Titles
         [Fact]
         public void ACatalogueTileOpensTheTitlesPageWithItsDescriptionAndButtons()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 13\nwait brothers\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 15\nwait brothers\nquit\n");
 
-            var page = After(screens, "tap 13");
+            var page = After(screens, "tap 15");
             Assert.Contains("AssetPortraitPage", page);
             Assert.Contains("The Long Road", page);
             Assert.Contains("Two brothers cross the country to bury their father.", page);
@@ -45,7 +45,7 @@ namespace Tests.Titles
         [Fact]
         public void TheCatalogueFilterKeepsOneGenre()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 7\nwait Comedy\ntap 4\nwait City Lights\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 9\nwait Comedy\ntap 4\nwait City Lights\nquit\n");
 
             Assert.Contains("Midnight Train", After(screens, "tap 3"));
             var filtered = After(screens, "tap 4");
