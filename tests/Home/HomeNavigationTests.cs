@@ -54,7 +54,7 @@ namespace Tests.Home
             using var server = ServerHost.Start(0);
             // On the home [10] is the first banner (The Long Road), [27] the Top picks header ("see
             // all"), [7] the context menu's Now on TV.
-            Screens = HomeHost.Run(server, "wait Kids Fun\ntap 10\nwait AssetPortraitPage\nback\nwait Kids Fun\ntap 27\nwait Sea Stories\nback\n"
+            Screens = HomeHost.Run(server, "wait Kids Fun\ntap 10\nwait Two brothers\nback\nwait Kids Fun\ntap 27\nwait Sea Stories\nback\n"
                 + "wait Kids Fun\ntap 7\nwait NowOnTvPage\nquit\n");
         }
     }
