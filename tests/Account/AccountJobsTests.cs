@@ -18,26 +18,7 @@ namespace Tests.Account
     {
         const string LogIn = "wait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait SettingsAndroidPage\n";
 
-        internal static string RunHost(ServerHost server, string commands)
-        {
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
-                root = Path.GetDirectoryName(root);
-            var start = new ProcessStartInfo("dotnet", Path.Combine(root, "host", "bin", "Debug", "net10.0", "Host.dll"))
-            {
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                UseShellExecute = false,
-            };
-            start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
-            using var host = Process.Start(start);
-            var output = host.StandardOutput.ReadToEndAsync();
-            host.StandardInput.Write(commands + "quit\n");
-            host.StandardInput.Close();
-            if (!host.WaitForExit(150_000))
-                host.Kill(true);
-            return output.Result;
-        }
+        internal static string RunHost(ServerHost server, string commands) => Tests.Home.HomeHost.Run(server, commands + "quit\n");
 
         static ServerHost StartServer()
         {
