@@ -120,6 +120,17 @@ namespace Host
 
             void Line(string text) => Text.Append(indent).Append(text).Append('\n');
 
+            // The last row line (an item or cell with its number) and where it ends: a tappable view of the row that shows
+            // the same texts and comes right after it joins that line instead of printing the row a second time.
+            (int Start, int End, string Number, string Summary) row = (-1, -1, null, null);
+
+            void RowLine(string number, string summary, string mark = "")
+            {
+                var start = Text.Length;
+                Line(number + summary + mark);
+                row = (start, Text.Length, number, summary);
+            }
+
             public void Run()
             {
                 var app = Application.Current;
@@ -230,7 +241,15 @@ namespace Host
                 if (element is View view && !(view is Button) && !(view is ImageButton)
                     && view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is TapGestureRecognizer tap)
                 {
-                    Line("[" + Number(() => tap.SendTapped(view)) + "] " + Summary(view));
+                    var number = "[" + Number(() => tap.SendTapped(view)) + "] ";
+                    var summary = Summary(view);
+                    if (row.End == Text.Length && row.Summary == summary)
+                    {
+                        Text.Insert(row.Start + indent.Length + row.Number.Length, number);
+                        row = (-1, -1, null, null);
+                    }
+                    else
+                        Line(number + summary);
                     quiet = true;
                 }
                 switch (element)
@@ -338,7 +357,7 @@ namespace Host
                     ViewCell v => v.View != null ? Summary(v.View) : "",
                     _ => cell.ToString(),
                 };
-                Line((tap != null ? "[" + Number(() => tap(cell)) + "] " : "") + text);
+                RowLine(tap != null ? "[" + Number(() => tap(cell)) + "] " : "", text);
                 if (cell is ViewCell vc && vc.View != null)
                     Walk(vc.View, true);
             }
@@ -418,7 +437,7 @@ namespace Host
                 if (!view.IsVisible)
                     return;
                 if (select != null)
-                    Line("[" + Number(() => select(item)) + "] " + Summary(view) + (owner is SelectableItemsView s && (s.SelectedItem == item || s.SelectedItems?.Contains(item) == true) ? " *" : ""));
+                    RowLine("[" + Number(() => select(item)) + "] ", Summary(view), owner is SelectableItemsView s && (s.SelectedItem == item || s.SelectedItems?.Contains(item) == true) ? " *" : "");
                 Walk(view, select != null);
             }
 
