@@ -49,7 +49,9 @@ namespace VellaTix.Sdk.Portable.Tiles
                     if (!string.IsNullOrWhiteSpace(shortType) && this.tilesDict.TryGetValue(shortType, out var mappedAssemblyType) && !string.IsNullOrWhiteSpace(mappedAssemblyType) && shortType != mappedAssemblyType)
                     {
 
-                        tile["$type"] = mappedAssemblyType;
+                        // The reader takes "$type" only as an object's first property.
+                        ((JObject)tile).Remove("$type");
+                        ((JObject)tile).AddFirst(new JProperty("$type", mappedAssemblyType));
                     }
                 }
             }

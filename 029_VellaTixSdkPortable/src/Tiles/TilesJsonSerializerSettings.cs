@@ -9,12 +9,14 @@ namespace VellaTix.Sdk.Portable.Tiles
     {
         public TilesJsonSerializerSettings(ITilesMap tilesMap)
         {
+            // Set before the converter's serializer is made from these settings: that serializer reads
+            // the tiles, so it must honour the "$type" the converter writes into them.
+            TypeNameHandling = TypeNameHandling.All;
+
             this.Converters = new JsonConverter[]
             {
                 new TilesJsonConverter(tilesMap.LoadSerializationTypesMap(), JsonSerializer.Create(this)),
             };
-            
-            TypeNameHandling = TypeNameHandling.All;
         }
     }
 }

@@ -141,6 +141,7 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<SocialConfigurationManager>().As<ISocialConfigurationManager>().InstancePerLifetimeScope();
             builder.RegisterType<StatePlatformManagerXf>().As<IStatePlatformManager>().InstancePerLifetimeScope();
             builder.RegisterType<TabbedPageManager>().As<ITabbedPageManager>().SingleInstance();
+            builder.RegisterType<TvGuideService>().As<ITvGuideService>().InstancePerLifetimeScope();
             builder.RegisterType<UnpublishedTilesManager>().As<IUnpublishedTilesManager>().InstancePerLifetimeScope();
             builder.RegisterType<LifecycleManagerService>().As<ILifecycleManagerService>().InstancePerLifetimeScope();
             builder.RegisterType<UserMessageService>().As<IUserMessageService>().SingleInstance();

@@ -22,6 +22,7 @@ namespace VellaTix.Sdk.XF.Pages
 
         public OneChannelLandscapePage()
         {
+            BindingContext = GetDependency<global::VellaTix.Sdk.XF.Controllers.OneChannelPageController>();
             InitializeComponent();
         }
 
@@ -31,7 +32,7 @@ namespace VellaTix.Sdk.XF.Pages
             NameScope.SetNameScope(this, nameScope);
 
             Resources = new ResourceDictionary { MergedWith = typeof(TvGuidePageStyle) };
-            Resources.Add("ChannelTemplateSelector", new ChannelTemplateSelector());
+            Resources.Add("TvGuideDataTemplateSelector", new TvGuideDataTemplateSelector());
             this.SetAppThemeColor(VisualElement.BackgroundColorProperty, (Color)FindResource("ColorBg"), (Color)FindResource("ColorBgDarkMode"));
 
             var rootGrid = new Grid { ColumnSpacing = 0 };
@@ -205,7 +206,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 WidthRequest = (double)FindResource("OneChannelPageGridWidthTablet"),
                 ContentPadding = (Thickness)FindResource("ContentPaddingBottomNavigationBar"),
-                ItemTemplate = (DataTemplate)FindResource("ChannelTemplateSelector")
+                ItemTemplate = (DataTemplate)FindResource("TvGuideDataTemplateSelector")
             };
             ProgramList.SetAppThemeColor(VisualElement.BackgroundColorProperty, (Color)FindResource("ColorCardsBg"), (Color)FindResource("ColorCardsBgDarkMode"));
             ProgramList.SetBinding(DordenorGridView.ItemsSourceProperty, "Model.ProgramsList");

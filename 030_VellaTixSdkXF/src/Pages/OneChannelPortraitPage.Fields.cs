@@ -15,6 +15,7 @@ namespace VellaTix.Sdk.XF.Pages
 
         public OneChannelPortraitPage()
         {
+            BindingContext = GetDependency<global::VellaTix.Sdk.XF.Controllers.OneChannelPageController>();
             InitializeComponent();
         }
     }

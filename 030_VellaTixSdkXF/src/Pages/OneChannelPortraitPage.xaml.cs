@@ -67,7 +67,7 @@ namespace VellaTix.Sdk.XF.Pages
             var resources = new ResourceDictionary();
             Resources = resources;
             resources.MergedWith = typeof(TvGuidePageStyle);
-            resources.Add("ChannelTemplateSelector", new ChannelTemplateSelector());
+            resources.Add("TvGuideDataTemplateSelector", new TvGuideDataTemplateSelector());
 
             this.SetAppThemeColor(BackgroundColorProperty, (Color)FindResource("ColorBg"), (Color)FindResource("ColorBgDarkMode"));
 
@@ -203,7 +203,7 @@ namespace VellaTix.Sdk.XF.Pages
             programList.WidthRequest = (double)FindResource("ScreenWidthDIu");
             programList.SetAppThemeColor(BackgroundColorProperty, (Color)FindResource("ColorCardsBg"), (Color)FindResource("ColorCardsBgDarkMode"));
             programList.ContentPadding = (Thickness)FindResource("ContentPaddingBottomNavigationBar");
-            programList.ItemTemplate = (DataTemplate)FindResource("ChannelTemplateSelector");
+            programList.ItemTemplate = (DataTemplate)FindResource("TvGuideDataTemplateSelector");
             programList.SetBinding(DordenorGridView.ItemsSourceProperty, new Binding("Model.ProgramsList"));
             programList.SetValue(DordenorGridView.SharedViewPoolProperty, false);
             programListGrid.Children.Add(programList);
