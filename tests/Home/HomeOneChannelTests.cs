@@ -1,7 +1,8 @@
 // D4, the one-channel home, as the README command runs it with the stand-in's one-channel data set:
 // the first tab is the one-channel page (OneChannelPageController over the TV guide service), which
-// shows the first channel's programme on air and its programmes of the day.
+// shows the first channel's programme on air and its programmes of the day, and of a day picked.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Server;
 using Xunit;
@@ -19,12 +20,17 @@ namespace Tests.Home
             var channel = store.Channels.OrderBy(c => c.OrderNumber).First();
             var now = store.Now;
             var today = new DateTimeOffset(now.LocalDateTime.Date);
-            var day = store.Programs.Where(p => p.Channel == channel && p.Start < today.AddDays(1) && p.Stop > today).OrderBy(p => p.Start).ToList();
+            List<Tile> Day(DateTimeOffset d) => store.Programs.Where(p => p.Channel == channel && p.Start < d.AddDays(1) && p.Stop > d).OrderBy(p => p.Start).ToList();
+            var day = Day(today);
+            var later = Day(today.AddDays(2));
             var onAir = day.Single(p => p.Start <= now && now < p.Stop);
             string Row(Tile p) => $"{p.Start.ToLocalTime():HH:mm} · {p.Title}";
 
-            var screens = HomeHost.Run(server, $"wait {Row(day.Last())}\nquit\n");
-            var page = screens.Substring(Math.Max(0, screens.LastIndexOf("=== ", StringComparison.Ordinal)));
+            // [6] is the day picker: a day of the guide, then (the harmless mistake) a day the guide has no programmes for.
+            var laterDate = today.AddDays(2).ToString("yyyy-MM-dd");
+            var screens = HomeHost.Run(server, $"wait {Row(day.Last())}\ntype 6 {laterDate}\nwait {Row(later.Last())}\ntype 6 2099-01-01\nwait 2099\nquit\n");
+            var page = screens.Substring(0, screens.IndexOf("> type 6", StringComparison.Ordinal));
+            page = page.Substring(Math.Max(0, page.LastIndexOf("=== ", StringComparison.Ordinal)));
 
             Assert.StartsWith("=== OneChannelPortraitPage ===\ntabs: [1] OneChannelPortraitPage * | [2] TvGuideByHoursPage", page);
             // The header: the programme on air, its start and title.
@@ -34,6 +40,10 @@ namespace Tests.Home
             var rows = day.Select(p => page.IndexOf(Row(p), StringComparison.Ordinal)).ToList();
             Assert.All(rows, i => Assert.True(i > 0));
             Assert.Equal(rows.OrderBy(i => i), rows);
+            // The day picked shows that day's programmes; a day outside the guide keeps them.
+            Assert.Contains(Row(later.First()), HomeHost.After(screens, $"type 6 {laterDate}"));
+            Assert.Contains(Row(later.First()), HomeHost.After(screens, "type 6 2099-01-01"));
+            Assert.DoesNotContain(Row(day.First()), HomeHost.After(screens, "type 6 2099-01-01"));
         }
     }
 }

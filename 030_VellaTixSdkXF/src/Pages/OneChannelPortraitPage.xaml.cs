@@ -191,6 +191,8 @@ namespace VellaTix.Sdk.XF.Pages
                 "Model.LiveData.AvailableDays.Items.Count",
                 converter: (IValueConverter)FindResource("NumberValueToVisibilityConverter")));
             datePicker.SetAppThemeColor(VellaTixDatePicker.TextColorProperty, (Color)FindResource("ColorText"), (Color)FindResource("ColorTextDarkMode"));
+            // The controller takes the picked day under its own name (the guide view models' is DatePickerDroidAcceptAction).
+            datePicker.SetBinding(VellaTixDatePicker.AcceptActionProperty, new Binding("OnDatePickerAcceptAction"));
             datePickerGrid.Children.Add(datePicker);
             rootGrid.Children.Add(datePickerGrid);
 
