@@ -214,7 +214,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<SimilarAssetsService>().As<ISimilarAssetsService>().InstancePerLifetimeScope();
             builder.RegisterType<StarredContentManager>().As<IStarredContentManager>().SingleInstance();
             builder.RegisterType<SubtitlesManager>().As<ISubtitlesManager>().InstancePerLifetimeScope();
-            builder.RegisterType<TalladexRecommendationService>().As<ITalladexRecommendationService>().InstancePerLifetimeScope();
+            builder.RegisterType<TalladexRecommendationService>().As<ITalladexRecommendationService>().As<IRecommendationService>().InstancePerLifetimeScope();
             builder.RegisterType<TileModelFactory>().As<ITileModelFactory>().InstancePerLifetimeScope();
             builder.RegisterType<TilesApiConnector>().As<ITilesApiConnector>().InstancePerLifetimeScope();
             builder.RegisterType<TilesLayoutConfiguration>().As<ITilesLayoutConfiguration>().SingleInstance();

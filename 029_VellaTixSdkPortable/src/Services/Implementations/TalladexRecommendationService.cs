@@ -14,7 +14,7 @@ using System;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
-    public class TalladexRecommendationService : ITalladexRecommendationService
+    public class TalladexRecommendationService : ITalladexRecommendationService, IRecommendationService
     {
         private readonly IRecommendationApiService recommendationApiService;
         private readonly IResponseHandler responseHandler;
@@ -29,6 +29,16 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             this.responseHandler = responseHandler;
             this.tileModelFactory = tileModelFactory;
         }
+
+        // IRecommendationService is this service's interface under the controllers' name (a token, not an optional one).
+        Task<IEnumerable<IBaseTileModel>> IRecommendationService.GetRecommendationTilesAsync(string toplistCodename, IDictionary<string, string> layoutMap, CancellationToken cancellationToken) =>
+            GetRecommendationTilesAsync(toplistCodename, layoutMap, (CancellationToken?)cancellationToken);
+
+        Task<IEnumerable<IBaseTileModel>> IRecommendationService.GetRecommendationTilesAsync(string toplistCodename, IDictionary<string, string> layoutMap, RecommendationSortOrderType sortOrder, bool sortDesc, CancellationToken cancellationToken) =>
+            GetRecommendationTilesAsync(toplistCodename, layoutMap, sortOrder, sortDesc, cancellationToken);
+
+        Task<IEnumerable<IBaseTileModel>> IRecommendationService.GetRecommendationTilesAsync(IEnumerable<RecommendationTileResult> tiles, IDictionary<string, string> layoutMap, CancellationToken cancellationToken) =>
+            GetRecommendationTilesAsync(tiles, layoutMap, (CancellationToken?)cancellationToken);
 
         public async Task<IEnumerable<IBaseTileModel>> GetRecommendationTilesAsync(string toplistCodename, IDictionary<string, string> layoutMap, CancellationToken? cancellationToken = null)
         {
