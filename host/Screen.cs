@@ -280,7 +280,7 @@ namespace Host
                         Line("[" + Number(() => check.IsChecked = !check.IsChecked) + "] checkbox " + (check.IsChecked ? "[x]" : "[ ]"));
                         return;
                     case DatePicker date:
-                        Line("[" + Number(null, s => date.Date = DateTime.Parse(s, CultureInfo.InvariantCulture)) + "] date " + date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
+                        Line("[" + Number(null, s => PickDate(date, DateTime.Parse(s, CultureInfo.InvariantCulture))) + "] date " + date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
                              + " (" + date.MinimumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " to " + date.MaximumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ")");
                         return;
                     case Picker picker:
@@ -360,6 +360,15 @@ namespace Host
                 RowLine(tap != null ? "[" + Number(() => tap(cell)) + "] " : "", text);
                 if (cell is ViewCell vc && vc.View != null)
                     Walk(vc.View, true);
+            }
+
+            /// <summary>As Android's date picker dialog: the picker has the focus while it is open, and the day set is the renderer's.</summary>
+            static void PickDate(DatePicker date, DateTime day)
+            {
+                var controller = (IVisualElementController)date;
+                controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+                controller.SetValueFromRenderer(DatePicker.DateProperty, day);
+                controller.SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
             }
 
             static void Select(SelectableItemsView view, object item)

@@ -15,6 +15,39 @@ namespace Tests.Home
 {
     public class HomeRulesTests
     {
+        private sealed class Guide
+        {
+            public VellaTix.Sdk.XF.ViewModels.TvGuideModel Model { get; } = new VellaTix.Sdk.XF.ViewModels.TvGuideModel();
+            public List<DateTime> Picked { get; } = new List<DateTime>();
+            public Func<DateTime, Task> DatePickerDroidAcceptAction => day => { Picked.Add(day); return Task.CompletedTask; };
+        }
+
+        [Fact]
+        public void TheGuidesDayPickerHandsOnTheDayPickedNotTheDaysItIsGivenOrKeptWithin()
+        {
+            if (Android.App.Application.Context == null)
+                new Android.App.Application();
+            if (!Xamarin.Forms.Forms.IsInitialized)
+                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            var guide = new Guide();
+            var control = new VellaTix.Sdk.XF.Controls.VellaTixDatePicker { BindingContext = guide };
+            var picker = (Xamarin.Forms.DatePicker)control.Content;
+            var today = DateTime.Today;
+
+            // As the guide's view model fills the picker: the guide's first and last day, then the day shown.
+            guide.Model.DroidMinimumDate = today.AddDays(-7);
+            guide.Model.DroidMaximumDate = today.AddDays(7);
+            guide.Model.SelectedDateDroid = today;
+            Assert.Empty(guide.Picked);
+
+            // A day picked in the dialog (the picker has the focus meanwhile).
+            var controller = (Xamarin.Forms.IVisualElementController)picker;
+            controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, true);
+            controller.SetValueFromRenderer(Xamarin.Forms.DatePicker.DateProperty, today.AddDays(2));
+            controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, false);
+            Assert.Equal(new[] { today.AddDays(2) }, guide.Picked);
+        }
+
         [Fact]
         public async Task TheListOfListsLoadsItsSectionsPageByPageUntilTheLast()
         {

@@ -23,7 +23,9 @@ namespace VellaTix.Sdk.XF.Controls
             picker.SetBinding(DatePicker.TextColorProperty, new Binding(nameof(TextColor), source: this));
             picker.DateSelected += async (sender, e) =>
             {
-                if (AcceptAction != null && e.NewDate != e.OldDate)
+                // Only a day the user picks (in Android's dialog, while the picker has the focus) is handed on:
+                // the bound day, and the picker keeping it within new bounds, change the date too.
+                if (AcceptAction != null && e.NewDate != e.OldDate && picker.IsFocused)
                     await AcceptAction(e.NewDate);
             };
             SetBinding(AcceptActionProperty, new Binding("DatePickerDroidAcceptAction"));
