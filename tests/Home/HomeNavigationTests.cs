@@ -1,7 +1,8 @@
 // Moving on from the home as the README command runs it (the host starts Alrito Play against the
 // server stand-in, a guest with no log-in): a banner opens its target, a list section's "see all"
 // its section page, the context menu its page; with the stand-in's guest-landing data set the
-// start shows the landing page, which leads to the log-in (a wrong password gets the code's message).
+// start shows the landing page, which leads to the log-in (a wrong password gets the code's message);
+// with the stand-in stopped, a page's failed calls get the code's message.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -12,8 +13,12 @@ namespace Tests.Home
 {
     public static class HomeHost
     {
-        /// <summary>Runs the host (Host.dll) against <paramref name="server"/> with the commands typed; returns the screens.</summary>
-        public static string Run(ServerHost server, string commands)
+        /// <summary>
+        /// Runs the host (Host.dll) against <paramref name="server"/> with the commands typed; returns the screens.
+        /// With <paramref name="seen"/>, the commands before it are typed, and once the screen shows it
+        /// <paramref name="then"/> runs (the server stopped, say) before the rest are typed.
+        /// </summary>
+        public static string Run(ServerHost server, string commands, string seen = null, Action then = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
@@ -26,12 +31,26 @@ namespace Tests.Home
             };
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
             using var host = Process.Start(start);
-            var output = host.StandardOutput.ReadToEndAsync();
+            var output = new System.Text.StringBuilder();
+            host.OutputDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
+            host.BeginOutputReadLine();
+            if (seen != null)
+            {
+                host.StandardInput.Write(commands.Substring(0, commands.IndexOf("wait " + seen + "\n", StringComparison.Ordinal)));
+                host.StandardInput.Flush();
+                for (var end = DateTime.UtcNow.AddSeconds(120); !Text().Contains(seen) && DateTime.UtcNow < end;)
+                    System.Threading.Thread.Sleep(200);
+                then?.Invoke();
+                commands = commands.Substring(commands.IndexOf("wait " + seen + "\n", StringComparison.Ordinal));
+            }
             host.StandardInput.Write(commands);
             host.StandardInput.Close();
             if (!host.WaitForExit(180_000))
                 host.Kill(true);
-            return output.Result;
+            host.WaitForExit();
+            return Text();
+
+            string Text() { lock (output) return output.ToString(); }
         }
 
         /// <summary>The screens from the step <paramref name="step"/> (its echo) up to the next step.</summary>
@@ -86,6 +105,23 @@ namespace Tests.Home
         public void C1_TheContextMenusEntryOpensItsPage()
         {
             Assert.Contains("=== NowOnTvPage ===", HomeHost.After(run.Screens, "tap 7"));
+        }
+    }
+
+    public class HomeServerStoppedTests
+    {
+        [Fact]
+        public void APageWhoseCallsFailShowsTheCodesMessageNotACrash()
+        {
+            var server = ServerHost.Start(0);
+            // The stand-in stops once the home is shown; then the TV guide tab ([2]) is opened.
+            var screens = HomeHost.Run(server, "wait Kids Fun\ntap 2\nwait can't be reached\nquit\n", "Kids Fun", server.Dispose);
+
+            var guide = HomeHost.After(screens, "tap 2");
+            Assert.Contains("=== TvGuideByHoursPage ===", guide);
+            Assert.Contains("--- dialog ---\nAlrito Play\nThe server can't be reached.\n", guide);
+            Assert.DoesNotContain("(the app has closed)", screens);
+            Assert.DoesNotContain("Unhandled exception", screens);
         }
     }
 

@@ -30,21 +30,26 @@ namespace Tests.Home
             if (!Xamarin.Forms.Forms.IsInitialized)
                 Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
             var guide = new Guide();
-            var control = new VellaTix.Sdk.XF.Controls.VellaTixDatePicker { BindingContext = guide };
-            var picker = (Xamarin.Forms.DatePicker)control.Content;
             var today = DateTime.Today;
+            // On the UI loop, where the bindings apply the model's changes (as the view model's main-thread update does).
+            Xamarin.Forms.Platform.Android.UiLoop.Main.Invoke(() =>
+            {
+                var control = new VellaTix.Sdk.XF.Controls.VellaTixDatePicker { BindingContext = guide };
+                var picker = (Xamarin.Forms.DatePicker)control.Content;
 
-            // As the guide's view model fills the picker: the guide's first and last day, then the day shown.
-            guide.Model.DroidMinimumDate = today.AddDays(-7);
-            guide.Model.DroidMaximumDate = today.AddDays(7);
-            guide.Model.SelectedDateDroid = today;
-            Assert.Empty(guide.Picked);
+                // As the guide's view model fills the picker: the guide's first and last day, then the day shown.
+                guide.Model.DroidMinimumDate = today.AddDays(-7);
+                guide.Model.DroidMaximumDate = today.AddDays(7);
+                guide.Model.SelectedDateDroid = today;
+                Assert.Empty(guide.Picked);
 
-            // A day picked in the dialog (the picker has the focus meanwhile).
-            var controller = (Xamarin.Forms.IVisualElementController)picker;
-            controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, true);
-            controller.SetValueFromRenderer(Xamarin.Forms.DatePicker.DateProperty, today.AddDays(2));
-            controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, false);
+                // A day picked in the dialog (the picker has the focus meanwhile).
+                var controller = (Xamarin.Forms.IVisualElementController)picker;
+                controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, true);
+                controller.SetValueFromRenderer(Xamarin.Forms.DatePicker.DateProperty, today.AddDays(2));
+                controller.SetValueFromRenderer(Xamarin.Forms.VisualElement.IsFocusedPropertyKey, false);
+            });
+            Assert.True(Xamarin.Forms.Platform.Android.UiLoop.Main.WaitForIdle(TimeSpan.FromSeconds(10)));
             Assert.Equal(new[] { today.AddDays(2) }, guide.Picked);
         }
 
