@@ -188,7 +188,7 @@ namespace Server
                 var type = c.Str("RecordingType");
                 var now = store.Now;
                 var list = u.Recordings
-                    .Where(r => type == null || type.Contains("All") || type.Contains("NPvr") || type == "1" || type == "4")
+                    .Where(r => type == null || type.Contains("All") || type.Contains("NPvr") || type.Contains("Episode") || type is "1" or "4" or "8")
                     .Where(r => channels.Count == 0 || channels.Contains(r.Program.Channel.Codename) || channels.Contains(r.Program.Channel.OriginId.ToString()))
                     .Where(r => programIds.Count == 0 || programIds.Contains(r.Program.OriginId.ToString()))
                     .Where(r => status == null || (status is "Recorded" or "1") == (r.Program.Stop <= now) && status is not ("Failed" or "2"))

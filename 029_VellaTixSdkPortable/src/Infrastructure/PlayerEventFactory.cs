@@ -43,6 +43,9 @@ namespace VellaTix.Sdk.Portable.Infrastructure
 
         private async Task RunAsync<TEvent>(string eventKey, System.Func<TEvent, CancellationToken, Task> run) where TEvent : IPlayerEvent
         {
+            // With no player scope alive there is no player to destroy (its event needs the scope).
+            if (eventKey == "DestroyPlayerScope" && !playerManagerService.Value.PlayerScopeIsLife)
+                return;
             var events = Events<TEvent>();
             if (!events.TryGetValue(eventKey, out var playerEvent))
                 return;

@@ -16,6 +16,7 @@ using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.RealmDb;
+using VellaTix.Sdk.Abstractions.Utils;
 using TilesGetTilesV2Args = Dordenor.Belberel.Tiles.Messages.GetTilesV2Args;
 using TilesBaseTileArgs = Dordenor.Belberel.Tiles.Messages.BaseTileArgs;
 using TilesGetSeriesDetailsArgs = Dordenor.Belberel.Tiles.Messages.GetSeriesDetailsArgs;
@@ -192,11 +193,44 @@ namespace VellaTix.Sdk.Portable.Repositories
                 await SyncTilesAsync(args).ConfigureAwait(false);
         }
 
+        /// <summary>
+        /// Reloads the recordings and stores the network ones as the recordings page reads them: one
+        /// <see cref="GetRecordingsDto"/> holding each recording under its asset id ("prg.42.7"), and
+        /// the programme's tile stored again under that id.
+        /// </summary>
         public async Task SyncRecordingsAsync()
         {
-            await Task.WhenAll(
-                networkPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true),
-                localPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true)).ConfigureAwait(false);
+            var network = networkPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true);
+            await Task.WhenAll(network, localPvrRecordingsManager.GetRecordingsDataAsync(forceReload: true)).ConfigureAwait(false);
+
+            var recordings = network.Result.Values.Select(Convert<GetRecordingsResponse.RecordingResult>).ToList();
+            var tiles = new List<JObject>();
+            if (recordings.Count > 0)
+            {
+                var response = await tilesDtoApiService.GetTilesAsync(new TilesGetTilesV2Args
+                {
+                    RequestedTiles = recordings.Select(r => new TilesBaseTileArgs { Id = $"prg.{r.ProgramId}" }).ToList(),
+                }).ConfigureAwait(false);
+                var answered = response.ApiResponse?.Tiles ?? new List<JObject>();
+                foreach (var recording in recordings)
+                {
+                    var tile = (JObject)answered.FirstOrDefault(t => (string)t?["Id"] == $"prg.{recording.ProgramId}")?.DeepClone();
+                    if (tile == null)
+                        continue;
+                    tile["Id"] = IdUtils.GenerateId(recording);
+                    tiles.Add(tile);
+                }
+            }
+            Store(tiles);
+
+            using var realm = tilesDtoDb.GetRealm();
+            realm.Write(() =>
+            {
+                var dto = realm.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId) ?? realm.Add(new GetRecordingsDto());
+                dto.RecordingsDictionary.Clear();
+                foreach (var recording in recordings)
+                    dto.RecordingsDictionary[IdUtils.GenerateId(recording)] = recording;
+            });
         }
 
         public async Task<string> SyncFilterTilesAsync(FilterTilesV2Args args)

@@ -26,9 +26,11 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly ILiveDataImagesMapper imagesMapper;
         private readonly IMetadataService metadataService;
         private readonly IServerTime serverTime;
+        private readonly ITilesDtoDb tilesDtoDb;
 
-        public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime)
+        public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime, ITilesDtoDb tilesDtoDb)
         {
+            this.tilesDtoDb = tilesDtoDb;
             this.liveDataDb = liveDataDb;
             this.imagesMapper = imagesMapper;
             this.metadataService = metadataService;
@@ -84,8 +86,23 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                 {
                     var asset = realm.Find<AssetLiveData>(tile.Id) ?? realm.Add(new AssetLiveData { Id = tile.Id });
                     Map((RealmObject)tile, asset);
+                    MapRecording(asset);
                 }
             });
+        }
+
+        /// <summary>A recording's asset (its id names the recording: "prg.42.7") takes the stored recording's state.</summary>
+        private void MapRecording(AssetLiveData asset)
+        {
+            if (asset.Id.Split('.').Length < 3)
+                return;
+            using var dtos = tilesDtoDb.GetRealm();
+            if (dtos.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId)?.RecordingsDictionary.TryGetValue(asset.Id, out var recording) != true)
+                return;
+            asset.RecordingId = recording.RecordingId;
+            asset.RecordingOrderId = recording.RecordingOrderId;
+            asset.IsRecorded = recording.Status == RecordingStatus.Recorded;
+            asset.IsScheduled = recording.Status == RecordingStatus.Scheduled;
         }
 
         /// <summary>The tile's data as the cells show it; a fingerprint that did not change leaves the asset as it is.</summary>

@@ -70,11 +70,11 @@ public class NetworkPvrRecordingsManager : INetworkPvrRecordingsManager
 
         await UpdateRecordingsAppDataAsync(forceReload);
 
-        // A null or empty id list still refreshes the cache before returning an empty dictionary.
-        if (originEntitiesIds != null && originEntitiesIds.Any())
+        // No id list gives every recording; an empty one none.
+        if (originEntitiesIds == null || originEntitiesIds.Any())
         {
             var recording = appDataContainer.Data.Recordings?.RecordingsList?
-                .Where(r => r != null && r.ProgramId != null && originEntitiesIds.Contains(r.ProgramId.Value));
+                .Where(r => r != null && r.ProgramId != null && (originEntitiesIds == null || originEntitiesIds.Contains(r.ProgramId.Value)));
 
             if (recording != null)
             {
