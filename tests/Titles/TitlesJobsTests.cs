@@ -30,6 +30,22 @@ namespace Tests.Titles
         }
 
         [Fact]
+        public void ASeriesShowsItsFirstSeasonsEpisodesAndTheSeasonChosen()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 3\nwait season 2\ntap 4\nwait Lighthouse\nquit\n");
+
+            var series = After(screens, "tap 29");
+            Assert.Contains("A fishing town and its secrets.", series);
+            Assert.Contains("[3] Harbour Lights – season 1", series);
+            Assert.Contains("1. The Storm", series);
+            Assert.Contains("3. Low Tide", series);
+            Assert.Contains("○ · Harbour Lights – season 2", After(screens, "tap 3"));
+            var second = After(screens, "tap 4");
+            Assert.Contains("2. The Lighthouse", second);
+            Assert.DoesNotContain("Low Tide", second);
+        }
+
+        [Fact]
         public void SearchShowsGroupsOpensAGroupsFullListAndSaysWhenNothingMatches()
         {
             var screens = StartTests.RunHost("wait Top picks\ntap 5\nwait search\ntype 1 news\nwait Late Debate\ntap 10\nwait SearchConcreteGroupProgramsPage\nback\nwait Late Debate\ntype 1 xyzzy\nwait Nothing matches\nquit\n");

@@ -22,6 +22,8 @@ namespace VellaTix.Sdk.Portable.Repositories
     {
         public JObject Series { get; set; }
         public List<JObject> EpisodeGroups { get; set; }
+        public JObject EpisodeToPlay { get; set; }
+        public string SelectedSeasonId { get; set; }
     }
 
     /// <summary>

@@ -326,8 +326,9 @@ namespace VellaTix.Sdk.Portable.Repositories
             => networkPvrRecordingsManager.RemoveRecordingSeriesAsync(recordingOrderId, (Dordenor.Video.Pvr.Messages.DeleteRelatedRecording)(int)deleteRecordingType);
 
         /// <summary>
-        /// Stores the series tile and its episodes, and returns the episodes (in the server's order), or the
-        /// series itself when the answer lists none. With forceReload the stored tiles are replaced.
+        /// Stores the series tile and its episodes, and the seasons (a <see cref="GetSeriesDetailsDto"/> under the
+        /// id asked for), and returns the episodes (in the server's order), or the series itself when the answer
+        /// lists none. With forceReload the stored tiles are replaced.
         /// </summary>
         public async Task<List<BaseTileArgs>> GetSeriesDetailsDtoAsync(string assetId, bool forceReload = false)
         {
@@ -348,6 +349,16 @@ namespace VellaTix.Sdk.Portable.Repositories
                     tiles = tiles.Where(t => Find(realm, (string)t["Id"], (string)t["Type"]) == null).ToList();
                 }
                 Store(tiles);
+                using (var realm = tilesDtoDb.GetRealm())
+                {
+                    realm.Write(() =>
+                    {
+                        var dto = new GetSeriesDetailsDto { Id = assetId, EpisodeIdToPlay = (string)details.EpisodeToPlay?["Id"], SelectedSeasonId = details.SelectedSeasonId };
+                        foreach (var group in details.EpisodeGroups ?? new List<JObject>())
+                            dto.EpisodeGroups.Add(group.ToObject<EpisodeGroupDto>(serializer));
+                        realm.Add(dto, update: true);
+                    });
+                }
                 result = episodes.Count > 0
                     ? episodes.Select(j => new BaseTileArgs((string)j["Id"], (string)j["Type"])).ToList()
                     : new List<BaseTileArgs> { new BaseTileArgs(assetId, TypeOfId(assetId)) };

@@ -391,6 +391,8 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                         continue;
                     episodeAsset.HasBeenWatched = episode.IsWatched;
                     episodeAsset.ContinueWatchingProgressPercent = episode.ProgressPercent ?? 0;
+                    // The episode list's line: "2. Old Nets" (the number, when there is one, and the title with its subtitle).
+                    episodeAsset.EpisodeWithTitleAndSubtitle = episode.EpisodeNumber != null ? $"{episode.EpisodeNumber}. {episodeAsset.TitleWithSubtitle}" : episodeAsset.TitleWithSubtitle;
                     groupLiveData.Episodes.Add(episodeAsset);
                 }
                 groupLiveData.SeasonNumber = group.Episodes.Select(e => e.SeasonNumber).FirstOrDefault(n => n != null);

@@ -102,6 +102,22 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         {
             var episodes = await tilesDtoRepository.GetSeriesDetailsDtoAsync(assetId, forceUpdate).ConfigureAwait(false);
             await SyncAssetsAsync(episodes.Prepend(new BaseTileArgs(assetId, TilesDtoRepository.TypeOfId(assetId)))).ConfigureAwait(false);
+
+            // The seasons and their episodes, as the series page shows them.
+            using var dtos = tilesDtoDb.GetRealm();
+            var details = dtos.Find<GetSeriesDetailsDto>(assetId);
+            if (details == null)
+                return;
+            liveDataDb.Write(() =>
+            {
+                using var realm = liveDataDb.GetRealm();
+                var asset = realm.Find<AssetLiveData>(assetId);
+                if (asset == null)
+                    return;
+                var episodesLiveData = details.EpisodeGroups.SelectMany(g => g.Episodes).Select(e => realm.Find<AssetLiveData>(e.Id))
+                    .Where(e => e != null).GroupBy(e => e.Id).ToDictionary(g => g.Key, g => g.First());
+                liveDataFactory.CreateSeriesDetails(details, asset, episodesLiveData);
+            });
         }
 
         public async Task<IList<BaseTileArgs>> SyncProgramsByChannelsAsync(DateTimeOffset timeFrom, DateTimeOffset timeTo, IList<string> channelsCodenames, int? programsLimit = null, CancellationToken cancellationToken = default)
