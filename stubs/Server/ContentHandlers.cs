@@ -71,7 +71,7 @@ namespace Server
                     new { PlatformCodename = "android", FreeAccessType = 0, Products = Products(t.Products).Select(Product),
                           MinimumPrice = Products(t.Products).Min(p => (decimal)p["Price"]), Currency = "EUR" },
                 },
-                MediaFiles = MediaFiles(t), HasPlayableStream = t.StreamUrl != null, PublishDate = EpochOr(t.Year), IsAdultContent = false,
+                MediaFiles = MediaFiles(t), HasPlayableStream = t.StreamUrl != null, PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
             });
             switch (t.Type)
             {

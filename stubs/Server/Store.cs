@@ -18,6 +18,7 @@ namespace Server
         public DateTimeOffset Start, Stop;        // programmes
         public Tile Channel, Series, Season;      // programme's channel, episode's series/season
         public int EpisodeNumber, SeasonNumber, CatchupDays;
+        public int? AgeRating;                    // 18 and over: adult content
         public bool Npvr;
         public List<Tile> Children = new List<Tile>(); // series: seasons; season: episodes
         public bool IsFree => Products.Count == 0;
@@ -85,12 +86,13 @@ namespace Server
 
         private void LoadContent()
         {
-            foreach (var v in Data["Vods"].AsArray())
+            foreach (var v in Data["Vods"].AsArray().Concat(Data["PlayerVods"]?.AsArray() ?? new JsonArray()))
                 Add(new Tile
                 {
                     Type = "vod", OriginId = (int)v["Id"], Id = "vod." + (int)v["Id"], Codename = (string)v["Codename"], Title = (string)v["Title"],
                     Description = (string)v["Description"], Year = (int)v["Year"], DurationSeconds = (int)v["DurationSeconds"],
                     Categories = Strings(v["Categories"]), Products = Strings(v["Products"]), StreamUrl = $"{Media}/vod/{(string)v["Codename"]}/manifest.mpd",
+                    AgeRating = (int?)v["AgeRating"],
                 });
             foreach (var s in Data["Series"].AsArray())
             {

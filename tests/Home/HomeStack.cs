@@ -42,6 +42,7 @@ namespace Tests.Home
             builder.RegisterInstance(Fake<IContinueContentsManager>.Create());
             builder.RegisterInstance(Fake<ILiveDataImagesMapper>.Create());
             builder.RegisterInstance(Fake<IScreenDimensionsManager>.Create());
+            builder.RegisterInstance(Fake<IRegionManager>.Create());
             builder.RegisterInstance(Fake<IDeviceConfig>.Create());
             builder.RegisterInstance(Fake<IMetadataService>.Create(new Dictionary<string, Func<object[], object>>
             {

@@ -37,26 +37,6 @@ namespace Tests.Player
         }
 
         [Fact]
-        public void PlayOnAVodTitlesPage_OpensThePlayerOverThePage()
-        {
-            var id = app.Store(Vod("laugh-out-loud"));
-            app.Run(() => app.Container.Resolve<VellaTix.Sdk.XF.Services.IAssetNavigationService>().NavigateAsync(id));
-            Assert.Contains("=== AssetPortraitPage ===", app.Screen());
-
-            // The page's Play icon (AssetPlayControl) runs its view model's PlayTapCommand.
-            var page = (VellaTix.Sdk.XF.ViewModels.BaseAssetViewModel)app.Container.Resolve<VellaTix.Sdk.XF.Services.INavigationService>().CurrentController;
-            app.Run(() => { page.PlayTapCommand.Execute(null); return System.Threading.Tasks.Task.CompletedTask; });
-            for (var i = 0; i < 50 && app.Device?.CurrentMediaItem?.Uri.Contains("laugh-out-loud") != true; i++)
-                System.Threading.Thread.Sleep(100);
-
-            Assert.StartsWith("http://media.example/vod/laugh-out-loud/manifest.mpd?session=1-", app.Device.CurrentMediaItem.Uri);
-            var screen = app.Screen();
-            Assert.Contains("=== AssetPortraitPage ===", screen);
-            Assert.Contains("--- WindowedPlayerPage ---", screen);
-            app.Run(() => app.Container.Resolve<VellaTix.Sdk.XF.Services.INavigationService>().GoBackAsync());
-        }
-
-        [Fact]
         public void AProgrammeOnAir_PlaysItsChannelLive()
         {
             var now = DateTimeOffset.Now;

@@ -13,7 +13,6 @@ namespace VellaTix.Sdk.Abstractions.Data
         Channel,
         Undefined,
         MainContent,
-        Movie,
         TvShow,
         Episode,
         Event,
@@ -34,6 +33,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         Replay = EpgPast,
         TvChannel = Channel,
         live = EpgLive,
-        MediaItem = Vod
+        MediaItem = Vod,
+        Movie = Vod
     }
 }

@@ -362,11 +362,12 @@ namespace VellaTix.Sdk.XF.ViewModels
         public virtual void SetParameter(object parameter)
         {
             var asset = GetAssetFromParameter(parameter);
+            // Only a navigation that already asked for the PIN spares it; a bare id asked nothing.
+            Model.ShouldShowPinDialog = (parameter as BelberelNavigationModel)?.IsPinHandled != true;
             if (parameter is BelberelNavigationModel navigationModel)
             {
                 NavigationParameter = navigationModel;
                 AutoPlay = navigationModel.AutoPlay;
-                Model.ShouldShowPinDialog = !navigationModel.IsPinHandled;
             }
 
             if (parameter is BuyAssetNavigationModel buyParameter && buyParameter.PromoCodeInfo != null)
@@ -498,13 +499,14 @@ namespace VellaTix.Sdk.XF.ViewModels
         /// The page's flags from the asset and the user: poster, share, favourite and starred
         /// toggles, availability texts.
         /// </summary>
-        protected virtual Task CheckVisibilityAsync()
+        protected virtual async Task CheckVisibilityAsync()
         {
+            await UpdatePermissionsAsync().ConfigureAwait(false);
             using var current = GetCurrentAsset();
             var asset = current?.Item;
             if (asset == null)
             {
-                return Task.CompletedTask;
+                return;
             }
 
             var isLoggedIn = userManager.IsLoggedIn;
@@ -515,7 +517,33 @@ namespace VellaTix.Sdk.XF.ViewModels
             Model.ChromecastNowPlayingOn = IsCurrentAssetCasting() ? chromecastService.ChromecastDeviceName : null;
             SetAvailabilityDates();
             UpdateAvailabilityInformation();
-            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The user's rights to the asset, asked on each appearance (they change with log-in and
+        /// purchases) and kept on the asset, where Play, its icon and the availability text read them.
+        /// </summary>
+        protected async Task UpdatePermissionsAsync()
+        {
+            using var current = GetCurrentAsset();
+            if (current?.Item == null || string.IsNullOrEmpty(current.Item.Codename))
+            {
+                return;
+            }
+
+            var permission = await permissionService.CheckUserPermissionAsync(current.Item).ConfigureAwait(false);
+            if (permission == null)
+            {
+                return;
+            }
+
+            liveDataDb.Update<AssetLiveData>(Model.CurrentAssetId, asset =>
+            {
+                asset.CanPlay = permission.CanPlay;
+                asset.IsAllowedInPackage = permission.IsAllowedInPackage;
+                asset.IsAllowedInRegion = permission.IsAllowedInRegion;
+                asset.IsPlayVisible = permission.IsPlayAvailable && !asset.IsBeingWatched;
+            });
         }
 
         /// <summary>

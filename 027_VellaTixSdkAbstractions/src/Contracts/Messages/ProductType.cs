@@ -12,7 +12,6 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         Coupon = 5,
         Additional = 6,
         NonOttProduct = 7,
-        Subscription = 8,
         Content = 9,
         Basic = 10,
         Advanced = 11,
@@ -20,6 +19,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.Messages
         // The newer names of the same types.
         Tvod = TVOD,
         Svod = SVOD,
-        SVod = SVOD
+        SVod = SVOD,
+        Subscription = SVOD
     }
 }

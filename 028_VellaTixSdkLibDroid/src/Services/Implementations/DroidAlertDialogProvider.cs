@@ -9,7 +9,7 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
     /// <summary>
     /// The plain alert dialog: title, message, the optional input layout and one button for each
     /// button text given. A button runs its action and completes the model's task (positive true,
-    /// negative false); an input alert also records the typed text.
+    /// negative false) and closes the dialog; an input alert also records the typed text.
     /// </summary>
     public class DroidAlertDialogProvider : IDroidAlertDialogProvider
     {
@@ -24,8 +24,9 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
             if (model.InputLayout != null)
                 content.AddView(model.InputLayout);
 
-            AddButton(content, model.NegativeButtonText, () => Answer(model, false));
-            AddButton(content, model.PositiveButtonText, () => Answer(model, true));
+            // As Android's alert dialog, a button closes the dialog once it has answered.
+            AddButton(content, model.NegativeButtonText, () => { Answer(model, false); dialog.Dismiss(); });
+            AddButton(content, model.PositiveButtonText, () => { Answer(model, true); dialog.Dismiss(); });
 
             dialog.SetContentView(content);
             return dialog;

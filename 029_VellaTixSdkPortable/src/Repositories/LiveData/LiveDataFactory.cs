@@ -26,9 +26,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly ILiveDataImagesMapper imagesMapper;
         private readonly IMetadataService metadataService;
         private readonly IServerTime serverTime;
+        private readonly IRegionManager regionManager;
 
-        public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime)
+        public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime,
+            IRegionManager regionManager)
         {
+            this.regionManager = regionManager;
             this.liveDataDb = liveDataDb;
             this.imagesMapper = imagesMapper;
             this.metadataService = metadataService;
@@ -112,12 +115,14 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     asset.PremiereDate = vod.PremiereDate;
                     asset.EpisodeNumber = vod.EpisodeNumber;
                     asset.SeasonNumber = vod.Season?.SeasonNumber;
+                    asset.IsAllowedInRegion = IsRegionAllowed(vod.IsRegionRestrictionEnabled, vod.RegionRestrictions);
                     images.Images = vod.Images;
                     categories = vod.Categories;
                     break;
                 case SeriesTileDto series:
                     MapMedia(series, asset);
                     asset.AssetType = AssetType.Series;
+                    asset.IsAllowedInRegion = IsRegionAllowed(series.IsRegionRestrictionEnabled, series.RegionRestrictions);
                     images.Images = series.Images;
                     categories = series.Categories;
                     break;
@@ -144,6 +149,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     asset.IsSeriesRecordingEnabled = program.IsSeriesRecordingEnabled;
                     asset.IsLocalPvrEnabled = program.IsLocalPvrEnabled;
                     asset.IsBlackouted = program.IsBlackouted;
+                    asset.IsAllowedInRegion = IsRegionAllowed(program.IsRegionRestrictionEnabled, program.RegionRestrictions);
                     asset.ChannelLiveData = new ChannelLiveData(program.TileChannel);
                     asset.IsChannelIconVisible = !string.IsNullOrEmpty(asset.ChannelLiveData.LogoUrl);
                     images.Images = program.Images;
@@ -207,6 +213,9 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                 imagesMapper.MapPhotoGalleryImages(images, asset);
             }
         }
+
+        private bool IsRegionAllowed(bool isRestricted, IList<TileRegionRestriction> restrictions) =>
+            !isRestricted || regionManager.IsRegionAllowed(restrictions);
 
         private static void MapMedia(IMediaContentTileDto media, AssetLiveData asset)
         {

@@ -1,0 +1,55 @@
+using System;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Player
+{
+    /// <summary>
+    /// Play from a title's page, run from Alrito Play's start in the host as a user does it (signed
+    /// in as anna, the catalogue tab): a free title plays, an adult one asks for the PIN first, one
+    /// without rights offers its product instead of Play.
+    /// </summary>
+    public class PlayerHostTests
+    {
+        const string Catalogue = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\ntap 3\nwait After Dark\n";
+
+        /// <summary>What the host printed from the last time the command was typed.</summary>
+        static string After(string screens, string command) => screens.Substring(screens.LastIndexOf("> " + command + "\n", StringComparison.Ordinal));
+
+        [Fact]
+        public void PlayOnAFreeTitlesPage_PlaysTheServedStreamUnderTheWindowedPlayer()
+        {
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\nquit\n");
+
+            var played = After(screens, "tap 1");
+            Assert.Contains("[player] media item: http://media.example/vod/laugh-out-loud/manifest.mpd?session=", played);
+            Assert.Contains("Laugh Out Loud", played);
+            Assert.Contains("--- WindowedPlayerPage ---", played);
+            Assert.Contains("00:00 · 1:30:00", played);
+        }
+
+        [Fact]
+        public void AnAdultTitle_AsksForThePin_RefusesAWrongOne_AndPlaysAfterTheRightOne()
+        {
+            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 10 9999\ntap 12\nwait not valid\ntap 10\nwait ] entry\ntype 10 1234\ntap 12\nwait WindowedPlayerPage\nquit\n");
+
+            var right = After(screens, "type 10 1234");
+            var wrong = After(screens, "type 10 9999").Replace(right, "");
+            Assert.Contains("The PIN is not valid.", wrong);
+            Assert.DoesNotContain("[player] media item", wrong);
+            Assert.Contains("[player] media item: http://media.example/vod/after-dark/manifest.mpd", After(screens, "type 10 1234"));
+        }
+
+        [Fact]
+        public void ATitleWithoutRights_ShowsNoPlay_ButItsProductsPrice()
+        {
+            var screens = StartTests.RunHost(Catalogue + "tap 14\nwait 9.99 EUR\ntap 1\nwait (disabled)\nquit\n");
+
+            var page = After(screens, "tap 14");
+            Assert.Contains("You don't have access to this content.", page);
+            Assert.Contains("[1] button \"9.99 EUR\"", page);
+            Assert.Contains("[1] button \"9.99 EUR\" (disabled)", After(screens, "tap 1"));
+            Assert.DoesNotContain("[player] media item", page);
+        }
+    }
+}
