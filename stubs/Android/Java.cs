@@ -367,3 +367,16 @@ namespace Javax.Net.Ssl
         public virtual SSLSocketFactory SSLSocketFactory { get; set; }
     }
 }
+
+namespace Org.Json
+{
+    /// <summary>A JSON object, kept as the text it was made from.</summary>
+    public partial class JSONObject : Java.Lang.Object
+    {
+        readonly string json;
+
+        public JSONObject(string json) { this.json = json; }
+
+        public override string ToString() => json;
+    }
+}

@@ -34,7 +34,7 @@ namespace VellaTix.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidRestartAppService>().As<IRestartAppService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidUnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
             builder.RegisterType<DroidAlertDialogProvider>().As<IDroidAlertDialogProvider>().InstancePerLifetimeScope();
-            builder.RegisterType<DroidChromecastService>().As<IDroidChromecastService>().SingleInstance();
+            builder.RegisterType<DroidChromecastService>().As<IDroidChromecastService>().As<VellaTix.Sdk.Portable.Services.IChromecastSessionService>().SingleInstance();
             builder.RegisterType<AndroidLoggerProvider>().As<ILoggerProvider>().SingleInstance();
 
             // The player states, keyed by the state names they lead to.

@@ -7,7 +7,7 @@ namespace VellaTix.Sdk.XF.Pages
     /// <summary>
     /// The fullscreen player's layout (it has no XAML), bound to the TalladexPlayerController set
     /// as its binding context: a tap shows or hides the controls; the top bar closes the player,
-    /// goes back to the windowed player and opens the options; the bottom bar shows the times, the
+    /// goes back to the windowed player, opens the options and holds the cast button; the bottom bar shows the times, the
     /// timeshift slider and the controller's buttons (CreateControllerBindingsLayout); "continue
     /// watching" plays the asset after its trailer.
     /// </summary>
@@ -42,6 +42,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             OptionsIcon = new IconWithLabelControl();
             topBar.Children.Add(OptionsIcon);
+            topBar.Children.Add(new ChromecastControl { Color = Color.White });
             playerArea.Children.Add(topBar);
 
             ContinueWatchingLabel = new Label { TextColor = Color.White, HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };

@@ -137,7 +137,8 @@ namespace VellaTix.Sdk.XF.ViewModels
                     items.Add(new ContextMenuItem
                     {
                         Name = model.SubtitlesTracks[i].Name,
-                        Action = async () => await chromecastService.SetTextTrackAsync(index),
+                        // The first entry is "off"; the service counts the subtitle tracks after it.
+                        Action = async () => await chromecastService.SetTextTrackAsync(index == 0 ? (int?)null : index - 1),
                     });
                 }
 
