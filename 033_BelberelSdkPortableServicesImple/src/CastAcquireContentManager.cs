@@ -49,7 +49,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 DeviceKey = devicesService.DeviceId
             });
 
-            await responseHandler.HandleAsync(response, () =>
+            // Both handlers are async so the handler awaits the repeated request below, whose
+            // answer is this call's.
+            await responseHandler.HandleAsync(response, async () =>
             {
                 shouldRepeatRequestFromInvalidDeviceKeyError = false;
                 castDrmData = ParseAcquireContentResponse(response.ApiResponse);
@@ -67,7 +69,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 if (errorCode == 9122 && !shouldRepeatRequestFromInvalidDeviceKeyError)
                 {
                     shouldRepeatRequestFromInvalidDeviceKeyError = true;
-                    await CallCastAcquireContentAsync(codename);
+                    castDrmData = await CallCastAcquireContentAsync(codename);
                 }
                 else
                 {

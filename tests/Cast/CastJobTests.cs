@@ -1,12 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Android.App;
 using Android.Gms.Cast.Framework;
 using Autofac;
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.Droid.Controls;
 using VellaTix.Sdk.XF.Services;
 using Tests.Player;
@@ -29,32 +31,46 @@ namespace Tests.Cast
 
         public CastJobTests(PlayerApp app) => this.app = app;
 
-        private static SessionManager Sessions => CastContext.GetSharedInstance(null).SessionManager;
+        internal static SessionManager Sessions => CastContext.GetSharedInstance(null).SessionManager;
 
         private IChromecastService Cast => app.Container.Resolve<IChromecastService>();
 
-        /// <summary>Plays the title, taps the cast button and chooses the device on the host's screen.</summary>
+        /// <summary>Plays the title, then taps the cast button and chooses the device.</summary>
         private void CastWhilePlaying(string codename)
         {
-            app.Play(app.Store(new AssetLiveData
-            {
-                Id = "vod-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
-            }));
-
-            var renderer = new ChromecastControlRenderer();
-            UiLoop.Main.Invoke(() => renderer.SetElement(new ChromecastControl()));
-            Assert.NotNull(renderer.Control);
-            UiLoop.Main.Invoke(() => renderer.Control.PerformClick());
-            Assert.Contains("Cast to", app.Screen());
-            app.Tap("Living Room TV");
+            app.Play(app.Store(Title(codename)));
+            ChooseTheDevice(app);
             for (var i = 0; i < 50 && Cast.Model.AudioTracks == null; i++)
                 Thread.Sleep(100);
         }
 
-        private void EndCast()
+        internal static AssetLiveData Title(string codename) => new AssetLiveData
+        {
+            Id = "cast-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
+        };
+
+        /// <summary>
+        /// The playing player goes fullscreen, whose top bar holds the cast button (the Chromecast control,
+        /// drawn by its renderer); the button is tapped and the stand-in device chosen on the screen.
+        /// </summary>
+        internal static void ChooseTheDevice(PlayerApp app)
+        {
+            app.Run(() => app.Container.Resolve<IPlayerEventFactory>().ExecuteAsync("OnLandscapeOrientation"));
+            var button = Views(Instrumentation.Activities.Last().Window.DecorView).OfType<ChromecastControlRenderer>().Select(r => r.Control).FirstOrDefault(c => c != null);
+            Assert.NotNull(button);
+            UiLoop.Main.Invoke(() => button.PerformClick());
+            Assert.Contains("Cast to", app.Screen());
+            app.Tap("Living Room TV");
+        }
+
+        private static IEnumerable<Android.Views.View> Views(Android.Views.View view)
+            => new[] { view }.Concat(view is Android.Views.ViewGroup group ? Enumerable.Range(0, group.ChildCount).SelectMany(i => Views(group.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>());
+
+        internal static void EndCast()
         {
             UiLoop.Main.Invoke(() => Sessions.EndCurrentSession(true));
             UiLoop.Main.WaitForIdle(TimeSpan.FromSeconds(2));
+            Thread.Sleep(500);
         }
 
         [Fact]
@@ -100,6 +116,12 @@ namespace Tests.Cast
                 app.Tap("English");
                 Thread.Sleep(300);
                 Assert.Contains(101L, Sessions.CurrentCastSession.RemoteMediaClient.MediaStatus.GetActiveTrackIds());
+
+                // "Off", the first entry, switches the device's subtitles off.
+                app.Run(() => popups.OpenPopupAsync("SubtitleSelectChromecast"));
+                app.Tap("Off");
+                Thread.Sleep(300);
+                Assert.Equal(new[] { 2L }, Sessions.CurrentCastSession.RemoteMediaClient.MediaStatus.GetActiveTrackIds());
             }
             finally
             {

@@ -1,4 +1,6 @@
+using System;
 using Android.Content;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -42,6 +44,30 @@ namespace VellaTix.Sdk.XF.Droid.Player
             public PageRenderer(Context context, Page page) : base(context)
             {
                 SetElement(page);
+                AddRenderers(page);
+            }
+
+            /// <summary>
+            /// As Android's page renderer does for the page's views: each view the app exports a
+            /// renderer for (the cast button) gets its renderer, whose native control is a child
+            /// of this one.
+            /// </summary>
+            private void AddRenderers(Element element)
+            {
+                foreach (var child in ((IElementController)element).LogicalChildren)
+                {
+                    var type = Registrar.Registered.GetHandlerType(child.GetType());
+                    if (type != null && typeof(IVisualElementRenderer).IsAssignableFrom(type))
+                    {
+                        var renderer = Activator.CreateInstance(type);
+                        type.GetMethod("SetElement").Invoke(renderer, new object[] { child });
+                        AddView(((IVisualElementRenderer)renderer).View);
+                    }
+                    else
+                    {
+                        AddRenderers(child);
+                    }
+                }
             }
         }
     }

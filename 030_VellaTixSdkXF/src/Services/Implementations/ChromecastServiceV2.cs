@@ -50,6 +50,9 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             this.devicesService = devicesService;
             this.devicePlatform = devicePlatform;
             this.appSettings = appSettings;
+            // A session the platform started before this service existed counts as connected.
+            ChromecastDeviceName = sessionService.DeviceName;
+            IsConnected = ChromecastDeviceName != null;
             sessionService.OnSessionUpdated.Subscribe(OnSessionUpdated);
             sessionService.OnCastMessageReceived.Subscribe(OnMessageReceived);
         }
