@@ -79,6 +79,7 @@ namespace Android.Gms.Cast
         public string ContentType { get; private set; }
         public MediaMetadata Metadata { get; private set; }
         public Org.Json.JSONObject CustomData { get; private set; }
+        public long StreamDuration { get; private set; }
 
         public override string ToString() => ContentId;
 
@@ -92,6 +93,7 @@ namespace Android.Gms.Cast
             public Builder SetContentType(string contentType) { info.ContentType = contentType; return this; }
             public Builder SetMetadata(MediaMetadata metadata) { info.Metadata = metadata; return this; }
             public Builder SetCustomData(Org.Json.JSONObject customData) { info.CustomData = customData; return this; }
+            public Builder SetStreamDuration(long duration) { info.StreamDuration = duration; return this; }
             public MediaInfo Build() => info;
         }
     }
@@ -298,7 +300,20 @@ namespace Android.Gms.Cast.Framework.Media
         int audio;
         int text = -1;
 
-        internal RemoteMediaClient(CastSession session) { this.session = session; }
+        readonly System.Threading.Timer ticker;
+
+        /// <summary>While it plays, the receiver reports its status every second.</summary>
+        internal RemoteMediaClient(CastSession session)
+        {
+            this.session = session;
+            ticker = new System.Threading.Timer(_ =>
+            {
+                if (!session.connected)
+                    ticker.Dispose();
+                else if (IsPlaying)
+                    Report("playing");
+            }, null, 1000, 1000);
+        }
 
         /// <summary>Every item the device was asked to play, in order.</summary>
         public IReadOnlyList<MediaInfo> Loaded => loaded;
@@ -307,8 +322,8 @@ namespace Android.Gms.Cast.Framework.Media
         public bool IsPaused => MediaInfo != null && startedAt < 0;
         public long ApproximateStreamPosition => startedAt < 0 ? positionAtStart : positionAtStart + (Environment.TickCount64 - startedAt);
 
-        /// <summary>The item's length in ms once the host or a test tells it (0 until then, as for a live stream).</summary>
-        public long StreamDuration { get; set; }
+        /// <summary>The item's length in ms, as its media info gives it (0 for a live stream).</summary>
+        public long StreamDuration => MediaInfo?.StreamDuration ?? 0;
 
         /// <summary>The receiver's tracks: audio ids 1.., text ids 101..; the switched-on ones.</summary>
         public MediaStatus MediaStatus => MediaInfo == null ? null : new MediaStatus(IsPlaying ? MediaStatus.PlayerStatePlaying : MediaStatus.PlayerStatePaused,

@@ -21,8 +21,9 @@ namespace Tests.Cast
     /// Casting (jobs.md L1, L2), through the program as 001 joins it: the player's cast button (the
     /// Chromecast control's renderer on the Android stand-in) opens the route chooser; choosing the
     /// stand-in device starts a session, and the title playing is acquired for the cast and loaded
-    /// on the device; the cast's track popups list the device's tracks and a choice switches the
-    /// device's track.
+    /// on the device; the title's page shows the cast and its controls act on the device; the
+    /// cast's options open its track popups, which list the device's tracks, and a choice switches
+    /// the device's track.
     /// </summary>
     [Collection("Player")]
     public class CastJobTests
@@ -46,7 +47,7 @@ namespace Tests.Cast
 
         internal static AssetLiveData Title(string codename) => new AssetLiveData
         {
-            Id = "cast-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
+            Id = "cast-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true, DurationSeconds = 3300,
         };
 
         /// <summary>
@@ -96,37 +97,78 @@ namespace Tests.Cast
         }
 
         [Fact]
-        public void TheCastTrackPopups_ListTheDevicesTracks_AndAChoiceSwitchesTheDevicesTrack()
+        public void TheTitlesPage_ShowsTheCast_AndItsPauseAndPlayActOnTheDevice()
         {
             try
             {
-                CastWhilePlaying("little-bear");
-                var popups = app.Container.Resolve<INavigationService>().NavigationPopups;
+                CastWhilePlaying("laugh-out-loud");
+                var page = OpenTheTitlesPage("laugh-out-loud");
+                Assert.Contains("Living Room TV", page);
+                Assert.Contains("55:00", page);
 
-                app.Run(() => popups.OpenPopupAsync("AudioSelectChromecast"));
-                var audio = app.Screen();
-                Assert.Contains("AudioSelectChromecastPage", audio);
-                Assert.Contains("English", audio);
-                app.Tap("português");
-                Thread.Sleep(300);
-                Assert.Contains(2L, Sessions.CurrentCastSession.RemoteMediaClient.MediaStatus.GetActiveTrackIds());
-
-                app.Run(() => popups.OpenPopupAsync("SubtitleSelectChromecast"));
-                Assert.Contains("SubtitleSelectChromecastPage", app.Screen());
-                app.Tap("English");
-                Thread.Sleep(300);
-                Assert.Contains(101L, Sessions.CurrentCastSession.RemoteMediaClient.MediaStatus.GetActiveTrackIds());
-
-                // "Off", the first entry, switches the device's subtitles off.
-                app.Run(() => popups.OpenPopupAsync("SubtitleSelectChromecast"));
-                app.Tap("Off");
-                Thread.Sleep(300);
-                Assert.Equal(new[] { 2L }, Sessions.CurrentCastSession.RemoteMediaClient.MediaStatus.GetActiveTrackIds());
+                // The icon under the device's name pauses the cast, then plays it again.
+                var device = Sessions.CurrentCastSession.RemoteMediaClient;
+                TapTheIconUnder("Living Room TV");
+                Assert.True(device.IsPaused);
+                TapTheIconUnder("Living Room TV");
+                Assert.True(device.IsPlaying);
             }
             finally
             {
                 EndCast();
+                app.Run(() => app.Container.Resolve<INavigationService>().GoBackAsync());
             }
+        }
+
+        [Fact]
+        public void TheCastOptions_ListTheDevicesTracks_AndAChoiceSwitchesTheDevicesTrack()
+        {
+            try
+            {
+                CastWhilePlaying("little-bear");
+                OpenTheTitlesPage("little-bear");
+                var device = Sessions.CurrentCastSession.RemoteMediaClient;
+
+                app.Tap("Settings");
+                var audio = app.Tap("Audio");
+                Assert.Contains("AudioSelectChromecastPage", audio);
+                Assert.Contains("English", audio);
+                app.Tap("português");
+                Thread.Sleep(300);
+                Assert.Contains(2L, device.MediaStatus.GetActiveTrackIds());
+
+                app.Tap("Settings");
+                Assert.Contains("SubtitleSelectChromecastPage", app.Tap("Subtitles"));
+                app.Tap("English");
+                Thread.Sleep(300);
+                Assert.Contains(101L, device.MediaStatus.GetActiveTrackIds());
+
+                // "Off", the first entry, switches the device's subtitles off.
+                app.Tap("Settings");
+                app.Tap("Subtitles");
+                app.Tap("Off");
+                Thread.Sleep(300);
+                Assert.Equal(new[] { 2L }, device.MediaStatus.GetActiveTrackIds());
+            }
+            finally
+            {
+                EndCast();
+                app.Run(() => app.Container.Resolve<INavigationService>().GoBackAsync());
+            }
+        }
+
+        private string OpenTheTitlesPage(string codename)
+        {
+            app.Run(() => app.Container.Resolve<IAssetNavigationService>().NavigateAsync("cast-" + codename));
+            return Host.Screen.WaitFor(s => s.Contains("55:00"), TimeSpan.FromSeconds(5));
+        }
+
+        private void TapTheIconUnder(string text)
+        {
+            var lines = app.Screen().Split('\n');
+            var icon = lines[Array.FindIndex(lines, l => l.Trim() == text) + 1];
+            Assert.Null(Host.Screen.Execute("tap " + icon.Substring(icon.IndexOf('[') + 1, icon.IndexOf(']') - icon.IndexOf('[') - 1)));
+            Thread.Sleep(300);
         }
     }
 }

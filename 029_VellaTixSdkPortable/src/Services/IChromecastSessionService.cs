@@ -22,7 +22,7 @@ namespace VellaTix.Sdk.Portable.Services
 
         IObservable<ChromecastMessageData> OnCastMessageReceived { get; }
 
-        void Load(string contentUrl, CastStreamType streamType, CastMediaType mediaType, string title, string customData, long startPosition);
+        void Load(string contentUrl, CastStreamType streamType, CastMediaType mediaType, string title, string customData, long startPosition, long duration);
 
         void SendMessage(string message);
 

@@ -108,8 +108,9 @@ namespace VellaTix.Sdk.XF.ViewModels
 
         /// <summary>
         /// Opens the cast options at the tapped icon (the command parameter): the cast's audio and
-        /// subtitle tracks (ChromecastModel.AudioTracks / SubtitlesTracks); choosing one switches
-        /// the cast to it. Nothing opens when the cast has no tracks.
+        /// subtitle choices (ChromecastModel.AudioTracks / SubtitlesTracks), each opening its cast
+        /// track popup, where choosing a track switches the cast to it. Nothing opens when the cast
+        /// has no tracks.
         /// </summary>
         public ICommand ShowChromecastMenuCommand =>
             showChromecastMenuCommand ??= new Xamarin.Forms.Command<object>(view =>
@@ -121,24 +122,21 @@ namespace VellaTix.Sdk.XF.ViewModels
                 }
 
                 var items = new List<ContextMenuItem>();
-                for (var i = 0; i < (model.AudioTracks?.Count ?? 0); i++)
+                if (model.AudioTracks?.Count > 0)
                 {
-                    var index = i;
                     items.Add(new ContextMenuItem
                     {
-                        Name = model.AudioTracks[i].Name,
-                        Action = async () => await chromecastService.SetAudioTrackAsync(index),
+                        Name = stringsService.Format("sdk.audio"),
+                        ActionAsync = () => navigationService.NavigationPopups.OpenPopupAsync("AudioSelectChromecast"),
                     });
                 }
 
-                for (var i = 0; i < (model.SubtitlesTracks?.Count ?? 0); i++)
+                if (model.SubtitlesTracks?.Count > 0)
                 {
-                    var index = i;
                     items.Add(new ContextMenuItem
                     {
-                        Name = model.SubtitlesTracks[i].Name,
-                        // The first entry is "off"; the service counts the subtitle tracks after it.
-                        Action = async () => await chromecastService.SetTextTrackAsync(index == 0 ? (int?)null : index - 1),
+                        Name = stringsService.Format("sdk.subtitles"),
+                        ActionAsync = () => navigationService.NavigationPopups.OpenPopupAsync("SubtitleSelectChromecast"),
                     });
                 }
 
@@ -435,6 +433,8 @@ namespace VellaTix.Sdk.XF.ViewModels
 
             playerManagerService.OnPageAppearing(Model.CurrentAssetId);
             await CheckIsPlayerActiveAsync().ConfigureAwait(false);
+            // The cast controls follow the cast device's state and progress.
+            chromecastModelUpdater.StartUpdating();
 
             if (AutoPlay)
             {

@@ -50,12 +50,13 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
             return button;
         }
 
-        public void Load(string contentUrl, CastStreamType streamType, CastMediaType mediaType, string title, string customData, long startPosition)
+        public void Load(string contentUrl, CastStreamType streamType, CastMediaType mediaType, string title, string customData, long startPosition, long duration)
         {
             var metadata = new MediaMetadata((int)mediaType);
             metadata.PutString(MediaMetadata.KeyTitle, title);
             var mediaInfo = new MediaInfo.Builder(contentUrl)
                 .SetStreamType((int)streamType)
+                .SetStreamDuration(duration)
                 .SetContentType("application/dash+xml")
                 .SetMetadata(metadata)
                 .SetCustomData(customData == null ? null : new Org.Json.JSONObject(customData))

@@ -129,7 +129,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 playerModel.VideoType == VideoType.Live ? CastStreamType.Live : CastStreamType.Buffered,
                 playerModel.VideoType == VideoType.Vod ? CastMediaType.MediaTypeMovie : CastMediaType.MediaTypeTvShow,
                 title, data.ToString(Newtonsoft.Json.Formatting.None),
-                (long)((castStartPositionData?.Progress ?? args.continueCurrentTime) * 1000));
+                (long)((castStartPositionData?.Progress ?? args.continueCurrentTime) * 1000),
+                (long)playerModel.TimeModel.Duration.TotalMilliseconds);
             return Task.CompletedTask;
         }
 
