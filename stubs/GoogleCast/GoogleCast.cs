@@ -39,9 +39,6 @@ namespace Android.Gms.Cast
 
     public class MediaMetadata : Java.Lang.Object
     {
-        public const int MediaTypeGeneric = 0;
-        public const int MediaTypeMovie = 1;
-        public const int MediaTypeTvShow = 2;
         public const string KeyTitle = "com.google.android.gms.cast.metadata.TITLE";
 
         readonly Dictionary<string, string> strings = new Dictionary<string, string>();
@@ -53,25 +50,8 @@ namespace Android.Gms.Cast
         public string GetString(string key) => strings.TryGetValue(key, out var value) ? value : null;
     }
 
-    /// <summary>A media track of the item the receiver plays.</summary>
-    public class MediaTrack : Java.Lang.Object
-    {
-        public const int TypeText = 1;
-        public const int TypeAudio = 2;
-
-        public MediaTrack(long id, int type, string language) { Id = id; Type = type; Language = language; }
-
-        public long Id { get; }
-        public int Type { get; }
-        public string Language { get; }
-    }
-
     public class MediaInfo : Java.Lang.Object
     {
-        public const int StreamTypeNone = 0;
-        public const int StreamTypeBuffered = 1;
-        public const int StreamTypeLive = 2;
-
         MediaInfo() { }
 
         public string ContentId { get; private set; }
@@ -115,18 +95,13 @@ namespace Android.Gms.Cast
         }
     }
 
-    /// <summary>What the receiver plays now: its state and the tracks switched on.</summary>
+    /// <summary>What the receiver plays now: the tracks switched on.</summary>
     public class MediaStatus : Java.Lang.Object
     {
-        public const int PlayerStateIdle = 1;
-        public const int PlayerStatePlaying = 2;
-        public const int PlayerStatePaused = 3;
-
-        internal MediaStatus(int playerState, long[] activeTrackIds) { PlayerState = playerState; activeTracks = activeTrackIds; }
-
         readonly long[] activeTracks;
 
-        public int PlayerState { get; }
+        internal MediaStatus(long[] activeTrackIds) { activeTracks = activeTrackIds; }
+
         public long[] GetActiveTrackIds() => activeTracks;
     }
 }
@@ -135,13 +110,8 @@ namespace Android.Gms.Cast.Framework
 {
     using Android.Gms.Cast.Framework.Media;
 
-    public abstract class Session : Java.Lang.Object
-    {
-        public abstract bool IsConnected { get; }
-    }
-
     /// <summary>A session with a cast device: its messages and its remote media client.</summary>
-    public class CastSession : Session
+    public class CastSession : Java.Lang.Object
     {
         readonly Dictionary<string, CastClass.IMessageReceivedCallback> callbacks = new Dictionary<string, CastClass.IMessageReceivedCallback>();
         internal bool connected;
@@ -154,7 +124,6 @@ namespace Android.Gms.Cast.Framework
 
         public CastDevice CastDevice { get; }
         public RemoteMediaClient RemoteMediaClient { get; }
-        public override bool IsConnected => connected;
 
         public void SetMessageReceivedCallbacks(string @namespace, CastClass.IMessageReceivedCallback callbacks) => this.callbacks[@namespace] = callbacks;
 
@@ -200,8 +169,6 @@ namespace Android.Gms.Cast.Framework
         public CastSession CurrentCastSession { get; private set; }
 
         public void AddSessionManagerListener(ISessionManagerListener listener) => listeners.Add(listener);
-
-        public void RemoveSessionManagerListener(ISessionManagerListener listener) => listeners.Remove(listener);
 
         /// <summary>Ends the current session; the receiver stops when stopCasting is true.</summary>
         public void EndCurrentSession(bool stopCasting)
@@ -326,7 +293,7 @@ namespace Android.Gms.Cast.Framework.Media
         public long StreamDuration => MediaInfo?.StreamDuration ?? 0;
 
         /// <summary>The receiver's tracks: audio ids 1.., text ids 101..; the switched-on ones.</summary>
-        public MediaStatus MediaStatus => MediaInfo == null ? null : new MediaStatus(IsPlaying ? MediaStatus.PlayerStatePlaying : MediaStatus.PlayerStatePaused,
+        public MediaStatus MediaStatus => MediaInfo == null ? null : new MediaStatus(
             new long[] { audio + 1 }.Concat(text < 0 ? new long[0] : new long[] { text + 101 }).ToArray());
 
         public void Load(MediaInfo mediaInfo, MediaLoadOptions loadOptions)
@@ -336,7 +303,7 @@ namespace Android.Gms.Cast.Framework.Media
             startedAt = loadOptions?.Autoplay != false ? Environment.TickCount64 : -1;
             audio = 0;
             text = -1;
-            Console.WriteLine("[cast] " + session.CastDevice.FriendlyName + " plays: " + mediaInfo.ContentId);
+            Console.WriteLine("[cast] " + session.CastDevice.FriendlyName + " plays: " + mediaInfo.Metadata?.GetString(MediaMetadata.KeyTitle) + " " + mediaInfo.ContentId);
             Report("loaded", tracks: true);
         }
 
