@@ -98,10 +98,14 @@ namespace Tests.Account
             using var server = StartServer();
 
             var screens = RunHost(server, LogIn + "tap 13\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
-                + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nback\nback\nwait SettingsAndroidPage\n");
+                + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nwait Top picks\n");
 
             Assert.Contains("Wrong e-mail or password.", screens);
             Assert.Null(server.Store.FindUser("anna@example.com"));
+            // B11: the app goes on as after a log-out: the home's tabs without the user's own.
+            var after = screens.Substring(screens.LastIndexOf("> tap 1", StringComparison.Ordinal));
+            Assert.Contains("=== ListOfListsPage ===\ntabs: [1] ListOfListsPage *", after);
+            Assert.DoesNotContain("FavoritesPage", after);
         }
     }
 }

@@ -65,6 +65,7 @@ namespace Tests.Portable
             "VellaTix.Sdk.Abstractions.Services.IPlayerManagerService",
             "VellaTix.Sdk.Abstractions.Services.IPlayerMeasurementsCalculator",
             "VellaTix.Sdk.Abstractions.Services.IPlayerService",
+            "VellaTix.Sdk.Abstractions.Services.IRestartAppService",
             "VellaTix.Sdk.Abstractions.Services.IScreenDimensionsManager",
             "VellaTix.Sdk.Abstractions.Services.IServiceModeService",
             "VellaTix.Sdk.Abstractions.Services.ISettingsManager",

@@ -15,7 +15,7 @@ namespace Tests.Start
     public class StartTests
     {
         /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
-        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null)
+        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null, string appData = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
@@ -31,6 +31,8 @@ namespace Tests.Start
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
             if (systemProperties != null)
                 start.Environment["ANDROID_SYSTEM_PROPERTIES"] = systemProperties;
+            if (appData != null)
+                start.Environment["ANDROID_APP_DATA"] = appData;
             using var host = Process.Start(start);
             var output = host.StandardOutput.ReadToEndAsync();
             host.StandardInput.Write(commands);
@@ -60,6 +62,31 @@ namespace Tests.Start
             Assert.True(loading >= 0, screens);
             Assert.True(screens.IndexOf("AlritoIsRootedPage", loading, StringComparison.Ordinal) > loading, screens);
             Assert.DoesNotContain("\ntabs: [1]", screens);
+        }
+
+        [Fact]
+        public void K2_AnotherLanguageRestartsTheAppWhichThenShowsItsTexts()
+        {
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                // [4] is the server's "Language" entry of the context menu (data set "languages").
+                var change = RunHost("wait For kids\ntap 4\nwait Automatic\ntap 5\ntap 2\nwait restarts\ntap 6\nwait For kids\n"
+                    + "tap 4\nwait Automatic\ntap 5\ntap 2\nwait restarts\ntap 7\nwait xyzzy\n", data: s => s.Use("languages"), appData: appData);
+                var again = RunHost("wait For kids\ntap 4\nwait Idioma\nquit\n", data: s => s.Use("languages"), appData: appData);
+
+                var cancelled = change.IndexOf("> tap 6", StringComparison.Ordinal);
+                var confirmed = change.IndexOf("> tap 7", StringComparison.Ordinal);
+                Assert.True(cancelled > 0 && confirmed > cancelled, change);
+                Assert.DoesNotContain("[android] start activity", change.Substring(cancelled, confirmed - cancelled));
+                Assert.Contains("[android] start activity: Intent { act=android.intent.action.MAIN", change.Substring(confirmed));
+                Assert.Contains("| [5] Sistema", again);
+                Assert.Contains("◉ · Português", again);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
         }
     }
 }

@@ -19,11 +19,14 @@ namespace VellaTix.Sdk.XF.Controllers
         private readonly IUserManager userManager;
         private readonly INavigationService navigationService;
         private readonly IUserTransactionsService userTransactionsService;
+        private readonly ILogoutCallbackService logoutCallbackService;
 
         private ICommand deleteAccountCommand;
 
-        public DeleteAccountController(IStringsService stringsService, IUserManager userManager, INavigationService navigationService, IUserTransactionsService userTransactionsService)
+        public DeleteAccountController(IStringsService stringsService, IUserManager userManager, INavigationService navigationService, IUserTransactionsService userTransactionsService,
+            ILogoutCallbackService logoutCallbackService)
         {
+            this.logoutCallbackService = logoutCallbackService;
             this.stringsService = stringsService;
             this.userTransactionsService = userTransactionsService;
             this.userManager = userManager;
@@ -47,8 +50,13 @@ namespace VellaTix.Sdk.XF.Controllers
 
         protected override void SetCommands()
         {
-            // Deletion is not guarded against a second tap while a call is still running.
-            DeleteAccountCommand = new Command(async () => await userManager.DeleteUserAccount());
+            // Deletion is not guarded against a second tap while a call is still running. Once the
+            // account is gone the app goes on as after a log-out.
+            DeleteAccountCommand = new Command(async () =>
+            {
+                if (await userManager.DeleteUserAccount())
+                    await logoutCallbackService.OnLogoutAsync();
+            });
         }
 
         public async Task OnAppearingAsync()

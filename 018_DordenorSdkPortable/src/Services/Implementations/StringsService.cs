@@ -97,8 +97,8 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 
         /// <summary>
         /// Picks the resource "&lt;...&gt;.&lt;dir&gt;.&lt;language&gt;.json": the language as given,
-        /// then its neutral part ("pt" for "pt-PT"), then the dir's first file. Null when the dir has
-        /// no file.
+        /// then its neutral part ("pt" for "pt-PT"), then the dir's first file. A text the picked file
+        /// lacks is read from the dir's first file. Null when the dir has no file.
         /// </summary>
         private static Dictionary<string, string> LoadStrings(Assembly assembly, string language, string stringsAssemblyDir)
         {
@@ -130,6 +130,20 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
                 resourceName = files.Values.First();
             }
 
+            var texts = Read(assembly, files.Values.First());
+            if (resourceName != files.Values.First())
+            {
+                foreach (var text in Read(assembly, resourceName))
+                {
+                    texts[text.Key] = text.Value;
+                }
+            }
+
+            return texts;
+        }
+
+        private static Dictionary<string, string> Read(Assembly assembly, string resourceName)
+        {
             using (var stream = assembly.GetManifestResourceStream(resourceName))
             using (var reader = new StreamReader(stream))
             {

@@ -1,5 +1,7 @@
+using System;
 using System.Globalization;
 using System.Threading.Tasks;
+using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Services;
 using Xamarin.Essentials;
 using AppSettings = Dordenor.Sdk.Abstractions.Data.AppSettings;
@@ -9,15 +11,18 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// <summary>
     /// The app language: the one the user picked (kept under the same preference key the bootstrap
     /// reads when it loads the strings and the language page writes), else the app settings'
-    /// forced language, else the device's. Serves the Dordenor and the VellaTix interface alike.
+    /// forced language, else the device's. The texts are loaded at the start, so a change restarts the
+    /// app. Serves the Dordenor and the VellaTix interface alike.
     /// </summary>
     public class LocalizationService : ILocalizationService, Dordenor.Sdk.Abstractions.Services.ILocalizationService
     {
         private readonly AppSettings appSettings;
+        private readonly Lazy<IRestartAppService> restartAppService;
 
-        public LocalizationService(AppSettings appSettings)
+        public LocalizationService(AppSettings appSettings, Lazy<IRestartAppService> restartAppService)
         {
             this.appSettings = appSettings;
+            this.restartAppService = restartAppService;
         }
 
         private string SelectedLanguageKey => $"{appSettings.AppName}-{appSettings.ApiHost}-selectedCultureInfoLanguage";
@@ -37,6 +42,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             }
 
             ForceCultureInfo(GetApplicationCultureInfo().Name);
+            restartAppService.Value.RestartApp(RestartReasonType.ChangingLanguage);
             return Task.CompletedTask;
         }
 

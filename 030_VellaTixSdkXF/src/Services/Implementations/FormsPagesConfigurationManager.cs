@@ -227,7 +227,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                                  ["MorePage"] = (typeof(MorePage), new BaseViewParameters("More")),
                                  ["PriceListPage"] = (typeof(PriceListPage), new BaseViewParameters("PriceList")),
                                  ["PromoCodePage"] = (typeof(PromoCodePage), new BaseViewParameters("PromoCode")),
-                                 ["LanguageChange"] = (typeof(LanguageChangePage), new BaseViewParameters("LanguageChange", ViewNavigationType.Popup)),
+                                 ["LanguageChange"] = (typeof(LanguageChangePage), new BaseViewParameters("LanguageChange", ViewNavigationType.Modal)),
                                  ["ContextMenu"] = (null, new BaseViewParameters(null)),
                                  ["SystemPage"] = Device.RuntimePlatform == Device.iOS
                                                       ? (typeof(SystemIosPage), new BaseViewParameters("System"))
