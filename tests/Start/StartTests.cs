@@ -65,6 +65,45 @@ namespace Tests.Start
         }
 
         [Fact]
+        public void A7_TheOnboardingSlidesFollowTheFirstRegistrationOnlyOnThisDevice()
+        {
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                const string Register = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 6\nwait I accept\ntype 1 new@example.com\ntype 2 Newpass123\ntap 5\ntap 7\n";
+                var first = RunHost(Register + "wait OnboardingPage\ntap 1\ntap 3\nwait UserMessagePopupPage\nquit\n", appData: appData);
+                var second = RunHost(Register + "wait UserMessagePopupPage\nquit\n", appData: appData);
+
+                var slides = first.IndexOf("=== modal OnboardingPage ===", StringComparison.Ordinal);
+                Assert.True(slides > 0, first);
+                Assert.Contains("Watch what you missed for up to 7 days.", first.Substring(slides));
+                Assert.True(first.IndexOf("UserMessagePopupPage", slides, StringComparison.Ordinal) > slides, first);
+                Assert.Contains("UserMessagePopupPage", second);
+                Assert.DoesNotContain("OnboardingPage", second);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
+        }
+
+        [Fact]
+        public void A10_ADeepLinkToATitleOpensItsAssetPageAndAnUnknownActionNothing()
+        {
+            // The first link comes with the start, before the home is loaded.
+            var screens = RunHost("link pt.alritoplay.ott://audition?id=vod.102\nwait failed comedian\nback\nwait For kids\n"
+                + "link pt.alritoplay.ott://play?id=vod.101\ntap 7\nwait NowOnTvPage\nquit\n");
+
+            var asset = screens.IndexOf("=== AssetPortraitPage ===\nLaugh Out Loud", StringComparison.Ordinal);
+            Assert.True(asset > 0, screens);
+            Assert.Contains("A failed comedian gets one last chance on stage.", screens.Substring(asset));
+            var unknown = screens.IndexOf("> link pt.alritoplay.ott://play", StringComparison.Ordinal);
+            var next = screens.IndexOf("> tap 7", StringComparison.Ordinal);
+            Assert.True(unknown > asset && next > unknown, screens);
+            Assert.DoesNotContain("AssetPortraitPage", screens.Substring(unknown, next - unknown));
+        }
+
+        [Fact]
         public void K2_AnotherLanguageRestartsTheAppWhichThenShowsItsTexts()
         {
             var appData = Directory.CreateTempSubdirectory().FullName;

@@ -1,5 +1,6 @@
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Infrastructure;
+using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
 
 namespace VellaTix.Sdk.XF.Pages
@@ -7,7 +8,8 @@ namespace VellaTix.Sdk.XF.Pages
     /// <summary>
     /// Introduction slides shown once after start (TalladexStartupPagesManager opens it as a
     /// modal with the CMS contents); each slide's buttons move the carousel through
-    /// OnboardingController, the last one closes the modal.
+    /// OnboardingController, the last one closes the modal. Once closed, the preference the start
+    /// pages manager reads ("WasOnBoardingShownToUser") keeps it from showing again.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class OnboardingPage : BaseContentPage
@@ -19,6 +21,12 @@ namespace VellaTix.Sdk.XF.Pages
             controller.SetParameter(contents);
             BindingContext = controller;
             InitializeComponent();
+        }
+
+        protected override void OnDisappearing()
+        {
+            Preferences.Set(Dordenor.Sdk.Portable.Infrastructure.DordenorSdkConstants.AppSettingsKeys.WasOnBoardingShownToUser, true);
+            base.OnDisappearing();
         }
     }
 }
