@@ -18,6 +18,7 @@ namespace Alrito.Play.Portable
             ForceCultureInfoLanguage = "en";
             Dsn = "SENTRY_DSN";
             Environment = "prod";
+            OneSignalAppId = "ONESIGNAL_APP_ID";
         }
     }
 }

@@ -1,7 +1,13 @@
-// Stand-in for the OneSignal SDK types the code names as parameter types: OSNotification and
-// OSNotificationOpenedResult (v3, Com.OneSignal.Abstractions), Notification and
-// NotificationOpenedResult (v4, OneSignalSDK.Xamarin.Core). No push service exists here, so none
-// is ever created by the SDK side; no member of them is used.
+// Stand-in for the OneSignal SDK: the types the code names (v3 OSNotification and
+// OSNotificationOpenedResult of Com.OneSignal.Abstractions; v4 Notification,
+// NotificationOpenedResult and PushSubscriptionState of OneSignalSDK.Xamarin.Core) and the v4 entry
+// point OneSignal.Default (Initialize, the push subscription, NotificationOpened), which the real
+// SDK holds in its platform assembly. The push service is a device here: Initialize with an app id
+// subscribes this install (a new subscription id and push token), and OpenNotification is the user
+// tapping a notification that arrived.
+using System;
+using System.Collections.Generic;
+
 namespace Com.OneSignal.Abstractions
 {
     public class OSNotification
@@ -17,9 +23,61 @@ namespace OneSignalSDK.Xamarin.Core
 {
     public class Notification
     {
+        public string notificationId;
+        public string title;
+        public string body;
+        public Dictionary<string, object> additionalData;
     }
 
-    public class NotificationOpenedResult
+    public sealed class NotificationOpenedResult
     {
+        public Notification notification;
+    }
+
+    public sealed class PushSubscriptionState
+    {
+        public string userId;
+        public bool isSubscribed;
+        public string pushToken;
+    }
+}
+
+namespace OneSignalSDK.Xamarin
+{
+    using OneSignalSDK.Xamarin.Core;
+
+    public sealed class OneSignal
+    {
+        public delegate void NotificationActionDelegate(NotificationOpenedResult result);
+
+        public static OneSignal Default { get; } = new OneSignal();
+
+        /// <summary>Raised when the user opens a notification.</summary>
+        public event NotificationActionDelegate NotificationOpened;
+
+        /// <summary>Empty (not subscribed) until Initialize.</summary>
+        public PushSubscriptionState PushSubscriptionState { get; private set; } = new PushSubscriptionState();
+
+        /// <summary>Subscribes this install to pushes once; without an app id nothing starts.</summary>
+        public void Initialize(string appId)
+        {
+            if (string.IsNullOrEmpty(appId) || PushSubscriptionState.isSubscribed)
+                return;
+            PushSubscriptionState = new PushSubscriptionState
+            {
+                userId = Guid.NewGuid().ToString(),
+                pushToken = Guid.NewGuid().ToString("N"),
+                isSubscribed = true,
+            };
+        }
+
+        /// <summary>The device: the user taps a notification sent to this install. Only a subscribed install receives it.</summary>
+        public bool OpenNotification(Notification notification)
+        {
+            if (!PushSubscriptionState.isSubscribed)
+                return false;
+            NotificationOpened?.Invoke(new NotificationOpenedResult { notification = notification });
+            return true;
+        }
     }
 }

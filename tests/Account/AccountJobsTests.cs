@@ -57,5 +57,32 @@ namespace Tests.Account
             Assert.Equal("4321", anna.Pin);
             Assert.Equal("Anna's tablet", (string)Assert.Single(anna.Devices)["Name"]);
         }
+
+        [Fact]
+        public void M1_TheLogInSendsThisDevicesPushSubscriptionToTheServer()
+        {
+            // This device (its id kept in the app's data) is one of Anna's; OneSignal subscribes the
+            // install at the start, and the log-in hands its subscription id to the device API.
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(appData, "preferences.json"), "{\"device_id\":\"anna-phone-1\"}");
+            Store store = null;
+            try
+            {
+                Tests.Start.StartTests.RunHost("wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\nquit\n",
+                    data: s =>
+                    {
+                        store = s;
+                        s.FindUser("anna@example.com").Devices.Add(new System.Text.Json.Nodes.JsonObject { ["Key"] = "anna-phone-1", ["Name"] = "Anna's phone" });
+                    },
+                    appData: appData);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
+
+            var phone = store.FindUser("anna@example.com").Devices.Single(d => (string)d["Key"] == "anna-phone-1");
+            Assert.True(Guid.TryParse((string)phone["PushToken"], out _), phone.ToJsonString());
+        }
     }
 }

@@ -1,10 +1,17 @@
+using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Autofac;
+using OneSignalSDK.Xamarin;
+using OneSignalSDK.Xamarin.Core;
 using Tests.Portable;
 using VellaTix.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.XF.Services;
+using OneSignalService = VellaTix.Sdk.XF.Services.Implementations.OneSignalService;
+using OneSignalNotificationOpenedService = VellaTix.Sdk.XF.Services.Implementations.OneSignalNotificationOpenedService;
 using Xunit;
 
 namespace Tests.Account
@@ -12,7 +19,7 @@ namespace Tests.Account
     /// <summary>
     /// The answers the account and purchase jobs rest on, through the app's own services against
     /// the server stand-in: a promo code is redeemed once, ending every session or deleting the
-    /// account ends the token in use.
+    /// account ends the token in use; an opened push leads to the operator's unread messages.
     /// </summary>
     public class AccountRulesTests
     {
@@ -52,6 +59,31 @@ namespace Tests.Account
             stack.LogIn();
             Assert.True((await account.DeleteAccountAsync()).ApiResponse.Result.Success);
             Assert.Null(stack.Server.Store.FindUser("anna@example.com"));
+        }
+
+        [Fact]
+        public void M1_AnOpenedPushLeadsToTheOperatorsUnreadMessagesUntilThePushServiceStops()
+        {
+            var shown = 0;
+            var builder = new ContainerBuilder();
+            builder.RegisterType<OneSignalService>().AsSelf().SingleInstance();
+            builder.RegisterType<OneSignalNotificationOpenedService>().As<IOneSignalNotificationOpenedService>();
+            builder.RegisterInstance(Fake<IUserMessageService>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                [nameof(IUserMessageService.GetUserMessagesAndMarkAsReadAsync)] = _ => { shown++; return Task.CompletedTask; },
+            }));
+            using var container = builder.Build();
+            var oneSignal = container.Resolve<OneSignalService>();
+
+            oneSignal.Init("ONESIGNAL_APP_ID");
+            Assert.True(oneSignal.IsRegistered);
+            OneSignal.Default.OpenNotification(new Notification { title = "New episode", body = "Harbour Lights S1, E2 is out." });
+            Assert.Equal(1, shown);
+
+            oneSignal.StopService();
+            OneSignal.Default.OpenNotification(new Notification { title = "Again" });
+            Assert.Equal(1, shown);
+            Assert.False(oneSignal.IsRegistered);
         }
     }
 }

@@ -1,39 +1,70 @@
+using Autofac;
+using OneSignalSDK.Xamarin;
+using OneSignalSDK.Xamarin.Core;
+
 namespace VellaTix.Sdk.XF.Services.Implementations
 {
     /// <summary>
-    /// Push registration state. This device has no push service, so after Init the service is
-    /// initialised but never registered: it has no push token and no push user id.
+    /// Push registration through the OneSignal SDK: Init starts it with the app id and hands the
+    /// notifications the user opens to IOneSignalNotificationOpenedService; the push token and user
+    /// id are the SDK's subscription of this install (none until it is subscribed).
     /// </summary>
     public class OneSignalService : VellaTix.Sdk.Abstractions.Services.IOneSignalService, Dordenor.Sdk.Abstractions.Services.IOneSignalService
     {
+        private readonly ILifetimeScope scope;
         private bool isInitialized;
+        private bool isStopped;
+
+        public OneSignalService(ILifetimeScope scope)
+        {
+            this.scope = scope;
+        }
 
         public string AppId { get; private set; }
 
         public bool IsRegistered => !string.IsNullOrEmpty(PushToken);
 
-        public string PushToken { get; private set; }
+        public string PushToken => isStopped ? null : OneSignal.Default.PushSubscriptionState?.pushToken;
 
-        public string UserId { get; private set; }
+        public string UserId => isStopped ? null : OneSignal.Default.PushSubscriptionState?.userId;
 
         public void Init(string oneSignalAppId)
         {
             AppId = oneSignalAppId;
+            if (!isInitialized)
+            {
+                OneSignal.Default.NotificationOpened += OnNotificationOpened;
+            }
+
+            OneSignal.Default.Initialize(oneSignalAppId);
             isInitialized = true;
+            isStopped = false;
         }
 
         public bool CheckIsOneSignalInitialized() => isInitialized;
 
         public void StopService()
         {
+            if (isInitialized)
+            {
+                OneSignal.Default.NotificationOpened -= OnNotificationOpened;
+            }
+
             isInitialized = false;
-            PushToken = null;
-            UserId = null;
+            isStopped = true;
         }
 
         public void Dispose()
         {
             StopService();
+        }
+
+        private void OnNotificationOpened(NotificationOpenedResult result)
+        {
+            using (var innerScope = scope.BeginLifetimeScope())
+            {
+                innerScope.ResolveOptional<IOneSignalNotificationOpenedService>()?.HandleNotificationOpened(result);
+            }
         }
     }
 }
