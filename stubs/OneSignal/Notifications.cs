@@ -1,10 +1,10 @@
 // Stand-in for the OneSignal SDK: the types the code names (v3 OSNotification and
 // OSNotificationOpenedResult of Com.OneSignal.Abstractions; v4 Notification,
 // NotificationOpenedResult and PushSubscriptionState of OneSignalSDK.Xamarin.Core) and the v4 entry
-// point OneSignal.Default (Initialize, the push subscription, NotificationOpened), which the real
-// SDK holds in its platform assembly. The push service is a device here: Initialize with an app id
-// subscribes this install (a new subscription id and push token), and OpenNotification is the user
-// tapping a notification that arrived.
+// point OneSignal.Default (Initialize, the push subscription, NotificationWillShow,
+// NotificationOpened), which the real SDK holds in its platform assembly. The push service is a
+// device here: Initialize with an app id subscribes this install (a new subscription id and push
+// token), and OpenNotification is a notification arriving and the user tapping it.
 using System;
 using System.Collections.Generic;
 
@@ -48,9 +48,14 @@ namespace OneSignalSDK.Xamarin
 
     public sealed class OneSignal
     {
+        public delegate Notification NotificationWillShowDelegate(Notification notification);
+
         public delegate void NotificationActionDelegate(NotificationOpenedResult result);
 
         public static OneSignal Default { get; } = new OneSignal();
+
+        /// <summary>Raised when a notification arrives; the handler answers the one to show, or null for none.</summary>
+        public event NotificationWillShowDelegate NotificationWillShow;
 
         /// <summary>Raised when the user opens a notification.</summary>
         public event NotificationActionDelegate NotificationOpened;
@@ -71,12 +76,18 @@ namespace OneSignalSDK.Xamarin
             };
         }
 
-        /// <summary>The device: the user taps a notification sent to this install. Only a subscribed install receives it.</summary>
+        /// <summary>
+        /// The device: a notification sent to this install arrives and the user taps it. Only a
+        /// subscribed install receives it; one the app chooses not to show can't be tapped.
+        /// </summary>
         public bool OpenNotification(Notification notification)
         {
             if (!PushSubscriptionState.isSubscribed)
                 return false;
-            NotificationOpened?.Invoke(new NotificationOpenedResult { notification = notification });
+            var shown = NotificationWillShow == null ? notification : NotificationWillShow(notification);
+            if (shown == null)
+                return false;
+            NotificationOpened?.Invoke(new NotificationOpenedResult { notification = shown });
             return true;
         }
     }

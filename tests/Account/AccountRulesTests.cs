@@ -12,6 +12,8 @@ using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.Services;
 using OneSignalService = VellaTix.Sdk.XF.Services.Implementations.OneSignalService;
 using OneSignalNotificationOpenedService = VellaTix.Sdk.XF.Services.Implementations.OneSignalNotificationOpenedService;
+using OneSignalNotificationReceivedService = VellaTix.Sdk.XF.Services.Implementations.OneSignalNotificationReceivedService;
+using MessageResult = VellaTix.Sdk.Abstractions.Contracts.Messages.MessageResult;
 using Xunit;
 
 namespace Tests.Account
@@ -19,7 +21,7 @@ namespace Tests.Account
     /// <summary>
     /// The answers the account and purchase jobs rest on, through the app's own services against
     /// the server stand-in: a promo code is redeemed once, ending every session or deleting the
-    /// account ends the token in use; an opened push leads to the operator's unread messages.
+    /// account ends the token in use; an opened push shows its message with the operator's unread ones.
     /// </summary>
     public class AccountRulesTests
     {
@@ -62,14 +64,17 @@ namespace Tests.Account
         }
 
         [Fact]
-        public void M1_AnOpenedPushLeadsToTheOperatorsUnreadMessagesUntilThePushServiceStops()
+        public void M1_AnOpenedPushShowsItsMessageWithTheOperatorsUnreadOnesUntilThePushServiceStops()
         {
             var shown = 0;
+            var pushed = new List<MessageResult>();
             var builder = new ContainerBuilder();
             builder.RegisterType<OneSignalService>().AsSelf().SingleInstance();
             builder.RegisterType<OneSignalNotificationOpenedService>().As<IOneSignalNotificationOpenedService>();
+            builder.RegisterType<OneSignalNotificationReceivedService>().As<IOneSignalNotificationReceivedService>();
             builder.RegisterInstance(Fake<IUserMessageService>.Create(new Dictionary<string, Func<object[], object>>
             {
+                [nameof(IUserMessageService.AddPushUserMessage)] = a => { pushed.Add((MessageResult)a[0]); return null; },
                 [nameof(IUserMessageService.GetUserMessagesAndMarkAsReadAsync)] = _ => { shown++; return Task.CompletedTask; },
             }));
             using var container = builder.Build();
@@ -79,6 +84,8 @@ namespace Tests.Account
             Assert.True(oneSignal.IsRegistered);
             OneSignal.Default.OpenNotification(new Notification { title = "New episode", body = "Harbour Lights S1, E2 is out." });
             Assert.Equal(1, shown);
+            var message = Assert.Single(pushed);
+            Assert.Equal((-1, "New episode", "Harbour Lights S1, E2 is out."), (message.Id, message.Title, message.Text));
 
             oneSignal.StopService();
             OneSignal.Default.OpenNotification(new Notification { title = "Again" });

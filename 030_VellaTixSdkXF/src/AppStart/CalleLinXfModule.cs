@@ -111,6 +111,7 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<NotificationMessageService>().As<INotificationMessageService>().InstancePerLifetimeScope();
             builder.RegisterType<OneSignalService>().As<IOneSignalService>().SingleInstance();
             builder.RegisterType<OneSignalNotificationOpenedService>().As<IOneSignalNotificationOpenedService>().InstancePerLifetimeScope();
+            builder.RegisterType<OneSignalNotificationReceivedService>().As<IOneSignalNotificationReceivedService>().InstancePerLifetimeScope();
             builder.RegisterType<PageNamesManager>().As<IPageNamesManager>().SingleInstance();
             builder.RegisterType<PageCacheProvider>().As<IPageCacheProvider>().SingleInstance();
             builder.RegisterType<ClearCacheService>().As<IClearCacheService>().InstancePerLifetimeScope();

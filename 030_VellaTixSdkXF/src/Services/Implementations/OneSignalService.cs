@@ -6,8 +6,9 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 {
     /// <summary>
     /// Push registration through the OneSignal SDK: Init starts it with the app id and hands the
-    /// notifications the user opens to IOneSignalNotificationOpenedService; the push token and user
-    /// id are the SDK's subscription of this install (none until it is subscribed).
+    /// notifications that arrive to IOneSignalNotificationReceivedService and those the user opens to
+    /// IOneSignalNotificationOpenedService; the push token and user id are the SDK's subscription of
+    /// this install (none until it is subscribed).
     /// </summary>
     public class OneSignalService : VellaTix.Sdk.Abstractions.Services.IOneSignalService, Dordenor.Sdk.Abstractions.Services.IOneSignalService
     {
@@ -33,6 +34,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             AppId = oneSignalAppId;
             if (!isInitialized)
             {
+                OneSignal.Default.NotificationWillShow += OnNotificationWillShow;
                 OneSignal.Default.NotificationOpened += OnNotificationOpened;
             }
 
@@ -47,6 +49,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
         {
             if (isInitialized)
             {
+                OneSignal.Default.NotificationWillShow -= OnNotificationWillShow;
                 OneSignal.Default.NotificationOpened -= OnNotificationOpened;
             }
 
@@ -57,6 +60,16 @@ namespace VellaTix.Sdk.XF.Services.Implementations
         public void Dispose()
         {
             StopService();
+        }
+
+        private Notification OnNotificationWillShow(Notification notification)
+        {
+            using (var innerScope = scope.BeginLifetimeScope())
+            {
+                innerScope.ResolveOptional<IOneSignalNotificationReceivedService>()?.HandleNotificationReceived(notification);
+            }
+
+            return notification;
         }
 
         private void OnNotificationOpened(NotificationOpenedResult result)
