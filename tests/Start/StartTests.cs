@@ -15,7 +15,7 @@ namespace Tests.Start
     public class StartTests
     {
         /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
-        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null)
+        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null, string appData = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
@@ -31,6 +31,8 @@ namespace Tests.Start
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
             if (systemProperties != null)
                 start.Environment["ANDROID_SYSTEM_PROPERTIES"] = systemProperties;
+            if (appData != null)
+                start.Environment["ANDROID_APP_DATA"] = appData;
             using var host = Process.Start(start);
             var output = host.StandardOutput.ReadToEndAsync();
             host.StandardInput.Write(commands);
@@ -60,6 +62,70 @@ namespace Tests.Start
             Assert.True(loading >= 0, screens);
             Assert.True(screens.IndexOf("AlritoIsRootedPage", loading, StringComparison.Ordinal) > loading, screens);
             Assert.DoesNotContain("\ntabs: [1]", screens);
+        }
+
+        [Fact]
+        public void A7_TheOnboardingSlidesFollowTheFirstRegistrationOnlyOnThisDevice()
+        {
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                const string Register = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 6\nwait I accept\ntype 1 new@example.com\ntype 2 Newpass123\ntap 5\ntap 7\n";
+                var first = RunHost(Register + "wait OnboardingPage\ntap 1\ntap 3\nwait UserMessagePopupPage\nquit\n", appData: appData);
+                var second = RunHost(Register + "wait UserMessagePopupPage\nquit\n", appData: appData);
+
+                var slides = first.IndexOf("=== modal OnboardingPage ===", StringComparison.Ordinal);
+                Assert.True(slides > 0, first);
+                Assert.Contains("Watch what you missed for up to 7 days.", first.Substring(slides));
+                Assert.True(first.IndexOf("UserMessagePopupPage", slides, StringComparison.Ordinal) > slides, first);
+                Assert.Contains("UserMessagePopupPage", second);
+                Assert.DoesNotContain("OnboardingPage", second);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
+        }
+
+        [Fact]
+        public void A10_ADeepLinkToATitleOpensItsAssetPageAndAnUnknownActionNothing()
+        {
+            // The first link comes with the start, before the home is loaded.
+            var screens = RunHost("link pt.alritoplay.ott://audition?id=vod.102\nwait failed comedian\nback\nwait For kids\n"
+                + "link pt.alritoplay.ott://play?id=vod.101\ntap 7\nwait NowOnTvPage\nquit\n");
+
+            var asset = screens.IndexOf("=== AssetPortraitPage ===\nLaugh Out Loud", StringComparison.Ordinal);
+            Assert.True(asset > 0, screens);
+            Assert.Contains("A failed comedian gets one last chance on stage.", screens.Substring(asset));
+            var unknown = screens.IndexOf("> link pt.alritoplay.ott://play", StringComparison.Ordinal);
+            var next = screens.IndexOf("> tap 7", StringComparison.Ordinal);
+            Assert.True(unknown > asset && next > unknown, screens);
+            Assert.DoesNotContain("AssetPortraitPage", screens.Substring(unknown, next - unknown));
+        }
+
+        [Fact]
+        public void K2_AnotherLanguageRestartsTheAppWhichThenShowsItsTexts()
+        {
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                // [4] is the server's "Language" entry of the context menu (data set "languages").
+                var change = RunHost("wait For kids\ntap 4\nwait Automatic\ntap 5\ntap 2\nwait restarts\ntap 6\nwait For kids\n"
+                    + "tap 4\nwait Automatic\ntap 5\ntap 2\nwait restarts\ntap 7\nwait xyzzy\n", data: s => s.Use("languages"), appData: appData);
+                var again = RunHost("wait For kids\ntap 4\nwait Idioma\nquit\n", data: s => s.Use("languages"), appData: appData);
+
+                var cancelled = change.IndexOf("> tap 6", StringComparison.Ordinal);
+                var confirmed = change.IndexOf("> tap 7", StringComparison.Ordinal);
+                Assert.True(cancelled > 0 && confirmed > cancelled, change);
+                Assert.DoesNotContain("[android] start activity", change.Substring(cancelled, confirmed - cancelled));
+                Assert.Contains("[android] start activity: Intent { act=android.intent.action.MAIN", change.Substring(confirmed));
+                Assert.Contains("| [5] Sistema", again);
+                Assert.Contains("◉ · Português", again);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
         }
     }
 }
