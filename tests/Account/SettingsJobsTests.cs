@@ -71,7 +71,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 17\nwait What can we do\ntype 16 More films please\ntap 18\nwait SettingsAndroidPage\n");
+            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 20\nwait What can we do\ntype 19 More films please\ntap 21\nwait SettingsAndroidPage\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);

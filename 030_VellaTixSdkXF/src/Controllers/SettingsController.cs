@@ -20,7 +20,7 @@ namespace VellaTix.Sdk.XF.Controllers
     /// resets the navigation as the logout callback decides. An app can add or change rows through
     /// ICustomSettingsService.
     /// </summary>
-    public class SettingsController : BaseController<SettingsModel>, IAppearingAsync
+    public partial class SettingsController : BaseController<SettingsModel>, IAppearingAsync
     {
         protected readonly INavigationService navigationService;
         protected readonly IUserManager userManager;
@@ -134,6 +134,10 @@ namespace VellaTix.Sdk.XF.Controllers
                     ButtonText = stringsService.Format("sdk.logout"),
                     Command = new Command(async () => await LogoutAsync(allDevices: false))
                 });
+                if (configuration.IsInAppPurchasesEnabled && Device.RuntimePlatform == Device.Android)
+                {
+                    cells.Add(ProductsSection());
+                }
             }
 
             return cells;

@@ -1,0 +1,53 @@
+// The store jobs run from the app on the host with the stand-in's "purchases" data set (a price-list
+// tab and a settings tab; Premium is a package the product page sells): Google Play billing answers
+// unpaid, so a purchase ends in the code's refusal; the portal's buy page and the outside-the-app
+// button follow the operator's purchase settings; settings restore and manage subscriptions.
+using System;
+using Server;
+using Tests.Start;
+using Xunit;
+
+namespace Tests.Purchases
+{
+    public class StoreJobsTests
+    {
+        const string LogIn = "wait tabs: [1]\ntap 5\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait tabs: [1]\n";
+        const string Premium = "tap 2\nwait Premium\ntap 7\nwait ProductPage\n";
+
+        static Action<Store> Purchases(bool inApp = true, bool web = false) => s =>
+        {
+            s.Use("purchases");
+            s.Data["FunctionalityConfig"]["InAppPurchasesEnabled"] = inApp;
+            s.Data["FunctionalityConfig"]["WebPurchasesEnabled"] = web;
+        };
+
+        [Fact]
+        public void AGooglePlayPurchaseOfAPackageEndsUnpaid()
+        {
+            var screens = StartTests.RunHost(LogIn + Premium + "wait Buy from\ntap 3\nwait Google Play is not available\nquit\n", data: Purchases());
+
+            var buy = screens.IndexOf("button \"Buy from", StringComparison.Ordinal);
+            Assert.True(buy > 0 && screens.IndexOf("Google Play is not available.", buy, StringComparison.Ordinal) > buy, screens);
+        }
+
+        [Theory]
+        [InlineData(true, "BuyProductAndroidPage", "=== BuyProductAndroidPage ===\nweb: http://portal.alritoplay.example/mobile-payment?productCodename=premium&platformCodename=android")]
+        [InlineData(false, "ProductPage", "button \"How to watch\"")]
+        public void WithoutStoreBillingAPackageIsBoughtOnThePortalOrOutsideTheApp(bool web, string then, string expected)
+        {
+            var screens = StartTests.RunHost(LogIn + Premium + $"wait button\ntap 3\nwait {then}\nquit\n", data: Purchases(inApp: false, web: web));
+
+            Assert.Contains(expected, screens);
+            Assert.Equal(web, screens.Contains("=== BuyProductAndroidPage"));
+        }
+
+        [Fact]
+        public void SettingsRestoreNoStorePurchaseAndOpenGooglePlaysSubscriptions()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Restore purchases\ntap 21\nwait could not be restored\ntap 24\ntap 22\nwait Manage\nquit\n", data: Purchases());
+
+            Assert.Contains("Purchases could not be restored.", screens);
+            Assert.Contains("[launcher] open https://play.google.com/store/account/subscriptions", screens);
+        }
+    }
+}
