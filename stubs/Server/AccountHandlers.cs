@@ -1,5 +1,6 @@
-// Part of the backend stand-in (see Program.cs): bootstrap, account and session, profile,
-// attributes, PIN, messages, search history, devices and agreements.
+// Part of the backend stand-in (see Program.cs): bootstrap, account and session (also sign-ins
+// with other services: data.json's ExternalAccounts), profile, attributes, PIN, messages, search
+// history, devices and agreements.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,6 +90,41 @@ namespace Server
             };
         }
 
+        /// <summary>
+        /// The account of a sign-in with another service (its token in the sign-in's data, under
+        /// the service's key; data.json's ExternalAccounts): unknown ones are refused (10532), one
+        /// without an e-mail needs the sign-in's "Email" (10533), a club member without member data
+        /// needs "User_MemberNumber" / "User_MemberId" (10900; empty ones: not a member). The first
+        /// sign-in makes the account's user; later ones find it.
+        /// </summary>
+        private User ExternalUser(string service, JsonObject info)
+        {
+            var tokenKey = service == "Azure" ? "OAuthAccessToken" : service + "Token";
+            var token = info[tokenKey]?.ToString();
+            var account = store.Data["ExternalAccounts"]?.AsArray().OfType<JsonObject>()
+                .FirstOrDefault(a => (string)a["Service"] == service && !string.IsNullOrEmpty(token) && (string)a["Token"] == token)
+                ?? throw new ApiError(10532, "external_authentication_unavailable", $"Sign-in with {service} is not available.");
+            var email = (string)account["Email"] ?? info["Email"]?.ToString();
+            if (string.IsNullOrWhiteSpace(email) || !email.Contains('@'))
+                throw new ApiError(10533, "external_authentication_email_not_supplied", "Your account has no e-mail address.");
+            var member = new[] { "User_MemberNumber", "User_MemberId" }.Where(info.ContainsKey).ToDictionary(k => k, k => info[k]?.ToString() ?? "");
+            if ((bool?)account["ClubMember"] == true && account["MemberData"] == null && member.Count == 0)
+                throw new ApiError(10900, "additional_info_required", "Enter your club membership data.");
+            var user = store.FindUser(email);
+            if (user == null)
+            {
+                user = store.NewUser(new JsonObject { ["Login"] = email, ["FirstName"] = (string)account["FirstName"], ["LastName"] = (string)account["LastName"] });
+                store.Users.Add(user);
+            }
+            account["Email"] = email;
+            if (member.Count > 0)
+            {
+                account["MemberData"] = ToNode(member);
+                foreach (var m in member) user.Attributes[m.Key] = m.Value;
+            }
+            return user;
+        }
+
         private JsonObject Device(User u, string key) => u.Devices.FirstOrDefault(d => (string)d["Key"] == key);
 
         private JsonObject AddDevice(User u, Call c, string key)
@@ -112,9 +148,10 @@ namespace Server
 
             On("VellaTixAccount/Authenticate", c =>
             {
-                var service = (c.Node("AdditionalInfo") as JsonObject)?["Service"]?.ToString();
+                var info = c.Node("AdditionalInfo") as JsonObject;
+                var service = info?["Service"]?.ToString();
                 if (!string.IsNullOrEmpty(service) && service != "Dordenor")
-                    throw new ApiError(10532, "external_authentication_unavailable", $"Sign-in with {service} is not available.");
+                    return SessionAnswer(ExternalUser(service, info), false);
                 var user = store.FindUser(c.Str("Login"));
                 if (user == null || user.Password != c.Str("Password")) throw new ApiError(9006, "invalid_login_or_password", "Wrong e-mail or password.");
                 if (!user.Active) throw new ApiError(9001, "user_inactive", "This account is not active.");

@@ -10,6 +10,8 @@ namespace VellaTix.Sdk.XF.Pages
 
 		public ProvideEmailPage(IDictionary<string, string> additionalData) : this()
 		{
+			// The sign-in's data, sent again with the e-mail.
+			((ProvideEmailController)BindingContext).SetParameter(additionalData);
 		}
 
 		public ProvideEmailPage()
@@ -20,6 +22,20 @@ namespace VellaTix.Sdk.XF.Pages
 
 			// XAML bindings resolve Model and commands from this controller.
 			BindingContext = GetDependency<ProvideEmailController>();
+		}
+
+		private void Entry_Focused(object sender, FocusEventArgs e)
+		{
+			if (Device.RuntimePlatform.Equals("Android"))
+			{
+				// On Android, room below the field keeps it above the keyboard; measured on first focus.
+				if (additionalBottomSpaceHeight <= 0.0)
+				{
+					additionalBottomSpaceHeight = Height / 2;
+				}
+
+				AdditionalSpace.HeightRequest = additionalBottomSpaceHeight;
+			}
 		}
 
 		private void Entry_Unfocused(object sender, FocusEventArgs e)

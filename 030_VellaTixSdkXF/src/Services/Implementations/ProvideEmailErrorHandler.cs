@@ -20,7 +20,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // either way, so the error counts as handled even when nothing is shown.
             if (Application.Current is CalleLinXfApp app && app.IsAppLoaded)
             {
-                await navigationService.NavigationModals.OpenModalAsync("ProvideEmail");
+                await navigationService.NavigationModals.OpenModalAsync("ProvideEmail", additionalData ?? new Dictionary<string, string>());
             }
             
             return true;

@@ -60,6 +60,7 @@ namespace Belberel.Sdk.Portable.Services
         private readonly Dictionary<string, ISocialLoginService> socialLoginServices;
 
         private readonly IAuthenticationErrorHandler authenticationErrorHandler;
+        private readonly IAuthErrorHandler authErrorHandler;
 
         private readonly ISubject<RegisterResponse> whenRegistrationCompleted = new Subject<RegisterResponse>();
         private readonly ISubject<ProfilesContainer> whenUserProfileReady = new Subject<ProfilesContainer>();
@@ -114,6 +115,7 @@ namespace Belberel.Sdk.Portable.Services
 
             //this is resolved optionally cause we don't want to keep references to UI project in portable
             this.authenticationErrorHandler = scope.ResolveOptional<IAuthenticationErrorHandler>();
+            this.authErrorHandler = scope.ResolveOptional<IAuthErrorHandler>();
             UserInfo = new UserInfo();
             UserProfile = new GetProfileResponse();
 
@@ -312,6 +314,14 @@ namespace Belberel.Sdk.Portable.Services
                 },
                 async () =>
                 {
+                    // The app's auth error handler gives a code its own handler with the sign-in's
+                    // data (10900: more sign-in data, 10533: an e-mail) and shows the others' alerts.
+                    if (authErrorHandler != null)
+                    {
+                        await authErrorHandler.HandleErrorAsync(response.ApiResponse.Result, additionalInfo);
+                        return;
+                    }
+
                     string title = string.Empty;
                     string message = string.Empty;
 
