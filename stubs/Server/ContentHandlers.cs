@@ -27,7 +27,7 @@ namespace Server
         private object Product(JsonNode p) => new
         {
             Id = (int)p["Id"], Codename = (string)p["Codename"], Name = (string)p["Name"], Description = (string)p["Description"],
-            Type = (int)p["ProductType"], ProductType = (int)p["ProductType"], IsForSale = true, HasTryAndBuy = false,
+            Type = (int)p["ProductType"], ProductType = (int)p["ProductType"], IsForSale = true, HasTryAndBuy = false, MinimumPrice = (decimal)p["Price"],
             Prices = new[] { new { Price = (decimal)p["Price"], GrossValue = (decimal)p["Price"], Currency = (string)p["Currency"] } },
             CustomAttributes = new { ExternalId = (string)p["Codename"] },
         };

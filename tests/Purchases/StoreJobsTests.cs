@@ -24,9 +24,9 @@ namespace Tests.Purchases
         [Fact]
         public void AGooglePlayPurchaseOfAPackageEndsUnpaid()
         {
-            var screens = StartTests.RunHost(LogIn + Premium + "wait Buy from\ntap 3\nwait Google Play is not available\nquit\n", data: Purchases());
+            var screens = StartTests.RunHost(LogIn + Premium + "wait Buy from 9.99 EUR\ntap 3\nwait Google Play is not available\nquit\n", data: Purchases());
 
-            var buy = screens.IndexOf("button \"Buy from", StringComparison.Ordinal);
+            var buy = screens.IndexOf("button \"Buy from 9.99 EUR\"", StringComparison.Ordinal);
             Assert.True(buy > 0 && screens.IndexOf("Google Play is not available.", buy, StringComparison.Ordinal) > buy, screens);
         }
 
