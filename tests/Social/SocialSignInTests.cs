@@ -103,6 +103,16 @@ namespace Tests.Social
         }
 
         [Fact]
+        public void TheRegisterPageOffersFacebookAndGoogleOnAndroidAndATapSignsNobodyIn()
+        {
+            var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\nwait LoginPage\ntap 6\nwait RegisterPage\ntap 1\ntap 2\nquit\n", data: s => s.Use("social"));
+
+            var register = screens.IndexOf("=== Sign up · RegisterPage ===\n[1] button \n[2] button \nE-mail", StringComparison.Ordinal);
+            Assert.True(register > 0, screens);
+            Assert.DoesNotContain("===", screens.Substring(screens.IndexOf("> tap 1", register, StringComparison.Ordinal)));
+        }
+
+        [Fact]
         public void AzureSignInOnTheHostEndsWithMsalsAnswerAndNoSignIn()
         {
             var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\nwait LoginPage\nquit\n", data: s => s.Use("azure"));
