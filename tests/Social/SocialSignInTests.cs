@@ -115,10 +115,11 @@ namespace Tests.Social
         [Fact]
         public void AzureSignInOnTheHostEndsWithMsalsAnswerAndNoSignIn()
         {
-            var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\nwait LoginPage\nquit\n", data: s => s.Use("azure"));
+            var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\ntap 3\nwait VodsPage\nquit\n", data: s => s.Use("azure"));
 
             Assert.Contains("SignInInteractivelyAsync->MsalClientException: Only loopback redirect uri is supported", screens);
-            Assert.DoesNotContain("LoginPage", screens.Replace("(not seen in 60 s: LoginPage)", ""));
+            Assert.Contains("=== VodsPage", screens);
+            Assert.DoesNotContain("LoginPage", screens);
         }
     }
 }
