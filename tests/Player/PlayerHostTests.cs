@@ -43,12 +43,14 @@ namespace Tests.Player
         [Fact]
         public void ATitleWithoutRights_ShowsNoPlay_ButItsProductsPrice()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 14\nwait 9.99 EUR\ntap 1\nwait (disabled)\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 14\nwait 9.99 EUR\ntap 1\nwait Google Play is not available\nquit\n");
 
             var page = After(screens, "tap 14");
             Assert.Contains("You don't have access to this content.", page);
             Assert.Contains("[1] button \"9.99 EUR\"", page);
-            Assert.Contains("[1] button \"9.99 EUR\" (disabled)", After(screens, "tap 1"));
+            // Store billing answers unpaid: the page shows the refusal and its buy button comes back.
+            Assert.Contains("[1] button \"9.99 EUR\"\n", After(screens, "tap 1"));
+            Assert.Contains("Google Play is not available.", After(screens, "tap 1"));
             Assert.DoesNotContain("[player] media item", page);
         }
     }

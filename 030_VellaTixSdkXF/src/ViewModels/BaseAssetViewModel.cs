@@ -32,7 +32,7 @@ namespace VellaTix.Sdk.XF.ViewModels
     /// opening the player scope and starting the asset in it. Derived view models add what is
     /// particular to their asset type through the virtual members.
     /// </summary>
-    public abstract class BaseAssetViewModel : BaseController<AssetPageModel>, IAssetController, INavigationParameter, IAppearingAsync
+    public abstract partial class BaseAssetViewModel : BaseController<AssetPageModel>, IAssetController, INavigationParameter, IAppearingAsync, IBuyController
     {
         private const string RecommendedToplistSettingKey = "VellaTix.Tiles.RecommendedToplistCodename";
 
@@ -280,6 +280,7 @@ namespace VellaTix.Sdk.XF.ViewModels
             this.templateSelectorProvider = templateSelectorProvider;
 
             SetCommands();
+            SubscribePaymentMessages();
         }
 
         #region IAssetController
@@ -778,6 +779,7 @@ namespace VellaTix.Sdk.XF.ViewModels
             {
                 playerManagerService.OnPlayerScopeDestroy -= OnPlayerScopeDestroyed;
                 playerManagerService.OnPageDisappearing();
+                UnsubscribePaymentMessages();
             }
 
             base.Dispose(disposing);
