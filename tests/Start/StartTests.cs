@@ -96,7 +96,7 @@ namespace Tests.Start
 
             var asset = screens.IndexOf("=== AssetPortraitPage ===", StringComparison.Ordinal);
             Assert.True(asset > 0, screens);
-            Assert.Contains("Laugh Out Loud", screens.Substring(asset));
+            Assert.StartsWith("Laugh Out Loud", screens.Substring(asset).Split('\n')[2]);
             Assert.Contains("A failed comedian gets one last chance on stage.", screens.Substring(asset));
             var unknown = screens.IndexOf("> link pt.alritoplay.ott://play", StringComparison.Ordinal);
             var next = screens.IndexOf("> tap 7", StringComparison.Ordinal);
