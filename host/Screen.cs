@@ -11,6 +11,13 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using Android.App;
+using Android.Content.PM;
+using Android.Content.Res;
+using Autofac;
+using VellaTix.Sdk.Abstractions.Definitions;
+using VellaTix.Sdk.Abstractions.Helpers;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Infrastructure;
 using EditText = Android.Widget.EditText;
 using PopupMenu = Android.Widget.PopupMenu;
 using TextView = Android.Widget.TextView;
@@ -74,8 +81,13 @@ namespace Host
                 new Instrumentation().CallActivityOnNewIntent(activity, new Android.Content.Intent(Android.Content.Intent.ActionView, Android.Net.Uri.Parse(link)));
                 return null;
             }
+            if (parts[0] == "rotate")
+                return UiLoop.Main.Invoke(Rotate);
+            if (parts[0] == "push" && parts.Length > 1)
+                // A push arriving and the user tapping it.
+                return OneSignalSDK.Xamarin.OneSignal.Default.OpenNotification(new OneSignalSDK.Xamarin.Core.Notification { title = string.Join(" ", parts.Skip(1)) }) ? null : "(no push subscription)";
             if ((parts[0] != "tap" && parts[0] != "type") || parts.Length < 2 || !int.TryParse(parts[1], out var n))
-                return "commands: tap N | type N text | back | link URI | wait TEXT | quit";
+                return "commands: tap N | type N text | back | link URI | rotate | push TEXT | wait TEXT | quit";
             var targets = s_targets;
             if (n < 1 || n > targets.Count)
                 return "no [" + n + "] on the screen";
@@ -89,6 +101,34 @@ namespace Host
                 else
                     target.Type(parts.Length > 2 ? parts[2] : "");
             });
+            return null;
+        }
+
+        /// <summary>
+        /// The phone turned: unless the activity holds the other orientation, Android swaps the display's sides and hands the
+        /// new configuration to the activity (it handles its orientation changes) and the application. The app hears of it
+        /// through its screen service (nothing in its files passes the configuration change on), so the host tells it there.
+        /// </summary>
+        static string Rotate()
+        {
+            var activity = Instrumentation.Activities.LastOrDefault();
+            var configuration = activity.Resources.Configuration;
+            var target = configuration.Orientation == Orientation.Landscape ? Orientation.Portrait : Orientation.Landscape;
+            var held = activity.RequestedOrientation switch
+            {
+                ScreenOrientation.Portrait or ScreenOrientation.SensorPortrait => Orientation.Portrait,
+                ScreenOrientation.Landscape or ScreenOrientation.SensorLandscape => Orientation.Landscape,
+                _ => target,
+            };
+            if (held != target)
+                return "(the app holds the screen " + held.ToString().ToLowerInvariant() + ")";
+            var metrics = activity.Resources.DisplayMetrics;
+            configuration.Orientation = target;
+            (metrics.WidthPixels, metrics.HeightPixels) = (metrics.HeightPixels, metrics.WidthPixels);
+            activity.OnConfigurationChanged(configuration);
+            activity.Application?.OnConfigurationChanged(configuration);
+            AppContainer.Container.Resolve<IScreenService>().InvokeOnOrientationChange(activity,
+                new PageOrientationEventArgs(target == Orientation.Landscape ? PageOrientation.Landscape : PageOrientation.Portrait));
             return null;
         }
 
@@ -311,6 +351,10 @@ namespace Host
                     WalkItems(custom, source, template, null, tapped == null ? null : item => tapped.Invoke(custom, new[] { item }), false, null);
                     return;
                 }
+                // A control its renderer draws (native views in the renderer's view) is printed as Android's own views are.
+                if (!(element is Page) && element is VisualElement drawn && Platform.GetRenderer(drawn)?.View is AViewGroup native && native.ChildCount > 0)
+                    for (var i = 0; i < native.ChildCount; i++)
+                        WalkNative(native.GetChildAt(i));
                 if (element is IElementController controller)
                     foreach (var child in controller.LogicalChildren.ToList())
                         Walk(child, quiet);
