@@ -51,6 +51,27 @@ namespace Tests.Player
         }
 
         [Fact]
+        public void TheGuideOverTheLivePlayer_ListsWhatIsOnNowOnEachChannel_AndCloses()
+        {
+            var now = DateTimeOffset.Now;
+            app.Play(app.Store(new AssetLiveData
+            {
+                Id = "prg-guide-now", Codename = "guide-now", Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
+                Start = now.AddMinutes(-10), Stop = now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
+            }));
+
+            app.Tap("(IconWithLabelControl)");
+            app.Tap("TV guide");
+            var guide = Host.Screen.WaitFor(s => s.Contains("Cinema One"), TimeSpan.FromSeconds(10));
+            Assert.Contains("=== popup TvGuideOnPlayerPage ===", guide);
+            Assert.Contains("News 24 · ", guide);
+            Assert.Contains("Kids Fun · ", guide);
+
+            app.Tap("button \"Close\"");
+            Assert.DoesNotContain("TvGuideOnPlayerPage", Host.Screen.WaitFor(s => !s.Contains("TvGuideOnPlayerPage"), TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
         public void ATitleWithoutRights_IsNotPlayed_AndTheViewerIsTold()
         {
             app.Play(app.Store(Vod("midnight-train")));

@@ -336,12 +336,19 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             var strings = scope.Resolve<IStringsService>();
             var popups = scope.Resolve<INavigationService>().NavigationPopups;
-            scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, new[]
+            var items = new List<Dordenor.Sdk.Abstractions.Models.ContextMenuItem>
             {
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.audio"), ActionAsync = () => popups.OpenPopupAsync("AudioSelect") },
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.subtitles"), ActionAsync = () => popups.OpenPopupAsync("SubtitleSelect") },
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.quality"), ActionAsync = () => popups.OpenPopupAsync("QualitySelect") },
-            });
+            };
+            // A channel's programme opens the guide over the player on its channel (TvGuideOnPlayerPage).
+            if (Model?.AssetDetails?.ChannelLiveData?.Codename is { } channelCodename)
+            {
+                items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.tvGuide"), ActionAsync = () => popups.OpenPopupAsync("TvGuideOnPlayer", channelCodename) });
+            }
+
+            scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, items.ToArray());
         }
 
         private Task ShowMessageAsync(string messageCodename)

@@ -1,5 +1,3 @@
-using VellaTix.Sdk.XF.Abstraction;
-using VellaTix.Sdk.XF.Configuration;
 using VellaTix.Sdk.XF.ViewModels;
 using System;
 using Xamarin.Essentials;
@@ -31,6 +29,15 @@ namespace VellaTix.Sdk.XF.Pages
             On<iOS>().SetPrefersHomeIndicatorAutoHidden(true);
         }
 
+        /// <summary>
+        /// The guide opens on its Now on TV tab.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            viewModel.ChangeTabToNowOnTvCommand.Execute(null);
+        }
+
         private void ProgramListScrollToCurrent()
         {
             // The view model may raise this from any thread; the scroll touches native views, so
@@ -41,7 +48,7 @@ namespace VellaTix.Sdk.XF.Pages
                 {
                     // The index is read when the queued work runs, not when the view model asked,
                     // so it reflects the latest selection.
-                    NativeGridTvGuide.ScrollToItem(viewModel.IndexTvGuideSelected);
+                    NativeGridTvGuide.ScrollToItemWithIndex(viewModel.IndexTvGuideSelected, false);
                 }
                 catch (Exception e)
                 {
@@ -56,7 +63,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 try
                 {
-                    NativeGridChannelList.ScrollToItem(viewModel.IndexChannelOnTvSelected);
+                    NativeGridChannelList.ScrollToItemWithIndex(viewModel.IndexChannelOnTvSelected, false);
                 }
                 catch (Exception e)
                 {
@@ -71,7 +78,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 try
                 {
-                    NativeGridNowOnTv.ScrollToItem(viewModel.IndexNowOnTvSelected);
+                    NativeGridNowOnTv.ScrollToItemWithIndex(viewModel.IndexNowOnTvSelected, false);
                 }
                 catch (Exception e)
                 {

@@ -3,7 +3,6 @@ using VellaTix.Sdk.XF.DordenorGridViewControl;
 
 namespace VellaTix.Sdk.XF.Tiles.ViewCells
 {
-    [XamlFilePath("Tiles\\ViewCells\\TvGuideOnPlayerCell.xaml")]
     public partial class TvGuideOnPlayerCell : FastCell
     {
         /// <summary>
