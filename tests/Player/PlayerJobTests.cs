@@ -26,6 +26,13 @@ namespace Tests.Player
             Id = "vod-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
         };
 
+        /// <summary>A programme of News 24 on air now.</summary>
+        private static AssetLiveData OnAir(string codename) => new AssetLiveData
+        {
+            Id = "prg-" + codename, Codename = codename, Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
+            Start = DateTimeOffset.Now.AddMinutes(-10), Stop = DateTimeOffset.Now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
+        };
+
         [Fact]
         public void PlayingAVodTitle_PlaysTheStreamTheBackendServed_UnderTheWindowedControls()
         {
@@ -39,12 +46,7 @@ namespace Tests.Player
         [Fact]
         public void AProgrammeOnAir_PlaysItsChannelLive()
         {
-            var now = DateTimeOffset.Now;
-            app.Play(app.Store(new AssetLiveData
-            {
-                Id = "prg-news-now", Codename = "news-now", Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
-                Start = now.AddMinutes(-10), Stop = now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
-            }));
+            app.Play(app.Store(OnAir("news-now")));
 
             var device = app.Device;
             Assert.StartsWith("http://media.example/live/news24/manifest.mpd", device.CurrentMediaItem.Uri);
@@ -53,12 +55,7 @@ namespace Tests.Player
         [Fact]
         public void TheGuideOverTheLivePlayer_ListsWhatIsOnNowOnEachChannel_AndCloses()
         {
-            var now = DateTimeOffset.Now;
-            app.Play(app.Store(new AssetLiveData
-            {
-                Id = "prg-guide-now", Codename = "guide-now", Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
-                Start = now.AddMinutes(-10), Stop = now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
-            }));
+            app.Play(app.Store(OnAir("guide-now")));
 
             app.Tap("(IconWithLabelControl)");
             app.Tap("TV guide");
