@@ -69,6 +69,26 @@ namespace Tests.Player
         }
 
         [Fact]
+        public void MoreInfoOverThePlayer_ShowsTheTitlesDetails_AndCloses()
+        {
+            app.Play(app.Store(new AssetLiveData
+            {
+                Id = "vod-sea-stories-info", Codename = "sea-stories", Title = "Sea Stories", Description = "Fishermen tell their tales.", AssetType = AssetType.Vod,
+                CanPlay = true, IsAllowedInRegion = true, TitleWithSubtitle = "Sea Stories",
+            }));
+
+            app.Tap("(IconWithLabelControl)");
+            app.Tap("More info");
+            var details = Host.Screen.WaitFor(s => s.Contains("PlayerAssetDetailsPage"), TimeSpan.FromSeconds(10));
+            Assert.Contains("=== popup PlayerAssetDetailsPage ===", details);
+            Assert.Contains("Sea Stories\n", details);
+            Assert.Contains("Fishermen tell their tales.", details);
+
+            app.Tap("[1] (BoxView)");
+            Assert.DoesNotContain("PlayerAssetDetailsPage", Host.Screen.WaitFor(s => !s.Contains("PlayerAssetDetailsPage"), TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
         public void ATitleWithoutRights_IsNotPlayed_AndTheViewerIsTold()
         {
             app.Play(app.Store(Vod("midnight-train")));

@@ -348,6 +348,9 @@ namespace VellaTix.Sdk.XF.Controllers
                 items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.tvGuide"), ActionAsync = () => popups.OpenPopupAsync("TvGuideOnPlayer", channelCodename) });
             }
 
+            // The title's details over the player (PlayerAssetDetailsPage).
+            items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.moreInfo"), ActionAsync = () => popups.OpenPopupAsync("PlayerAssetDetails") });
+
             scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, items.ToArray());
         }
 

@@ -123,7 +123,7 @@ namespace VellaTix.Sdk.XF.Pages
             var titleLabel = new Label
             {
                 FontSize = Resource<double>("ExtraLargeFontSize"),
-                Style = Resource<Style>("FontLight")
+                FontFamily = Resource<string>("FontLight")
             };
             Grid.SetRow(titleLabel, 1);
             titleLabel.SetBinding(Label.TextProperty, "Model.TitleWithSubtitle");
@@ -135,7 +135,7 @@ namespace VellaTix.Sdk.XF.Pages
             var originalTitleLabel = new Label
             {
                 FontSize = Resource<double>("SmallFontSize"),
-                Style = Resource<Style>("FontLight")
+                FontFamily = Resource<string>("FontLight")
             };
             Grid.SetRow(originalTitleLabel, 2);
             originalTitleLabel.SetBinding(Label.TextProperty, "Model.OriginalTitle");
