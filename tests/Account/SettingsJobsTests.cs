@@ -71,7 +71,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 17\nwait What can we do\ntype 16 More films please\ntap 18\nwait SettingsAndroidPage\n");
+            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 20\nwait What can we do\ntype 19 More films please\ntap 21\nwait SettingsAndroidPage\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
@@ -98,10 +98,14 @@ namespace Tests.Account
             using var server = StartServer();
 
             var screens = RunHost(server, LogIn + "tap 13\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
-                + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nback\nback\nwait SettingsAndroidPage\n");
+                + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nwait Top picks\n");
 
             Assert.Contains("Wrong e-mail or password.", screens);
             Assert.Null(server.Store.FindUser("anna@example.com"));
+            // B11: the app goes on as after a log-out: the home's tabs without the user's own.
+            var after = screens.Substring(screens.LastIndexOf("> tap 1", StringComparison.Ordinal));
+            Assert.Contains("=== ListOfListsPage ===\ntabs: [1] ListOfListsPage *", after);
+            Assert.DoesNotContain("FavoritesPage", after);
         }
     }
 }
