@@ -94,8 +94,9 @@ namespace Tests.Start
             var screens = RunHost("link pt.alritoplay.ott://audition?id=vod.102\nwait failed comedian\nback\nwait For kids\n"
                 + "link pt.alritoplay.ott://play?id=vod.101\ntap 7\nwait NowOnTvPage\nquit\n");
 
-            var asset = screens.IndexOf("=== AssetPortraitPage ===\nLaugh Out Loud", StringComparison.Ordinal);
-            Assert.True(asset > 0, screens);
+            // The page's Play icon (a free title) may come above the title once the rights are read.
+            var asset = screens.IndexOf("=== AssetPortraitPage ===", StringComparison.Ordinal);
+            Assert.True(asset > 0 && screens.IndexOf("Laugh Out Loud", asset, StringComparison.Ordinal) - asset < 40, screens);
             Assert.Contains("A failed comedian gets one last chance on stage.", screens.Substring(asset));
             var unknown = screens.IndexOf("> link pt.alritoplay.ott://play", StringComparison.Ordinal);
             var next = screens.IndexOf("> tap 7", StringComparison.Ordinal);
