@@ -77,6 +77,9 @@ namespace Server
             {
                 case "vod":
                     o["Year"] = t.Year; o["DurationSeconds"] = t.DurationSeconds; o["IsEpisode"] = t.Season != null;
+                    // A title's chapters (PlayerChapters: codename -> [{ DisplayName, StartSeconds }]) mark its main file (type 9: Chapter).
+                    if (store.Data["PlayerChapters"]?[t.Codename] is JsonArray chapters)
+                        o["MediaFileTimeMarkers"] = ToNode(new[] { new { MediaFileRoleCodename = "main", MediaFileId = t.OriginId, TimeMarkers = chapters.Select(c => new { DisplayName = (string)c["DisplayName"], StartSeconds = (int)c["StartSeconds"], Type = 9 }) } });
                     if (t.Season != null)
                     {
                         o["EpisodeNumber"] = t.EpisodeNumber;

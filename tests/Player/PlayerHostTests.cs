@@ -6,8 +6,8 @@ namespace Tests.Player
 {
     /// <summary>
     /// Play from a title's page, run from Alrito Play's start in the host as a user does it (signed
-    /// in as anna, the catalogue tab): a free title plays, an adult one asks for the PIN first, one
-    /// without rights offers its product instead of Play.
+    /// in as anna, the catalogue tab): a free title plays and its chapters seek, an adult one asks
+    /// for the PIN first, one without rights offers its product instead of Play.
     /// </summary>
     public class PlayerHostTests
     {
@@ -26,6 +26,18 @@ namespace Tests.Player
             Assert.Contains("Laugh Out Loud", played);
             Assert.Contains("--- WindowedPlayerPage ---", played);
             Assert.Contains("00:00 · 1:30:00", played);
+        }
+
+        [Fact]
+        public void ThePlayersChapters_ListTheTitlesChapters_AndOneTappedSeeksToIt()
+        {
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\ntap 11\nwait Chapters\ntap 17\nwait Backstage\ntap 6\nwait 25:00 · 1:05:00\nquit\n");
+
+            var chapters = After(screens, "tap 17");
+            Assert.Contains("=== popup ChaptersOnPlayerPage ===", chapters);
+            Assert.Contains("[5] [6] 25:00 · Backstage", chapters);
+            Assert.Contains("1:05:00 · On stage", chapters);
+            Assert.Contains("[9] 25:00 · 1:05:00", After(screens, "tap 6"));
         }
 
         [Fact]

@@ -351,6 +351,16 @@ namespace VellaTix.Sdk.XF.Controllers
             // The title's details over the player (PlayerAssetDetailsPage).
             items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.moreInfo"), ActionAsync = () => popups.OpenPopupAsync("PlayerAssetDetails") });
 
+            // A title whose main file has chapters lists them over the player (ChaptersOnPlayerPage).
+            var assetId = Model?.AssetDetails?.Id;
+            using (var tile = scope.Resolve<Portable.Repositories.ITilesDtoRepository>().FindTileFromDb(assetId ?? string.Empty))
+            {
+                if ((tile?.Item as IMediaFileTimeMarkerTile)?.MediaFileTimeMarkers?.Any(m => m.TimeMarkers.Any(t => t.Type == MarkerType.Chapter)) == true)
+                {
+                    items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.chaptersTitle"), ActionAsync = () => popups.OpenPopupAsync("ChaptersOnPlayer", assetId) });
+                }
+            }
+
             scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, items.ToArray());
         }
 
