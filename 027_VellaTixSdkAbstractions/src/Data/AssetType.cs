@@ -22,6 +22,9 @@ namespace VellaTix.Sdk.Abstractions.Data
         // Kinds of programme the guide's hour cells colour differently.
         Ads,
         Teleshopping,
+        // Kinds of media item the record buttons colour (AssetRecordButtonControl), from another version.
+        Audio,
+        Video,
         // Names other versions of the SDK give the three EPG states.
         Past = EpgPast,
         Live = EpgLive,
