@@ -26,6 +26,13 @@ namespace Tests.Player
             Id = "vod-" + codename, Codename = codename, Title = codename, AssetType = AssetType.Vod, CanPlay = true, IsAllowedInRegion = true,
         };
 
+        /// <summary>A programme of News 24 on air now.</summary>
+        private static AssetLiveData OnAir(string codename) => new AssetLiveData
+        {
+            Id = "prg-" + codename, Codename = codename, Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
+            Start = DateTimeOffset.Now.AddMinutes(-10), Stop = DateTimeOffset.Now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
+        };
+
         [Fact]
         public void PlayingAVodTitle_PlaysTheStreamTheBackendServed_UnderTheWindowedControls()
         {
@@ -39,15 +46,46 @@ namespace Tests.Player
         [Fact]
         public void AProgrammeOnAir_PlaysItsChannelLive()
         {
-            var now = DateTimeOffset.Now;
-            app.Play(app.Store(new AssetLiveData
-            {
-                Id = "prg-news-now", Codename = "news-now", Title = "World Report", AssetType = AssetType.EpgLive, CanPlay = true, IsAllowedInRegion = true,
-                Start = now.AddMinutes(-10), Stop = now.AddMinutes(20), ChannelLiveData = new ChannelLiveData { Id = 1, Codename = "news24" },
-            }));
+            app.Play(app.Store(OnAir("news-now")));
 
             var device = app.Device;
             Assert.StartsWith("http://media.example/live/news24/manifest.mpd", device.CurrentMediaItem.Uri);
+        }
+
+        [Fact]
+        public void TheGuideOverTheLivePlayer_ListsWhatIsOnNowOnEachChannel_AndCloses()
+        {
+            app.Play(app.Store(OnAir("guide-now")));
+
+            app.Tap("(IconWithLabelControl)");
+            app.Tap("TV guide");
+            var guide = Host.Screen.WaitFor(s => s.Contains("Cinema One"), TimeSpan.FromSeconds(10));
+            Assert.Contains("=== popup TvGuideOnPlayerPage ===", guide);
+            Assert.Contains("News 24 · ", guide);
+            Assert.Contains("Kids Fun · ", guide);
+
+            app.Tap("button \"Close\"");
+            Assert.DoesNotContain("TvGuideOnPlayerPage", Host.Screen.WaitFor(s => !s.Contains("TvGuideOnPlayerPage"), TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
+        public void MoreInfoOverThePlayer_ShowsTheTitlesDetails_AndCloses()
+        {
+            app.Play(app.Store(new AssetLiveData
+            {
+                Id = "vod-sea-stories-info", Codename = "sea-stories", Title = "Sea Stories", Description = "Fishermen tell their tales.", AssetType = AssetType.Vod,
+                CanPlay = true, IsAllowedInRegion = true, TitleWithSubtitle = "Sea Stories",
+            }));
+
+            app.Tap("(IconWithLabelControl)");
+            app.Tap("More info");
+            var details = Host.Screen.WaitFor(s => s.Contains("PlayerAssetDetailsPage"), TimeSpan.FromSeconds(10));
+            Assert.Contains("=== popup PlayerAssetDetailsPage ===", details);
+            Assert.Contains("Sea Stories\n", details);
+            Assert.Contains("Fishermen tell their tales.", details);
+
+            app.Tap("[1] (BoxView)");
+            Assert.DoesNotContain("PlayerAssetDetailsPage", Host.Screen.WaitFor(s => !s.Contains("PlayerAssetDetailsPage"), TimeSpan.FromSeconds(5)));
         }
 
         [Fact]
