@@ -336,12 +336,32 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             var strings = scope.Resolve<IStringsService>();
             var popups = scope.Resolve<INavigationService>().NavigationPopups;
-            scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, new[]
+            var items = new List<Dordenor.Sdk.Abstractions.Models.ContextMenuItem>
             {
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.audio"), ActionAsync = () => popups.OpenPopupAsync("AudioSelect") },
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.subtitles"), ActionAsync = () => popups.OpenPopupAsync("SubtitleSelect") },
                 new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.quality"), ActionAsync = () => popups.OpenPopupAsync("QualitySelect") },
-            });
+            };
+            // A channel's programme opens the guide over the player on its channel (TvGuideOnPlayerPage).
+            if (Model?.AssetDetails?.ChannelLiveData?.Codename is { } channelCodename)
+            {
+                items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.tvGuide"), ActionAsync = () => popups.OpenPopupAsync("TvGuideOnPlayer", channelCodename) });
+            }
+
+            // The title's details over the player (PlayerAssetDetailsPage).
+            items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.moreInfo"), ActionAsync = () => popups.OpenPopupAsync("PlayerAssetDetails") });
+
+            // A title whose main file has chapters lists them over the player (ChaptersOnPlayerPage).
+            var assetId = Model?.AssetDetails?.Id;
+            using (var tile = scope.Resolve<Portable.Repositories.ITilesDtoRepository>().FindTileFromDb(assetId ?? string.Empty))
+            {
+                if ((tile?.Item as IMediaFileTimeMarkerTile)?.MediaFileTimeMarkers?.Any(m => m.TimeMarkers.Any(t => t.Type == MarkerType.Chapter)) == true)
+                {
+                    items.Add(new Dordenor.Sdk.Abstractions.Models.ContextMenuItem { Name = strings.Format("sdk.chaptersTitle"), ActionAsync = () => popups.OpenPopupAsync("ChaptersOnPlayer", assetId) });
+                }
+            }
+
+            scope.ResolveOptional<IContextMenuService>()?.ShowContextMenu(anchor, items.ToArray());
         }
 
         private Task ShowMessageAsync(string messageCodename)
