@@ -70,6 +70,16 @@ namespace Tests.Titles
         }
 
         [Fact]
+        public void TheCatalogueSortPutsTheTitlesInTheOrderChosen()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 11\nwait SortSelectPage\ntap 2\nwait VodsPage\nquit\n");
+
+            Assert.Contains("[12] City Lights 2\n  [13] Midnight Train\n  [14] Laugh Out Loud", After(screens, "tap 3"));
+            Assert.Contains("○ · A to Z", After(screens, "tap 11"));
+            Assert.Contains("[12] City Lights 2\n  [13] Laugh Out Loud\n  [14] Midnight Train\n  [15] The Long Road", After(screens, "tap 2"));
+        }
+
+        [Fact]
         public void ASignedInUserAddsATitleToFavouritesSeesItThereAndRemovesIt()
         {
             var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 14\nwait stranger\ntap 1\nwait stranger\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 13\nwait stranger\ntap 1\nwait stranger\nback\nwait FavoritesPage\nquit\n");

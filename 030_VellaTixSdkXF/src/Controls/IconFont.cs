@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -19,12 +20,25 @@ namespace VellaTix.Sdk.XF.Controls
         public ICommand TapCommand { get => (ICommand)GetValue(TapCommandProperty); set => SetValue(TapCommandProperty, value); }
         public object TapCommandParameter { get => (object)GetValue(TapCommandParameterProperty); set => SetValue(TapCommandParameterProperty, value); }
 
+        private readonly TapGestureRecognizer tap;
+
         public IconFont()
         {
-            var tap = new TapGestureRecognizer();
+            tap = new TapGestureRecognizer();
             tap.SetBinding(TapGestureRecognizer.CommandProperty, new Binding(nameof(TapCommand), source: this));
             tap.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding(nameof(TapCommandParameter), source: this));
             GestureRecognizers.Add(tap);
+        }
+
+        /// <summary>
+        /// Placed in its layout: a tap the page declares in GestureRecognizers takes the place of
+        /// the TapCommand tap when no TapCommand is given.
+        /// </summary>
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (TapCommand == null && GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t != tap))
+                GestureRecognizers.Remove(tap);
         }
 
         private static void OnPlatformTextChanged(BindableObject bindable, object oldValue, object newValue)
