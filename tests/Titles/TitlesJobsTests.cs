@@ -30,6 +30,20 @@ namespace Tests.Titles
         }
 
         [Fact]
+        public void ASignedInUserMarksAChannelFavouriteFromItsScheduleAndUnmarksIt()
+        {
+            // [11] is the guide's channel selector, [2] the first channel by name, [1] the schedule's favourite
+            // icon; the icon's change prints nothing, so the run waits out the playlist's update.
+            const string Schedule = "tap 2\nwait date\ntap 11\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\ntap 1\nwait (the playlist's update)\n";
+            var screens = StartTests.RunHost(LogIn + Schedule + "back\nwait date\ntap 5\nwait Cinema One\n" + Schedule + "quit\n");
+
+            Assert.Contains("=== Cinema One · TvGuideByChannelsPage ===", screens);
+            Assert.Contains("Channel added to favourites.", screens);
+            Assert.Contains("Cinema One", After(screens, "tap 5"));
+            Assert.Contains("Channel removed from favourites.", After(screens, "tap 5"));
+        }
+
+        [Fact]
         public void ASeriesShowsItsFirstSeasonsEpisodesAndTheSeasonChosen()
         {
             var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 3\nwait season 2\ntap 4\nwait Lighthouse\nquit\n");
