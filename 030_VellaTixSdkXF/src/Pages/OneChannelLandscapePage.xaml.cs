@@ -22,6 +22,7 @@ namespace VellaTix.Sdk.XF.Pages
 
         public OneChannelLandscapePage()
         {
+            BindingContext = GetDependency<global::VellaTix.Sdk.XF.Controllers.OneChannelPageController>();
             InitializeComponent();
         }
 
@@ -31,7 +32,7 @@ namespace VellaTix.Sdk.XF.Pages
             NameScope.SetNameScope(this, nameScope);
 
             Resources = new ResourceDictionary { MergedWith = typeof(TvGuidePageStyle) };
-            Resources.Add("ChannelTemplateSelector", new ChannelTemplateSelector());
+            Resources.Add("TvGuideDataTemplateSelector", new TvGuideDataTemplateSelector());
             this.SetAppThemeColor(VisualElement.BackgroundColorProperty, (Color)FindResource("ColorBg"), (Color)FindResource("ColorBgDarkMode"));
 
             var rootGrid = new Grid { ColumnSpacing = 0 };
@@ -192,6 +193,8 @@ namespace VellaTix.Sdk.XF.Pages
                 "Model.LiveData.AvailableDays.Items.Count",
                 converter: (IValueConverter)FindResource("NumberValueToVisibilityConverter")));
             datePicker.SetAppThemeColor(VellaTixDatePicker.TextColorProperty, (Color)FindResource("ColorText"), (Color)FindResource("ColorTextDarkMode"));
+            // The controller takes the picked day under its own name (the guide view models' is DatePickerDroidAcceptAction).
+            datePicker.SetBinding(VellaTixDatePicker.AcceptActionProperty, new Binding("OnDatePickerAcceptAction"));
             programsGrid.Children.Add(datePicker);
 
             var divider = new BoxView { BackgroundColor = (Color)FindResource("ColorDivider") };
@@ -205,7 +208,7 @@ namespace VellaTix.Sdk.XF.Pages
             {
                 WidthRequest = (double)FindResource("OneChannelPageGridWidthTablet"),
                 ContentPadding = (Thickness)FindResource("ContentPaddingBottomNavigationBar"),
-                ItemTemplate = (DataTemplate)FindResource("ChannelTemplateSelector")
+                ItemTemplate = (DataTemplate)FindResource("TvGuideDataTemplateSelector")
             };
             ProgramList.SetAppThemeColor(VisualElement.BackgroundColorProperty, (Color)FindResource("ColorCardsBg"), (Color)FindResource("ColorCardsBgDarkMode"));
             ProgramList.SetBinding(DordenorGridView.ItemsSourceProperty, "Model.ProgramsList");

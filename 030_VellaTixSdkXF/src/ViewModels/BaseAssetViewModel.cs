@@ -108,8 +108,9 @@ namespace VellaTix.Sdk.XF.ViewModels
 
         /// <summary>
         /// Opens the cast options at the tapped icon (the command parameter): the cast's audio and
-        /// subtitle tracks (ChromecastModel.AudioTracks / SubtitlesTracks); choosing one switches
-        /// the cast to it. Nothing opens when the cast has no tracks.
+        /// subtitle choices (ChromecastModel.AudioTracks / SubtitlesTracks), each opening its cast
+        /// track popup, where choosing a track switches the cast to it. Nothing opens when the cast
+        /// has no tracks.
         /// </summary>
         public ICommand ShowChromecastMenuCommand =>
             showChromecastMenuCommand ??= new Xamarin.Forms.Command<object>(view =>
@@ -121,23 +122,21 @@ namespace VellaTix.Sdk.XF.ViewModels
                 }
 
                 var items = new List<ContextMenuItem>();
-                for (var i = 0; i < (model.AudioTracks?.Count ?? 0); i++)
+                if (model.AudioTracks?.Count > 0)
                 {
-                    var index = i;
                     items.Add(new ContextMenuItem
                     {
-                        Name = model.AudioTracks[i].Name,
-                        Action = async () => await chromecastService.SetAudioTrackAsync(index),
+                        Name = stringsService.Format("sdk.audio"),
+                        ActionAsync = () => navigationService.NavigationPopups.OpenPopupAsync("AudioSelectChromecast"),
                     });
                 }
 
-                for (var i = 0; i < (model.SubtitlesTracks?.Count ?? 0); i++)
+                if (model.SubtitlesTracks?.Count > 0)
                 {
-                    var index = i;
                     items.Add(new ContextMenuItem
                     {
-                        Name = model.SubtitlesTracks[i].Name,
-                        Action = async () => await chromecastService.SetTextTrackAsync(index),
+                        Name = stringsService.Format("sdk.subtitles"),
+                        ActionAsync = () => navigationService.NavigationPopups.OpenPopupAsync("SubtitleSelectChromecast"),
                     });
                 }
 
@@ -362,11 +361,12 @@ namespace VellaTix.Sdk.XF.ViewModels
         public virtual void SetParameter(object parameter)
         {
             var asset = GetAssetFromParameter(parameter);
+            // Only a navigation that already asked for the PIN spares it; a bare id asked nothing.
+            Model.ShouldShowPinDialog = (parameter as BelberelNavigationModel)?.IsPinHandled != true;
             if (parameter is BelberelNavigationModel navigationModel)
             {
                 NavigationParameter = navigationModel;
                 AutoPlay = navigationModel.AutoPlay;
-                Model.ShouldShowPinDialog = !navigationModel.IsPinHandled;
             }
 
             if (parameter is BuyAssetNavigationModel buyParameter && buyParameter.PromoCodeInfo != null)
@@ -434,6 +434,8 @@ namespace VellaTix.Sdk.XF.ViewModels
 
             playerManagerService.OnPageAppearing(Model.CurrentAssetId);
             await CheckIsPlayerActiveAsync().ConfigureAwait(false);
+            // The cast controls follow the cast device's state and progress.
+            chromecastModelUpdater.StartUpdating();
 
             if (AutoPlay)
             {
@@ -498,13 +500,14 @@ namespace VellaTix.Sdk.XF.ViewModels
         /// The page's flags from the asset and the user: poster, share, favourite and starred
         /// toggles, availability texts.
         /// </summary>
-        protected virtual Task CheckVisibilityAsync()
+        protected virtual async Task CheckVisibilityAsync()
         {
+            await UpdatePermissionsAsync().ConfigureAwait(false);
             using var current = GetCurrentAsset();
             var asset = current?.Item;
             if (asset == null)
             {
-                return Task.CompletedTask;
+                return;
             }
 
             var isLoggedIn = userManager.IsLoggedIn;
@@ -515,7 +518,33 @@ namespace VellaTix.Sdk.XF.ViewModels
             Model.ChromecastNowPlayingOn = IsCurrentAssetCasting() ? chromecastService.ChromecastDeviceName : null;
             SetAvailabilityDates();
             UpdateAvailabilityInformation();
-            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The user's rights to the asset, asked on each appearance (they change with log-in and
+        /// purchases) and kept on the asset, where Play, its icon and the availability text read them.
+        /// </summary>
+        protected async Task UpdatePermissionsAsync()
+        {
+            using var current = GetCurrentAsset();
+            if (current?.Item == null || string.IsNullOrEmpty(current.Item.Codename))
+            {
+                return;
+            }
+
+            var permission = await permissionService.CheckUserPermissionAsync(current.Item).ConfigureAwait(false);
+            if (permission == null)
+            {
+                return;
+            }
+
+            liveDataDb.Update<AssetLiveData>(Model.CurrentAssetId, asset =>
+            {
+                asset.CanPlay = permission.CanPlay;
+                asset.IsAllowedInPackage = permission.IsAllowedInPackage;
+                asset.IsAllowedInRegion = permission.IsAllowedInRegion;
+                asset.IsPlayVisible = permission.IsPlayAvailable && !asset.IsBeingWatched;
+            });
         }
 
         /// <summary>
