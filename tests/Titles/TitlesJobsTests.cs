@@ -90,7 +90,7 @@ namespace Tests.Titles
 
             Assert.Contains("[12] City Lights 2\n  [13] Midnight Train\n  [14] Laugh Out Loud", After(screens, "tap 3"));
             Assert.Contains("○ · A to Z", After(screens, "tap 11"));
-            Assert.Contains("[12] City Lights 2\n  [13] Laugh Out Loud\n  [14] Midnight Train\n  [15] The Long Road", After(screens, "tap 2"));
+            Assert.Contains("[12] After Dark\n  [13] City Lights 2\n  [14] Laugh Out Loud\n  [15] Midnight Train\n  [16] The Long Road", After(screens, "tap 2"));
         }
 
         [Fact]
