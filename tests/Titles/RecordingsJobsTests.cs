@@ -1,7 +1,8 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page and stops the recording again; past the
+// airing now on the first channel from its asset page and stops the recording again, records its
+// series and cancels it; past the
 // stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
-// "My recordings" button opens the recordings page: the recording with the quota left, cancelled
+// "My recordings" button ([11], after the page's RECORD SERIES) opens the recordings page: the recording with the quota left, cancelled
 // from its asset page.
 using System;
 using System.Linq;
@@ -27,6 +28,17 @@ namespace Tests.Titles
         }
 
         [Fact]
+        public void ASignedInUserRecordsTheProgrammesSeriesAndCancelsIt()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD SERIES\ntap 8\nwait CANCEL SERIES\ntap 8\nwait \"RECORD SERIES\"\nquit\n");
+
+            var page = screens.Substring(screens.IndexOf("> tap 8", StringComparison.Ordinal));
+            Assert.Contains("The series is set to record.", page);
+            Assert.Contains("button \"CANCEL SERIES RECORDING\"", page);
+            Assert.Contains("The series recording was cancelled.", page);
+        }
+
+        [Fact]
         public void ARecordingPastTheQuotaIsRefused()
         {
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
@@ -41,7 +53,7 @@ namespace Tests.Titles
         {
             string title = null;
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 7\nwait Not enough space\n"
-                + "tap 10\nwait time left\ntap 5\nwait STOP RECORDING\ntap 7\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+                + "tap 11\nwait time left\ntap 5\nwait STOP RECORDING\ntap 7\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
@@ -49,7 +61,7 @@ namespace Tests.Titles
                 s.Data["QuotaSeconds"] = onAir.DurationSeconds + 60;
             });
 
-            var list = screens.Substring(screens.LastIndexOf("> tap 10", StringComparison.Ordinal));
+            var list = screens.Substring(screens.LastIndexOf("> tap 11", StringComparison.Ordinal));
             Assert.Contains("My recordings · NetworkRecordingsPage", list);
             Assert.Contains("[4] 1 · min · Recording time left", list);
             Assert.Contains("[5] " + title, list);

@@ -28,10 +28,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly IServerTime serverTime;
         private readonly ITilesDtoDb tilesDtoDb;
         private readonly IRegionManager regionManager;
+        private readonly IRecordingPermissionService recordingPermissionService;
 
         public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime, ITilesDtoDb tilesDtoDb,
-            IRegionManager regionManager)
+            IRegionManager regionManager, IRecordingPermissionService recordingPermissionService = null)
         {
+            this.recordingPermissionService = recordingPermissionService;
             this.tilesDtoDb = tilesDtoDb;
             this.regionManager = regionManager;
             this.liveDataDb = liveDataDb;
@@ -90,6 +92,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     var asset = realm.Find<AssetLiveData>(tile.Id) ?? realm.Add(new AssetLiveData { Id = tile.Id });
                     Map((RealmObject)tile, asset);
                     MapRecording(asset);
+                    // Who may record it, for the user signed in now (a factory made without the permissions leaves it).
+                    if (asset.Type == "prg" && recordingPermissionService != null)
+                    {
+                        asset.CanRecordNetworkPvr = recordingPermissionService.CheckNetworkPvrPermission(asset, null, null);
+                        asset.CanRecordSeriesNetworkPvr = recordingPermissionService.CheckSeriesNetworkPvrPermission(asset, null, null);
+                    }
                 }
             });
         }
