@@ -1,9 +1,8 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
 // airing now on the first channel from its asset page and stops the recording again, records its
-// series and cancels it; past the
-// stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
-// "My recordings" button ([11], after the page's RECORD SERIES) opens the recordings page: the recording with the quota left, cancelled
-// from its asset page.
+// series and cancels it; past the stand-in's quota (quota_insufficient) the code's not-enough-space
+// dialog shows, and its "My recordings" button ([11], after the page's RECORD SERIES) opens the
+// recordings page: the recording with the quota left, cancelled from its asset page.
 using System;
 using System.Linq;
 using Tests.Start;
