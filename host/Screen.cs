@@ -106,8 +106,7 @@ namespace Host
 
         /// <summary>
         /// The phone turned: unless the activity holds the other orientation, Android swaps the display's sides and hands the
-        /// new configuration to the activity (it handles its orientation changes) and the application. The app hears of it
-        /// through its screen service (nothing in its files passes the configuration change on), so the host tells it there.
+        /// new configuration to the activity (it handles its orientation changes) and the application.
         /// </summary>
         static string Rotate()
         {
@@ -127,8 +126,6 @@ namespace Host
             (metrics.WidthPixels, metrics.HeightPixels) = (metrics.HeightPixels, metrics.WidthPixels);
             activity.OnConfigurationChanged(configuration);
             activity.Application?.OnConfigurationChanged(configuration);
-            AppContainer.Container.Resolve<IScreenService>().InvokeOnOrientationChange(activity,
-                new PageOrientationEventArgs(target == Orientation.Landscape ? PageOrientation.Landscape : PageOrientation.Portrait));
             return null;
         }
 

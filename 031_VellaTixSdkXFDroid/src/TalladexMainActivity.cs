@@ -1,7 +1,13 @@
 using System.Globalization;
 using Android.Content.PM;
+using Android.Content.Res;
 using Android.OS;
+using Autofac;
 using Plugin.CurrentActivity;
+using VellaTix.Sdk.Abstractions.Definitions;
+using VellaTix.Sdk.Abstractions.Helpers;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Infrastructure;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
@@ -19,6 +25,17 @@ namespace VellaTix.Sdk.XF.Droid
 
             Xamarin.Essentials.Platform.Init(this, bundle);
             CrossCurrentActivity.Current.Init(this, bundle);
+        }
+
+        /// <summary>
+        /// The activity handles its orientation changes itself (ConfigurationChanges), so it tells the
+        /// screen service's listeners (the player's windowed and fullscreen modes) that the phone turned.
+        /// </summary>
+        public override void OnConfigurationChanged(Configuration newConfig)
+        {
+            base.OnConfigurationChanged(newConfig);
+            AppContainer.Container.Resolve<IScreenService>().InvokeOnOrientationChange(this, new PageOrientationEventArgs(
+                newConfig.Orientation == Orientation.Landscape ? PageOrientation.Landscape : PageOrientation.Portrait));
         }
 
         /// <summary>
