@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using Android.App;
@@ -70,7 +71,7 @@ namespace Host
         static int Run(BlockingCollection<string> commands)
         {
             string printed = null, previous = null;
-            var same = 0;
+            int same = 0, toasts = 0;
             while (true)
             {
                 // The first screen is printed at once; later ones once they have looked the same twice (no half-made changes).
@@ -109,11 +110,14 @@ namespace Host
                 if (command.StartsWith("wait ", StringComparison.Ordinal))
                 {
                     var text = command.Substring(5);
-                    if (!Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase), TimeSpan.FromSeconds(60)).Contains(text, StringComparison.OrdinalIgnoreCase))
+                    // A toast shown since the last command counts as on the screen.
+                    bool Toasted() => Android.Widget.Toast.Shown.Skip(toasts).Any(t => t.Contains(text, StringComparison.OrdinalIgnoreCase));
+                    if (!Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase) || Toasted(), TimeSpan.FromSeconds(60)).Contains(text, StringComparison.OrdinalIgnoreCase) && !Toasted())
                         Console.WriteLine("(not seen in 60 s: " + text + ")");
                     continue;
                 }
                 Console.WriteLine("> " + command);
+                toasts = Android.Widget.Toast.Shown.Count;
                 var error = Screen.Execute(command);
                 if (error != null)
                     Console.WriteLine(error);

@@ -33,8 +33,8 @@ namespace Tests.Titles
         public void ASignedInUserMarksAChannelFavouriteFromItsScheduleAndUnmarksIt()
         {
             // [11] is the guide's channel selector, [2] the first channel by name, [1] the schedule's favourite
-            // icon; the icon's change prints nothing, so the run waits out the playlist's update.
-            const string Schedule = "tap 2\nwait date\ntap 11\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\ntap 1\nwait (the playlist's update)\n";
+            // icon; the icon's change prints nothing, so the run waits for the toast.
+            const string Schedule = "tap 2\nwait date\ntap 11\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\ntap 1\nwait favourites.\n";
             var screens = StartTests.RunHost(LogIn + Schedule + "back\nwait date\ntap 5\nwait Cinema One\n" + Schedule + "quit\n");
 
             Assert.Contains("=== Cinema One · TvGuideByChannelsPage ===", screens);
