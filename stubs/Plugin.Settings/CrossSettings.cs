@@ -1,5 +1,7 @@
 // Stand-in for Xam.Plugins.Settings (Plugin.Settings.CrossSettings, Abstractions.ISettings): the
-// typed get/set the services call. Values are kept in memory for the run, one store per file name.
+// typed get/set the services call. As on Android, the default file (no file name) is the app's
+// default shared preferences, the store Xamarin.Essentials.Preferences reads and writes too; other
+// file names are kept in memory for the run, one store each.
 using System.Collections.Concurrent;
 using Plugin.Settings.Abstractions;
 
@@ -36,11 +38,31 @@ namespace Plugin.Settings
         public bool AddOrUpdateValue(string key, bool value, string fileName = null) => Set(key, value, fileName);
 
         private T Get<T>(string key, T defaultValue, string fileName)
-            => values.TryGetValue((fileName ?? string.Empty, key), out var value) && value is T typed ? typed : defaultValue;
+        {
+            if (fileName == null)
+                return defaultValue switch
+                {
+                    string text => (T)(object)Xamarin.Essentials.Preferences.Get(key, text),
+                    int number => (T)(object)Xamarin.Essentials.Preferences.Get(key, number),
+                    bool flag => (T)(object)Xamarin.Essentials.Preferences.Get(key, flag),
+                    _ => (T)(object)Xamarin.Essentials.Preferences.Get(key, (string)(object)defaultValue),
+                };
+            return values.TryGetValue((fileName, key), out var value) && value is T typed ? typed : defaultValue;
+        }
 
         private bool Set(string key, object value, string fileName)
         {
-            values[(fileName ?? string.Empty, key)] = value;
+            if (fileName == null)
+            {
+                switch (value)
+                {
+                    case int number: Xamarin.Essentials.Preferences.Set(key, number); break;
+                    case bool flag: Xamarin.Essentials.Preferences.Set(key, flag); break;
+                    default: Xamarin.Essentials.Preferences.Set(key, (string)value); break;
+                }
+                return true;
+            }
+            values[(fileName, key)] = value;
             return true;
         }
     }

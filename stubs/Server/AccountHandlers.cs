@@ -45,6 +45,12 @@ namespace Server
                 ShowAgreementsPopup = required.Count > 0, AgreementCodenamesAfterLogin = required.Select(a => (string)a["DefinitionCodename"]),
                 Messages = Messages(u, false), Regions = Array.Empty<object>(),
                 NpvrEnabled = true, CatchupEnabled = true, TimeshiftEnabled = true, LpvrEnabled = false,
+                // The user's channel package: a channel sold in no product is in everyone's.
+                AvailableChannels = store.Channels.Select(ch => new
+                {
+                    Id = ch.OriginId, CanPlay = ch.IsFree || Owns(u, ch), TimeshiftEnabled = true, NpvrEnabled = ch.Npvr,
+                    CatchupEnabled = ch.CatchupDays > 0, CatchupBackDays = ch.CatchupDays,
+                }),
             };
         }
 

@@ -369,6 +369,14 @@ namespace VellaTix.Sdk.XF.ViewModels
                 NavigationParameter = navigationModel;
                 AutoPlay = navigationModel.AutoPlay;
             }
+            else if (asset?.AutoPlay == true)
+            {
+                // A tile's Play (PlayAssetCommand) opens the page by id, with the stored asset
+                // marked to play and its PIN asked.
+                AutoPlay = true;
+                Model.ShouldShowPinDialog = !asset.IsPinHandled;
+                liveDataDb.Update<AssetLiveData>(asset.Id, stored => stored.AutoPlay = false);
+            }
 
             if (parameter is BuyAssetNavigationModel buyParameter && buyParameter.PromoCodeInfo != null)
             {

@@ -7,6 +7,7 @@ using Realms;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
+using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Models;
@@ -36,10 +37,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly ITokenManager tokenManager;
         private readonly IServerTime serverTime;
         private readonly IStringsService stringsService;
+        private readonly IPermissionService permissionService;
 
         public LiveDataRepository(ILiveDataDb liveDataDb, ITilesDtoDb tilesDtoDb, ILiveDataFactory liveDataFactory, IBannersLiveDataFactory bannersLiveDataFactory,
             ITilesDtoRepository tilesDtoRepository, IEpgDtoRepository epgDtoRepository, IPlaylistDtoRepository playlistDtoRepository,
-            IBannersService bannersService, IPageApiService pageApiService, IResponseHandler responseHandler, ITokenManager tokenManager, IServerTime serverTime, IStringsService stringsService)
+            IBannersService bannersService, IPageApiService pageApiService, IResponseHandler responseHandler, ITokenManager tokenManager, IServerTime serverTime, IStringsService stringsService,
+            IPermissionService permissionService = null)
         {
             this.liveDataDb = liveDataDb;
             this.tilesDtoDb = tilesDtoDb;
@@ -54,6 +57,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             this.tokenManager = tokenManager;
             this.serverTime = serverTime;
             this.stringsService = stringsService;
+            this.permissionService = permissionService;
         }
 
         /// <summary>How many sections one page of a list of lists asks for.</summary>
@@ -182,6 +186,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             }
 
             WriteAssets(programs.Concat(nextPrograms.Values).ToList());
+            await WritePermissionsAsync(programs).ConfigureAwait(false);
             liveDataDb.Write(() =>
             {
                 using var realm = liveDataDb.GetRealm();
@@ -195,6 +200,34 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     items.Items.Add(program);
                 }
             });
+        }
+
+        /// <summary>
+        /// The user's rights to each asset (the channel's package for a programme), kept on the
+        /// asset where a row's Play reads them.
+        /// </summary>
+        private async Task WritePermissionsAsync(IEnumerable<BaseTileArgs> args)
+        {
+            if (permissionService == null)
+                return;
+            foreach (var id in args.Select(a => a.Id))
+            {
+                PermissionResponse permission;
+                using (var pair = liveDataDb.Find<AssetLiveData>(id))
+                {
+                    if (pair.Item == null)
+                        continue;
+                    permission = await permissionService.CheckUserPermissionAsync(pair.Item).ConfigureAwait(false);
+                }
+                if (permission == null)
+                    continue;
+                liveDataDb.Update<AssetLiveData>(id, asset =>
+                {
+                    asset.CanPlay = permission.CanPlay;
+                    asset.IsAllowedInPackage = permission.IsAllowedInPackage;
+                    asset.IsPlayVisible = permission.IsPlayAvailable && !asset.IsBeingWatched;
+                });
+            }
         }
 
         public async Task SyncListOfListAsync(string listOfListsCodename, CancellationToken cancellationToken = default)
