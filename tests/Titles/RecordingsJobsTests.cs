@@ -1,8 +1,8 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page and stops the recording again, records its
-// series and cancels it; past the stand-in's quota (quota_insufficient) the code's not-enough-space
-// dialog shows, and its "My recordings" button ([11], after the page's RECORD SERIES) opens the
-// recordings page: the recording with the quota left, cancelled from its asset page.
+// airing now on the first channel from its asset page and stops the recording again; past the
+// stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
+// "My recordings" button opens the recordings page: the recording with the quota left, cancelled
+// from its asset page.
 using System;
 using System.Linq;
 using Tests.Start;
@@ -17,7 +17,7 @@ namespace Tests.Titles
         [Fact]
         public void ASignedInUserRecordsTheProgrammeOnNowAndStopsTheRecording()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait STOP RECORDING\ntap 7\nwait stopped\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\ntap 8\nwait stopped\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
@@ -27,22 +27,11 @@ namespace Tests.Titles
         }
 
         [Fact]
-        public void ASignedInUserRecordsTheProgrammesSeriesAndCancelsIt()
-        {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD SERIES\ntap 8\nwait CANCEL SERIES\ntap 8\nwait \"RECORD SERIES\"\nquit\n");
-
-            var page = screens.Substring(screens.IndexOf("> tap 8", StringComparison.Ordinal));
-            Assert.Contains("The series is set to record.", page);
-            Assert.Contains("button \"CANCEL SERIES RECORDING\"", page);
-            Assert.Contains("The series recording was cancelled.", page);
-        }
-
-        [Fact]
         public void ARecordingPastTheQuotaIsRefused()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
 
-            var page = screens.Substring(screens.LastIndexOf("> tap 7", StringComparison.Ordinal));
+            var page = screens.Substring(screens.LastIndexOf("> tap 8", StringComparison.Ordinal));
             Assert.Contains("There is not enough space for the recording. Delete old recordings to make space.", page);
             Assert.Contains("button \"My recordings\"", page);
         }
@@ -51,8 +40,8 @@ namespace Tests.Titles
         public void TheQuotaDialogOpensTheRecordingsPageWhereARecordingIsCancelled()
         {
             string title = null;
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 7\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 7\nwait Not enough space\n"
-                + "tap 11\nwait time left\ntap 5\nwait STOP RECORDING\ntap 7\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 8\nwait Not enough space\n"
+                + "tap 11\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
