@@ -96,7 +96,7 @@ namespace Tests.Titles
         [Fact]
         public void ASignedInUserAddsATitleToFavouritesSeesItThereAndRemovesIt()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 14\nwait 9.99 EUR\ntap 2\nwait stranger\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 13\nwait 9.99 EUR\ntap 2\nwait stranger\nback\nwait FavoritesPage\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 14\nwait 9.99 EUR\ntap 2\nwait to favourites.\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 13\nwait 9.99 EUR\ntap 2\nwait from favourites.\nback\nwait FavoritesPage\nquit\n");
 
             Assert.Contains("Midnight Train added to favourites.", screens);
             Assert.Contains("Midnight Train", After(screens, "tap 5"));
