@@ -7,15 +7,15 @@ namespace Tests.Cast
 {
     /// <summary>
     /// Casting (jobs.md L1, L2) run from Alrito Play's start in the host as a user does it: signed in
-    /// as anna, a title plays, the phone is turned, the fullscreen player's cast button chooses the
-    /// stand-in device, which plays the title; the title's page then picks the device's audio track.
+    /// as anna, a title plays (a second at least: the player frees the orientation once it shows), the
+    /// phone is turned, the fullscreen player's cast button chooses the stand-in device, which plays the title; the title's page then picks the device's audio track.
     /// </summary>
     public class CastHostTests
     {
         [Fact]
         public void TurningThePhone_ThenTheCastButton_SendsThePlayingTitleToTheDevice_AndItsAudioTrackFollows()
         {
-            var screens = StartTests.RunHost(PlayerHostTests.Catalogue + "tap 16\nwait Two brothers\ntap 1\nwait WindowedPlayerPage\nrotate\nwait FullscreenPlayerPage\n"
+            var screens = StartTests.RunHost(PlayerHostTests.Catalogue + "tap 16\nwait Two brothers\ntap 1\nwait WindowedPlayerPage\nwait · 1:41:\nrotate\nwait FullscreenPlayerPage\n"
                 + "tap 15\nwait Cast to\ntap 19\nwait Settings\ntap 2\nwait Subtitles\ntap 12\nwait português\ntap 2\nwait LIKE IT\nrotate\nquit\n");
 
             var turned = screens.Substring(screens.IndexOf("> rotate\n", StringComparison.Ordinal));
