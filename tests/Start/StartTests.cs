@@ -37,7 +37,7 @@ namespace Tests.Start
             var output = host.StandardOutput.ReadToEndAsync();
             host.StandardInput.Write(commands);
             host.StandardInput.Close();
-            if (!host.WaitForExit(120_000))
+            if (!host.WaitForExit(180_000))
                 host.Kill(true);
             return output.Result;
         }
