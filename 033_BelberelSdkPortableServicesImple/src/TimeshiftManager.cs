@@ -265,9 +265,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         {
             this.playerModel = playerModel;
 
-            this.playerModel.TimeshiftModel.IsTimeshiftEnabled = GetIsTimeshiftEnabled(this.playerModel.AssetDetails);
+            // The asset being set up, read here: AssetDetails is posted to the main thread and may not be set yet.
+            using var current = this.playerModel.GetCurrentAsset();
+            this.playerModel.TimeshiftModel.IsTimeshiftEnabled = GetIsTimeshiftEnabled(current.Item);
             this.playerModel.TimeshiftModel.AllowedTimeShiftSeconds = this.playerModel.TimeshiftModel.IsTimeshiftEnabled
-                ? GetAllowedTimeshiftSeconds(this.playerModel.AssetDetails)
+                ? GetAllowedTimeshiftSeconds(current.Item)
                 : null;
 
             this.playerModel.TimeshiftModel.CanSeek = this.playerModel.VideoType != VideoType.Live

@@ -45,9 +45,12 @@ namespace Tests.Home
             }
             host.StandardInput.Write(commands);
             host.StandardInput.Close();
-            if (!host.WaitForExit(180_000))
+            var stopped = !host.WaitForExit(180_000);
+            if (stopped)
                 host.Kill(true);
             host.WaitForExit();
+            if (stopped)
+                Tests.Start.StartTests.PrintTail(Text());
             return Text();
 
             string Text() { lock (output) return output.ToString(); }

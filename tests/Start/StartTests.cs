@@ -38,9 +38,16 @@ namespace Tests.Start
             host.StandardInput.Write(commands);
             host.StandardInput.Close();
             if (!host.WaitForExit(180_000))
+            {
                 host.Kill(true);
+                PrintTail(output.Result);
+            }
             return output.Result;
         }
+
+        /// <summary>A host run stopped at the time limit: the end of what it printed goes to the test log.</summary>
+        internal static void PrintTail(string screens)
+            => Console.WriteLine("[host] stopped after 3 minutes; its last output:\n" + screens.Substring(Math.Max(0, screens.Length - 4000)));
 
         [Fact]
         public void ShowsTheLoadingPageThenTheFirstPageAfterTheBootstrap()
