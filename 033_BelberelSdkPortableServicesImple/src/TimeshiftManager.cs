@@ -264,10 +264,13 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         public void SetupModelForTimeshift(PlayerModel playerModel, bool allowSeekOnStartup)
         {
             this.playerModel = playerModel;
+            // AssetDetails is set on the main thread and can still be unset or the previous asset
+            // here, so the asset being set up is read from the store.
+            using var current = this.playerModel.GetCurrentAsset();
 
-            this.playerModel.TimeshiftModel.IsTimeshiftEnabled = GetIsTimeshiftEnabled(this.playerModel.AssetDetails);
+            this.playerModel.TimeshiftModel.IsTimeshiftEnabled = GetIsTimeshiftEnabled(current.Item);
             this.playerModel.TimeshiftModel.AllowedTimeShiftSeconds = this.playerModel.TimeshiftModel.IsTimeshiftEnabled
-                ? GetAllowedTimeshiftSeconds(this.playerModel.AssetDetails)
+                ? GetAllowedTimeshiftSeconds(current.Item)
                 : null;
 
             this.playerModel.TimeshiftModel.CanSeek = this.playerModel.VideoType != VideoType.Live

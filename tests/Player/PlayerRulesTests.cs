@@ -97,6 +97,29 @@ namespace Tests.Player
         }
 
         [Fact]
+        public void Timeshift_IsSetUpForTheAssetBeingPlayed_BeforeTheMainThreadHasShownIt()
+        {
+            var configuration = Fake<IConfigurationContainer<VellaTix.Sdk.Portable.Data.TalladexSdkConfiguration>>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["get_Configuration"] = _ => new VellaTix.Sdk.Portable.Data.TalladexSdkConfiguration(),
+            });
+            var profile = new VellaTix.Sdk.Abstractions.Contracts.Messages.GetProfileResponse
+            {
+                AvailableChannels = new List<VellaTix.Sdk.Abstractions.Contracts.Messages.ChannelAvailabilityInfo> { new VellaTix.Sdk.Abstractions.Contracts.Messages.ChannelAvailabilityInfo { Id = 7, TimeshiftEnabled = true } },
+            };
+            var users = Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_UserProfile"] = _ => profile });
+            var timeshift = new global::Belberel.Sdk.Portable.Services.Implementations.TimeshiftManager(configuration, Fake<IPlayerLogic>.Create(),
+                Fake<ISettingsManager>.Create(), users, Fake<IToastService>.Create(), Strings(), Fake<IChromecastService>.Create(), Fake<ITrackersManager>.Create());
+            var channel = new VellaTix.Sdk.Abstractions.LiveData.AssetLiveData { Id = "news24", ChannelLiveData = new VellaTix.Sdk.Abstractions.LiveData.ChannelLiveData { Id = 7 } };
+            var model = new PlayerModel { VideoType = VideoType.Vod, GetCurrentAsset = () => new VellaTix.Sdk.Portable.Repositories.RealmItemPair<VellaTix.Sdk.Abstractions.LiveData.AssetLiveData>(null, channel) };
+
+            timeshift.SetupModelForTimeshift(model, false);
+
+            Assert.Null(model.AssetDetails);
+            Assert.True(model.TimeshiftModel.IsTimeshiftEnabled);
+        }
+
+        [Fact]
         public void TheNextAsset_StartsOnlyWhenThereIsOne_AtTheEndOfTheCountdown_UnlessCancelled()
         {
             var binge = new BingeWatchingManager { Model = new PlayerModel() };
