@@ -264,9 +264,10 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         public void SetupModelForTimeshift(PlayerModel playerModel, bool allowSeekOnStartup)
         {
             this.playerModel = playerModel;
-
-            // The asset being set up, read here: AssetDetails is posted to the main thread and may not be set yet.
+            // AssetDetails is set on the main thread and can still be unset or the previous asset
+            // here, so the asset being set up is read from the store.
             using var current = this.playerModel.GetCurrentAsset();
+
             this.playerModel.TimeshiftModel.IsTimeshiftEnabled = GetIsTimeshiftEnabled(current.Item);
             this.playerModel.TimeshiftModel.AllowedTimeShiftSeconds = this.playerModel.TimeshiftModel.IsTimeshiftEnabled
                 ? GetAllowedTimeshiftSeconds(current.Item)
