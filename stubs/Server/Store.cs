@@ -190,6 +190,8 @@ namespace Server
             foreach (var c in u["Continue"]?.AsArray() ?? new JsonArray()) user.Progress[(string)c["Codename"]] = (int)c["ProgressSeconds"];
             if (u["Playlists"] is JsonObject lists)
                 foreach (var p in lists) user.Playlists[p.Key] = Strings(p.Value);
+            if (u["Attributes"] is JsonObject attributes)
+                foreach (var a in attributes) user.Attributes[a.Key] = a.Value?.DeepClone();
             return user;
         }
 

@@ -9,7 +9,7 @@ namespace Tests.Account
     /// <summary>
     /// The account jobs that follow the log-in, run from Alrito Play's start in the host as a user
     /// does them (each host run is one app start against the same server stand-in): registering,
-    /// changing the password, the settings' locked channels, playback limit, agreements, system page
+    /// changing the password, the settings' parental control, locked channels, playback limit, agreements, system page
     /// and rating, resetting a forgotten password, ending every
     /// session and deleting the account. Each job is also given one harmless mistake first.
     /// </summary>
@@ -54,9 +54,9 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 8\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
-                + "tap 7\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 7\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
-                + "tap 9\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 12\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
+            var screens = RunHost(server, LogIn + "tap 10\nwait Kids Fun\ntap 6\ntap 2\nwait SettingsAndroidPage\n"
+                + "tap 9\nwait 120 min\ntap 3\ntap 6\nwait SettingsAndroidPage\ntap 9\nwait 120 min\ntap 5\nwait SettingsAndroidPage\n"
+                + "tap 11\nwait news by e-mail\ntap 8\ntap 2\nwait SettingsAndroidPage\ntap 14\nwait SystemAndroidPage\ntap 13\nwait Clear app cache\n");
 
             var anna = server.Store.FindUser("anna@example.com");
             Assert.Equal(new[] { "kids-fun" }, anna.Playlists["locked-channels"]);
@@ -67,11 +67,24 @@ namespace Tests.Account
         }
 
         [Fact]
+        public void ParentalControlShowsTheProfilesAgeLimitAndAlritosSwitchChangesNothing()
+        {
+            using var server = StartServer();
+
+            var screens = RunHost(server, LogIn + "tap 7\n");
+
+            // Alrito's bootstrap turns parental control editing off: the toggle goes back and the limit stays.
+            Assert.Contains("RESTRICTIONS\nParental control\n[7] switch on\n[8] Age limit · Titles rated up to 16\n[9] Playback limit", screens);
+            Assert.DoesNotContain("switch off", screens);
+            Assert.Equal(16, (int)server.Store.FindUser("anna@example.com").Attributes["User_ParentalControlMaxAge"]);
+        }
+
+        [Fact]
         public void RatesTheAppWithFeedbackAndRequestsAPasswordReset()
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 11\nwait Remind me later\ntap 20\nwait What can we do\ntype 19 More films please\ntap 21\nwait SettingsAndroidPage\n");
+            var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 22\nwait What can we do\ntype 21 More films please\ntap 23\nwait SettingsAndroidPage\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
@@ -86,7 +99,7 @@ namespace Tests.Account
             var anna = server.Store.FindUser("anna@example.com");
             var otherDevice = server.Store.IssueToken(anna, false).Token;
 
-            RunHost(server, LogIn + "tap 14\n");
+            RunHost(server, LogIn + "tap 16\n");
 
             Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
             Assert.Equal("invalid_token", reason);
@@ -97,7 +110,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 13\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
+            var screens = RunHost(server, LogIn + "tap 15\nwait DeleteAccountConfirmationPage\ntype 1 anna@example.com\ntype 2 Secret12\ntap 3\nwait OK\ntap 4\n"
                 + "type 2 Secret123\ntap 3\nwait DeleteAccountPage\ntap 1\nwait Top picks\n");
 
             Assert.Contains("Wrong e-mail or password.", screens);

@@ -31,6 +31,7 @@ namespace VellaTix.Sdk.XF.Controllers
         protected readonly AppSettings appSettings;
         protected readonly ICustomSettingsService customSettingsService;
         protected readonly IRatingService ratingService;
+        protected readonly IParentalControlManager parentalControlManager;
 
         public SettingsController(
             INavigationService navigationService,
@@ -41,9 +42,11 @@ namespace VellaTix.Sdk.XF.Controllers
             IMasterDetailPageiOSService masterDetailPageService,
             AppSettings appSettings,
             IEnumerable<ICustomSettingsService> customSettingsServices,
-            IRatingService ratingService)
+            IRatingService ratingService,
+            IParentalControlManager parentalControlManager)
         {
             this.ratingService = ratingService;
+            this.parentalControlManager = parentalControlManager;
             this.navigationService = navigationService;
             this.userManager = userManager;
             this.stringsService = stringsService;
@@ -95,6 +98,11 @@ namespace VellaTix.Sdk.XF.Controllers
                 }
 
                 cells.Add(Header(SettingsCellName.RestrictionHeader, "sdk.restrictions"));
+                foreach (var cell in ParentalControlCells())
+                {
+                    cells.Add(cell);
+                }
+
                 // The playback limit is a popup and the locked channels a modal: each closes itself as such.
                 var playbackLimit = Row(SettingsCellName.PlaybackLimit, "sdk.playbackLimit", null);
                 playbackLimit.Command = new Command(async () => await navigationService.NavigationPopups.OpenPopupAsync("PlaybackLimitChange"));

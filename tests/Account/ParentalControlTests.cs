@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
+using System.Threading.Tasks;
+using Autofac;
+using Tests.Portable;
+using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Data;
+using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.XF.Controllers;
+using VellaTix.Sdk.XF.Infrastructure;
+using VellaTix.Sdk.XF.Services;
+using VellaTix.Sdk.XF.Tiles.Models;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace Tests.Account
+{
+    /// <summary>
+    /// K4: the settings' parental control rows for Anna, signed in on the server stand-in with an age limit
+    /// of 16: the parental control manager reads it from her attributes, the rows show it, and the switch
+    /// changes it on the server only where the configuration lets parental control be edited.
+    /// </summary>
+    [Collection("Android device")]
+    public class ParentalControlTests
+    {
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
+
+        public ParentalControlTests()
+        {
+            if (Android.App.Application.Context == null)
+                new Android.App.Application();
+            if (!Xamarin.Forms.Forms.IsInitialized)
+                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            if (Xamarin.Forms.Application.Current == null)
+                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+        }
+
+        private sealed class SignedIn : IDisposable
+        {
+            public readonly PortableStack Stack = new PortableStack(register: b =>
+            {
+                b.RegisterType<BelberelUserApiService>().As<IBelberelUserApiService>();
+                b.RegisterType<ParentalControlManager>().As<IParentalControlManager>().SingleInstance();
+            });
+            public readonly IParentalControlManager Manager;
+            public readonly SettingsController Controller;
+
+            public SignedIn(bool isParentalControlEditEnabled)
+            {
+                Stack.LogIn();
+                Manager = Stack.Resolve<IParentalControlManager>();
+                Assert.True(Manager.GetAgeLimitAttributeAsync().Result);
+                var configuration = new TalladexSdkConfiguration { IsParentalControlEditEnabled = isParentalControlEditEnabled };
+                Controller = new SettingsController(
+                    Fake<INavigationService>.Create(),
+                    Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsLoggedIn"] = _ => true }),
+                    Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => string.Join(" ", a) }),
+                    Fake<IConfigurationContainer<TalladexSdkConfiguration>>.Create(new Dictionary<string, Func<object[], object>> { ["get_Configuration"] = _ => configuration }),
+                    Fake<ILogoutCallbackService>.Create(),
+                    Fake<IMasterDetailPageiOSService>.Create(),
+                    new VellaTix.Sdk.Abstractions.Data.AppSettings(),
+                    Array.Empty<ICustomSettingsService>(),
+                    Fake<IRatingService>.Create(),
+                    Manager);
+                Controller.OnAppearingAsync().Wait();
+            }
+
+            public SettingsCellModel Row(SettingsCellName name) => Controller.Model.SettingsItems.Single(r => r.SettingsCellName == name);
+
+            public int? ServersAgeLimit => (int?)Stack.Server.Store.FindUser("anna@example.com").Attributes["User_ParentalControlMaxAge"];
+
+            /// <summary>As the row's switch does: its value follows the finger, then its toggled command runs.</summary>
+            public void Toggle(bool isOn)
+            {
+                var toggle = Row(SettingsCellName.ParentalControl);
+                UiLoop.Main.Invoke(() =>
+                {
+                    toggle.SwitchValue = isOn;
+                    toggle.ToggledCommand.Execute(isOn);
+                });
+            }
+
+            public async Task ToggleAndWaitForTheServer(bool isOn)
+            {
+                var changed = Manager.ParentalControlChanged.FirstAsync().ToTask();
+                Toggle(isOn);
+                Assert.Same(changed, await Task.WhenAny(changed, Task.Delay(Timeout)));
+                Assert.True(UiLoop.Main.WaitForIdle(Timeout));
+            }
+
+            public void Dispose()
+            {
+                Controller.Dispose();
+                Stack.Dispose();
+            }
+        }
+
+        /// <summary>After Dark is rated 18.</summary>
+        private static bool IsAfterDarkRestricted(IParentalControlManager manager) =>
+            new RestrictedContentPermissionService(null, manager, null, null, null, null, null).IsParentalControlEnabled(new AssetLiveData { AgeRating = 18 });
+
+        [Fact]
+        public void TheRestrictionsShowTheAgeLimit_AndWithEditingOff_ASwitchToggleGoesBackAndLeavesTheLimit()
+        {
+            using var settings = new SignedIn(isParentalControlEditEnabled: false);
+
+            var restrictions = settings.Controller.Model.SettingsItems.Select(r => r.SettingsCellName).SkipWhile(n => n != SettingsCellName.RestrictionHeader).Take(4);
+            Assert.Equal(new[] { SettingsCellName.RestrictionHeader, SettingsCellName.ParentalControl, SettingsCellName.AgeLimit, SettingsCellName.PlaybackLimit }, restrictions);
+            var toggle = settings.Row(SettingsCellName.ParentalControl);
+            var ageLimit = settings.Row(SettingsCellName.AgeLimit);
+            Assert.True(toggle.IsSwitchVisible && toggle.SwitchValue && toggle.IsDisabled && ageLimit.IsDisabled);
+            Assert.Equal("sdk.ageLimitValue { AgeLimit = 16 }", ageLimit.SecondLineText);
+            Assert.True(IsAfterDarkRestricted(settings.Manager));
+
+            settings.Toggle(false);
+            Assert.True(UiLoop.Main.WaitForIdle(Timeout));
+
+            Assert.True(toggle.SwitchValue);
+            Assert.Equal(16, settings.ServersAgeLimit);
+            Assert.Equal(16, settings.Manager.ParentalControl.AgeLimit);
+        }
+
+        [Fact]
+        public async Task WithEditingOn_TheSwitchClearsTheAgeLimitOnTheServerAndSetsItAgain()
+        {
+            using var settings = new SignedIn(isParentalControlEditEnabled: true);
+            var ageLimit = settings.Row(SettingsCellName.AgeLimit);
+
+            await settings.ToggleAndWaitForTheServer(false);
+
+            Assert.Null(settings.ServersAgeLimit);
+            Assert.False(settings.Manager.ParentalControl.IsParentalControlEnabled);
+            Assert.Equal("sdk.ageLimitOff", ageLimit.SecondLineText);
+            Assert.False(IsAfterDarkRestricted(settings.Manager));
+
+            await settings.ToggleAndWaitForTheServer(true);
+
+            Assert.Equal(16, settings.ServersAgeLimit);
+            Assert.True(settings.Row(SettingsCellName.ParentalControl).SwitchValue);
+            Assert.Equal("sdk.ageLimitValue { AgeLimit = 16 }", ageLimit.SecondLineText);
+            Assert.True(IsAfterDarkRestricted(settings.Manager));
+        }
+    }
+}
