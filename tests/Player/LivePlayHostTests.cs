@@ -29,5 +29,24 @@ namespace Tests.Player
             Assert.Contains("=== Log in · LoginPage ===", refused);
             Assert.DoesNotContain("[player] media item", refused);
         }
+
+        /// <summary>
+        /// Zapping (I4): the guide over the live player lists what is on each channel (in start
+        /// order, so the second row's channel is read from the screen); its play switches the
+        /// player to that channel's live stream, and the player's details name it.
+        /// </summary>
+        [Fact]
+        public void TheGuideOverTheLivePlayer_ZapsToTheChannelOfTheRowPlayed()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 8\nwait === NowOnTvPage\ntap 4\nwait WindowedPlayerPage\ntap 11\nwait TV guide\ntap 16\nwait (PlaySectionControl)\n"
+                + "tap 9\ntap 14\nwait More info\ntap 20\nwait PlayerAssetDetailsPage\nquit\n");
+
+            var zapped = screens.Substring(screens.LastIndexOf("> tap 9\n", StringComparison.Ordinal));
+            var guide = screens.Substring(0, screens.Length - zapped.Length);
+            var row = System.Text.RegularExpressions.Regex.Match(guide.Substring(guide.LastIndexOf("=== popup TvGuideOnPlayerPage ===", StringComparison.Ordinal)), @"\n  \[7\] \[8\] (.+?) · ").Groups[1].Value;
+            var codename = new System.Collections.Generic.Dictionary<string, string> { ["News 24"] = "news24", ["Cinema One"] = "cinema-one", ["Kids Fun"] = "kids-fun" }[row];
+            Assert.Contains("[player] media item: http://media.example/live/" + codename + "/manifest.mpd?session=", zapped);
+            Assert.Contains(" on " + row + ".", zapped.Substring(zapped.LastIndexOf("=== popup PlayerAssetDetailsPage ===", StringComparison.Ordinal)));
+        }
     }
 }

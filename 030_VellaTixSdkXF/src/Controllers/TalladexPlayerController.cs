@@ -72,6 +72,9 @@ namespace VellaTix.Sdk.XF.Controllers
                     await CallAcquireContentAsync(codename);
                 }
             });
+            // A programme's play in the guide over the player (PlayOnMiniEgpPlayerCommand) switches this player to it.
+            MessagingCenter.Subscribe<Commands.PlayOnMiniEgpPlayerCommand, string>(this, "PlayAsset",
+                async (_, assetId) => await scope.Resolve<IPlayAssetService>().PlayAssetAsync(assetId));
         }
 
         public ICommand PlayCommand { get; }
@@ -302,6 +305,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
             disposed = true;
             progressTicks?.Dispose();
+            MessagingCenter.Unsubscribe<Commands.PlayOnMiniEgpPlayerCommand, string>(this, "PlayAsset");
             MessagingCenter.Send(this, "PlayerDisposed");
         }
 

@@ -128,6 +128,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         {
             var args = await epgDtoRepository.GetProgramsByChannelsAsync(timeFrom, timeTo, channelsCodenames, programsLimit, cancellationToken).ConfigureAwait(false);
             WriteAssets(args);
+            await WritePermissionsAsync(args).ConfigureAwait(false);
             return args;
         }
 
