@@ -220,12 +220,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             Model.CurrentAssetId = tileId;
 
-            // Set on the main thread, with its own lookup, not the tile disposed above: at once when
-            // called there (the timeshift setup below reads it), else posted there.
-            if (MainThread.IsMainThread)
-                Model.AssetDetails = Model.GetCurrentAsset().Item;
-            else
-                MainThread.BeginInvokeOnMainThread(() => Model.AssetDetails = Model.GetCurrentAsset().Item);
+            // Posted to the main thread, so AssetDetails is set after the rest of this method has
+            // run. It uses its own lookup, not the tile disposed above.
+            MainThread.BeginInvokeOnMainThread(() => Model.AssetDetails = Model.GetCurrentAsset().Item);
             Model.IsShowingLogo = GetIsShowingLogo(tile);
             Model.VideoType = videoType;
             Model.AdModel = new AdModel();
