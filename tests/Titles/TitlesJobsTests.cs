@@ -75,7 +75,7 @@ namespace Tests.Titles
         [Fact]
         public void TheCatalogueFilterKeepsOneGenre()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 9\nwait Comedy\ntap 4\nwait City Lights\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 9\nwait Comedy\ntap 4\nwait [13] Laugh Out Loud\nquit\n");
 
             Assert.Contains("Midnight Train", After(screens, "tap 3"));
             var filtered = After(screens, "tap 4");
@@ -86,7 +86,7 @@ namespace Tests.Titles
         [Fact]
         public void TheCatalogueSortPutsTheTitlesInTheOrderChosen()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 11\nwait SortSelectPage\ntap 2\nwait VodsPage\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 11\nwait SortSelectPage\ntap 2\nwait [12] After Dark\nquit\n");
 
             Assert.Contains("[12] City Lights 2\n  [13] Midnight Train\n  [14] Laugh Out Loud", After(screens, "tap 3"));
             Assert.Contains("○ · A to Z", After(screens, "tap 11"));
