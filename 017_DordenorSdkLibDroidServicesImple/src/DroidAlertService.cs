@@ -11,6 +11,7 @@ using Dordenor.Sdk.Abstractions.Helpers;
 using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Sdk.Lib.Droid.AlertDialogAndroid;
 using Dordenor.Sdk.Lib.Droid.Infrastructure;
+using AlertDialogModel = VellaTix.Sdk.Lib.Droid.AlertDialogAndroid.AlertDialogModel;
 using Java.Lang;
 
 using Plugin.CurrentActivity;

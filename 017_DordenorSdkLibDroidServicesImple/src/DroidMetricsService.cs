@@ -2,6 +2,7 @@ using Android.Graphics;
 using Android.Runtime;
 
 using Plugin.CurrentActivity;
+using VellaTix.Sdk.Lib.Droid.Services;
 
 namespace Dordenor.Sdk.Lib.Droid.Services.Implementations
 {

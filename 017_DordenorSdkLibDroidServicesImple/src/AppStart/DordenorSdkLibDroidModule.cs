@@ -24,7 +24,7 @@ namespace Dordenor.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidAlertService>().As<IAlertService>().SingleInstance();
             builder.RegisterType<DroidAnalyticsService>().As<IAnalyticsService>().As<VellaTix.Sdk.Abstractions.Services.IAnalyticsService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidDevicePlatform>().As<IDevicePlatform>().InstancePerLifetimeScope();
-            builder.RegisterType<DroidMetricsService>().As<IMetricsService>().SingleInstance();
+            builder.RegisterType<DroidMetricsService>().As<VellaTix.Sdk.Lib.Droid.Services.IMetricsService>().SingleInstance();
             builder.RegisterType<DroidScreenDimensionsService>().As<IScreenDimensionsService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidSqLiteService>().As<ISqLiteService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidUtilsService>().As<IDroidUtilsService>().SingleInstance();
