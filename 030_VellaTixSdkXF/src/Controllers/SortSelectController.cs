@@ -1,39 +1,16 @@
-using System.Reactive.Subjects;
 using System.Threading.Tasks;
-using System.Windows.Input;
 using VellaTix.Sdk.Portable.Models.Filters;
 using VellaTix.Sdk.XF.Services;
-using Xamarin.Forms;
 
 namespace VellaTix.Sdk.XF.Controllers
 {
     /// <summary>
-    /// The sort picker of a VOD catalogue (a popup): shows the sort options and reports the
-    /// chosen one through the model's WhenOptionSelected, then closes.
+    /// The sort picker of a VOD catalogue (a popup).
     /// </summary>
-    public class SortSelectController : BaseController<SortSelectModel>
+    public class SortSelectController : OptionSelectController<SortSelectModel, SortOptionModel>
     {
-        private readonly INavigationService navigationService;
-        private Subject<SortOptionModel> optionSelected;
-
-        public SortSelectController(INavigationService navigationService)
+        public SortSelectController(INavigationService navigationService) : base(navigationService)
         {
-            this.navigationService = navigationService;
-            SetCommands();
-        }
-
-        public ICommand IosTapCommand { get; private set; }
-
-        public void SetParameter(SortSelectModel model)
-        {
-            if (model == null)
-            {
-                return;
-            }
-
-            optionSelected = new Subject<SortOptionModel>();
-            model.WhenOptionSelected = optionSelected;
-            Model = model;
         }
 
         public async void SelectFilterOption(int index)
@@ -41,23 +18,6 @@ namespace VellaTix.Sdk.XF.Controllers
             await SelectOptionAsync(index);
         }
 
-        protected override void SetCommands()
-        {
-            base.SetCommands();
-            IosTapCommand = new Command<int>(SelectFilterOption);
-        }
-
-        private async Task SelectOptionAsync(int index)
-        {
-            var options = Model?.OptionsList;
-            if (options == null || index < 0 || index >= options.Count)
-            {
-                return;
-            }
-
-            optionSelected?.OnNext(options[index].Source);
-            optionSelected?.OnCompleted();
-            await navigationService.NavigationPopups.ClosePopupAsync();
-        }
+        protected override Task CloseAsync() => navigationService.NavigationPopups.ClosePopupAsync();
     }
 }
