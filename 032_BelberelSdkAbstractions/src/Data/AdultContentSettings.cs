@@ -1,41 +1,16 @@
-using System;
 using VellaTix.Sdk.Abstractions.Data;
 
 namespace Belberel.Sdk.Abstractions.Data
 {
     /// <summary>
-    /// The user state adult-content filtering depends on; two settings are equal when login,
-    /// parental-control state, user and key are all the same.
+    /// The user state adult-content filtering depends on: 027's UserStateSettings (equal when login,
+    /// parental-control state, user and key are all the same) under the Belberel name.
     /// </summary>
-    public sealed class AdultContentSettings : IEquatable<AdultContentSettings>
+    public sealed class AdultContentSettings : UserStateSettings
     {
         public AdultContentSettings(bool isLoggedIn, ParentalControlState parentalControlState, string userId, string settingsKey)
+            : base(isLoggedIn, parentalControlState, userId, settingsKey)
         {
-            IsLoggedIn = isLoggedIn;
-            ParentalControlState = parentalControlState;
-            UserId = userId;
-            SettingsKey = settingsKey;
         }
-
-        public bool IsLoggedIn { get; }
-
-        public ParentalControlState ParentalControlState { get; }
-
-        public string UserId { get; }
-
-        public string SettingsKey { get; }
-
-        public bool Equals(AdultContentSettings other)
-        {
-            return other != null
-                && IsLoggedIn == other.IsLoggedIn
-                && ParentalControlState == other.ParentalControlState
-                && UserId == other.UserId
-                && SettingsKey == other.SettingsKey;
-        }
-
-        public override bool Equals(object obj) => Equals(obj as AdultContentSettings);
-
-        public override int GetHashCode() => HashCode.Combine(IsLoggedIn, ParentalControlState, UserId, SettingsKey);
     }
 }
