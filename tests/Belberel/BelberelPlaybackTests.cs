@@ -14,6 +14,7 @@ using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.TracksManagers;
 using Xunit;
 using static Tests.Belberel.BelberelServicesRulesTests;
+using static Tests.Belberel.BelberelUserManagerTests;
 using CAPSessionInfo = Dordenor.ContentAccessProvider.Messages.CAPSessionInfo;
 using ISentryClient = VellaTix.Sdk.Portable.Services.ISentryClient;
 
@@ -41,20 +42,6 @@ namespace Tests.Belberel
 
         private static string Sha1(string text) =>
             string.Concat(SHA1.HashData(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
-
-        private class PassThroughResponseHandler : IResponseHandler
-        {
-            public async Task HandleAsync<T>(ApiResponseWrapper<T> response, Func<Task> ok, Func<Task> apiError = null, Func<Task> responseError = null) where T : ServiceResponse
-            {
-                if (response.ApiResponse?.Result?.Success == true) await ok();
-                else if (apiError != null) await apiError();
-            }
-
-            public Task HandleAsync<T>(ApiResponseWrapper<T> response, Action ok, Action apiError = null, Action responseError = null) where T : ServiceResponse
-                => HandleAsync(response, () => { ok(); return Task.CompletedTask; }, apiError == null ? null : () => { apiError(); return Task.CompletedTask; });
-
-            public string GetErrorMessageBaseOnResponse(ServiceResponse.ServiceResult serviceResult, string errorMessage = null) => null;
-        }
 
         [Fact]
         public async Task AcquiredStream_IsPlayedOnlyWithAValidSignature_AndABlackoutOnlyShowsTheMessage()

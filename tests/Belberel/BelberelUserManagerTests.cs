@@ -28,7 +28,7 @@ namespace Tests.Belberel
     public class BelberelUserManagerTests
     {
         // Answers like the response handler: the success action for a successful result, else the error action.
-        private class PassThroughResponseHandler : IResponseHandler
+        internal class PassThroughResponseHandler : IResponseHandler
         {
             public async Task HandleAsync<T>(ApiResponseWrapper<T> response, Func<Task> ok, Func<Task> apiError = null, Func<Task> responseError = null) where T : ServiceResponse
             {
