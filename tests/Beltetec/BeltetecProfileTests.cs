@@ -33,12 +33,7 @@ namespace Tests.Beltetec
 
         public BeltetecProfileTests()
         {
-            if (Android.App.Application.Context == null)
-                new Android.App.Application();
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
-            if (Xamarin.Forms.Application.Current == null)
-                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+            Tests.Droid.AndroidDevice.Start();
         }
 
         /// <summary>

@@ -23,10 +23,7 @@ namespace Tests.Droid
 
         public DroidXfAlertServiceTests()
         {
-            if (Application.Context == null)
-                new Application();
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Activity(), null);
+            AndroidDevice.Start(formsApplication: false);
         }
 
         [Fact]

@@ -25,10 +25,7 @@ namespace Tests.Home
         [Fact]
         public void TheGuidesDayPickerHandsOnTheDayPickedNotTheDaysItIsGivenOrKeptWithin()
         {
-            if (Android.App.Application.Context == null)
-                new Android.App.Application();
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
+            Tests.Droid.AndroidDevice.Start(formsApplication: false);
             var guide = new Guide();
             var today = DateTime.Today;
             // On the UI loop, where the bindings apply the model's changes (as the view model's main-thread update does).

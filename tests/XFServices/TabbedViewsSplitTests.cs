@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Android.App;
 using Autofac;
 using Autofac.Features.Indexed;
 using VellaTix.Sdk.Abstractions.Infrastructure;
@@ -27,12 +26,7 @@ namespace Tests.XFServices
     {
         public TabbedViewsSplitTests()
         {
-            if (Android.App.Application.Context == null)
-                new Android.App.Application();
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Activity(), null);
-            if (Xamarin.Forms.Application.Current == null)
-                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
+            Tests.Droid.AndroidDevice.Start();
         }
 
         [Fact]
