@@ -17,22 +17,23 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// <summary>
     /// Client for the account endpoints under the "VellaTixAccount" codename, in the form the user
     /// manager calls them (authentication answer with the profile, token refresh, sessions, account
-    /// deletion). Platform and token are filled in from the device and the token manager.
+    /// deletion); registration and the password calls are VellaTixAccountApiService's. Platform and
+    /// token are filled in from the device and the token manager.
     /// </summary>
-    public class AccountApiService : DordenorApiService, IAccountApiService
+    public class AccountApiService : VellaTixAccountApiService, IAccountApiService
     {
         private readonly IDevicePlatform devicePlatform;
         private readonly ITokenManager tokenManager;
         private readonly string serviceCodename = "VellaTixAccount";
 
         public AccountApiService(AppSettings appSettings, IDevicePlatform devicePlatform, ITokenManager tokenManager, ILifetimeScope scope)
-            : base(appSettings, scope)
+            : base(appSettings, devicePlatform, tokenManager, scope)
         {
             this.devicePlatform = devicePlatform;
             this.tokenManager = tokenManager;
         }
 
-        public Task<ApiResponseWrapper<AuthenticateResponse<GetProfileResponse>>> AuthenticateAsync(AuthenticateArgs args)
+        public new Task<ApiResponseWrapper<AuthenticateResponse<GetProfileResponse>>> AuthenticateAsync(AuthenticateArgs args)
         {
             args.PlatformCodename = devicePlatform.PlatformCodename;
             args.LongExpiration = true;
@@ -47,34 +48,12 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 new ApiRequestData<LogoutArgs>($"{serviceCodename}/Logout", args));
         }
 
-        public Task<ApiResponseWrapper<RegisterResponse>> RegisterAsync(RegisterArgs args)
-        {
-            args.PlatformCodename = devicePlatform.PlatformCodename;
-            return httpClientService.DoPostAsync<RegisterArgs, RegisterResponse>(
-                new ApiRequestData<RegisterArgs>($"{serviceCodename}/Register", args));
-        }
-
-        public Task<ApiResponseWrapper<LocalChangePasswordResult>> ChangeUserPasswordAsync(BelberelLocalChangePasswordArgs args)
+        public new Task<ApiResponseWrapper<LocalChangePasswordResult>> ChangeUserPasswordAsync(BelberelLocalChangePasswordArgs args)
         {
             args.PlatformCodename = devicePlatform.PlatformCodename;
             args.TokenValue = tokenManager.Token;
             return httpClientService.DoPostAsync<BelberelLocalChangePasswordArgs, LocalChangePasswordResult>(
                 new ApiRequestData<BelberelLocalChangePasswordArgs>($"{serviceCodename}/ChangePassword", args));
-        }
-
-        public Task<ApiResponseWrapper<SetLocalPasswordResult>> SetUserPasswordAsync(BelberelSetLocalPasswordArgs args)
-        {
-            args.PlatformCodename = devicePlatform.PlatformCodename;
-            args.TokenValue = tokenManager.Token;
-            return httpClientService.DoPostAsync<BelberelSetLocalPasswordArgs, SetLocalPasswordResult>(
-                new ApiRequestData<BelberelSetLocalPasswordArgs>($"{serviceCodename}/SetPassword", args));
-        }
-
-        public Task<ApiResponseWrapper<RequestLocalPasswordResetResult>> RequestPasswordReset(RequestLocalPasswordResetArgs args)
-        {
-            args.PlatformCodename = devicePlatform.PlatformCodename;
-            return httpClientService.DoPostAsync<RequestLocalPasswordResetArgs, RequestLocalPasswordResetResult>(
-                new ApiRequestData<RequestLocalPasswordResetArgs>($"{serviceCodename}/RequestPasswordReset", args));
         }
 
         public Task<ApiResponseWrapper<RevokeUserSessionsResponse>> RevokeUserSessionsAsync(RevokeUserSessionsArgs args)
