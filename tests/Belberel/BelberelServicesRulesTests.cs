@@ -19,8 +19,8 @@ namespace Tests.Belberel
     /// </summary>
     public class BelberelServicesRulesTests
     {
-        // Interface fake: a property getter returns the value set in Values, a method is recorded in Calls.
-        public class Fake<T> : DispatchProxy where T : class
+        // Interface fake (the portable tests' fake): a property getter returns the value set in Values, a method is recorded in Calls.
+        public class Fake<T> : Tests.Portable.Fake<T> where T : class
         {
             public Dictionary<string, object> Values = new Dictionary<string, object>();
             public List<(string Name, object[] Args)> Calls = new List<(string, object[])>();
@@ -29,11 +29,7 @@ namespace Tests.Belberel
             {
                 Calls.Add((method.Name, args));
                 var key = method.Name.StartsWith("get_") ? method.Name.Substring(4) : method.Name;
-                if (Values.TryGetValue(key, out var v)) return v;
-                if (method.ReturnType.IsGenericType && method.ReturnType.GetGenericTypeDefinition() == typeof(Task<>))
-                    return typeof(Task).GetMethod(nameof(Task.FromResult)).MakeGenericMethod(method.ReturnType.GetGenericArguments()[0]).Invoke(null, new object[] { null });
-                if (method.ReturnType == typeof(Task)) return Task.CompletedTask;
-                return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+                return Values.TryGetValue(key, out var v) ? v : base.Invoke(method, args);
             }
         }
 
