@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Autofac;
 using Autofac.Features.Indexed;
+using Tests.Portable;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Pages;
@@ -32,11 +32,12 @@ namespace Tests.XFServices
         [Fact]
         public void PagesSplitIntoTabsMoreAndContextMenuPerUserState()
         {
-            var user = UserManagerStub.Create();
+            var loggedIn = false;
+            var user = Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsLoggedIn"] = _ => loggedIn });
             var builder = new ContainerBuilder();
             builder.RegisterInstance<IPagesConfig>(new NoDefaultPages()).Keyed<IPagesConfig>("DefaultPageConfig");
             using var container = builder.Build();
-            var manager = new FormsPagesConfigurationManager(container.Resolve<IIndex<string, IPagesConfig>>(), user.Proxy, null);
+            var manager = new FormsPagesConfigurationManager(container.Resolve<IIndex<string, IPagesConfig>>(), user, null);
 
             manager.RegisterViews(new PlatformPagesConfigItems
             {
@@ -63,7 +64,7 @@ namespace Tests.XFServices
             // because another item is flagged for the context menu.
             Assert.Equal("ContextMenu", manager.ContextMenuDefinition?.TemplateCodename);
 
-            user.IsLoggedIn = false;
+            loggedIn = false;
             Assert.Equal(
                 new[] { "NowOnTv", "TvGuide", "ListOfLists", "Catalog", "PriceListPage" },
                 manager.CurrentTabViewsDefinitions.Select(v => v.TemplateCodename));
@@ -71,7 +72,7 @@ namespace Tests.XFServices
             Assert.Equal(new[] { "MySettings", "LanguageChange" }, manager.CurrentMorePageViewsDefinitions.Select(v => v.TemplateCodename));
             Assert.Equal(new[] { "Cms" }, manager.CurrentContextMenuViewsDefinitions.Select(v => v.TemplateCodename));
 
-            user.IsLoggedIn = true;
+            loggedIn = true;
             Assert.Equal(
                 new[] { "NowOnTv", "TvGuide", "ListOfLists", "Catalog", "Favourites" },
                 manager.CurrentTabViewsDefinitions.Select(v => v.TemplateCodename));
@@ -102,47 +103,6 @@ namespace Tests.XFServices
         private class NoDefaultPages : IPagesConfig
         {
             public IEnumerable<PageConfigItem> GetPagesConfig() => new List<PageConfigItem>();
-        }
-
-        /// <summary>
-        /// IUserManager with a settable IsLoggedIn; every other member returns its default.
-        /// </summary>
-        public class UserManagerStub : DispatchProxy
-        {
-            public bool IsLoggedIn { get; set; }
-
-            public static UserManagerStubHandle Create()
-            {
-                var proxy = Create<IUserManager, UserManagerStub>();
-                return new UserManagerStubHandle(proxy, (UserManagerStub)(object)proxy);
-            }
-
-            protected override object Invoke(MethodInfo targetMethod, object[] args)
-            {
-                if (targetMethod.Name == "get_IsLoggedIn")
-                    return IsLoggedIn;
-                var type = targetMethod.ReturnType;
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-            }
-        }
-
-        public class UserManagerStubHandle
-        {
-            private readonly UserManagerStub stub;
-
-            public UserManagerStubHandle(IUserManager proxy, UserManagerStub stub)
-            {
-                Proxy = proxy;
-                this.stub = stub;
-            }
-
-            public IUserManager Proxy { get; }
-
-            public bool IsLoggedIn
-            {
-                get => stub.IsLoggedIn;
-                set => stub.IsLoggedIn = value;
-            }
         }
     }
 }
