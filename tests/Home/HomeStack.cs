@@ -26,10 +26,7 @@ namespace Tests.Home
         public static PortableStack New() => new PortableStack(register: builder =>
         {
             builder.RegisterType<LiveDataDb>().As<ILiveDataDb>().SingleInstance()
-                .WithParameter("sqLiteService", Fake<ISqLiteService>.Create(new Dictionary<string, Func<object[], object>>
-                {
-                    ["GetDbFilePath"] = a => $"tests-{Guid.NewGuid():N}-{a[0]}"
-                }));
+                .WithParameter("sqLiteService", PortableStack.NewDbFiles());
             builder.RegisterType<VellaTixTilesMap>().As<ITilesMap>();
             builder.RegisterType<TilesJsonSerializerSettings>().AsSelf();
             builder.RegisterType<TilesApiService>().As<ITilesApiService>();

@@ -78,10 +78,7 @@ namespace Tests.Portable
             builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
             builder.RegisterType<ParallelTaskService>().As<IParallelTaskService>();
             builder.RegisterType<TilesDtoDb>().As<ITilesDtoDb>().SingleInstance()
-                .WithParameter("sqLiteService", Fake<ISqLiteService>.Create(new Dictionary<string, Func<object[], object>>
-                {
-                    ["GetDbFilePath"] = a => $"tests-{Guid.NewGuid():N}-{a[0]}"
-                }));
+                .WithParameter("sqLiteService", NewDbFiles());
 
             builder.RegisterInstance(Fake<IServerTime>.Create(new Dictionary<string, Func<object[], object>> { ["get_Now"] = _ => DateTimeOffset.Now }));
             builder.RegisterInstance(Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] }));
@@ -109,6 +106,12 @@ namespace Tests.Portable
         }
 
         public T Resolve<T>() => Container.Resolve<T>();
+
+        /// <summary>A device store that gives each database a file of its own.</summary>
+        public static ISqLiteService NewDbFiles() => Fake<ISqLiteService>.Create(new Dictionary<string, Func<object[], object>>
+        {
+            ["GetDbFilePath"] = a => $"tests-{Guid.NewGuid():N}-{a[0]}"
+        });
 
         /// <summary>
         /// Signs in through the account API and keeps the token as the app does.
