@@ -29,15 +29,7 @@ namespace Tests.Account
     {
         private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
-        public ParentalControlTests()
-        {
-            if (Android.App.Application.Context == null)
-                new Android.App.Application();
-            if (!Xamarin.Forms.Forms.IsInitialized)
-                Xamarin.Forms.Forms.Init(new Android.App.Activity(), null);
-            if (Xamarin.Forms.Application.Current == null)
-                Xamarin.Forms.Application.Current = new Xamarin.Forms.Application();
-        }
+        public ParentalControlTests() => Tests.Droid.AndroidDevice.Start();
 
         private sealed class SignedIn : IDisposable
         {
