@@ -11,7 +11,7 @@ namespace Tests.Player
     /// </summary>
     public class LivePlayHostTests
     {
-        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\n";
+        const string LogIn = Tests.Start.StartTests.LogInAsAnna;
 
         [Fact]
         public void ARowsPlayOnNowOnTv_PlaysItsChannelLive_AndAGuestIsAskedToLogIn()

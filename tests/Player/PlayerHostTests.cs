@@ -11,7 +11,7 @@ namespace Tests.Player
     /// </summary>
     public class PlayerHostTests
     {
-        internal const string Catalogue = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\ntap 3\nwait After Dark\n";
+        internal const string Catalogue = StartTests.LogInAsAnna + "tap 3\nwait After Dark\n";
 
         /// <summary>What the host printed from the last time the command was typed.</summary>
         internal static string After(string screens, string command) => screens.Substring(screens.LastIndexOf("> " + command + "\n", StringComparison.Ordinal));

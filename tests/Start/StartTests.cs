@@ -14,6 +14,9 @@ namespace Tests.Start
     /// </summary>
     public class StartTests
     {
+        /// <summary>From the guest home: anna logs in (typing the password logs in), agrees, closes the operator's message and is home.</summary>
+        internal const string LogInAsAnna = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\n";
+
         /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
         internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null, string appData = null)
         {

@@ -8,7 +8,7 @@ namespace Tests.Titles
 {
     public class TitlesJobsTests
     {
-        const string LogIn = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\n";
+        const string LogIn = Tests.Start.StartTests.LogInAsAnna;
 
         static string After(string screens, string command)
         {
