@@ -31,7 +31,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             LoginEntry = new CustomEntry { Keyboard = Keyboard.Email, ReturnType = ReturnType.Next };
             LoginEntry.SetBinding(Entry.TextProperty, new Binding("Model.Login", BindingMode.TwoWay));
-            LoginEntry.SetBinding(CustomEntry.TextChangedCommandProperty, TextChangedCommandBinding);
+            LoginEntry.SetBinding(CustomEntry.TextChangedCommandProperty, "TextChangedCommand");
             LoginEntry.Completed += LoginEntry_Completed;
             LoginEntry.Unfocused += LoginEntry_Unfocused;
 
@@ -40,7 +40,7 @@ namespace VellaTix.Sdk.XF.Pages
             PasswordEntry = new CustomEntry { IsPassword = true, ReturnType = ReturnType.Next };
             PasswordEntry.SetBinding(IsVisibleProperty, "Model.IsPasswordVisible");
             PasswordEntry.SetBinding(Entry.TextProperty, new Binding("Model.Password", BindingMode.TwoWay));
-            PasswordEntry.SetBinding(CustomEntry.TextChangedCommandProperty, TextChangedCommandBinding);
+            PasswordEntry.SetBinding(CustomEntry.TextChangedCommandProperty, "TextChangedCommand");
             PasswordEntry.Completed += PasswordEntry_Completed;
 
             CustomEntry = new CustomEntry { ReturnType = ReturnType.Done };
