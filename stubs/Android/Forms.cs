@@ -3,7 +3,8 @@
 // runtime platform "Android", the device's idiom and screen, the one UI loop (UiLoop) for
 // BeginInvokeOnMainThread, timers and animations, and the system styles. LoadApplication runs the
 // application through the activity's lifecycle as Android does. No renderer draws anything: pages
-// get Appearing/Disappearing when they come on and go off the screen, as Android's renderers send them.
+// get Appearing/Disappearing when they come on and go off the screen, as Android's renderers send them,
+// and their views that the app exports a renderer for get it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -538,7 +539,26 @@ namespace Xamarin.Forms.Platform.Android
             foreach (var page in leaving)
                 page.SendDisappearing();
             foreach (var page in coming)
+            {
+                AddRenderers(page);
                 page.SendAppearing();
+            }
+        }
+
+        /// <summary>
+        /// As Android's page renderer does for a page's views: each view the app exports a renderer
+        /// for (a social sign-in button) gets it once, on the activity's context.
+        /// </summary>
+        static void AddRenderers(Element element)
+        {
+            foreach (var child in ((IElementController)element).LogicalChildren)
+            {
+                var type = child is VisualElement view && Platform.GetRenderer(view) == null ? Registrar.Registered.GetHandlerType(child.GetType()) : null;
+                if (type != null && typeof(IVisualElementRenderer).IsAssignableFrom(type))
+                    type.GetMethod("SetElement").Invoke(type.GetConstructor(new[] { typeof(Context) }) != null ? Activator.CreateInstance(type, Forms.Context) : Activator.CreateInstance(type), new object[] { child });
+                else if (!(child is Page))
+                    AddRenderers(child);
+            }
         }
 
         void Hook(Page page)

@@ -1,6 +1,7 @@
 // Stand-in for the Facebook Android SDK (Xamarin.Facebook: LoginManager, the callback manager and
 // callback): a sign-in service, so a plain one. There is no Facebook here, so every sign-in ends as
-// if the user closed the Facebook dialog: the callback hears OnCancel. Log-out forgets nothing.
+// if the user closed the Facebook dialog (the callback hears OnCancel), unless a test has set the
+// account the sign-in ends with (TestAccessToken). Log-out forgets nothing.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -59,15 +60,23 @@ namespace Xamarin.Facebook.Login
 
         public static LoginManager Instance { get; } = new LoginManager();
 
+        /// <summary>For tests only: the access token of the account the next sign-ins end with; null: they end cancelled.</summary>
+        public static string TestAccessToken { get; set; }
+
         public virtual void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => callbacks[callbackManager] = callback;
 
         public virtual void UnregisterCallback(ICallbackManager callbackManager) => callbacks.Remove(callbackManager);
 
-        /// <summary>The sign-in the user closes: each registered callback hears OnCancel.</summary>
+        /// <summary>The sign-in: each registered callback hears OnCancel (the user closes it), or OnSuccess with a test's account.</summary>
         public virtual void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)
         {
+            var token = TestAccessToken;
+            System.Console.WriteLine($"[facebook] sign-in ({string.Join(", ", permissions)}): {(token == null ? "cancelled" : "signed in")}");
             foreach (var callback in new List<IFacebookCallback>(callbacks.Values))
-                callback.OnCancel();
+                if (token == null)
+                    callback.OnCancel();
+                else
+                    callback.OnSuccess(new LoginResult(new AccessToken(token)));
         }
 
         public virtual void LogOut() { }

@@ -1,8 +1,9 @@
 // Sign-ins with another service through the app's own classes against the server stand-in: the
 // user manager hands a refused sign-in to the app's auth error handler, whose handler for the code
 // opens its page with the sign-in's data (10900: club membership data, 10533: an e-mail); the
-// page's controller sends it again completed. On the host, Azure AD B2C (MSAL) and the social
-// buttons end without a sign-in.
+// page's controller sends it again completed. A social sign-up (the Facebook button's renderer,
+// with an account set on the Facebook stand-in) signs in on the log-in side. On the host, Azure AD
+// B2C (MSAL) and the social buttons end without a sign-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,9 @@ using System.Threading.Tasks;
 using Alrito.Play.XF.Controllers;
 using Autofac;
 using Belberel.Sdk.Portable.Services;
+using Belberel.Social.Abstractions.Data;
+using Belberel.Social.Facebook.XF.Droid.Renderers;
+using Belberel.Social.XF.Controls;
 using Belberel.Social.Abstractions.Services;
 using Server;
 using Tests.Portable;
@@ -20,10 +24,13 @@ using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Services.Implementations;
+using Xamarin.Facebook.Login;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Social
 {
+    [Collection("Android device")]
     public class SocialSignInTests
     {
         private readonly List<(string Page, object Parameter)> modals = new List<(string, object)>();
@@ -42,9 +49,13 @@ namespace Tests.Social
             b.RegisterType<UserManager>().As<IUserManager>().As<IUserManagerAdapterService>().SingleInstance();
             b.RegisterType<AuthAdditionalInfoController>().AsSelf();
             b.RegisterType<ProvideEmailController>().AsSelf();
+            b.RegisterType<LoginController>().AsSelf();
+            b.RegisterType<VellaTix.Sdk.XF.Controllers.RegisterController>().AsSelf();
+            b.RegisterInstance(Fake<ISettingsManager>.Create(new Dictionary<string, Func<object[], object>> { ["GetSetting"] = a => (string)a[0] == "Video.Users.PasswordPolicyConfig" ? new Dordenor.Video.Contracts.PasswordPolicyConfig() : null }));
             b.RegisterInstance(Fake<IConfigurationContainer<TalladexSdkConfiguration>>.Create(new Dictionary<string, Func<object[], object>> { ["get_Configuration"] = _ => new TalladexSdkConfiguration() }));
-            // The user manager's other services (push, PIN, regions, credentials...) do nothing here.
-            foreach (var type in typeof(UserManager).GetConstructors().Single().GetParameters().Select(p => p.ParameterType)
+            // The user manager's and the controllers' other services (push, PIN, regions, credentials...) do nothing here.
+            foreach (var type in new[] { typeof(UserManager), typeof(LoginController), typeof(VellaTix.Sdk.XF.Controllers.RegisterController) }
+                .SelectMany(t => t.GetConstructors().Single().GetParameters()).Select(p => p.ParameterType)
                 .Concat(new[] { typeof(Dordenor.Sdk.Abstractions.AppStart.IStartActions) })
                 .Where(t => t.IsInterface && !t.IsGenericType && t != typeof(ILifetimeScope)))
                 b.RegisterInstance(typeof(Fake<>).MakeGenericType(type).GetMethod("Create").Invoke(null, new object[] { null })).As(type).PreserveExistingDefaults();
@@ -100,6 +111,23 @@ namespace Tests.Social
 
             Assert.True(await SignedIn(stack));
             Assert.NotNull(stack.Server.Store.FindUser("jose@example.com"));
+        }
+
+        [Fact]
+        public async Task AFacebookSignUpSignsInOnTheLogInPagesSide()
+        {
+            Tests.Droid.AndroidDevice.Start(formsApplication: false);
+            using var stack = Stack();
+            stack.Resolve<LoginController>();
+            var button = new FacebookLoginButton { OnSuccessCommand = (Command<SocialDataContainer>)stack.Resolve<VellaTix.Sdk.XF.Controllers.RegisterController>().SocialRegisterSuccessCommand };
+            new FacebookLoginButtonRenderer(Xamarin.Forms.Forms.Context).SetElement(button);
+
+            LoginManager.TestAccessToken = "facebook-token-lia";
+            try { ((IButtonController)button).SendClicked(); }
+            finally { LoginManager.TestAccessToken = null; }
+
+            Assert.True(await SignedIn(stack));
+            Assert.NotNull(stack.Server.Store.FindUser("lia@example.com"));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using Belberel.Social.Abstractions.Data;
 using Belberel.Social.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
@@ -14,7 +16,8 @@ namespace VellaTix.Sdk.XF.Controllers
     /// Login with e-mail and password. After a successful login the app goes back to where the
     /// login was opened from (or restarts its start pages when a guest starts on the landing or
     /// login page), tells the listeners ("LogIn") and shows the agreements the profile still
-    /// needs.
+    /// needs. A social sign-up on the register page opened from here ("SocialLogIn") signs in the
+    /// same way with the service's account data.
     /// </summary>
     public class LoginController : BaseController<LoginModel>, IAuthHandler
     {
@@ -39,6 +42,7 @@ namespace VellaTix.Sdk.XF.Controllers
             this.startupPagesManager = startupPagesManager;
 
             SetCommands();
+            MessagingCenter.Subscribe<RegisterController, SocialDataContainer>(this, "SocialLogIn", async (_, social) => await LoginAsync(social.Data));
         }
 
         public ICommand LoginCommand { get; private set; }
@@ -69,7 +73,7 @@ namespace VellaTix.Sdk.XF.Controllers
             GoToSystemPageCommand = new Command(async () => await navigationService.NavigationPages.NavigateToAsync("System"));
         }
 
-        protected virtual async Task LoginAsync()
+        protected virtual async Task LoginAsync(IDictionary<string, string> socialData = null)
         {
             // One login at a time: a second tap while the request runs does nothing.
             if (!await loginSemaphore.WaitAsync(0))
@@ -79,7 +83,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
             try
             {
-                if (!Model.IsLoginButtonEnabled || userManager.IsLoggedIn)
+                if (socialData == null && !Model.IsLoginButtonEnabled || userManager.IsLoggedIn)
                 {
                     return;
                 }
@@ -87,7 +91,9 @@ namespace VellaTix.Sdk.XF.Controllers
                 Model.IsIndicatorVisible = true;
                 UpdateLoginButtonEnabledState();
 
-                var authenticated = await userManager.AuthenticateAsync(Model.Login?.Trim(), Model.Password, null, true);
+                var authenticated = socialData == null
+                    ? await userManager.AuthenticateAsync(Model.Login?.Trim(), Model.Password, null, true)
+                    : await userManager.AuthenticateAsync(string.Empty, string.Empty, socialData, true);
                 if (authenticated)
                 {
                     Model.Password = null;

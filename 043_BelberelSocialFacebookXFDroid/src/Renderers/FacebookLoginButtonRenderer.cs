@@ -16,7 +16,7 @@ namespace Belberel.Social.Facebook.XF.Droid.Renderers
 {
     /// <summary>
     /// A tap signs in with Facebook for the button's permissions; the outcome runs the button's
-    /// success command (with the Facebook token), its error command or its cancel command.
+    /// success command (with the service's name and the Facebook token), its error command or its cancel command.
     /// </summary>
     public class FacebookLoginButtonRenderer : ButtonRenderer
     {
@@ -53,7 +53,7 @@ namespace Belberel.Social.Facebook.XF.Droid.Renderers
             public void OnError(FacebookException error) => button.OnErrorCommand?.Execute(new SocialDataContainer(false) { Message = error.Message });
 
             public void OnSuccess(Java.Lang.Object result) => button.OnSuccessCommand?.Execute(new SocialDataContainer(true,
-                new Dictionary<string, string> { [SocialConstants.Facebook.FacebookToken] = ((LoginResult)result).AccessToken.Token }));
+                new Dictionary<string, string> { [SocialConstants.General.Service] = SocialConstants.Services.Facebook, [SocialConstants.Facebook.FacebookToken] = ((LoginResult)result).AccessToken.Token }));
         }
     }
 }
