@@ -1,5 +1,6 @@
 // Part of the backend stand-in (see Program.cs): the contact form the rating dialog posts its
-// feedback to. Messages are kept in memory with the caller, when a valid token is given.
+// feedback to. Messages, blank ones too, are kept in the store (ContactMessages) with the caller, when a
+// valid token is given.
 // The second data sets of data.json ("DataSets": the guest landing page, the one-channel home),
 // one of which a test (Store.Use) or a run (SERVER_DATA_SET) lays over the data.
 using System;
@@ -11,18 +12,11 @@ namespace Server
 {
     public sealed partial class Api
     {
-        /// <summary>The contact messages received in this run.</summary>
-        public List<(DateTimeOffset Date, string Login, string Email, string Type, string Content)> ContactMessages { get; } =
-            new List<(DateTimeOffset, string, string, string, string)>();
-
         private void RegisterHome()
         {
             On("ContactForm/AddContactMessage", c =>
             {
-                var content = c.Str("Content");
-                if (string.IsNullOrWhiteSpace(content))
-                    throw new ApiError(2, "validation_failed", "The message is empty.");
-                ContactMessages.Add((store.Now, c.OptionalUser?.Login, c.Str("Email"), c.Str("ContactMessageTypeCodename"), content));
+                store.ContactMessages.Add((store.Now, c.OptionalUser?.Login, c.Str("Email"), c.Str("ContactMessageTypeCodename"), c.Str("Content")));
                 return null;
             });
         }

@@ -54,6 +54,9 @@ namespace Server
         public List<Tile> Channels { get; } = new List<Tile>();
         public List<Tile> Programs { get; } = new List<Tile>();
         public List<User> Users { get; } = new List<User>();
+        /// <summary>The contact messages received in this run (the rating dialog's feedback).</summary>
+        public List<(DateTimeOffset Date, string Login, string Email, string Type, string Content)> ContactMessages { get; } =
+            new List<(DateTimeOffset, string, string, string, string)>();
         public DateTimeOffset EpgFrom { get; private set; }
         public DateTimeOffset EpgTo { get; private set; }
         private readonly Dictionary<string, Tile> byId = new Dictionary<string, Tile>(StringComparer.OrdinalIgnoreCase);
