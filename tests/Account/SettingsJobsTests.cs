@@ -29,6 +29,7 @@ namespace Tests.Account
                 + "type 2 Newpass123\ntap 7\nwait OnboardingPage\ntap 3\nwait UserMessagePopupPage\ntap 1\nwait PriceListPage\nback\nwait ListOfListsPage\n");
 
             Assert.Contains("The password needs at least 8 characters.", screens);
+            Assert.DoesNotContain("not active yet", screens);
             var user = server.Store.FindUser("new@example.com");
             Assert.Equal("Newpass123", user.Password);
             Assert.True(user.Agreements[1].Value);
@@ -84,11 +85,13 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 22\nwait What can we do\ntype 21 More films please\ntap 23\nwait Thank you for your feedback\n");
+            // "Yes" (its message is a single space), then "No" with nothing typed.
+            var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 21\ntap 13\nwait Remind me later\ntap 22\nwait What can we do\ntap 23\nwait Thank you for your feedback\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
             Assert.NotEqual(0, server.Store.FindUser("anna@example.com").RateThisAppState);
+            Assert.Equal(2, server.Store.ContactMessages.Count(m => m.Email == "anna@example.com" && string.IsNullOrWhiteSpace(m.Content)));
             Assert.NotNull(server.Store.FindUser("rui@example.com").ResetCode);
         }
 
