@@ -3,7 +3,7 @@
 // opens its page with the sign-in's data (10900: club membership data, 10533: an e-mail); the
 // page's controller sends it again completed. A social sign-up (the Facebook button's renderer,
 // with an account set on the Facebook stand-in) signs in on the log-in side. On the host, Azure AD
-// B2C (MSAL) and the social buttons end without a sign-in.
+// B2C (MSAL) ends with its error shown, and the social buttons without a sign-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,11 +141,11 @@ namespace Tests.Social
         }
 
         [Fact]
-        public void AzureSignInOnTheHostEndsWithMsalsAnswerAndNoSignIn()
+        public void AzureSignInOnTheHostEndsWithMsalsErrorShownAndNoSignIn()
         {
-            var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\ntap 3\nwait VodsPage\nquit\n", data: s => s.Use("azure"));
+            var screens = StartTests.RunHost("wait tabs: [1]\ntap 6\nwait Login failed\nback\ntap 3\nwait VodsPage\nquit\n", data: s => s.Use("azure"));
 
-            Assert.Contains("SignInInteractivelyAsync->MsalClientException: Only loopback redirect uri is supported", screens);
+            Assert.Contains("--- dialog ---\nLogin failed\nThe sign-in service is not available. (loopback_redirect_uri)", screens);
             Assert.Contains("=== VodsPage", screens);
             Assert.DoesNotContain("LoginPage", screens);
         }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
+using VellaTix.Sdk.Abstractions.Services;
 
 namespace Belberel.Social.Azure.XF.Services.Implementations
 {
@@ -18,10 +19,14 @@ namespace Belberel.Social.Azure.XF.Services.Implementations
     {
         private readonly IPublicClientApplication publicClientApplication;
         private readonly IAzureConfigService azureConfig;
+        private readonly IAlertService alertService;
+        private readonly IStringsService stringsService;
 
-        public AzureAuthenticationService(IAzureConfigService azureConfig, ILifetimeScope scope)
+        public AzureAuthenticationService(IAzureConfigService azureConfig, ILifetimeScope scope, IAlertService alertService, IStringsService stringsService)
         {
             this.azureConfig = azureConfig;
+            this.alertService = alertService;
+            this.stringsService = stringsService;
 
             // The client is never built in this case, so every method must check the flag before
             // touching it.
@@ -194,6 +199,14 @@ namespace Belberel.Social.Azure.XF.Services.Implementations
             catch (MsalClientException ex)
             {
                 Console.WriteLine("SignInInteractivelyAsync->MsalClientException: " + ex.Message + ".");
+
+                // A failed sign-in gets the app's alert for an unavailable sign-in service, with
+                // MSAL's error code; a sign-in the user closed gets none.
+                if (ex.ErrorCode != MsalError.AuthenticationCanceledError)
+                {
+                    await alertService.DisplayAlertAsync(stringsService.Format("sdk.loginAlertTitle"),
+                        $"{stringsService.Format("sdk.externalAuthenticationServiceNotAvailable")} ({ex.ErrorCode})", stringsService.Format("sdk.ok"));
+                }
 
                 newContext = new AzureUserContext();
             }
