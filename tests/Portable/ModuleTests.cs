@@ -78,7 +78,7 @@ namespace Tests.Portable
             "VellaTix.Sdk.Abstractions.Services.IUserManager",
             "VellaTix.Sdk.Abstractions.Services.IUserTransactionsService",
             "VellaTix.Sdk.Portable.Repositories.LiveData.ILiveDataRepository",
-            "VellaTix.Sdk.Portable.Services.ISqLiteService",
+            "Dordenor.Sdk.Portable.Services.ISqLiteService",
             // The player's states, which the platform module registers by name.
             "VellaTix.Sdk.Abstractions.Data.IPlayerStateConfiguration",
         };

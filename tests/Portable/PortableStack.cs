@@ -18,6 +18,10 @@ using VellaTix.Sdk.Portable.Sentry;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using CalleLinAppData = VellaTix.Sdk.Portable.Data.CalleLinAppData;
+using ISqLiteService = Dordenor.Sdk.Portable.Services.ISqLiteService;
+using StandardJsonSerializerSettings = Dordenor.Sdk.Portable.Infrastructure.StandardJsonSerializerSettings;
+using HttpRequestService = Dordenor.Sdk.Portable.Services.Implementations.HttpRequestService;
+using IHttpRequestService = Dordenor.Sdk.Portable.Services.IHttpRequestService;
 
 namespace Tests.Portable
 {
@@ -83,6 +87,7 @@ namespace Tests.Portable
             builder.RegisterInstance(Fake<IServerTime>.Create(new Dictionary<string, Func<object[], object>> { ["get_Now"] = _ => DateTimeOffset.Now }));
             builder.RegisterInstance(Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] }));
             builder.RegisterInstance(Fake<ILocalizationService>.Create(new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" }));
+            builder.RegisterInstance(Fake<Dordenor.Sdk.Abstractions.Services.ILocalizationService>.Create(new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" }));
             builder.RegisterInstance(Fake<IConnectionStateManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsConnectedToInternet"] = _ => true }));
             builder.RegisterInstance(Fake<IDevicePlatform>.Create(new Dictionary<string, Func<object[], object>> { ["get_PlatformCodename"] = _ => "android" }));
             builder.RegisterInstance(Fake<IUnknownErrorManager>.Create());

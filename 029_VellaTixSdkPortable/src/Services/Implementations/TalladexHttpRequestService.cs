@@ -39,7 +39,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         public TalladexHttpRequestService(
             IAppDataContainer<CalleLinAppData> appDataContainer,
             IConfigurationContainer<TalladexSdkConfiguration> configurationContainer,
-            ILocalizationService localizationService,
+            Dordenor.Sdk.Abstractions.Services.ILocalizationService localizationService,
             IGeolocationService geolocationService)
             : base(localizationService)
         {
