@@ -58,8 +58,11 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<DeviceConfig>().As<VellaTix.Sdk.Abstractions.Models.IDeviceConfig>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
             builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
-            builder.RegisterType<ConfigurationContainer>().As<IConfigurationContainer>().SingleInstance();
-            builder.RegisterGeneric(typeof(ConfigurationContainer<>)).As(typeof(IConfigurationContainer<>)).SingleInstance();
+            // 018's containers, one of each for the VellaTix and the Dordenor interfaces.
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer>()
+                .As<IConfigurationContainer>().As<Dordenor.Sdk.Abstractions.Services.IConfigurationContainer>().SingleInstance();
+            builder.RegisterGeneric(typeof(Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer<>))
+                .As(typeof(IConfigurationContainer<>), typeof(Dordenor.Sdk.Abstractions.Services.IConfigurationContainer<>)).SingleInstance();
 
             // Realms of the live data and of the backend answers.
             builder.RegisterType<LiveDataDb>().As<ILiveDataDb>().SingleInstance();
