@@ -22,6 +22,9 @@ using ISqLiteService = Dordenor.Sdk.Portable.Services.ISqLiteService;
 using StandardJsonSerializerSettings = Dordenor.Sdk.Portable.Infrastructure.StandardJsonSerializerSettings;
 using HttpRequestService = Dordenor.Sdk.Portable.Services.Implementations.HttpRequestService;
 using IHttpRequestService = Dordenor.Sdk.Portable.Services.IHttpRequestService;
+using HttpClientService = Dordenor.Sdk.Portable.Services.Implementations.HttpClientService;
+using ResponseHandler = Dordenor.Sdk.Portable.Services.Implementations.ResponseHandler;
+using DordenorServices = Dordenor.Sdk.Abstractions.Services;
 
 namespace Tests.Portable
 {
@@ -69,34 +72,43 @@ namespace Tests.Portable
         {
             Server = ServerHost.Start(0, tokenLifetime);
             var builder = new ContainerBuilder();
-            builder.RegisterInstance(new AppSettings { ApiHost = Server.BaseAddress, AppName = "Tests" });
+            builder.RegisterInstance(new AppSettings { ApiHost = Server.BaseAddress, AppName = "Tests" }).AsSelf().As<Dordenor.Sdk.Abstractions.Data.AppSettings>();
             builder.RegisterInstance(new CalleLinAppData()).As<CalleLinAppData>().As<Dordenor.Sdk.Abstractions.Data.AppData>();
             builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
             builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
 
             builder.RegisterType<StandardJsonSerializerSettings>().AsSelf();
-            builder.RegisterType<HttpClientService>().As<IHttpClientService>();
+            // 018's HTTP client and response handler serve both SDKs' interfaces, as in the app.
+            builder.RegisterType<HttpClientService>().As<IHttpClientService>().As<DordenorServices.IHttpClientService>();
             builder.RegisterType<HttpRequestService>().As<IHttpRequestService>();
-            builder.RegisterType<ResponseHandler>().As<IResponseHandler>();
+            builder.RegisterType<ResponseHandler>().As<IResponseHandler>().As<DordenorServices.IResponseHandler>();
             builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
-            builder.RegisterType<TokenManager>().As<ITokenManager>().SingleInstance();
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.SentryClient>().As<Dordenor.Sdk.Portable.Services.ISentryClient>().SingleInstance();
+            builder.RegisterType<TokenManager>().As<ITokenManager>().As<DordenorServices.ITokenManager>().SingleInstance();
             builder.RegisterType<ParallelTaskService>().As<IParallelTaskService>();
             builder.RegisterType<TilesDtoDb>().As<ITilesDtoDb>().SingleInstance()
                 .WithParameter("sqLiteService", NewDbFiles());
 
             builder.RegisterInstance(Fake<IServerTime>.Create(new Dictionary<string, Func<object[], object>> { ["get_Now"] = _ => DateTimeOffset.Now }));
-            builder.RegisterInstance(Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] }));
-            builder.RegisterInstance(Fake<ILocalizationService>.Create(new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" }));
-            builder.RegisterInstance(Fake<Dordenor.Sdk.Abstractions.Services.ILocalizationService>.Create(new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" }));
-            builder.RegisterInstance(Fake<IConnectionStateManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsConnectedToInternet"] = _ => true }));
+            var strings = new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] };
+            builder.RegisterInstance(Fake<IStringsService>.Create(strings));
+            builder.RegisterInstance(Fake<DordenorServices.IStringsService>.Create(strings));
+            var language = new Dictionary<string, Func<object[], object>> { ["GetApplicationLanguage"] = _ => "en" };
+            builder.RegisterInstance(Fake<ILocalizationService>.Create(language));
+            builder.RegisterInstance(Fake<DordenorServices.ILocalizationService>.Create(language));
+            var connected = new Dictionary<string, Func<object[], object>> { ["get_IsConnectedToInternet"] = _ => true };
+            builder.RegisterInstance(Fake<IConnectionStateManager>.Create(connected));
+            builder.RegisterInstance(Fake<DordenorServices.IConnectionStateManager>.Create(connected));
             builder.RegisterInstance(Fake<IDevicePlatform>.Create(new Dictionary<string, Func<object[], object>> { ["get_PlatformCodename"] = _ => "android" }));
-            builder.RegisterInstance(Fake<IUnknownErrorManager>.Create());
-            builder.RegisterInstance(Fake<IServiceModeService>.Create());
+            builder.RegisterInstance(Fake<DordenorServices.IUnknownErrorManager>.Create());
+            builder.RegisterInstance(Fake<DordenorServices.IServiceModeService>.Create());
             builder.RegisterInstance(Fake<ITileModelFactory>.Create());
-            builder.RegisterInstance(Fake<IAlertService>.Create(new Dictionary<string, Func<object[], object>>
+            var alerts = new Dictionary<string, Func<object[], object>>
             {
                 ["DisplayAlertAsync"] = a => { Alerts.Add((string)a[1]); return a.Length == 4 ? Task.FromResult(true) : (object)Task.CompletedTask; }
-            }));
+            };
+            builder.RegisterInstance(Fake<IAlertService>.Create(alerts));
+            builder.RegisterInstance(Fake<DordenorServices.IAlertService>.Create(alerts));
 
             builder.RegisterType<VellaTixAccountApiService>().As<IVellaTixAccountApiService>();
             builder.RegisterType<BelberelPlaylistApiService>().As<IBelberelPlaylistApiService>();

@@ -31,5 +31,45 @@ namespace VellaTix.Sdk.Abstractions.Data
         public JsonSerializerSettings JsonSerializerSettings { get; set; }
 
         public bool WasRequestAuthenticated { get; set; }
+
+        /// <summary>
+        /// The same call as the Dordenor HTTP layer (016, 018's HttpClientService and ResponseHandler) wraps
+        /// it: the members have the same names and the status codes the same numbers.
+        /// </summary>
+        public static explicit operator ApiResponseWrapper<TResult>(Dordenor.Sdk.Abstractions.Data.ApiResponseWrapper<TResult> response)
+            => SameNamedMembers.CopyTo(response, new ApiResponseWrapper<TResult>());
+
+        public static explicit operator Dordenor.Sdk.Abstractions.Data.ApiResponseWrapper<TResult>(ApiResponseWrapper<TResult> response)
+            => SameNamedMembers.CopyTo(response, new Dordenor.Sdk.Abstractions.Data.ApiResponseWrapper<TResult>());
+    }
+
+    /// <summary>
+    /// Copies the settable properties of one object to the same-named ones of another: an enum by its
+    /// number, any other value when the target property can hold it.
+    /// </summary>
+    internal static class SameNamedMembers
+    {
+        public static T CopyTo<T>(object source, T target) where T : class
+        {
+            if (source == null)
+            {
+                return null;
+            }
+
+            foreach (var property in typeof(T).GetProperties())
+            {
+                var value = source.GetType().GetProperty(property.Name)?.GetValue(source);
+                if (property.CanWrite && value != null && property.PropertyType.IsEnum)
+                {
+                    property.SetValue(target, System.Enum.ToObject(property.PropertyType, value));
+                }
+                else if (property.CanWrite && property.PropertyType.IsInstanceOfType(value))
+                {
+                    property.SetValue(target, value);
+                }
+            }
+
+            return target;
+        }
     }
 }

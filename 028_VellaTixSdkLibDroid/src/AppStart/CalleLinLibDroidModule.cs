@@ -32,7 +32,6 @@ namespace VellaTix.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidSqLiteService>().As<ISqLiteService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidShareAssetService>().As<IShareAssetService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidRestartAppService>().As<IRestartAppService>().InstancePerLifetimeScope();
-            builder.RegisterType<DroidUnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
             builder.RegisterType<DroidAlertDialogProvider>().As<IDroidAlertDialogProvider>().InstancePerLifetimeScope();
             builder.RegisterType<DroidChromecastService>().As<IDroidChromecastService>().As<VellaTix.Sdk.Portable.Services.IChromecastSessionService>().SingleInstance();
             builder.RegisterType<AndroidLoggerProvider>().As<ILoggerProvider>().SingleInstance();

@@ -81,9 +81,12 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Tiles.TilesJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<ApiDataSerializer>().As<IApiDataSerializer>().InstancePerDependency();
             builder.RegisterType<HttpClientProvider>().As<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>().SingleInstance();
-            builder.RegisterType<HttpClientService>().As<IHttpClientService>().InstancePerDependency();
+            // 018's HTTP client and response handler, each under both SDKs' interfaces.
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.HttpClientService>()
+                .As<IHttpClientService>().As<Dordenor.Sdk.Abstractions.Services.IHttpClientService>().InstancePerDependency();
             builder.RegisterType<TalladexHttpRequestService>().As<IHttpRequestService>().InstancePerLifetimeScope();
-            builder.RegisterType<ResponseHandler>().As<IResponseHandler>().InstancePerLifetimeScope();
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ResponseHandler>()
+                .As<IResponseHandler>().As<Dordenor.Sdk.Abstractions.Services.IResponseHandler>().InstancePerLifetimeScope();
             builder.RegisterType<ServerTimeService>().As<VellaTix.Sdk.Abstractions.Infrastructure.IServerTime>().SingleInstance();
             // One token state: the same instance serves the Dordenor interface (018's module registers it so too).
             builder.RegisterType<TokenManager>().As<ITokenManager>().As<Dordenor.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();

@@ -138,7 +138,7 @@ namespace VellaTix.Sdk.XF.AppStart
             // IEnumerable<IScrollPositionSaver> yields both.
             builder.RegisterType<ScrollPositionSaver>().As<IScrollPositionSaver>().InstancePerLifetimeScope();
             builder.RegisterType<SearchSettingsConfiguration>().As<ISearchSettingsConfiguration<SearchGroupDefinition>>().InstancePerLifetimeScope();
-            builder.RegisterType<ServiceModeServiceXF>().As<IServiceModeService>().InstancePerLifetimeScope();
+            builder.RegisterType<ServiceModeServiceXF>().As<IServiceModeService>().As<Dordenor.Sdk.Abstractions.Services.IServiceModeService>().InstancePerLifetimeScope();
             builder.RegisterType<SocialConfigurationManager>().As<ISocialConfigurationManager>().InstancePerLifetimeScope();
             builder.RegisterType<StatePlatformManagerXf>().As<IStatePlatformManager>().InstancePerLifetimeScope();
             builder.RegisterType<TabbedPageManager>().As<ITabbedPageManager>().SingleInstance();

@@ -23,7 +23,7 @@ using ApiDataSerializer = VellaTix.Sdk.Portable.Services.Implementations.ApiData
 
 namespace Dordenor.Sdk.Portable.Services.Implementations
 {
-    public class HttpClientService : IHttpClientService, IDisposable
+    public class HttpClientService : IHttpClientService, VellaTix.Sdk.Abstractions.Services.IHttpClientService, IDisposable
     {
         #region Private fields
 
@@ -343,6 +343,25 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 
             return resp;
         }
+        #endregion
+
+        #region Implementation of the VellaTix IHttpClientService (027): the same requests, wrapped as 027 reads them
+
+        async Task<VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>> VellaTix.Sdk.Abstractions.Services.IHttpClientService.DoPostAsync<TArgs, TOut>(VellaTix.Sdk.Abstractions.Data.ApiRequestData<TArgs> requestData)
+        {
+            return (VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>)await DoPostAsync<TArgs, TOut>((ApiRequestData<TArgs>)requestData).ConfigureAwait(false);
+        }
+
+        async Task<VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>> VellaTix.Sdk.Abstractions.Services.IHttpClientService.DoGetAsync<TArgs, TOut>(VellaTix.Sdk.Abstractions.Data.ApiRequestData<TArgs> requestData)
+        {
+            return (VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>)await DoGetAsync<TArgs, TOut>((ApiRequestData<TArgs>)requestData).ConfigureAwait(false);
+        }
+
+        async Task<VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>> VellaTix.Sdk.Abstractions.Services.IHttpClientService.DoSendRequestAsync<TOut>(HttpRequestMessage reqMsg, VellaTix.Sdk.Abstractions.Data.ApiRequestData requestData)
+        {
+            return (VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>)await DoSendRequestAsync<TOut>(reqMsg, requestData?.RequestId ?? Guid.NewGuid(), requestData?.AllowRepeat ?? true, requestData?.JsonSerializerSettings, requestData?.CancellationToken).ConfigureAwait(false);
+        }
+
         #endregion
 
         #region Send to server

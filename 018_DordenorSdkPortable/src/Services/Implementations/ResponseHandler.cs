@@ -10,7 +10,7 @@ using static Dordenor.Common.ServiceResponse;
 
 namespace Dordenor.Sdk.Portable.Services.Implementations
 {
-    public class ResponseHandler : IResponseHandler
+    public class ResponseHandler : IResponseHandler, VellaTix.Sdk.Abstractions.Services.IResponseHandler
     {
         protected readonly ISentryClient sentryClient;
         private readonly ILifetimeScope scope;
@@ -107,6 +107,19 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         {
             // A null success action fails here, while null error actions are passed on as null.
             await HandleAsync(response, apiSuccessAction.ToFunc(), apiErrorAction?.ToFunc(), responseErrorAction?.ToFunc());
+        }
+
+        /// <summary>
+        /// The VellaTix IResponseHandler (027): the same handling of the same response, as 027 wraps it.
+        /// </summary>
+        Task VellaTix.Sdk.Abstractions.Services.IResponseHandler.HandleAsync<T>(VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<T> response, Func<Task> apiSuccessAction, Func<Task> apiErrorAction, Func<Task> responseErrorAction)
+        {
+            return HandleAsync((ApiResponseWrapper<T>)response, apiSuccessAction, apiErrorAction, responseErrorAction);
+        }
+
+        Task VellaTix.Sdk.Abstractions.Services.IResponseHandler.HandleAsync<T>(VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<T> response, Action apiSuccessAction, Action apiErrorAction, Action responseErrorAction)
+        {
+            return HandleAsync((ApiResponseWrapper<T>)response, apiSuccessAction, apiErrorAction, responseErrorAction);
         }
 
         /// <summary>
