@@ -210,10 +210,9 @@ namespace VellaTix.Sdk.XF
 
 		protected override void OnSleep()
 		{
-			// The one app state (029's StateManager; 018's Dordenor StateManager, which BootstrapXF
-			// reads, forwards to it): IsSleeping makes the bootstrap defer setting the main page
-			// until resume; AppPaused reaches the player.
-			VellaTix.Sdk.Portable.Infrastructure.StateManager.OnSleep();
+			// The one app state (018's StateManager): IsSleeping makes the bootstrap defer setting
+			// the main page until resume; AppPaused reaches the player.
+			StateManager.OnSleep();
 			base.OnSleep();
 		}
 
@@ -226,7 +225,7 @@ namespace VellaTix.Sdk.XF
 			// AppResumed.
 			try
 			{
-				await VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAsync();
+				await StateManager.OnResumeAsync();
 			}
 			catch (Exception e)
 			{

@@ -89,7 +89,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
             await responseHandler.HandleAsync(response, async () =>
                 {
-                    sentryClient.AddTrail(new VellaTix.Sdk.Portable.Sentry.Data.Breadcrumb("player.ac") { Level = BreadcrumbLevel.Info });
+                    sentryClient.AddTrail(new Dordenor.Sdk.Portable.Sentry.Data.Breadcrumb("player.ac") { Level = BreadcrumbLevel.Info });
 
                     // Cleared before parsing, so a later invalid-key reply may retry again.
                     shouldRepeatRequestFromInvalidDeviceKeyError = false;

@@ -16,7 +16,7 @@ using Xunit;
 using static Tests.Belberel.BelberelServicesRulesTests;
 using static Tests.Belberel.BelberelUserManagerTests;
 using CAPSessionInfo = Dordenor.ContentAccessProvider.Messages.CAPSessionInfo;
-using ISentryClient = VellaTix.Sdk.Portable.Services.ISentryClient;
+using ISentryClient = Dordenor.Sdk.Portable.Services.ISentryClient;
 
 namespace Tests.Belberel
 {

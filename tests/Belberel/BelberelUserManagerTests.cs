@@ -18,7 +18,7 @@ using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using Xunit;
 using static Tests.Belberel.BelberelServicesRulesTests;
-using ISentryClient = VellaTix.Sdk.Portable.Services.ISentryClient;
+using ISentryClient = Dordenor.Sdk.Portable.Services.ISentryClient;
 
 namespace Tests.Belberel
 {

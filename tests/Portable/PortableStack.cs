@@ -14,7 +14,6 @@ using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.RealmDb;
 using VellaTix.Sdk.Portable.Repositories;
-using VellaTix.Sdk.Portable.Sentry;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using CalleLinAppData = VellaTix.Sdk.Portable.Data.CalleLinAppData;
@@ -82,7 +81,6 @@ namespace Tests.Portable
             builder.RegisterType<HttpClientService>().As<IHttpClientService>().As<DordenorServices.IHttpClientService>();
             builder.RegisterType<HttpRequestService>().As<IHttpRequestService>();
             builder.RegisterType<ResponseHandler>().As<IResponseHandler>().As<DordenorServices.IResponseHandler>();
-            builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.SentryClient>().As<Dordenor.Sdk.Portable.Services.ISentryClient>().SingleInstance();
             builder.RegisterType<TokenManager>().As<ITokenManager>().As<DordenorServices.ITokenManager>().SingleInstance();
             builder.RegisterType<ParallelTaskService>().As<IParallelTaskService>();

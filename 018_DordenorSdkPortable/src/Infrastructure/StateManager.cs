@@ -1,50 +1,114 @@
+using Autofac;
 using System;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Threading.Tasks;
+using Dordenor.Sdk.Abstractions.Services;
+using Dordenor.Sdk.Portable.Sentry.Utilities;
+using Xamarin.Essentials;
 
 namespace Dordenor.Sdk.Portable.Infrastructure
 {
-    /// <summary>
-    /// The app's one sleep/resume state is kept in the VellaTix SDK's StateManager, which the
-    /// VellaTix parts read; this one forwards to it (as AppContainer does).
-    /// </summary>
     public static class StateManager
     {
+        private static IStatePlatformManager statePlatformManager;
+        private static IConnectionStateManager connectionStateManager;
+
+        public static void InitStateManager()
+        {
+            if (AppContainer.Container != null)
+            {
+                using (var scope = AppContainer.Container.BeginLifetimeScope())
+                {
+                    statePlatformManager = scope.ResolveOptional<IStatePlatformManager>();
+                    connectionStateManager = scope.Resolve<IConnectionStateManager>();
+                }
+            }
+        }
+
+        private static readonly Subject<Unit> appResumed = new Subject<Unit>();
+
+        private static readonly Subject<Unit> appPaused = new Subject<Unit>();
+
+        // The VellaTix parts (030's player service) subscribe to these.
+        public static IObservable<Unit> AppResumed => appResumed;
+
+        public static IObservable<Unit> AppPaused => appPaused;
+
         /// <summary>
-        /// Raises this class's events when the VellaTix StateManager pauses or resumes the app.
+        /// Set by the first page (home list of lists / now on TV) once its content has loaded.
         /// </summary>
-        static StateManager()
-        {
-            VellaTix.Sdk.Portable.Infrastructure.StateManager.AppPaused.Subscribe(_ => AppPaused?.Invoke());
-            VellaTix.Sdk.Portable.Infrastructure.StateManager.AppResumed.Subscribe(_ => AppResumed?.Invoke());
-        }
+        public static bool FirstPageLoaded { get; set; }
 
-        public static void InitStateManager() => VellaTix.Sdk.Portable.Infrastructure.StateManager.InitStateManager();
+        public static Func<Task> OnResumeActionAsync { get; set; }
 
-        public static event Action AppResumed;
-
-        public static event Action AppPaused;
-
-        public static Func<Task> OnResumeActionAsync
-        {
-            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeActionAsync;
-            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeActionAsync = value;
-        }
-
-        public static Action OnResumeAction
-        {
-            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAction;
-            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAction = value;
-        }
+        public static Action OnResumeAction { get; set; }
 
         public static bool IsSleeping
         {
-            get => VellaTix.Sdk.Portable.Infrastructure.StateManager.IsSleeping;
-            set => VellaTix.Sdk.Portable.Infrastructure.StateManager.IsSleeping = value;
+            get
+            {
+                bool result;
+                lock (locker)
+                {
+                    result = isSleeping;
+                }
+                return result;
+            }
+
+            set
+            {
+                lock (locker)
+                {
+                    isSleeping = value;
+                }
+            }
         }
 
-        public static void OnSleep() => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnSleep();
+        private static bool isSleeping = false;
 
-        public static Task OnResumeAsync() => VellaTix.Sdk.Portable.Infrastructure.StateManager.OnResumeAsync();
+        private static readonly object locker = new object();
+
+        public static void OnSleep()
+        {
+            IsSleeping = true;
+
+            BreadcrumbUtil.LogBreadcrumb(new Sentry.Data.Breadcrumb("app.sleep"));
+
+            statePlatformManager?.OnSleep();
+
+            appPaused.OnNext(Unit.Default);
+        }
+
+        public static async Task OnResumeAsync()
+        {
+            IsSleeping = false;
+
+            BreadcrumbUtil.LogBreadcrumb(new Sentry.Data.Breadcrumb("app.resume"));
+            if (connectionStateManager != null)
+            {
+                await connectionStateManager.CheckInternetConnectionAsync();
+                var isConnected = await connectionStateManager.WhenConnectivityChanged.StartWith(Connectivity.NetworkAccess).FirstOrDefaultAsync(
+                    x => x >= connectionStateManager.DesiredNetworkAccess);
+            }
+
+            if (OnResumeActionAsync != null)
+            {
+               await OnResumeActionAsync.Invoke();
+               OnResumeActionAsync = null;
+            }
+
+            if (OnResumeAction != null)
+            {
+                OnResumeAction.Invoke();
+                OnResumeAction = null;
+            }
+
+            statePlatformManager?.OnResume();
+
+            appResumed.OnNext(Unit.Default);
+        }
 
     }
 }

@@ -90,8 +90,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<ServerTimeService>().As<VellaTix.Sdk.Abstractions.Infrastructure.IServerTime>().SingleInstance();
             // One token state: the same instance serves the Dordenor interface (018's module registers it so too).
             builder.RegisterType<TokenManager>().As<ITokenManager>().As<Dordenor.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();
-            builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
-            builder.RegisterType<SentryUserFactory>().As<Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<SentryUserFactory>().As<Dordenor.Sdk.Portable.Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
 
             // API clients.
             builder.RegisterType<AccountApiService>().As<IAccountApiService>().InstancePerLifetimeScope();

@@ -7,6 +7,7 @@ namespace Dordenor.Sdk.Portable.Sentry.Data
         /// Navigation is 0 and Http is 1. Appending new members keeps these numbers.
         /// </summary>
         Navigation,
-        Http
+        Http,
+        Action
     }
 }

@@ -12,7 +12,7 @@ namespace VellaTix.Sdk.Portable.Sentry.Utilities
             if (Infrastructure.AppContainer.Container == null)
                 return;
 
-            SingletonUtil.Resolve<Services.ISentryClient>()
+            SingletonUtil.Resolve<ISentryClient>()
                 .AddTrail(breadcrumb);
         }
     }

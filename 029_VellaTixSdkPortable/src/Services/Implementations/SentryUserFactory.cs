@@ -8,7 +8,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// Builds the user attached to Sentry error reports, with the user id when signed in and the
     /// current IP address.
     /// </summary>
-    public class SentryUserFactory : VellaTix.Sdk.Portable.Sentry.Data.ISentryUserFactory
+    public class SentryUserFactory : Dordenor.Sdk.Portable.Sentry.Data.ISentryUserFactory
     {
         /// <summary>
         /// Lazy dependencies are resolved only on the first Create call, not at construction.

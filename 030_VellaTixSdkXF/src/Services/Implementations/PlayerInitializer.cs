@@ -26,7 +26,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 		private readonly ILiveDataDb liveDataDb;
 		private readonly IChromecastService chromecastService;
 		private readonly IPlayerEventFactory playerEventFactory;
-		private readonly Portable.Services.ISentryClient sentryClient;
+		private readonly ISentryClient sentryClient;
 		private readonly IPlayerService playerService;
 		private readonly IPlayerModelUpdater playerModelUpdater;
 		private readonly IPlayerMeasurementsProvider playerMeasurementsProvider;
@@ -50,7 +50,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 			ILiveDataDb liveDataDb,
 			IChromecastService chromecastService,
 			IPlayerEventFactory playerEventFactory,
-			Portable.Services.ISentryClient sentryClient,
+			ISentryClient sentryClient,
 			IPlayerService playerService,
 			IPlayerModelUpdater playerModelUpdater,
 			IPlayerMeasurementsProvider playerMeasurementsProvider,

@@ -51,7 +51,7 @@ namespace Belberel.Sdk.Portable.Services
         private readonly IParentalControlManager parentalControlManager;
         private readonly IRegionManager regionManager;
         private readonly IResponseHandler responseHandler;
-        private readonly VellaTix.Sdk.Portable.Services.ISentryClient sentryClient;
+        private readonly Dordenor.Sdk.Portable.Services.ISentryClient sentryClient;
         private readonly ISettingsManager settingsManager;
         private readonly IStringsService stringsService;
         private readonly IToastService toastService;
@@ -82,7 +82,7 @@ namespace Belberel.Sdk.Portable.Services
             IParentalControlManager parentalControlManager,
             IRegionManager regionManager,
             IResponseHandler responseHandler,
-            VellaTix.Sdk.Portable.Services.ISentryClient sentryClient,
+            Dordenor.Sdk.Portable.Services.ISentryClient sentryClient,
             ISettingsManager settingsManager,
             IStringsService stringsService,
             IToastService toastService,

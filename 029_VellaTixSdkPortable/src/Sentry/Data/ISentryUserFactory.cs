@@ -1,7 +1,0 @@
-namespace VellaTix.Sdk.Portable.Sentry.Data
-{
-    public interface ISentryUserFactory
-    {
-        SentryUser Create();
-    }
-}
