@@ -24,6 +24,14 @@ namespace Dordenor.Sdk.Portable.Mapper
         }
 
         /// <summary>
+        /// The VellaTix profiles (030) are given the VellaTix mapper (029's), which serves these interfaces too.
+        /// </summary>
+        public Profile(VellaTix.Sdk.Abstractions.Mapper.IMapper mapperService, VellaTix.Sdk.Abstractions.Mapper.IMapperConfiguration mapperConfiguration)
+            : this((IMapper)mapperService, (IMapperConfiguration)mapperConfiguration)
+        {
+        }
+
+        /// <summary>
         /// By default, declined type nested properties are not checked inside map method.
         /// That is because of potential infinite recursive loops occurring when mapping recursive variables.
         /// </summary>

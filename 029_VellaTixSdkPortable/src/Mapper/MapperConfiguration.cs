@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.Portable.Mapper
     /// Holds one map entry per source and destination type pair; adding a map for an existing pair
     /// replaces the earlier one.
     /// </summary>
-    public class MapperConfiguration : IMapperConfiguration
+    public class MapperConfiguration : IMapperConfiguration, Dordenor.Sdk.Abstractions.Mapper.IMapperConfiguration
     {
         /// <summary>
         /// Static, so every configuration instance shares one lock and additions are serialized

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.Portable.Mapper
     /// Runs maps from the configuration; any failure is reported to Sentry and swallowed, so
     /// callers never see an exception and may get a partly filled or unfilled destination.
     /// </summary>
-    public class MapperService : IMapper
+    public class MapperService : IMapper, Dordenor.Sdk.Abstractions.Mapper.IMapper
     {
         readonly IMapperConfiguration mapperConfiguration;
 

@@ -5,7 +5,7 @@ using VellaTix.Sdk.Abstractions.Mapper;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Portable.Mapper;
 using VellaTix.Sdk.XF.Models;
-using VellaTixProfile = VellaTix.Sdk.Portable.Mapper.Profile;
+using VellaTixProfile = Dordenor.Sdk.Portable.Mapper.Profile;
 
 namespace VellaTix.Sdk.XF.Profiles
 {
