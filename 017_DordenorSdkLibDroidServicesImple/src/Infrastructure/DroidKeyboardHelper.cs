@@ -23,5 +23,13 @@ namespace Dordenor.Sdk.Lib.Droid.Infrastructure
                     return InputTypes.ClassText;
             }
         }
+
+        /// <summary>
+        /// The same for the VellaTix keyboard kinds (027), which have the same numbers.
+        /// </summary>
+        public static InputTypes GetKeyboardInfo(VellaTix.Sdk.Abstractions.Helpers.KeyboardType keyboardType)
+        {
+            return GetKeyboardInfo((KeyboardType)keyboardType);
+        }
     }
 }
