@@ -58,8 +58,11 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<DeviceConfig>().As<VellaTix.Sdk.Abstractions.Models.IDeviceConfig>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
             builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
-            builder.RegisterType<ConfigurationContainer>().As<IConfigurationContainer>().SingleInstance();
-            builder.RegisterGeneric(typeof(ConfigurationContainer<>)).As(typeof(IConfigurationContainer<>)).SingleInstance();
+            // 018's containers, one of each for the VellaTix and the Dordenor interfaces.
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer>()
+                .As<IConfigurationContainer>().As<Dordenor.Sdk.Abstractions.Services.IConfigurationContainer>().SingleInstance();
+            builder.RegisterGeneric(typeof(Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer<>))
+                .As(typeof(IConfigurationContainer<>), typeof(Dordenor.Sdk.Abstractions.Services.IConfigurationContainer<>)).SingleInstance();
 
             // Realms of the live data and of the backend answers.
             builder.RegisterType<LiveDataDb>().As<ILiveDataDb>().SingleInstance();
@@ -78,14 +81,16 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Tiles.TilesJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<ApiDataSerializer>().As<IApiDataSerializer>().InstancePerDependency();
             builder.RegisterType<HttpClientProvider>().As<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>().SingleInstance();
-            builder.RegisterType<HttpClientService>().As<IHttpClientService>().InstancePerDependency();
+            // 018's HTTP client and response handler, each under both SDKs' interfaces.
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.HttpClientService>()
+                .As<IHttpClientService>().As<Dordenor.Sdk.Abstractions.Services.IHttpClientService>().InstancePerDependency();
             builder.RegisterType<TalladexHttpRequestService>().As<IHttpRequestService>().InstancePerLifetimeScope();
-            builder.RegisterType<ResponseHandler>().As<IResponseHandler>().InstancePerLifetimeScope();
+            builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ResponseHandler>()
+                .As<IResponseHandler>().As<Dordenor.Sdk.Abstractions.Services.IResponseHandler>().InstancePerLifetimeScope();
             builder.RegisterType<ServerTimeService>().As<VellaTix.Sdk.Abstractions.Infrastructure.IServerTime>().SingleInstance();
             // One token state: the same instance serves the Dordenor interface (018's module registers it so too).
             builder.RegisterType<TokenManager>().As<ITokenManager>().As<Dordenor.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();
-            builder.RegisterType<SentryClient>().As<ISentryClient>().SingleInstance();
-            builder.RegisterType<SentryUserFactory>().As<Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
+            builder.RegisterType<SentryUserFactory>().As<Dordenor.Sdk.Portable.Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
 
             // API clients.
             builder.RegisterType<AccountApiService>().As<IAccountApiService>().InstancePerLifetimeScope();
