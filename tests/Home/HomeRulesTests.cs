@@ -105,7 +105,8 @@ namespace Tests.Home
 
             using var guide = stack.Resolve<ILiveDataDb>().Find<TvGuideLiveData>(TvGuideLiveData.ByHoursKeyId);
             var first = stack.Server.Store.EpgFrom.ToLocalTime().Date;
-            var last = stack.Server.Store.EpgTo.ToLocalTime().Date;
+            // The server's range ends exclusive: the last day offered is the last day with programmes.
+            var last = stack.Server.Store.Programs.Max(p => p.Start).ToLocalTime().Date;
             Assert.Equal(Enumerable.Range(0, (last - first).Days + 1).Select(d => first.AddDays(d)), guide.Item.AvailableDays.Items.Select(d => d.DateTime));
             Assert.Equal(DateTime.Today, guide.Item.SelectedDay.DateTime);
             Assert.Equal(new[] { DateTime.Today }, guide.Item.AvailableDays.Items.Where(d => d.IsToday).Select(d => d.DateTime));

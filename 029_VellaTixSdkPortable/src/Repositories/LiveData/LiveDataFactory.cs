@@ -47,9 +47,9 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             if (response == null)
                 return;
 
-            // One entry per local day from the first to the last day the guide has data for.
+            // One entry per local day from the first to the last day the guide has data for (To is the range's exclusive end).
             var first = response.From.ToLocalTime().Date;
-            var last = response.To.ToLocalTime().Date;
+            var last = response.To.ToLocalTime().AddTicks(-1).Date;
             var today = serverTime.Now.LocalDateTime.Date;
             liveDataDb.Write(() =>
             {

@@ -101,7 +101,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             }
 
             var today = serverTime.Now.AddHours(-timeShiftHours).LocalDateTime.Date;
-            for (var day = response.From.ToLocalTime().Date; day <= response.To.ToLocalTime().Date; day = day.AddDays(1))
+            // To is the range's exclusive end.
+            for (var day = response.From.ToLocalTime().Date; day <= response.To.ToLocalTime().AddTicks(-1).Date; day = day.AddDays(1))
             {
                 days.Add(new AvailableDayModel { Date = day, IsToday = day == today });
             }
