@@ -296,8 +296,8 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
 
         /// <summary>
         /// One carousel per section, filled with the section's tiles: a slot's banners, the
-        /// programmes on air for Now on TV, the user's items for continue watching and
-        /// favourites, the listed tiles otherwise. Sections left with nothing to show are left out.
+        /// programmes on air for Now on TV, the user's items for continue watching,
+        /// favourites and recordings, the listed tiles otherwise. Sections left with nothing to show are left out.
         /// </summary>
         private async Task<IList<ListOfListsCarouselLiveData>> CreateCarouselsAsync(IList<SectionContent> sections, CancellationToken cancellationToken = default)
         {
@@ -320,6 +320,11 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                         break;
                     case SectionType.Favourites:
                         ids = await SyncFavouritesAsync().ConfigureAwait(false);
+                        break;
+                    case SectionType.MyRecordings:
+                    case SectionType.MyRecordedRecordings:
+                    case SectionType.MyScheduledRecordings:
+                        ids = await SyncRecordingsAsync(section.SectionType, cancellationToken).ConfigureAwait(false);
                         break;
                     default:
                         ids = await SyncIdsAsync(section.TilesIds?.OrderBy(t => t.OrderNumber).Select(t => new BaseTileArgs(t.Id, t.Type)), cancellationToken).ConfigureAwait(false);
@@ -363,6 +368,20 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             using (var pair = playlistDtoRepository.GetContentListDto(PlaylistType.Favorites))
                 args = pair.Item?.PlaylistDictionary.Values.Where(t => t != null).Select(t => new BaseTileArgs(t.Id, t.Type)).ToList() ?? new List<BaseTileArgs>();
             return await SyncIdsAsync(args, default).ConfigureAwait(false);
+        }
+
+        /// <summary>The user's network recordings (only the recorded or the scheduled ones where the section says so), as the recordings page reads them.</summary>
+        private async Task<IList<string>> SyncRecordingsAsync(SectionType type, CancellationToken cancellationToken)
+        {
+            if (string.IsNullOrEmpty(tokenManager.Token))
+                return new List<string>();
+            await tilesDtoRepository.SyncRecordingsAsync().ConfigureAwait(false);
+            List<BaseTileArgs> args;
+            using (var pair = tilesDtoDb.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId))
+                args = pair.Item?.RecordingsDictionary.Values.Where(r => type == SectionType.MyRecordings
+                        || r.Status == (type == SectionType.MyRecordedRecordings ? RecordingStatus.Recorded : RecordingStatus.Scheduled))
+                    .Select(r => new BaseTileArgs(r)).ToList() ?? new List<BaseTileArgs>();
+            return await SyncIdsAsync(args, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>The slot's banners (their content tiles first, so the banners carry their data), in the carousel's banner template.</summary>
