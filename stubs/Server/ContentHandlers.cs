@@ -191,10 +191,12 @@ namespace Server
         private object SectionJson(JsonNode s, Call c, int page, int limit)
         {
             var type = (string)s["SectionType"];
+            var user = c.OptionalUser;
+            // A favourites section lists the user's favourites playlist.
             var tiles = s["Toplist"] != null ? Toplist((string)s["Toplist"])
                       : s["Category"] != null ? store.Catalogue.Where(t => t.Type != "ssn" && t.Season == null && t.Categories.Contains((string)s["Category"])).ToList()
+                      : type == "Favourites" && user != null ? Playlist(user, "favourites").Select(store.Find).Where(t => t != null).ToList()
                       : new List<Tile>();
-            var user = c.OptionalUser;
             var items = type == "ContinueWatching" && user != null ? ContinueList(user, true).ToList() : new List<object>();
             var (pageTiles, pagination) = Page(tiles, page, limit);
             return new
