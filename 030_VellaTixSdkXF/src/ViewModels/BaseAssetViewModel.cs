@@ -522,8 +522,9 @@ namespace VellaTix.Sdk.XF.ViewModels
             var isLoggedIn = userManager.IsLoggedIn;
             Model.IsPosterVisible = !IsCurrentAssetCasting();
             Model.IsShareButtonEnabled = !string.IsNullOrEmpty(asset.Codename);
-            Model.IsToggleFavoritesControlVisible = isLoggedIn;
-            Model.IsToggleStarredControlVisible = isLoggedIn;
+            // As the older asset model's permissions: only a VOD title can be a favourite here, and an event can't be starred.
+            Model.IsToggleFavoritesControlVisible = isLoggedIn && asset.AssetType == AssetType.MediaItem;
+            Model.IsToggleStarredControlVisible = isLoggedIn && asset.AssetType != AssetType.Event;
             Model.ChromecastNowPlayingOn = IsCurrentAssetCasting() ? chromecastService.ChromecastDeviceName : null;
             SetAvailabilityDates();
             UpdateAvailabilityInformation();
