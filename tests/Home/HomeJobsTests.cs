@@ -18,11 +18,13 @@ namespace Tests.Home
         public string NowOnTv { get; }
         public string TvGuide { get; }
         public string ChannelSchedule { get; }
+        public string ChannelStrip { get; }
         public string ChannelList { get; }
         public string[] ProgrammesNow { get; }
         public string[] ProgrammesOfTheHour { get; }
         public Tile FirstChannelOfTheHour { get; }
         public Tile FirstChannelByName { get; }
+        public Tile StripChannel { get; }
         public string[] TodayOn(Tile channel) => programmesToday.Where(p => p.Channel == channel).Select(p => p.Title).ToArray();
         private readonly Tile[] programmesToday;
 
@@ -37,23 +39,27 @@ namespace Tests.Home
             ProgrammesOfTheHour = ofTheHour.Select(p => p.Title).Distinct().ToArray();
             FirstChannelOfTheHour = ofTheHour.First().Channel;
             FirstChannelByName = store.Channels.OrderBy(c => c.Title).First();
+            // The schedule's channel strip lists the channels in their order; the one after the schedule's channel is tapped.
+            var strip = store.Channels.OrderBy(c => c.OrderNumber).ToList();
+            StripChannel = strip[(strip.IndexOf(FirstChannelOfTheHour) + 1) % strip.Count];
             var today = new DateTimeOffset(now.LocalDateTime.Date);
             programmesToday = store.Programs.Where(p => p.Start < today.AddDays(1) && p.Stop > today).ToArray();
 
             // On the home [13] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
-            // guide (24 hours from [12], each twice) [62] is the first programme's channel logo, [10] the channel
-            // selector, and in the channel list [2] the first channel.
+            // guide (24 hours from [12], each twice) [62] is the first programme's channel logo, in its schedule [4] the
+            // strip's first channel, [10] the guide's channel selector, and in the channel list [2] the first channel.
             var screens = HomeHost.Run(server, $"wait Kids Fun\ntap 13\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
-                + "tap 62\nwait TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
+                + $"tap 62\nwait (TvGuideChannelCell)\ntap {4 + strip.IndexOf(StripChannel)}\nwait {StripChannel.Title} · TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
             // The screens after each step, up to the next step.
-            var steps = new[] { "> tap 13", "> tap 2", "> tap 62", "> tap 10", "> tap 2\n" }
+            var steps = new[] { "> tap 13", "> tap 2", "> tap 62", $"> tap {4 + strip.IndexOf(StripChannel)}\n", "> tap 10", "> tap 2\n" }
                 .Select(step => screens.IndexOf(step, StringComparison.Ordinal)).ToArray();
             string Part(int i) => steps[i] < 0 ? "" : screens.Substring(steps[i], (i + 1 < steps.Length && steps[i + 1] > steps[i] ? steps[i + 1] : screens.Length) - steps[i]);
             Home = steps[0] < 0 ? screens : screens.Substring(0, steps[0]);
             NowOnTv = Part(0);
             TvGuide = Part(1);
             ChannelSchedule = Part(2);
-            ChannelList = Part(3) + Part(4);
+            ChannelStrip = Part(3);
+            ChannelList = Part(4) + Part(5);
         }
     }
 
@@ -106,6 +112,14 @@ namespace Tests.Home
             Assert.Contains($"=== {run.FirstChannelOfTheHour.Title} · TvGuideByChannelsPage ===", run.ChannelSchedule);
             foreach (var title in run.TodayOn(run.FirstChannelOfTheHour))
                 Assert.Contains(title, run.ChannelSchedule);
+        }
+
+        [Fact]
+        public void D3_AChannelTappedInTheSchedulesStripShowsThatChannelsSchedule()
+        {
+            Assert.Contains($"=== {run.StripChannel.Title} · TvGuideByChannelsPage ===", run.ChannelStrip);
+            foreach (var title in run.TodayOn(run.StripChannel))
+                Assert.Contains(title, run.ChannelStrip);
         }
 
         [Fact]

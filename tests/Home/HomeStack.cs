@@ -23,8 +23,9 @@ namespace Tests.Home
 {
     public static class HomeStack
     {
-        public static PortableStack New() => new PortableStack(register: builder =>
+        public static PortableStack New(Action<ContainerBuilder> more = null) => new PortableStack(register: builder =>
         {
+            more?.Invoke(builder);
             builder.RegisterType<LiveDataDb>().As<ILiveDataDb>().SingleInstance()
                 .WithParameter("sqLiteService", PortableStack.NewDbFiles());
             builder.RegisterType<VellaTixTilesMap>().As<ITilesMap>();
