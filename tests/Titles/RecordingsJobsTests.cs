@@ -17,7 +17,7 @@ namespace Tests.Titles
         [Fact]
         public void ASignedInUserRecordsTheProgrammeOnNowAndStopsTheRecording()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\ntap 8\nwait stopped\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
@@ -29,9 +29,9 @@ namespace Tests.Titles
         [Fact]
         public void ARecordingPastTheQuotaIsRefused()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
 
-            var page = screens.Substring(screens.LastIndexOf("> tap 8", StringComparison.Ordinal));
+            var page = screens.Substring(screens.LastIndexOf("> tap 6", StringComparison.Ordinal));
             Assert.Contains("There is not enough space for the recording. Delete old recordings to make space.", page);
             Assert.Contains("button \"My recordings\"", page);
         }
@@ -40,8 +40,8 @@ namespace Tests.Titles
         public void TheQuotaDialogOpensTheRecordingsPageWhereARecordingIsCancelled()
         {
             string title = null;
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 8\nwait Not enough space\n"
-                + "tap 12\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 6\nwait Not enough space\n"
+                + "tap 10\nwait time left\ntap 5\nwait STOP RECORDING\ntap 6\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
@@ -49,7 +49,7 @@ namespace Tests.Titles
                 s.Data["QuotaSeconds"] = onAir.DurationSeconds + 60;
             });
 
-            var list = screens.Substring(screens.LastIndexOf("> tap 12", StringComparison.Ordinal));
+            var list = screens.Substring(screens.LastIndexOf("> tap 10", StringComparison.Ordinal));
             Assert.Contains("My recordings · NetworkRecordingsPage", list);
             Assert.Contains("[4] 1 · min · Recording time left", list);
             Assert.Contains("[5] " + title, list);
