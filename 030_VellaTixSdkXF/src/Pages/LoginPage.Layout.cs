@@ -23,7 +23,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             var logo = new Image { Margin = new Thickness(0, 16), HorizontalOptions = LayoutOptions.Center, Source = "logo_app_header.png" };
             var logoTap = new TapGestureRecognizer { NumberOfTapsRequired = 5 };
-            logoTap.SetBinding(TapGestureRecognizer.CommandProperty, TapCommandBinding);
+            logoTap.SetBinding(TapGestureRecognizer.CommandProperty, Own(TapCommandBinding));
             logo.GestureRecognizers.Add(logoTap);
 
             AccessDataInfo = new Label { FontSize = 14 };
@@ -31,7 +31,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             LoginEntry = new CustomEntry { Keyboard = Keyboard.Email, ReturnType = ReturnType.Next };
             LoginEntry.SetBinding(Entry.TextProperty, new Binding("Model.Login", BindingMode.TwoWay));
-            LoginEntry.SetBinding(CustomEntry.TextChangedCommandProperty, TextChangedCommandBinding);
+            LoginEntry.SetBinding(CustomEntry.TextChangedCommandProperty, Own(TextChangedCommandBinding));
             LoginEntry.Completed += LoginEntry_Completed;
             LoginEntry.Unfocused += LoginEntry_Unfocused;
 
@@ -40,21 +40,21 @@ namespace VellaTix.Sdk.XF.Pages
             PasswordEntry = new CustomEntry { IsPassword = true, ReturnType = ReturnType.Next };
             PasswordEntry.SetBinding(IsVisibleProperty, "Model.IsPasswordVisible");
             PasswordEntry.SetBinding(Entry.TextProperty, new Binding("Model.Password", BindingMode.TwoWay));
-            PasswordEntry.SetBinding(CustomEntry.TextChangedCommandProperty, TextChangedCommandBinding);
+            PasswordEntry.SetBinding(CustomEntry.TextChangedCommandProperty, Own(TextChangedCommandBinding));
             PasswordEntry.Completed += PasswordEntry_Completed;
 
             CustomEntry = new CustomEntry { ReturnType = ReturnType.Done };
             CustomEntry.SetBinding(IsVisibleProperty, "Model.IsCustomFieldVisible");
-            CustomEntry.SetBinding(InputView.KeyboardProperty, KeyboardCustomBinding);
-            CustomEntry.SetBinding(Entry.TextProperty, CustomFieldBinding);
-            CustomEntry.SetBinding(CustomEntry.TextChangedCommandProperty, TextChangedCommandBinding);
+            CustomEntry.SetBinding(InputView.KeyboardProperty, Own(KeyboardCustomBinding));
+            CustomEntry.SetBinding(Entry.TextProperty, Own(CustomFieldBinding));
+            CustomEntry.SetBinding(CustomEntry.TextChangedCommandProperty, Own(TextChangedCommandBinding));
             CustomEntry.Completed += CustomEntry_Completed;
 
             var loginButton = new Button { Margin = new Thickness(0, 32, 0, 0), Text = Translate("sdk.login") };
             loginButton.SetDynamicResource(BackgroundColorProperty, "ColorTertiary");
             loginButton.SetDynamicResource(Button.TextColorProperty, "ColorTertiaryContrast");
-            loginButton.SetBinding(Button.CommandProperty, LoginCommandBinding);
-            loginButton.SetBinding(IsEnabledProperty, IsEnabledButtonLoginBinding);
+            loginButton.SetBinding(Button.CommandProperty, Own(LoginCommandBinding));
+            loginButton.SetBinding(IsEnabledProperty, Own(IsEnabledButtonLoginBinding));
 
             var forgetButton = LinkButton("sdk.forgotPassword", OpenForgetPasswordPageCommandBinding, IsVisibleForgetButtonBinding);
             var joinButton = LinkButton("sdk.registerButton", OpenJoinUsPageCommandBinding, IsVisibleJoinButtonBinding);
@@ -62,8 +62,8 @@ namespace VellaTix.Sdk.XF.Pages
             AdditionalSpace = new BoxView { HeightRequest = 0, Color = Color.Transparent };
 
             var indicator = new ActivityIndicator { HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };
-            indicator.SetBinding(ActivityIndicator.IsRunningProperty, IsEnabledIndicatorBinding);
-            indicator.SetBinding(IsVisibleProperty, IsVisibleIndicatorBinding);
+            indicator.SetBinding(ActivityIndicator.IsRunningProperty, Own(IsEnabledIndicatorBinding));
+            indicator.SetBinding(IsVisibleProperty, Own(IsVisibleIndicatorBinding));
 
             var stack = new StackLayout { Margin = new Thickness(24) };
             stack.Children.Add(logo);
@@ -84,6 +84,9 @@ namespace VellaTix.Sdk.XF.Pages
             Content = grid;
         }
 
+        /// <summary>A binding applies to one element only: each element gets its own copy of the page's binding.</summary>
+        private static Binding Own(BindingBase binding) => new Binding(((Binding)binding).Path, binding.Mode);
+
         private static string Translate(string key) => new Translation { Key = key }.ProvideValue(null) as string;
 
         private static Label InputLabel(string key)
@@ -97,8 +100,8 @@ namespace VellaTix.Sdk.XF.Pages
         {
             var button = new Button { BackgroundColor = Color.Transparent, Text = Translate(key) };
             button.SetDynamicResource(Button.TextColorProperty, "ColorText");
-            button.SetBinding(Button.CommandProperty, command);
-            button.SetBinding(IsVisibleProperty, isVisible);
+            button.SetBinding(Button.CommandProperty, Own(command));
+            button.SetBinding(IsVisibleProperty, Own(isVisible));
             return button;
         }
     }
