@@ -229,10 +229,11 @@ namespace Server
             return desc ? contents.OrderByDescending(key) : contents.OrderBy(key);
         }
 
-        private static object CmsContent(JsonNode x) => new
+        private object CmsContent(JsonNode x) => new
         {
             ContentId = (int)x["ContentId"], VersionId = 1, Codename = (string)x["Codename"], FriendlyName = (string)x["Codename"],
             Title = (string)x["Title"], Lead = (string)x["Lead"], Text = (string)x["Text"] ?? (string)x["Lead"], IsActivePageContent = true,
+            ImageUrl = $"{store.Data["MediaHost"]}/img/cms/{(string)x["Codename"]}.jpg",
             IsPublishedPageContentVersion = true, PageContentType = 1,
             Categories = x["Categories"].AsArray().Select(k => new { Codename = (string)k, Name = (string)k }),
         };

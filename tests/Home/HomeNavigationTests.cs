@@ -135,14 +135,15 @@ namespace Tests.Home
         {
             using var server = ServerHost.Start(0);
             server.Store.Use("guest-landing");
-            // A guest's harmless mistake from there: logging in with a wrong password.
-            var screens = HomeHost.Run(server, "wait Films, series\ntap 1\nwait LoginPage\ntype 2 anna@example.com\ntype 3 wrong\nwait Wrong login\nquit\n");
+            // Join us opens the registration; a guest's harmless mistake from there: logging in with a wrong password.
+            var screens = HomeHost.Run(server, "wait Never miss\ntap 1\nwait RegisterPage\nback\nwait Never miss\ntap 2\nwait LoginPage\ntype 2 anna@example.com\ntype 3 wrong\nwait Wrong login\nquit\n");
             var landing = screens.Substring(0, Math.Max(0, screens.IndexOf("> tap 1", StringComparison.Ordinal)));
             landing = landing.Substring(Math.Max(0, landing.LastIndexOf("=== ", StringComparison.Ordinal)));
             Assert.StartsWith("=== LandingPortraitPage ===", landing);
-            // The landing slot's banner and the way to log in.
-            Assert.Contains("Welcome", landing);
-            Assert.Contains("[1] button \"Log in\"", landing);
+            // The landing slot's banner, the ways to join and log in, then its channels, hits and promos.
+            Assert.Contains("Welcome\nFilms, series and live TV\n[1] button \"Join us\"\n[2] button \"Log in\"\nChannels\n", landing);
+            Assert.Contains("  The Long Road\n  Little Bear\nWatch anywhere\n  Everything you love\n  Safe for kids\n  Never miss a show\n", landing);
+            Assert.Contains("=== Sign up · RegisterPage ===", HomeHost.After(screens, "tap 1"));
             Assert.Contains("Login failed\nWrong login or password.", HomeHost.After(screens, "type 3 wrong"));
         }
     }

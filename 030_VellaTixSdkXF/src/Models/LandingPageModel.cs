@@ -16,7 +16,11 @@ namespace VellaTix.Sdk.XF.Models
 
         public string BannerImageUrl { get; set; }
 
-        public bool IsScrolledEnabled { get; set; }
+        /// <summary>
+        /// The page scrolls (the banner then heads the sections) once a section below the banner
+        /// has something to show; until then the banner stands alone.
+        /// </summary>
+        public bool IsScrolledEnabled => IsChannelsSectionVisible || IsHitSectionVisible || IsCmsContentsSectionVisible || IsJoinUsSectionVisible;
 
         public IEnumerable<StaggeredGridCellModel> Channels { get; set; }
 
