@@ -2,7 +2,6 @@
 // server's or the device's data calls for it (configuration mode setting, blocked device model,
 // newer app version, cookie policy to accept) and goes on to the tabbed home.
 using System;
-using System.Text.Json.Nodes;
 using Server;
 using Tests.Start;
 using Xunit;
@@ -11,9 +10,10 @@ namespace Tests.Purchases
 {
     public class StartStepsTests
     {
-        static void ConfigurationMode(Store store) => store.Data["Settings"]["VellaTix.General.ConfigurationModeEnabled"] = true;
-        static void NewerVersion(Store store) => store.Data["StartRules"]["LatestAppVersion"] = "1.1";
-        static void CookiePolicy(Store store) => store.Data["StartRules"]["CookiePolicyCodenames"] = new JsonArray("privacy");
+        // The README's data sets that switch each step on.
+        static void ConfigurationMode(Store store) => store.Use("configuration-mode");
+        static void NewerVersion(Store store) => store.Use("app-update");
+        static void CookiePolicy(Store store) => store.Use("cookie-policy");
         const string BlockedDevice = "ro.product.manufacturer=Acme";
 
         static void AssertShownThenHome(string screens, string step)
@@ -33,11 +33,13 @@ namespace Tests.Purchases
         }
 
         [Fact]
-        public void ABlockedDeviceModelSeesOnlyTheBlockedDevicePage()
+        public void ABlockedDeviceModelSeesOnlyTheBlockedDevicePageWhoseFaqOpensItsLink()
         {
-            var screens = StartTests.RunHost("wait BlockedDevicePage\nquit\n", BlockedDevice);
+            var screens = StartTests.RunHost("wait BlockedDevicePage\ntap 1\nquit\n", BlockedDevice);
 
             Assert.Contains("This device (Acme Host, Android 11.0) is not allowed", screens);
+            // Its FAQ button opens the link the setting VellaTix.Cms.MultilanguageFaqUrls gives for the app's language.
+            Assert.Contains("> tap 1\n[launcher] open http://portal.alritoplay.example/page/faq\n", screens);
             Assert.DoesNotContain("\ntabs: [1]", screens);
         }
 
@@ -53,7 +55,7 @@ namespace Tests.Purchases
         [Fact]
         public void AnUnsupportedVersionMustUpdate()
         {
-            var screens = StartTests.RunHost("wait AppUpdatePage\nquit\n", data: s => { NewerVersion(s); s.Data["StartRules"]["MinimumAppVersion"] = "1.1"; });
+            var screens = StartTests.RunHost("wait AppUpdatePage\nquit\n", data: s => s.Use("forced-update"));
 
             Assert.Contains("AppUpdatePage", screens);
             Assert.DoesNotContain("button \"Continue\"", screens);
