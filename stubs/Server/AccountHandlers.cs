@@ -138,7 +138,7 @@ namespace Server
             var device = (JsonObject)ToNode(new
             {
                 Id = store.NextId(), Key = key, Name = c.Str("DeviceName"), ExternalId = c.Str("ExternalId"), CreateDate = store.Now,
-                GeneralDeviceType = c.Int("GeneralDeviceType") ?? 3, PlatformCodename = c.Str("PlatformCodename"), PushToken = c.Str("PushToken"),
+                GeneralDeviceType = c.Int("GeneralDeviceType") ?? 3, PlatformCodename = c.Str("PlatformCodename"), PushToken = c.Str("PushToken") ?? u.PushTokens.GetValueOrDefault(key),
                 DeviceType = new { Model = c.Str("Model"), OperatingSystem = c.Str("OperatingSystem"), VersionOs = c.Str("VersionOs") },
             });
             u.Devices.Add(device);
@@ -317,8 +317,11 @@ namespace Server
             });
             On("*/SetPushToken", c =>
             {
-                var d = Device(c.User, c.Str("DeviceKey")) ?? throw new ApiError(9106, "device_not_found");
-                d["PushToken"] = c.Str("PushToken");
+                // A device registers at its first play: until then its token is kept under its key.
+                var key = c.Str("DeviceKey");
+                if (string.IsNullOrEmpty(key)) throw new ApiError(2, "missing_device_key");
+                if (Device(c.User, key) is JsonObject d) d["PushToken"] = c.Str("PushToken");
+                else c.User.PushTokens[key] = c.Str("PushToken");
                 return null;
             });
 

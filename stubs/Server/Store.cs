@@ -38,6 +38,7 @@ namespace Server
         public Dictionary<string, int> Progress = new Dictionary<string, int>(); // content codename -> seconds watched
         public Dictionary<int, (bool Value, DateTimeOffset Date, string Ip)> Agreements = new Dictionary<int, (bool, DateTimeOffset, string)>();
         public List<JsonObject> Devices = new List<JsonObject>();
+        public Dictionary<string, string> PushTokens = new Dictionary<string, string>(); // device key -> push token, before the device registers
         public List<Recording> Recordings = new List<Recording>();
         public Dictionary<int, (string Name, DateTimeOffset Start, string SeriesKey)> Orders = new Dictionary<int, (string, DateTimeOffset, string)>();
         public HashSet<int> ReadMessages = new HashSet<int>();

@@ -61,28 +61,23 @@ namespace Tests.Account
         [Fact]
         public void M1_TheLogInSendsThisDevicesPushSubscriptionToTheServer()
         {
-            // This device (its id kept in the app's data) is one of Anna's; OneSignal subscribes the
-            // install at the start, and the log-in hands its subscription id to the device API.
+            // A device of Anna's not registered yet (a device registers at its first play); OneSignal
+            // subscribes the install at the start, and the log-in hands its subscription id to the device API.
             var appData = Directory.CreateTempSubdirectory().FullName;
             File.WriteAllText(Path.Combine(appData, "preferences.json"), "{\"device_id\":\"anna-phone-1\"}");
             Store store = null;
             try
             {
                 Tests.Start.StartTests.RunHost("wait ListOfListsPage\ntap 6\nwait LoginPage\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\nquit\n",
-                    data: s =>
-                    {
-                        store = s;
-                        s.FindUser("anna@example.com").Devices.Add(new System.Text.Json.Nodes.JsonObject { ["Key"] = "anna-phone-1", ["Name"] = "Anna's phone" });
-                    },
-                    appData: appData);
+                    data: s => store = s, appData: appData);
             }
             finally
             {
                 Directory.Delete(appData, true);
             }
 
-            var phone = store.FindUser("anna@example.com").Devices.Single(d => (string)d["Key"] == "anna-phone-1");
-            Assert.True(Guid.TryParse((string)phone["PushToken"], out _), phone.ToJsonString());
+            var anna = store.FindUser("anna@example.com");
+            Assert.True(anna.PushTokens.TryGetValue("anna-phone-1", out var token) && Guid.TryParse(token, out _), string.Join(", ", anna.PushTokens));
         }
     }
 }
