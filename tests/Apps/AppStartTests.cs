@@ -22,5 +22,16 @@ namespace Tests.Apps
             Assert.True(loading >= 0 && screens.IndexOf("\ntabs: [1]", loading, StringComparison.Ordinal) > loading, screens);
             Assert.DoesNotContain("unhandled exception", screens);
         }
+
+        [Theory]
+        [InlineData("vellatix")]
+        [InlineData("velrazo")]
+        public void B1_AnnaLogsInFromTheToolbar(string app)
+        {
+            var screens = RunHost(LogInAsAnna + "quit\n", app: app);
+
+            Assert.Contains("=== popup UserMessagePopupPage ===", screens);
+            Assert.DoesNotContain("unhandled exception", screens);
+        }
     }
 }
