@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Belberel.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Definitions;
 using DordenorSdkAppData = Dordenor.Sdk.Abstractions.Data.DordenorSdkAppData;
@@ -25,7 +26,7 @@ namespace VellaTix.Sdk.Portable.Data
 
         public PrimeTimeAndCalendarData PrimeTimeAndCalendarData { get; set; } = new PrimeTimeAndCalendarData();
 
-        public List<StaticPage> StaticPages { get; set; } = new List<StaticPage>();
+        public List<StaticPageModel> StaticPages { get; set; } = new List<StaticPageModel>();
 
         public bool IsPromoCodeProcessing { get; set; }
 

@@ -13,8 +13,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
     /// <summary>
     /// The SDK's start configuration: besides the settings and the start data of the base, the
     /// bootstrap answer sets the SDK configuration (functionality switches, geolocation
-    /// operations), the blocked-device message and the pages of the tabs, More page and context
-    /// menu.
+    /// operations), the blocked-device message, the static pages and the pages of the tabs, More
+    /// page and context menu.
     /// </summary>
     public class TalladexBootstrapConfigurationManager : Dordenor.Sdk.Portable.Services.Implementations.BootstrapConfigurationManager, VellaTixServices.IBootstrapConfigurationManager
     {
@@ -70,6 +70,10 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             }
 
             configuration.GeolocalizationOperations = bootstrap.GeolocalizationOperations;
+
+            // The footer's static pages, which the More page and the context menu list when their config asks.
+            vellaTixAppDataContainer.Data.StaticPages = scope.ResolveOptional<Belberel.Sdk.Abstractions.Services.IBootstrapCmsManager>()?
+                .GetStaticPages(new VellaTix.Sdk.Abstractions.Contracts.Messages.BootstrapResponse { Cms = bootstrap.Cms }) ?? vellaTixAppDataContainer.Data.StaticPages;
 
             // The server's pages come first; the SDK's default pages fill in what it leaves out.
             var pagesConfig = new VellaTix.Sdk.Abstractions.Contracts.Messages.PlatformPagesConfigItems();
