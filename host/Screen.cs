@@ -9,6 +9,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Android.App;
 using Android.Content.PM;
@@ -557,6 +558,9 @@ namespace Host
             static string LabelText(Label label)
             {
                 var text = label.FormattedText != null ? string.Concat(label.FormattedText.Spans.Select(s => s.Text)) : label.Text;
+                // An HTML label shows its text as Android's Html.fromHtml does: paragraphs and breaks as lines, no tags.
+                if (label.TextType == TextType.Html && text != null)
+                    text = System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(text.Trim(), @"<\s*(br|/p|/div|/li|/h\d)\s*/?>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", ""));
                 return label.TextTransform switch
                 {
                     TextTransform.Uppercase => text?.ToUpperInvariant(),
