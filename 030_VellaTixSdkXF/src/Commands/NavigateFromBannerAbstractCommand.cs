@@ -110,7 +110,7 @@ namespace VellaTix.Sdk.XF.Commands
                 case (_, _, _, hasAssetAttached: true, _, _, _, _):
                 {
                     analyticsService.SendEvent("Navigation", "Click", $"Asset|{banner.TileId}");
-                    await assetNavigationService.NavigateAsync(assetLiveData.Id);
+                    await assetNavigationService.NavigateAsync(banner.TileId);
                     break;
                 }
 
@@ -170,7 +170,7 @@ namespace VellaTix.Sdk.XF.Commands
                 case (_, _, hasSeasonAttached: true, _, _, _, _, _):
                 {
                     analyticsService.SendEvent("Navigation", "Click", $"Asset|{banner.TileId}");
-                    await assetNavigationService.NavigateAsync(assetLiveData.Id);
+                    await assetNavigationService.NavigateAsync(banner.TileId);
                     break;
                 }
 
