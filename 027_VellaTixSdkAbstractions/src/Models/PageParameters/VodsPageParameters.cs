@@ -39,14 +39,16 @@ namespace VellaTix.Sdk.Abstractions.Models.PageParameters
 
         public MoviesInCollectionOrderType? OrderType { get; set; }
 
-        /// <summary>Takes over every value the given parameters set; the others stay.</summary>
+        /// <summary>Takes over every value the given parameters set (the category and collection together); the others stay.</summary>
         public void MergeParameters(VodsPageParameters parameters)
         {
             if (parameters == null)
                 return;
             if (!string.IsNullOrWhiteSpace(parameters.Title)) Title = parameters.Title;
-            if (!string.IsNullOrWhiteSpace(parameters.CategoryCodename)) CategoryCodename = parameters.CategoryCodename;
-            if (!string.IsNullOrWhiteSpace(parameters.CollectionCodename)) CollectionCodename = parameters.CollectionCodename;
+            // What the page lists (a category, a collection or both) is taken over as one: a category page
+            // opened over a collection tab's definition lists the category, not its part in that collection.
+            if (!string.IsNullOrWhiteSpace(parameters.CategoryCodename) || !string.IsNullOrWhiteSpace(parameters.CollectionCodename))
+                (CategoryCodename, CollectionCodename) = (parameters.CategoryCodename, parameters.CollectionCodename);
             if (!string.IsNullOrWhiteSpace(parameters.LayoutKind)) LayoutKind = parameters.LayoutKind;
             ProductType = parameters.ProductType ?? ProductType;
             ShowPurchasedVods = parameters.ShowPurchasedVods ?? ShowPurchasedVods;
