@@ -138,8 +138,13 @@ namespace Server
                 .Where(t => and.All(t.Categories.Contains))
                 .Where(t => or.Count == 0 || or.Any(t.Categories.Contains) || or.Any(x => Toplist(x).Contains(t)))
                 .Where(t => products.Count == 0 || products.Any(t.Products.Contains));
-            // Nothing is ever bought here, so "purchased only" finds nothing.
-            if (c.Bool("IsPurchased") == true) tiles = Enumerable.Empty<Tile>();
+            // Purchased only: the titles of the products the caller owns (of the product type asked, if any).
+            if (c.Bool("IsPurchased") == true)
+            {
+                var owned = c.OptionalUser == null ? new List<string>() : Owned(c.OptionalUser);
+                var type = c.Int("ProductType");
+                tiles = tiles.Where(t => Products(t.Products).Any(p => owned.Contains((string)p["Codename"]) && (type == null || (int)p["ProductType"] == type)));
+            }
             if (c.Node("AdvancedFilters") is JsonArray filters)
                 foreach (var f in filters.OfType<JsonObject>())
                 {
@@ -203,6 +208,8 @@ namespace Server
                 SectionTemplate = new { Name = (string)s["Name"], Size = "Medium", Type = (string)s["Template"] ?? "List", ImageRole = "Poster" },
                 TilesIds = pageTiles.Select((t, i) => new { t.Id, t.Type, OriginEntityId = t.OriginId, t.Codename, OrderNumber = (page - 1) * limit + i + 1 }),
                 Pagination = pagination, SlotCodename = (string)s["SlotCodename"], ToplistCodename = (string)s["Toplist"], Items = items,
+                // A section drawn from a category says so (its see-all opens the category's collection page).
+                AlgorithmParameters = s["Category"] != null ? new { CategoryCodename = (string)s["Category"] } : null,
             };
         }
 
@@ -319,7 +326,7 @@ namespace Server
                 if (user != null && query.Length > 0) user.History.Insert(0, (store.Now, query));
                 var now = store.Now;
                 var found = query.Length == 0 ? new List<Tile>() : store.Tiles
-                    .Where(t => t.Type != "ssn" && t.Season == null && (t.Type != "prg" || (t.Stop > now && t.Start < now.AddDays(2))))
+                    .Where(t => t.Type != "ssn" && t.Type != "col" && t.Season == null && (t.Type != "prg" || (t.Stop > now && t.Start < now.AddDays(2))))
                     // Every word of the query, in any order, in the title or the description.
                     .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
                     .ToList();
@@ -423,6 +430,9 @@ namespace Server
                     {
                         Id = (int)b["Id"], Name = (string)b["Codename"], Codename = (string)b["Codename"], Title = (string)b["Title"], Text = (string)b["Text"],
                         ImageUrl = $"{store.Data["MediaHost"]}/img/banner/{(string)b["Codename"]}.jpg", TileId = (string)b["TileId"], ButtonEnabled = false,
+                        // What else a banner leads to: a link, a product, a category, a page of the app or a CMS page.
+                        LinkUrl = (string)b["LinkUrl"], ProductCodename = (string)b["ProductCodename"], CategoryCodename = (string)b["CategoryCodename"],
+                        PageCodename = (string)b["PageCodename"], CmsCodename = (string)b["CmsCodename"],
                     }),
                 };
             });

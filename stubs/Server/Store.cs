@@ -128,6 +128,9 @@ namespace Server
                     }
                 }
             }
+            // Collections: a toplist under a title (FilterTiles finds a collection's titles by its codename).
+            foreach (var c in Data["Collections"]?.AsArray() ?? new JsonArray())
+                Add(new Tile { Type = "col", OriginId = (int)c["Id"], Id = "col." + (int)c["Id"], Codename = (string)c["Toplist"], Title = (string)c["Title"], Description = (string)c["Description"] });
             int order = 0;
             foreach (var c in Data["Channels"].AsArray())
             {
