@@ -1,7 +1,7 @@
 // Stand-ins for Android-only libraries the project calls: Plugin.CurrentActivity (the current
 // activity, tracked through the application's lifecycle callbacks), Firebase.Analytics (keeps the
 // events it is given), Xamarin.Android.Net.AndroidClientHandler (sends through .NET's handler after
-// the SetupRequest hook) and MSAL's Android-only AuthenticationContinuationHelper.
+// the SetupRequest hook; a failed connection is a WebException, as on Android) and MSAL's Android-only AuthenticationContinuationHelper.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -115,7 +115,15 @@ namespace Xamarin.Android.Net
                 ? new Javax.Net.Ssl.HttpsURLConnection()
                 : new Java.Net.HttpURLConnection();
             await SetupRequest(request, connection).ConfigureAwait(false);
-            return await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            try
+            {
+                return await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            }
+            catch (HttpRequestException ex) when (ex.InnerException is System.Net.Sockets.SocketException)
+            {
+                // Android's handler reports a connection that can't be made as a WebException.
+                throw new System.Net.WebException(ex.Message, ex, System.Net.WebExceptionStatus.ConnectFailure, null);
+            }
         }
     }
 }

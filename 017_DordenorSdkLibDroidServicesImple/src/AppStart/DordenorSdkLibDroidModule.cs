@@ -29,6 +29,7 @@ namespace Dordenor.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidSqLiteService>().As<ISqLiteService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidUtilsService>().As<IDroidUtilsService>().SingleInstance();
             builder.RegisterType<DroidUnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
+            builder.RegisterType<DroidCustomClientHandler>().As<System.Net.Http.HttpClientHandler>().InstancePerDependency();
         }
     }
 }
