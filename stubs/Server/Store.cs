@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): the data read from data.json, the EPG generated
 // around the start time, and the in-memory state (users, tokens, per-user playlists, recordings,
-// agreements, devices).
+// agreements, devices, CAP sessions).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,6 +27,12 @@ namespace Server
     public sealed class Recording
     {
         public int RecordingId; public int? OrderId; public Tile Program;
+    }
+
+    /// <summary>A play's CAP session: whose it is, what plays and the last ping's counter.</summary>
+    public sealed class CapSession
+    {
+        public User User; public Tile Content; public int Counter;
     }
 
     public sealed class User
@@ -58,6 +64,7 @@ namespace Server
         public DateTimeOffset EpgTo { get; private set; }
         private readonly Dictionary<string, Tile> byId = new Dictionary<string, Tile>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Tile> byCodename = new Dictionary<string, Tile>(StringComparer.OrdinalIgnoreCase);
+        public Dictionary<string, CapSession> CapSessions { get; } = new Dictionary<string, CapSession>();
         private readonly Dictionary<string, (User User, DateTimeOffset Expires)> tokens = new Dictionary<string, (User, DateTimeOffset)>();
         private readonly TimeSpan tokenLifetime, longTokenLifetime;
         private int nextId = 1000;

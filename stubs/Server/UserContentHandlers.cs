@@ -1,6 +1,7 @@
 // Part of the backend stand-in (see Program.cs): playlists (favourites, locked channels, …),
 // continue watching, network recordings within the quota, the player's AcquireContent (signed as
-// the client checks) and purchases, which are never made here (billing answers unpaid).
+// the client checks) with its CAP session and pings (which keep the progress) and purchases, which
+// are never made here (billing answers unpaid).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -237,14 +238,41 @@ namespace Server
                 // A live programme plays its channel; a past one its catch-up recording.
                 var source = t.Type == "prg" && t.Stop > now ? t.Channel : t;
                 var url = source.StreamUrl + (user != null ? $"?session={user.UserId}-{store.NextId()}" : "");
+                // A signed-in viewer's play opens a CAP session, which the player pings with its position (Cap/Ping).
+                JsonObject cap = null;
+                if (user != null)
+                {
+                    cap = store.Data["Cap"].DeepClone().AsObject();
+                    cap["SessionId"] = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
+                    store.CapSessions[(string)cap["SessionId"]] = new CapSession { User = user, Content = t };
+                }
+                var capText = cap == null ? "" : string.Concat(new[] { "CAPPublicUrl", "CAPIntervalSeconds", "CAPRetryCount", "CAPRetrySeconds", "CAPConnectionTimeoutSeconds", "SessionId" }.Select(k => cap[k].ToString()));
                 return new
                 {
                     DrmInfo = Array.Empty<object>(),
                     MediaFiles = new[] { new { Id = source.OriginId, RoleCodename = c.Str("MediaFileRoleCodename") ?? "main", Formats = new[] { new { Id = source.OriginId, Url = url, Type = 9, Protection = 0, MimeType = "application/dash+xml" } } } },
-                    Signature = Sha1(url + store.CapSecretKey),
+                    Cap = cap,
+                    Signature = Sha1(url + capText + store.CapSecretKey),
                     PlaybackConditions = new { GlobalTimeShiftDisabled = false },
                     AdditionalInfo = new Dictionary<string, object> { ["ServerTime"] = now, ["DefaultMediaFile"] = "main", ["IsVodToLive"] = false },
                 };
+            });
+
+            // CAP: the player's ping of its session (Play, Pause, Stop) with its position, signed as the client signs it;
+            // a title's position (live sends -1) is kept as the viewer's progress.
+            On("Cap/Ping", c =>
+            {
+                var id = c.Str("SessionId") ?? "";
+                if (!store.CapSessions.TryGetValue(id, out var session)) throw new ApiError(9814, "cap_session_not_found", "This playback session has ended.");
+                int counter = c.Int("Counter") ?? 0, duration = c.Int("DurationSeconds") ?? 0, progress = c.Int("ProgressSeconds") ?? -1;
+                var status = c.Str("Status");
+                if (!string.Equals(c.Str("Signature"), Sha1($"{id}{counter}{status}{duration}{progress}{store.CapSecretKey}"), StringComparison.OrdinalIgnoreCase))
+                    throw new ApiError(2, "invalid_signature");
+                if (counter <= session.Counter) throw new ApiError(2, "invalid_counter");
+                session.Counter = counter;
+                if (progress >= 0 && session.Content.DurationSeconds > 0)
+                    session.User.Progress[session.Content.Codename] = Math.Min(progress, session.Content.DurationSeconds);
+                return new { Counter = counter, PlaybackCondition = 0, Signature = Sha1($"{id}{counter}{counter}{status}{duration}{progress}00{store.CapSecretKey}") };
             });
 
             // Purchases: products can be listed, but no payment is ever taken, so nothing is owned.
