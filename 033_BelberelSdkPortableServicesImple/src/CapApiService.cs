@@ -29,7 +29,10 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
                 this.capTargetUrl = match.Groups[3].Value;
                 this.capApiVersion = match.Groups[2].Value;
-                httpClientService.SetApiBaseUrl(match.Groups[1].Value);
+                // An HTTP client takes its address and timeout only before its first request, so the
+                // next play's session (same player scope, same CAP host) keeps the ones set.
+                if (httpClientService.ApiBaseUrl != match.Groups[1].Value)
+                    httpClientService.SetApiBaseUrl(match.Groups[1].Value);
             }
         }
 
@@ -37,9 +40,13 @@ namespace Belberel.Sdk.Portable.Services.Implementations
         {
             set
             {
-                httpClientService.SetTimeout (value);
+                if (capTimeout != value)
+                    httpClientService.SetTimeout (value);
+                capTimeout = value;
             }
         }
+
+        private TimeSpan? capTimeout;
 
         public async Task<ApiResponseWrapper<PingResponse>> PingAsync(PingArgs args)
         {
