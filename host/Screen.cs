@@ -324,6 +324,10 @@ namespace Host
                         var choices = picker.Items.ToList();
                         Line("[" + Number(null, s => picker.SelectedIndex = choices.IndexOf(s)) + "] picker " + Quote(picker.Title) + ": " + (picker.SelectedIndex >= 0 && picker.SelectedIndex < choices.Count ? choices[picker.SelectedIndex] : "") + " (" + string.Join(" | ", choices) + ")");
                         return;
+                    case ProgressBar bar:
+                        if (bar.Progress > 0)
+                            Line("(progress " + Math.Round(bar.Progress * 100) + "%)");
+                        return;
                     case ActivityIndicator busy:
                         if (busy.IsRunning)
                             Line("(busy)");
