@@ -187,7 +187,18 @@ namespace VellaTix.Sdk.Portable.Repositories
         {
             var contents = contentsIds == null
                 ? await continueContentsManager.GetContinueContentsAsync(null, null).ConfigureAwait(false)
-                : await continueContentsManager.GetContinueContentsAsync(contentsIds).ConfigureAwait(false);
+                : await continueContentsManager.GetContinueContentsAsync(contentsIds, includeWatched: true).ConfigureAwait(false);
+            // Kept under the tile id (the live data's assets take their resume point from it, the continue-watching page
+            // lists it): the full list replaces the stored one, a list of ids the entries of those ids.
+            using (var realm = tilesDtoDb.GetRealm())
+                realm.Write(() =>
+                {
+                    var dto = realm.Find<GetContinueContentsDto>(GetContinueContentsDto.PrimaryKeyId) ?? realm.Add(new GetContinueContentsDto());
+                    foreach (var key in dto.ContinueDictionary.Where(p => contentsIds?.Contains(p.Value.ContentId) != false).Select(p => p.Key).ToList())
+                        dto.ContinueDictionary.Remove(key);
+                    foreach (var content in contents.Values.Where(c => !string.IsNullOrEmpty(c.DenormalizedId)))
+                        dto.ContinueDictionary[content.DenormalizedId] = Convert<ContinueResult>(content);
+                });
             var args = contents?.Values.Where(c => c != null && !string.IsNullOrEmpty(c.DenormalizedId)).Select(c => new BaseTileArgs(c.DenormalizedId, TypeOfId(c.DenormalizedId))).ToList();
             if (args?.Count > 0)
                 await SyncTilesAsync(args).ConfigureAwait(false);

@@ -330,10 +330,12 @@ namespace VellaTix.Sdk.XF.Controllers
             }
 
 
+            // It starts where the model updater put it: a title at its resume point, catch-up after the margin.
+            var startPosition = Model?.TimeModel.StartPositionSpan;
             return string.IsNullOrEmpty(playbackData.LicenseUrl)
-                ? playerLogic.PlayAsync(item.StreamUrl, StreamTypeOfModel(), null)
+                ? playerLogic.PlayAsync(item.StreamUrl, StreamTypeOfModel(), startPosition)
                 : playerLogic.PlayDrmAsync(item.StreamUrl, playbackData.DrmSystemType, playbackData.LicenseUrl,
-                    playbackData.LicenseChallengeCustomData, StreamTypeOfModel(), null);
+                    playbackData.LicenseChallengeCustomData, StreamTypeOfModel(), startPosition);
         }
 
         private void ShowOptions(object anchor)

@@ -194,6 +194,30 @@ namespace VellaTix.Sdk.XF.ViewModels
             this.SetVodAvailabilityMessage();
         }
 
+        /// <summary>
+        /// The title's progress is read each time the page shows, before what the page shows of it.
+        /// </summary>
+        protected override async Task UpdateDataAsync()
+        {
+            await this.UpdateContinueWatchingProgressAsync();
+            await base.UpdateDataAsync();
+        }
+
+        /// <summary>
+        /// A closed player leaves a new resume point: the title's progress is read again.
+        /// </summary>
+        protected override async void SetupControllerOnPlayerClose()
+        {
+            base.SetupControllerOnPlayerClose();
+            try
+            {
+                await this.UpdateContinueWatchingProgressAsync();
+            }
+            catch (OperationCanceledException)
+            {
+            }
+        }
+
         protected override async Task SetupAssetForPlayAsync()
         {
             this.SetupAssetForPlayAsync(this.Model.CurrentAssetId);
@@ -262,6 +286,26 @@ namespace VellaTix.Sdk.XF.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// The title's continue-watching entry, taken into its live data: where it resumes and its bar.
+        /// </summary>
+        private async Task UpdateContinueWatchingProgressAsync()
+        {
+            BaseTileArgs args;
+            using (var asset = this.GetCurrentAsset())
+            {
+                if (asset?.Item == null)
+                {
+                    return;
+                }
+
+                args = new BaseTileArgs(asset.Item);
+            }
+
+            await this.tilesDtoRepository.SyncContinueContentsAsync(new[] { args.OriginEntityId }).ConfigureAwait(false);
+            await this.liveDataRepository.SyncAssetsAsync(new[] { args }, this.OnBackCancellationToken).ConfigureAwait(false);
+        }
 
         /// <summary>
         /// Starts the trailer from the beginning and keeps the main title from auto-starting.

@@ -92,6 +92,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     var asset = realm.Find<AssetLiveData>(tile.Id) ?? realm.Add(new AssetLiveData { Id = tile.Id });
                     Map((RealmObject)tile, asset);
                     MapRecording(asset);
+                    MapProgress(asset);
                     // Who may record it, for the user signed in now (a factory made without the permissions leaves it).
                     if (asset.Type == "prg" && recordingPermissionService != null)
                     {
@@ -114,6 +115,17 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             asset.RecordingOrderId = recording.RecordingOrderId;
             asset.IsRecorded = recording.Status == RecordingStatus.Recorded;
             asset.IsScheduled = recording.Status == RecordingStatus.Scheduled;
+        }
+
+        /// <summary>Where a title resumes and its bar: the stored continue-watching entry under its id (none: from the start).</summary>
+        private void MapProgress(AssetLiveData asset)
+        {
+            using var dtos = tilesDtoDb.GetRealm();
+            ContinueResult progress = null;
+            dtos.Find<GetContinueContentsDto>(GetContinueContentsDto.PrimaryKeyId)?.ContinueDictionary.TryGetValue(asset.Id, out progress);
+            asset.StartPosition = progress?.ProgressSeconds ?? 0;
+            asset.HasBeenWatched = progress?.IsWatched ?? false;
+            asset.ContinueWatchingProgressPercent = (progress?.ProgressPercent ?? 0) / 100;
         }
 
         /// <summary>The tile's data as the cells show it; a fingerprint that did not change leaves the asset as it is.</summary>
@@ -407,7 +419,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     if (!assetsLiveDataDict.TryGetValue(episode.Id, out var episodeAsset))
                         continue;
                     episodeAsset.HasBeenWatched = episode.IsWatched;
-                    episodeAsset.ContinueWatchingProgressPercent = episode.ProgressPercent ?? 0;
+                    episodeAsset.ContinueWatchingProgressPercent = (episode.ProgressPercent ?? 0) / 100;
                     // The episode list's line: "2. Old Nets" (the number, when there is one, and the title with its subtitle).
                     episodeAsset.EpisodeWithTitleAndSubtitle = episode.EpisodeNumber != null ? $"{episode.EpisodeNumber}. {episodeAsset.TitleWithSubtitle}" : episodeAsset.TitleWithSubtitle;
                     groupLiveData.Episodes.Add(episodeAsset);

@@ -316,6 +316,8 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                         ids = new List<string>();
                         break;
                     case SectionType.ContinueWatching:
+                        // The user's progress first, so the row's assets show it and resume there.
+                        await tilesDtoRepository.SyncContinueContentsAsync().ConfigureAwait(false);
                         ids = await SyncIdsAsync(section.Items?.Select(i => new BaseTileArgs(i)), cancellationToken).ConfigureAwait(false);
                         break;
                     case SectionType.Favourites:
