@@ -259,7 +259,7 @@ namespace Server
             });
 
             // CAP: the player's ping of its session (Play, Pause, Stop) with its position, signed as the client signs it;
-            // a title's position (live sends -1) is kept as the viewer's progress.
+            // a title's position once started (live sends -1) is kept as the viewer's progress.
             On("Cap/Ping", c =>
             {
                 var id = c.Str("SessionId") ?? "";
@@ -270,7 +270,7 @@ namespace Server
                     throw new ApiError(2, "invalid_signature");
                 if (counter <= session.Counter) throw new ApiError(2, "invalid_counter");
                 session.Counter = counter;
-                if (progress >= 0 && session.Content.DurationSeconds > 0)
+                if (progress > 0 && session.Content.DurationSeconds > 0)
                     session.User.Progress[session.Content.Codename] = Math.Min(progress, session.Content.DurationSeconds);
                 return new { Counter = counter, PlaybackCondition = 0, Signature = Sha1($"{id}{counter}{counter}{status}{duration}{progress}00{store.CapSecretKey}") };
             });

@@ -28,6 +28,22 @@ namespace Tests.Player
             Assert.Contains("00:00 · 1:30:00", played);
         }
 
+        /// <summary>
+        /// Continue watching (G3): the player's CAP pings (every 2 s here) keep the position, so a title played shows in
+        /// the home's row with its bar, and a title watched before resumes where it was left (The Long Road: 30:00).
+        /// </summary>
+        [Fact]
+        public void ATitlePlayed_ShowsInContinueWatching_AndATitleWatchedBefore_ResumesWhereItWasLeft()
+        {
+            var screens = StartTests.RunHost(StartTests.LogInAsAnna + "tap 37\nwait LIKE IT\ntap 1\nwait 00:06\nback\nwait (progress 0%)\ntap 57\ntap 29\nwait Two brothers\ntap 1\nwait · 1:12:0\nquit\n",
+                data: s => s.Data["Cap"]["CAPIntervalSeconds"] = 2);
+
+            var home = After(screens, "back");
+            Assert.Matches(@"Continue watching · .*\n(.*\n)*?\s+\[\d+\] Laugh Out Loud\n\s+\(progress 0%\)\n(.*\n)*?.*Top picks", home);
+            Assert.Contains("[player] media item: http://media.example/vod/the-long-road/manifest.mpd", After(screens, "tap 1"));
+            Assert.Matches(@"\[10\] 30:0\d · 1:12:0\d", After(screens, "tap 1"));
+        }
+
         [Fact]
         public void ThePlayersChapters_ListTheTitlesChapters_AndOneTappedSeeksToIt()
         {
