@@ -40,6 +40,7 @@ namespace Server
         public int UserId; public string Login, Password, Pin, FirstName, LastName, DisplayName, TelephoneNumber, ResetCode;
         public bool Active = true;
         public Dictionary<string, JsonNode> Attributes = new Dictionary<string, JsonNode>();
+        public JsonArray Package = new JsonArray(); // the operator's products the user holds (not sold here), e.g. network recording
         public Dictionary<string, List<string>> Playlists = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<string, int> Progress = new Dictionary<string, int>(); // content codename -> seconds watched
         public Dictionary<int, (bool Value, DateTimeOffset Date, string Ip)> Agreements = new Dictionary<int, (bool, DateTimeOffset, string)>();
@@ -197,6 +198,7 @@ namespace Server
             foreach (var c in u["Continue"]?.AsArray() ?? new JsonArray()) user.Progress[(string)c["Codename"]] = (int)c["ProgressSeconds"];
             if (u["Playlists"] is JsonObject lists)
                 foreach (var p in lists) user.Playlists[p.Key] = Strings(p.Value);
+            if (u["Package"] is JsonArray package) user.Package = (JsonArray)package.DeepClone();
             if (u["Attributes"] is JsonObject attributes)
                 foreach (var a in attributes) user.Attributes[a.Key] = a.Value?.DeepClone();
             return user;

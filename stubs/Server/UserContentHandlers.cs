@@ -42,6 +42,15 @@ namespace Server
         private int QuotaSeconds => store.Setting("QuotaSeconds");
         private int UsedSeconds(User u) => u.Recordings.Sum(r => r.Program.DurationSeconds);
 
+        /// <summary>The caller, who may record only with a product of their package that holds network recording.</summary>
+        private static User Recorder(Call c)
+        {
+            var u = c.User;
+            if (!u.Package.Any(p => (bool?)p["ProductAttributes"]?["Pvr_NpvrEnabled"] == true))
+                throw new ApiError(3, "npvr_not_in_package", "Recordings are not in your package.");
+            return u;
+        }
+
         private Recording Schedule(User u, Tile program, int? orderId)
         {
             if (program?.Type != "prg") throw new ApiError(2, "program_not_found", "This programme does not exist.");
@@ -126,13 +135,13 @@ namespace Server
             // Network recordings and the quota (seconds).
             On("Pvr/ScheduleRecording", c =>
             {
-                var u = c.User;
+                var u = Recorder(c);
                 var program = store.Find(c.Ident("EpgId"));
                 return new { Schedule(u, program, null).RecordingId };
             });
             On("Pvr/ScheduleSeriesRecording", c =>
             {
-                var u = c.User;
+                var u = Recorder(c);
                 var first = store.Find(c.Ident("EpisodeIdOfSeries") ?? c.Str("EpgId"));
                 if (first?.Type != "prg") throw new ApiError(2, "program_not_found", "This programme does not exist.");
                 int orderId = store.NextId();

@@ -84,7 +84,7 @@ namespace Tests.Account
         {
             using var server = StartServer();
 
-            var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 22\nwait What can we do\ntype 21 More films please\ntap 23\nwait Thank you for your feedback\n");
+            var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 23\nwait What can we do\ntype 22 More films please\ntap 24\nwait Thank you for your feedback\n");
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);

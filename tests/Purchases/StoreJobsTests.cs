@@ -44,7 +44,7 @@ namespace Tests.Purchases
         [Fact]
         public void SettingsRestoreNoStorePurchaseAndOpenGooglePlaysSubscriptions()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Restore purchases\ntap 23\nwait could not be restored\ntap 26\ntap 24\nwait Manage\nquit\n", data: Purchases());
+            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Restore purchases\ntap 24\nwait could not be restored\ntap 27\ntap 25\nwait Manage\nquit\n", data: Purchases());
 
             Assert.Contains("Purchases could not be restored.", screens);
             Assert.Contains("[launcher] open https://play.google.com/store/account/subscriptions", screens);

@@ -41,7 +41,7 @@ namespace Tests.Titles
         {
             string title = null;
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 8\nwait Not enough space\n"
-                + "tap 12\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+                + "tap 12\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait No recordings\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
@@ -55,6 +55,8 @@ namespace Tests.Titles
             Assert.Contains("[5] " + title, list);
             var cancelled = screens.Substring(screens.LastIndexOf("> back", StringComparison.Ordinal));
             Assert.DoesNotContain(title, cancelled);
+            // Anna's package holds network recording: the empty list says so, not that recordings are not in it.
+            Assert.Contains("Record programmes in Alrito Play to watch them later.", cancelled);
         }
     }
 }
