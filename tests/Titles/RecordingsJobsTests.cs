@@ -1,5 +1,5 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page and stops the recording again; past the
+// airing now on the first channel from its asset page, stops the recording again and records its series; past the
 // stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
 // "My recordings" button opens the recordings page: the recording with the quota left, cancelled
 // from its asset page.
@@ -14,16 +14,20 @@ namespace Tests.Titles
     {
         const string LogIn = Tests.Start.StartTests.LogInAsAnna;
 
+        /// <summary>The series (H2): the stand-in records every airing, so the airing on now shows its recording too.</summary>
         [Fact]
-        public void ASignedInUserRecordsTheProgrammeOnNowAndStopsTheRecording()
+        public void ASignedInUserRecordsTheProgrammeOnNowStopsTheRecordingAndRecordsItsSeries()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\ntap 8\nwait stopped\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\ntap 8\nwait stopped\ntap 9\nwait CANCEL SERIES\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
             Assert.Contains("The programme is set to record.", page);
             Assert.Contains("button \"STOP RECORDING\"", page);
             Assert.Contains("The recording was stopped.", page);
+            var series = screens.Substring(screens.LastIndexOf("> tap 9", StringComparison.Ordinal));
+            Assert.Contains("button \"STOP RECORDING\"", series);
+            Assert.Contains("button \"CANCEL SERIES RECORDING\"", series);
         }
 
         [Fact]

@@ -29,10 +29,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly ITilesDtoDb tilesDtoDb;
         private readonly IRegionManager regionManager;
         private readonly IRecordingPermissionService recordingPermissionService;
+        private readonly IAppDataContainer<Data.CalleLinAppData> appDataContainer;
 
         public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime, ITilesDtoDb tilesDtoDb,
-            IRegionManager regionManager, IRecordingPermissionService recordingPermissionService = null)
+            IRegionManager regionManager, IRecordingPermissionService recordingPermissionService = null, IAppDataContainer<Data.CalleLinAppData> appDataContainer = null)
         {
+            this.appDataContainer = appDataContainer;
             this.recordingPermissionService = recordingPermissionService;
             this.tilesDtoDb = tilesDtoDb;
             this.regionManager = regionManager;
@@ -103,11 +105,27 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             });
         }
 
-        /// <summary>A recording's asset (its id names the recording: "prg.42.7") takes the stored recording's state.</summary>
+        /// <summary>
+        /// A recording's asset (its id names the recording: "prg.42.7") takes the stored recording's state; a programme
+        /// takes its recording and its series' order from those the network recordings manager last fetched.
+        /// </summary>
         private void MapRecording(AssetLiveData asset)
         {
             if (asset.Id.Split('.').Length < 3)
+            {
+                var known = appDataContainer?.Data.Recordings;
+                if (asset.Type != "prg" || known?.RecordingsList == null)
+                    return;
+                var programRecording = known.RecordingsList.LastOrDefault(r => r.ProgramId == asset.OriginEntityId);
+                Dordenor.Video.Pvr.Messages.GetRecordingOrdersResponse.RecordingOrderResult order = null;
+                known.RecordingsOrders?.TryGetValue(asset.SeriesId ?? "", out order);
+                asset.RecordingId = programRecording?.RecordingId ?? 0;
+                asset.RecordingOrderId = order?.RecordingOrderId ?? programRecording?.RecordingOrderId;
+                asset.IsRecorded = programRecording?.Status == Dordenor.Video.Pvr.Messages.RecordingStatus.Recorded;
+                asset.IsScheduled = programRecording?.Status == Dordenor.Video.Pvr.Messages.RecordingStatus.Scheduled;
+                asset.IsSeriesScheduled = order != null;
                 return;
+            }
             using var dtos = tilesDtoDb.GetRealm();
             if (dtos.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId)?.RecordingsDictionary.TryGetValue(asset.Id, out var recording) != true)
                 return;
@@ -115,6 +133,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
             asset.RecordingOrderId = recording.RecordingOrderId;
             asset.IsRecorded = recording.Status == RecordingStatus.Recorded;
             asset.IsScheduled = recording.Status == RecordingStatus.Scheduled;
+            asset.IsSeriesScheduled = recording.RecordingOrderId != null;
         }
 
         /// <summary>Where a title resumes and its bar: the stored continue-watching entry under its id (none: from the start).</summary>

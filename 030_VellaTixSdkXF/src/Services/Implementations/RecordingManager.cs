@@ -268,6 +268,9 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
                     result = true;
                 }
+
+                // As after a removal: the asset is synced again, so it takes the recording the order made of it.
+                await liveDataPermissions.UpdatePermission(assetId).ConfigureAwait(false);
             }
 
             else
