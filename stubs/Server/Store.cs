@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): the data read from data.json, the EPG generated
 // around the start time, and the in-memory state (users, tokens, per-user playlists, recordings,
-// agreements, devices).
+// agreements, devices, CAP sessions).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,11 +29,18 @@ namespace Server
         public int RecordingId; public int? OrderId; public Tile Program;
     }
 
+    /// <summary>A play's CAP session: whose it is, what plays and the last ping's counter.</summary>
+    public sealed class CapSession
+    {
+        public User User; public Tile Content; public int Counter;
+    }
+
     public sealed class User
     {
         public int UserId; public string Login, Password, Pin, FirstName, LastName, DisplayName, TelephoneNumber, ResetCode;
         public bool Active = true;
         public Dictionary<string, JsonNode> Attributes = new Dictionary<string, JsonNode>();
+        public JsonArray Package = new JsonArray(); // the operator's products the user holds (not sold here), e.g. network recording
         public Dictionary<string, List<string>> Playlists = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<string, int> Progress = new Dictionary<string, int>(); // content codename -> seconds watched
         public Dictionary<int, (bool Value, DateTimeOffset Date, string Ip)> Agreements = new Dictionary<int, (bool, DateTimeOffset, string)>();
@@ -62,6 +69,7 @@ namespace Server
         public DateTimeOffset EpgTo { get; private set; }
         private readonly Dictionary<string, Tile> byId = new Dictionary<string, Tile>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, Tile> byCodename = new Dictionary<string, Tile>(StringComparer.OrdinalIgnoreCase);
+        public Dictionary<string, CapSession> CapSessions { get; } = new Dictionary<string, CapSession>();
         private readonly Dictionary<string, (User User, DateTimeOffset Expires)> tokens = new Dictionary<string, (User, DateTimeOffset)>();
         private readonly TimeSpan tokenLifetime, longTokenLifetime;
         private int nextId = 1000;
@@ -197,6 +205,7 @@ namespace Server
             foreach (var c in u["Continue"]?.AsArray() ?? new JsonArray()) user.Progress[(string)c["Codename"]] = (int)c["ProgressSeconds"];
             if (u["Playlists"] is JsonObject lists)
                 foreach (var p in lists) user.Playlists[p.Key] = Strings(p.Value);
+            if (u["Package"] is JsonArray package) user.Package = (JsonArray)package.DeepClone();
             if (u["Attributes"] is JsonObject attributes)
                 foreach (var a in attributes) user.Attributes[a.Key] = a.Value?.DeepClone();
             return user;

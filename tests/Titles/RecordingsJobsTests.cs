@@ -1,5 +1,5 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page and stops the recording again; past the
+// airing now on the first channel from its asset page, stops the recording again and records its series; past the
 // stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
 // "My recordings" button opens the recordings page: the recording with the quota left, cancelled
 // from its asset page.
@@ -14,16 +14,20 @@ namespace Tests.Titles
     {
         const string LogIn = Tests.Start.StartTests.LogInAsAnna;
 
+        /// <summary>The series (H2): the stand-in records every airing, so the airing on now shows its recording too.</summary>
         [Fact]
-        public void ASignedInUserRecordsTheProgrammeOnNowAndStopsTheRecording()
+        public void ASignedInUserRecordsTheProgrammeOnNowStopsTheRecordingAndRecordsItsSeries()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\ntap 7\nwait CANCEL SERIES\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
             Assert.Contains("The programme is set to record.", page);
             Assert.Contains("button \"STOP RECORDING\"", page);
             Assert.Contains("The recording was stopped.", page);
+            var series = screens.Substring(screens.LastIndexOf("> tap 7", StringComparison.Ordinal));
+            Assert.Contains("button \"STOP RECORDING\"", series);
+            Assert.Contains("button \"CANCEL SERIES RECORDING\"", series);
         }
 
         [Fact]
@@ -41,7 +45,7 @@ namespace Tests.Titles
         {
             string title = null;
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 6\nwait Not enough space\n"
-                + "tap 10\nwait time left\ntap 5\nwait STOP RECORDING\ntap 6\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+                + "tap 10\nwait time left\ntap 5\nwait STOP RECORDING\ntap 6\nwait \"RECORD\"\nback\nwait No recordings\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
@@ -55,6 +59,8 @@ namespace Tests.Titles
             Assert.Contains("[5] " + title, list);
             var cancelled = screens.Substring(screens.LastIndexOf("> back", StringComparison.Ordinal));
             Assert.DoesNotContain(title, cancelled);
+            // Anna's package holds network recording: the empty list says so, not that recordings are not in it.
+            Assert.Contains("Record programmes in Alrito Play to watch them later.", cancelled);
         }
     }
 }
