@@ -240,8 +240,11 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<GoToAssetOnEpgPlayerCommandPhoneEvent>()
                 .Keyed<IPlayerEvent<string>>("GoToAssetOnEpgPlayerCommand")
                 .InstancePerLifetimeScope();
+            // On a phone the fullscreen player's exit button (TransformToWindowedModeCommand) leaves
+            // fullscreen as back does: portrait, then the windowed player.
             builder.RegisterType<OnBackButtonPressedEventPhone>()
                 .Keyed<IPlayerEvent<string>>("OnBackButtonPressed")
+                .Keyed<IPlayerEvent>("TransformToWindowedModeCommand")
                 .InstancePerLifetimeScope();
             builder.RegisterType<OnFloatingPlayerClickPhoneEvent>()
                 .Keyed<IPlayerEvent>("OnFloatingPlayerClick")
@@ -302,8 +305,8 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<SwipeToFloatingCommandTabletEvent>()
                 .Keyed<IPlayerEvent>("SwipeToFloating")
                 .InstancePerLifetimeScope();
-            // The transform commands have no phone counterpart. Resolving these keys on a phone
-            // fails unless the resolve is optional.
+            // The transform commands have no phone event of their own (a phone's windowed command
+            // is its back event, above); the others find no event on a phone.
             builder.RegisterType<TransformToFloatingCommandTabletEvent>()
                 .Keyed<IPlayerEvent>("TransformToFloatingCommand")
                 .InstancePerLifetimeScope();
