@@ -18,13 +18,24 @@ namespace VellaTix.Sdk.XF.Droid.Player
     {
         private readonly IPlayerLayerConfiguration playerLayerConfiguration;
         private readonly IPlayerConfigurationFactory playerConfigurationFactory;
+        private readonly IPlayerEventFactory playerEventFactory;
+        private readonly ITouchManager touchManager;
         private FrameLayout container;
         private bool disposed;
 
-        public DroidPlayerLayerContainer(IPlayerLayerConfiguration playerLayerConfiguration, IPlayerConfigurationFactory playerConfigurationFactory)
+        public DroidPlayerLayerContainer(IPlayerLayerConfiguration playerLayerConfiguration, IPlayerConfigurationFactory playerConfigurationFactory,
+            IPlayerEventFactory playerEventFactory, ITouchManager touchManager)
         {
             this.playerLayerConfiguration = playerLayerConfiguration;
             this.playerConfigurationFactory = playerConfigurationFactory;
+            this.playerEventFactory = playerEventFactory;
+            this.touchManager = touchManager;
+            // A tap comes through the layer's click listener; a swipe is told by how far the finger went.
+            touchManager.OnTouchesEnded += (s, e) =>
+            {
+                if (e.Direction != PlayerTouchType.Click)
+                    _ = OnTouchAsync(touchManager.GetTouchDirection(e.HorizontalDeviation, e.VerticalDeviation));
+            };
         }
 
         public string CurrentPlayerState { get; set; }
@@ -49,6 +60,11 @@ namespace VellaTix.Sdk.XF.Droid.Player
             if (PlayerLayersDictionary.Count == 0)
             {
                 playerLayerConfiguration.ConfigurePlayerLayers();
+                foreach (var layer in PlayerLayersDictionary.Values.OfType<PlayerViewLayer>())
+                {
+                    layer.OnClick = () => _ = OnTouchAsync(PlayerTouchType.Click);
+                    layer.View.Touch += OnLayerTouch;
+                }
             }
 
             var activity = Xamarin.Essentials.Platform.CurrentActivity;
@@ -98,6 +114,40 @@ namespace VellaTix.Sdk.XF.Droid.Player
             }
 
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// A touch on the player: the current state's table names the next state for it (for a swipe, its direction's
+        /// or any swipe's); the player moves to that state and the event the state names runs (a name that is no
+        /// state is the event itself).
+        /// </summary>
+        private async Task OnTouchAsync(PlayerTouchType touch)
+        {
+            if (CurrentPlayerState == null || !PlayerConfiguration.PlayerStatesConfigurationDictionary.TryGetValue(CurrentPlayerState, out var state)
+                || !state.NextStatesDictionary.TryGetValue(touch, out var next)
+                && (touch is PlayerTouchType.Click or PlayerTouchType.None || !state.NextStatesDictionary.TryGetValue(PlayerTouchType.Swipe, out next)))
+            {
+                return;
+            }
+
+            await SetTransformAsync(next);
+            await playerEventFactory.ExecuteAsync(state.EventsDictionary.TryGetValue(next, out var playerEvent) ? playerEvent : next);
+        }
+
+        /// <summary>
+        /// A layer's touch listener: the touch manager follows the finger; the view still gets its click.
+        /// </summary>
+        private void OnLayerTouch(object sender, View.TouchEventArgs e)
+        {
+            var point = new PointD { X = e.Event.GetX(), Y = e.Event.GetY() };
+            switch (e.Event.Action)
+            {
+                case MotionEventActions.Down: touchManager.TouchesBegan(point); break;
+                case MotionEventActions.Move: touchManager.TouchesMoved(point); break;
+                case MotionEventActions.Up: touchManager.TouchesEnded(point); break;
+            }
+
+            e.Handled = false;
         }
 
         public void SetTransform(PlayerTransform playerTransform) => Transform = playerTransform;

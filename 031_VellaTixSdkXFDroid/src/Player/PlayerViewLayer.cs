@@ -16,6 +16,9 @@ namespace VellaTix.Sdk.XF.Droid.Player
         {
             View = view;
             View.Visibility = ViewStates.Gone;
+            // The view's click listener (which makes it clickable, as on Android): a tap its own controls did not take.
+            View.Clickable = true;
+            View.Click += (s, e) => OnClick?.Invoke();
         }
 
         public View View { get; }
