@@ -39,6 +39,7 @@ namespace Host
         {
             public Action Tap;
             public Action<string> Type;
+            public AView View;
         }
 
         static List<Target> s_targets = new List<Target>();
@@ -86,12 +87,14 @@ namespace Host
             if (parts[0] == "push" && parts.Length > 1)
                 // A push arriving and the user tapping it.
                 return OneSignalSDK.Xamarin.OneSignal.Default.OpenNotification(new OneSignalSDK.Xamarin.Core.Notification { title = string.Join(" ", parts.Skip(1)) }) ? null : "(no push subscription)";
-            if ((parts[0] != "tap" && parts[0] != "type") || parts.Length < 2 || !int.TryParse(parts[1], out var n))
-                return "commands: tap N | type N text | back | link URI | rotate | push TEXT | wait TEXT | quit";
+            if ((parts[0] != "tap" && parts[0] != "type" && parts[0] != "swipe") || parts.Length < 2 || !int.TryParse(parts[1], out var n))
+                return "commands: tap N | type N text | swipe N left|right|up|down | back | link URI | rotate | push TEXT | wait TEXT | quit";
             var targets = s_targets;
             if (n < 1 || n > targets.Count)
                 return "no [" + n + "] on the screen";
             var target = targets[n - 1];
+            if (parts[0] == "swipe")
+                return target.View == null ? "[" + n + "] can't be swiped" : UiLoop.Main.Invoke(() => Swipe(target.View, parts.Length > 2 ? parts[2] : ""));
             if (parts[0] == "tap" && target.Tap == null || parts[0] == "type" && target.Type == null)
                 return "[" + n + "] can't be " + (parts[0] == "tap" ? "tapped" + (target.Type != null ? " (type " + n + " text)" : "") : "typed into");
             UiLoop.Main.Invoke(() =>
@@ -129,6 +132,17 @@ namespace Host
             return null;
         }
 
+        /// <summary>A finger swiping across the view: Android hands the view's touch listener where it goes down, moves and goes up.</summary>
+        static string Swipe(AView view, string direction)
+        {
+            var (x, y) = direction switch { "left" => (-200f, 0f), "right" => (200f, 0f), "up" => (0f, -200f), "down" => (0f, 200f), _ => (0f, 0f) };
+            if (x == 0 && y == 0)
+                return "swipe N left|right|up|down";
+            foreach (var (action, step) in new[] { (Android.Views.MotionEventActions.Down, 0f), (Android.Views.MotionEventActions.Move, 0.5f), (Android.Views.MotionEventActions.Up, 1f) })
+                view.DispatchTouch(new Android.Views.MotionEvent(action, 300 + x * step, 300 + y * step));
+            return null;
+        }
+
         /// <summary>Renders until the screen satisfies the condition (after the UI loop went idle), or the time is up.</summary>
         public static string WaitFor(Func<string, bool> condition, TimeSpan timeout)
         {
@@ -149,9 +163,9 @@ namespace Host
             public readonly List<Target> Targets = new List<Target>();
             string indent = "";
 
-            int Number(Action tap, Action<string> type = null)
+            int Number(Action tap, Action<string> type = null, AView view = null)
             {
-                Targets.Add(new Target { Tap = tap, Type = type });
+                Targets.Add(new Target { Tap = tap, Type = type, View = view });
                 return Targets.Count;
             }
 
@@ -228,10 +242,13 @@ namespace Host
                 Walk(shown, false);
 
                 // Forms pages that Android views hold over the activity's content (the player's control layers).
-                foreach (var over in Renderers(Instrumentation.Activities.LastOrDefault()?.Window.DecorView))
+                foreach (var layer in Renderers(Instrumentation.Activities.LastOrDefault()?.Window.DecorView))
                 {
-                    Line("--- " + over.GetType().Name + " ---");
-                    Walk(over, false);
+                    // The layer's own view takes what falls on its page's empty area (a page taking taps itself has none).
+                    var view = layer.View;
+                    var touched = view.Clickable && !(layer.Element is ContentPage { Content: { } content } && content.GestureRecognizers.Count > 0);
+                    Line("--- " + layer.Element.GetType().Name + " ---" + (touched ? " [" + Number(() => view.PerformClick(), null, view) + "] (tap, swipe)" : ""));
+                    Walk(layer.Element, false);
                 }
 
                 foreach (var dialog in Dialog.Showing)
@@ -254,12 +271,12 @@ namespace Host
                 }
             }
 
-            static IEnumerable<VisualElement> Renderers(AView view)
+            static IEnumerable<IVisualElementRenderer> Renderers(AView view)
             {
                 if (view == null || view.Visibility != Android.Views.ViewStates.Visible)
                     yield break;
                 if (view is IVisualElementRenderer renderer && renderer.Element != null)
-                    yield return renderer.Element;
+                    yield return renderer;
                 else if (view is AViewGroup group)
                     for (var i = 0; i < group.ChildCount; i++)
                         foreach (var element in Renderers(group.GetChildAt(i)))
