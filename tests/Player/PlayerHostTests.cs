@@ -40,6 +40,26 @@ namespace Tests.Player
             Assert.Contains("[9] 25:00 · 1:05:00", After(screens, "tap 6"));
         }
 
+        /// <summary>
+        /// The player's forms (I2) on a phone: turned, it goes fullscreen and its ↘ makes it windowed again; back leaves
+        /// it floating over the catalogue, a tap on it brings the title's page back with the windowed player, and its ✕ closes it.
+        /// </summary>
+        [Fact]
+        public void TheFullscreensWindowedButton_AndATapOnTheFloatingPlayer_BringTheWindowedPlayerBack()
+        {
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\nrotate\nwait FullscreenPlayerPage\ntap 12\nwait WindowedPlayerPage\n"
+                + "back\nwait FloatingPlayerPage\ntap 18\nwait WindowedPlayerPage\nback\nwait FloatingPlayerPage\ntap 20\nquit\n");
+
+            Assert.Contains("[12] button \"↘\"", After(screens, "rotate"));
+            Assert.Contains("--- WindowedPlayerPage ---", After(screens, "tap 12"));
+            var tapped = After(screens, "tap 18");
+            Assert.Contains("=== VodsPage ===", After(screens, "back"));
+            Assert.Contains("--- FloatingPlayerPage --- [18] (tap, swipe)", After(screens, "back"));
+            Assert.Contains("=== AssetPortraitPage ===", tapped);
+            Assert.Contains("--- WindowedPlayerPage ---", tapped);
+            Assert.DoesNotContain("PlayerPage ---", After(screens, "tap 20"));
+        }
+
         [Fact]
         public void AnAdultTitle_AsksForThePin_RefusesAWrongOne_AndPlaysAfterTheRightOne()
         {

@@ -158,6 +158,30 @@ namespace Tests.Player
             Assert.Equal(0, app.Device.SelectedText);
         }
 
+        /// <summary>
+        /// The floating player's touch table (I2), through its layer's touch listener: a nudge that is neither a tap
+        /// nor a swipe leaves it floating; a swipe right (FloatingHiddenRight) closes the player.
+        /// </summary>
+        [Fact]
+        public void OnTheFloatingPlayer_ANudgeDoesNothing_AndASwipeRightClosesIt()
+        {
+            app.Play(app.Store(Vod("the-long-road")));
+            var container = app.Players.Resolve<IPlayerLayerContainer>();
+            app.Run(() => container.SetTransformAsync("Floating"));
+            var view = ((VellaTix.Sdk.XF.Droid.Player.PlayerViewLayer)container.PlayerLayersDictionary["FloatingControls"]).View;
+            void Swipe(float dx) => app.Run(async () =>
+            {
+                foreach (var (action, x) in new[] { (Android.Views.MotionEventActions.Down, 0f), (Android.Views.MotionEventActions.Move, dx), (Android.Views.MotionEventActions.Up, dx) })
+                    view.DispatchTouch(new Android.Views.MotionEvent(action, 100 + x, 100));
+                await System.Threading.Tasks.Task.Delay(500);
+            });
+
+            Swipe(10);
+            Assert.Equal("Floating", container.CurrentPlayerState);
+            Swipe(200);
+            Assert.False(app.Players.PlayerScopeIsLife);
+        }
+
         [Fact]
         public void TurningThePhone_MakesThePlayerFullscreen_AndBackMakesItWindowedAgain()
         {
