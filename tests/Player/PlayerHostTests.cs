@@ -35,7 +35,7 @@ namespace Tests.Player
         [Fact]
         public void ATitlePlayed_ShowsInContinueWatching_AndATitleWatchedBefore_ResumesWhereItWasLeft()
         {
-            var screens = StartTests.RunHost(StartTests.LogInAsAnna + "tap 37\nwait LIKE IT\ntap 1\nwait 00:06\nback\nwait (progress 0%)\ntap 57\ntap 29\nwait Two brothers\ntap 1\nwait · 1:12:0\nquit\n",
+            var screens = StartTests.RunHost(StartTests.LogInAsAnna + "tap 37\nwait LIKE IT\ntap 1\nwait 00:06\nback\nwait (progress 0%)\ntap 58\ntap 29\nwait Two brothers\ntap 1\nwait · 1:12:0\nquit\n",
                 data: s => s.Data["Cap"]["CAPIntervalSeconds"] = 2);
 
             var home = After(screens, "back");
