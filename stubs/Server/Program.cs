@@ -67,16 +67,16 @@ namespace Server
         }
 
         /// <summary>Starts on the loopback interface at <paramref name="port"/> (0 = any free port).</summary>
-        public static ServerHost Start(int port, TimeSpan? tokenLifetime = null) => Start((int?)port, Array.Empty<string>(), tokenLifetime);
+        public static ServerHost Start(int port) => Start((int?)port, Array.Empty<string>());
 
-        internal static ServerHost Start(int? port, string[] args, TimeSpan? tokenLifetime = null, bool log = false)
+        internal static ServerHost Start(int? port, string[] args, bool log = false)
         {
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
             // Loopback only: both localhost addresses for a fixed port; IPv4 loopback for a free port (0).
             if (port > 0) builder.WebHost.ConfigureKestrel(o => o.ListenLocalhost(port.Value));
             else if (port == 0) builder.WebHost.ConfigureKestrel(o => o.Listen(IPAddress.Loopback, 0));
-            var store = new Store(Path.Combine(AppContext.BaseDirectory, "data.json"), tokenLifetime);
+            var store = new Store(Path.Combine(AppContext.BaseDirectory, "data.json"));
             var api = new Api(store);
             var app = builder.Build();
             // {ApiHost}{version}/{Service}/{Method}: an ApiHost with a path prefix only adds leading segments.

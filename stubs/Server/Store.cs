@@ -62,12 +62,12 @@ namespace Server
         private readonly TimeSpan tokenLifetime, longTokenLifetime;
         private int nextId = 1000;
 
-        public Store(string dataPath, TimeSpan? tokenLifetime = null)
+        public Store(string dataPath)
         {
             Data = JsonNode.Parse(File.ReadAllText(dataPath), Call.NodeOptions).AsObject();
             CapSecretKey = Environment.GetEnvironmentVariable("SERVER_CAP_SECRET_KEY") ?? (string)Data["CapSecretKey"];
-            this.tokenLifetime = tokenLifetime ?? TimeSpan.FromMinutes((int)Data["TokenLifetimeMinutes"]);
-            longTokenLifetime = tokenLifetime ?? TimeSpan.FromDays((int)Data["LongTokenLifetimeDays"]);
+            tokenLifetime = TimeSpan.FromMinutes((int)Data["TokenLifetimeMinutes"]);
+            longTokenLifetime = TimeSpan.FromDays((int)Data["LongTokenLifetimeDays"]);
             LoadContent();
             GenerateEpg();
             foreach (var u in Data["Users"].AsArray()) Users.Add(NewUser(u.AsObject()));

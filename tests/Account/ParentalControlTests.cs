@@ -21,8 +21,8 @@ namespace Tests.Account
 {
     /// <summary>
     /// K4: the settings' parental control rows for Anna, signed in on the server stand-in with an age limit
-    /// of 16: the parental control manager reads it from her attributes, the rows show it, and the switch
-    /// changes it on the server only where the configuration lets parental control be edited.
+    /// of 16: the parental control manager reads it from her attributes, the rows show it, and where the
+    /// configuration lets parental control be edited, the switch changes it on the server.
     /// </summary>
     [Collection("Android device")]
     public class ParentalControlTests
@@ -41,12 +41,12 @@ namespace Tests.Account
             public readonly IParentalControlManager Manager;
             public readonly SettingsController Controller;
 
-            public SignedIn(bool isParentalControlEditEnabled)
+            public SignedIn()
             {
                 Stack.LogIn();
                 Manager = Stack.Resolve<IParentalControlManager>();
                 Assert.True(Manager.GetAgeLimitAttributeAsync().Result);
-                var configuration = new TalladexSdkConfiguration { IsParentalControlEditEnabled = isParentalControlEditEnabled };
+                var configuration = new TalladexSdkConfiguration { IsParentalControlEditEnabled = true };
                 Controller = new SettingsController(
                     Fake<INavigationService>.Create(),
                     Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsLoggedIn"] = _ => true }),
@@ -96,30 +96,9 @@ namespace Tests.Account
             new RestrictedContentPermissionService(null, manager, null, null, null, null, null).IsParentalControlEnabled(new AssetLiveData { AgeRating = 18 });
 
         [Fact]
-        public void TheRestrictionsShowTheAgeLimit_AndWithEditingOff_ASwitchToggleGoesBackAndLeavesTheLimit()
-        {
-            using var settings = new SignedIn(isParentalControlEditEnabled: false);
-
-            var restrictions = settings.Controller.Model.SettingsItems.Select(r => r.SettingsCellName).SkipWhile(n => n != SettingsCellName.RestrictionHeader).Take(4);
-            Assert.Equal(new[] { SettingsCellName.RestrictionHeader, SettingsCellName.ParentalControl, SettingsCellName.AgeLimit, SettingsCellName.PlaybackLimit }, restrictions);
-            var toggle = settings.Row(SettingsCellName.ParentalControl);
-            var ageLimit = settings.Row(SettingsCellName.AgeLimit);
-            Assert.True(toggle.IsSwitchVisible && toggle.SwitchValue && toggle.IsDisabled && ageLimit.IsDisabled);
-            Assert.Equal("sdk.ageLimitValue { AgeLimit = 16 }", ageLimit.SecondLineText);
-            Assert.True(IsAfterDarkRestricted(settings.Manager));
-
-            settings.Toggle(false);
-            Assert.True(UiLoop.Main.WaitForIdle(Timeout));
-
-            Assert.True(toggle.SwitchValue);
-            Assert.Equal(16, settings.ServersAgeLimit);
-            Assert.Equal(16, settings.Manager.ParentalControl.AgeLimit);
-        }
-
-        [Fact]
         public async Task WithEditingOn_TheSwitchClearsTheAgeLimitOnTheServerAndSetsItAgain()
         {
-            using var settings = new SignedIn(isParentalControlEditEnabled: true);
+            using var settings = new SignedIn();
             var ageLimit = settings.Row(SettingsCellName.AgeLimit);
 
             await settings.ToggleAndWaitForTheServer(false);

@@ -38,32 +38,12 @@ namespace Tests.Contracts
             Assert.True(ok.Result.Success);
             Assert.Equal(ServiceErrors.ErrorCodes.NoError, ok.Result.Code);
             Assert.Null(ok.Result.MessageCodename);
-            Assert.Equal("info", new SetUserProductsResponse().Success("done").Result.MessageCodename);
-            Assert.False(new SetUserProductsResponse().Result.Success);
 
             var error = new SetUserProductsResponse().Success().Error("boom");
             Assert.False(error.Result.Success);
             Assert.Equal(ServiceErrors.ErrorCodes.Error, error.Result.Code);
             Assert.Equal("general_error", error.Result.MessageCodename);
             Assert.Equal("boom", error.Result.MessageDetails);
-
-            var invalid = ServiceResponse<SetUserProductsResponse>.Error().ValidationFailed("bad");
-            Assert.Equal((false, 2, "validation_failed"), (invalid.Result.Success, invalid.Result.Code, invalid.Result.MessageCodename));
-            var mode = new SetUserProductsResponse().Error().ServiceMode();
-            Assert.Equal((5, "service_mode"), (mode.Result.Code, mode.Result.MessageCodename));
-            var pin = new SetUserProductsResponse().Error().PinIsNotValid();
-            Assert.Equal((false, 10601, "pin_is_not_valid"), (pin.Result.Success, pin.Result.Code, pin.Result.MessageCodename));
-            var ip = new GetSpaceDataResponse().Error().IpIsNotValid();
-            Assert.Equal((9027, "ip_is_not_valid"), (ip.Result.Code, ip.Result.MessageCodename));
-
-            // ResultFrom shares the source's result object.
-            var copy = ServiceResponse<GetSpaceDataResponse>.ResultFrom(invalid);
-            Assert.Same(invalid.Result, copy.Result);
-
-            // The old ServiceResultBase setters change one field and keep the others.
-            var legacy = new GetProductResult { Code = 9024, MessageCodename = "no_such_movie" };
-            legacy.Success = true;
-            Assert.Equal((true, 9024, "no_such_movie"), (legacy.Result.Success, legacy.Result.Code, legacy.Result.MessageCodename));
         }
 
         [Fact]

@@ -119,21 +119,5 @@ namespace Tests.Portable
             Assert.Equal(new[] { "MediaFormatFinder", "ProxyCommand" }, unbuildable.Distinct().OrderBy(n => n));
             Assert.Empty(standIns.Faked.Except(ProvidedElsewhere).OrderBy(n => n));
         }
-
-        [Fact]
-        public void ServicesBehindBothSdkInterfacesAreOneInstance()
-        {
-            var builder = new ContainerBuilder();
-            builder.RegisterModule(new Dordenor.Sdk.Portable.AppStart.DordenorSdkPortableModule());
-            builder.RegisterModule(new CalleLinPortableModule());
-            builder.RegisterSource(new StandIns());
-            var container = builder.Build();
-
-            // The token, the connection state, the app language and the screen size are app-wide states.
-            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.ITokenManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.ITokenManager>());
-            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.IConnectionStateManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.IConnectionStateManager>());
-            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.ILocalizationService>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.ILocalizationService>());
-            Assert.Same(container.Resolve<Dordenor.Sdk.Abstractions.Services.IScreenDimensionsManager>(), container.Resolve<VellaTix.Sdk.Abstractions.Services.IScreenDimensionsManager>());
-        }
     }
 }

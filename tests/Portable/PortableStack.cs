@@ -61,9 +61,9 @@ namespace Tests.Portable
         public IContainer Container { get; }
         public List<string> Alerts { get; } = new List<string>();
 
-        public PortableStack(TimeSpan? tokenLifetime = null, Action<ContainerBuilder> register = null)
+        public PortableStack(Action<ContainerBuilder> register = null)
         {
-            Server = ServerHost.Start(0, tokenLifetime);
+            Server = ServerHost.Start(0);
             var builder = new ContainerBuilder();
             builder.RegisterInstance(new AppSettings { ApiHost = Server.BaseAddress, AppName = "Tests" });
             builder.RegisterInstance(new CalleLinAppData()).As<CalleLinAppData>().As<Dordenor.Sdk.Abstractions.Data.AppData>();

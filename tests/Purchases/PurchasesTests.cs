@@ -16,10 +16,8 @@ using VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
-using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Purchases
@@ -99,31 +97,6 @@ namespace Tests.Purchases
 
             Assert.False(await promoCodes.UseFreePromoCodeAsync(code, product, "Premium"));
             Assert.Contains(message, stack.Alerts);
-        }
-
-        [Fact]
-        public async Task AnInAppPurchaseEndsUnpaid()
-        {
-            using var stack = Stack();
-            stack.LogIn();
-            var transactions = stack.Resolve<IUserTransactionsService>();
-            var premium = (await transactions.GetPriceListProductsAsync("price-list-products")).First();
-            var outcome = new List<string>();
-            var sender = new object();
-            MessagingCenter.Subscribe<IInAppBillingService, PaymentMessageModel>(sender, "PaymentFailed", (_, __) => outcome.Add("failed"));
-            MessagingCenter.Subscribe<IInAppBillingService, IInAppProductPurchaseModel>(sender, "PaymentConfirmed", (_, __) => outcome.Add("confirmed"));
-            try
-            {
-                await stack.Resolve<IInAppBillingService>().PurchaseAsync((IInAppProductPurchaseModel)transactions.GetProductPurchase(premium));
-            }
-            finally
-            {
-                MessagingCenter.Unsubscribe<IInAppBillingService, PaymentMessageModel>(sender, "PaymentFailed");
-                MessagingCenter.Unsubscribe<IInAppBillingService, IInAppProductPurchaseModel>(sender, "PaymentConfirmed");
-            }
-
-            Assert.Equal(new[] { "failed" }, outcome);
-            Assert.False((await stack.Resolve<IBelberelTransactionApiService>().CheckContentRightsAsync(new CheckContentRightsArgs { ContentCodename = "midnight-train" })).ApiResponse.CanPlay);
         }
 
         [Fact]

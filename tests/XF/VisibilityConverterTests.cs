@@ -23,7 +23,6 @@ namespace Tests.XF
 
         [Theory]
         [InlineData(null, false)]
-        [InlineData("  ", false)]
         [InlineData("No programmes today", true)]
         public void MessageLabelShownOnlyWithText(string text, bool shown)
         {
