@@ -20,6 +20,9 @@ namespace VellaTix.Sdk.Abstractions.Models
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
             => RaisePropertyChanged(propertyName);
 
+        protected void InvokePropertyChanged([CallerMemberName] string propertyName = null)
+            => RaisePropertyChanged(propertyName);
+
         protected void SetPropertyChanged(string propertyName)
             => RaisePropertyChanged(propertyName);
 

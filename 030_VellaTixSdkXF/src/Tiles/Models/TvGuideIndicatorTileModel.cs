@@ -28,7 +28,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_renderItemOnFullSpan == value) return;
                 _renderItemOnFullSpan = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -67,7 +67,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecordNetworkPvr == value) return;
                 _canRecordNetworkPvr = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
         
@@ -78,7 +78,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecordLocalPvr == value) return;
                 _canRecordLocalPvr = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -93,7 +93,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             set
             {
                 if (CellType == value) return;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -104,7 +104,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_hasBeenWatched == value) return;
                 _hasBeenWatched = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -117,7 +117,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // notifies, while null and null count as equal and do not.
                 if (string.Equals(_title, value, StringComparison.Ordinal)) return;
                 _title = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
         
@@ -128,7 +128,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_subtitle, value, StringComparison.Ordinal)) return;
                 _subtitle = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
         
@@ -139,7 +139,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_titleWithSubtitle, value, StringComparison.Ordinal)) return;
                 _titleWithSubtitle = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -150,7 +150,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seasonEpisodeShortForm, value, StringComparison.Ordinal)) return;
                 _seasonEpisodeShortForm = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
         
@@ -161,7 +161,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_genreWithSeasonEpisode, value, StringComparison.Ordinal)) return;
                 _genreWithSeasonEpisode = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -172,7 +172,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_episodeNumber, value, StringComparison.Ordinal)) return;
                 _episodeNumber = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -183,7 +183,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seasonNumber, value, StringComparison.Ordinal)) return;
                 _seasonNumber = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -194,7 +194,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_genre, value, StringComparison.Ordinal)) return;
                 _genre = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -205,7 +205,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_titleDescription, value, StringComparison.Ordinal)) return;
                 _titleDescription = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -216,7 +216,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPlayClicked == value) return;
                 _isPlayClicked = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -229,7 +229,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // between "no rating" and 0 still notifies.
                 if (AgeRating == value) return;
                 _ageRating = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -240,7 +240,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_ageRatingDescription, value, StringComparison.Ordinal)) return;
                 _ageRatingDescription = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -251,7 +251,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAdultContent == value) return;
                 _isAdultContent = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -267,7 +267,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_playButtonType == value) return;
                 _playButtonType = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -278,7 +278,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canPlay == value) return;
                 _canPlay = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -289,7 +289,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isWatched == value) return;
                 _isWatched = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -300,7 +300,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPlaySectionVisible == value) return;
                 _isPlaySectionVisible = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -311,7 +311,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isPpv == value) return;
                 _isPpv = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -322,7 +322,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isNPvrEnabled == value) return;
                 _isNPvrEnabled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -333,7 +333,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isLPvrEnabled == value) return;
                 _isLPvrEnabled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -344,7 +344,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isCatchupEnabled == value) return;
                 _isCatchupEnabled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -355,7 +355,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isBlackouted == value) return;
                 _isBlackouted = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -366,7 +366,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAllowedInPackage == value) return;
                 _isAllowedInPackage = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -377,7 +377,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isAllowedInRegion == value) return;
                 _isAllowedInRegion = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -388,7 +388,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_hasPlayableStream == value) return;
                 _hasPlayableStream = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -399,7 +399,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isRecorded == value) return;
                 _isRecorded = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -410,7 +410,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isScheduled == value) return;
                 _isScheduled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -421,7 +421,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canRecord == value) return;
                 _canRecord = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -432,7 +432,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_recordingType == value) return;
                 _recordingType = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -450,7 +450,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
                 // change and notifies.
                 if (_progressSeconds == value) return;
                 _progressSeconds = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -461,7 +461,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_watchingProgress == value) return;
                 _watchingProgress = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -472,7 +472,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_canWatchAsset == value) return;
                 _canWatchAsset = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -483,7 +483,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_metadataImage, value, StringComparison.Ordinal)) return;
                 _metadataImage = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -494,7 +494,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_description, value, StringComparison.Ordinal)) return;
                 _description = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -505,7 +505,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_durationSeconds == value) return;
                 _durationSeconds = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -516,7 +516,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isNuragoEnabled == value) return;
                 _isNuragoEnabled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -527,7 +527,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isTimeshiftEnabled == value) return;
                 _isTimeshiftEnabled = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -538,7 +538,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_mainGenre, value, StringComparison.Ordinal)) return;
                 _mainGenre = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -555,7 +555,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_startPosition == value) return;
                 _startPosition = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -569,7 +569,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_timeshiftSeconds == value) return;
                 _timeshiftSeconds = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -580,7 +580,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_channelId == value) return;
                 _channelId = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -591,7 +591,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelCodename, value, StringComparison.Ordinal)) return;
                 _channelCodename = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -602,7 +602,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelName, value, StringComparison.Ordinal)) return;
                 _channelName = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -613,7 +613,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isChannelPublished == value) return;
                 _isChannelPublished = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -624,7 +624,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_channelIcon, value, StringComparison.Ordinal)) return;
                 _channelIcon = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -635,7 +635,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isChannelIconVisible == value) return;
                 _isChannelIconVisible = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -654,7 +654,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_isFreeAccess == value) return;
                 _isFreeAccess = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -670,7 +670,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(AvailableAudioTracks, value)) return;
                 _audioTracks = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -685,7 +685,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(AvailableSubtitles, value)) return;
                 _subtitles = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -699,7 +699,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (Equals(QualityLevels, value)) return;
                 _qualityLevels = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -710,7 +710,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (_assetType == value) return;
                 _assetType = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
@@ -721,7 +721,7 @@ namespace VellaTix.Sdk.XF.Tiles.Models
             {
                 if (string.Equals(_seriesDescription, value, StringComparison.Ordinal)) return;
                 _seriesDescription = value;
-                OnPropertyChanged();
+                InvokePropertyChanged();
             }
         }
 
