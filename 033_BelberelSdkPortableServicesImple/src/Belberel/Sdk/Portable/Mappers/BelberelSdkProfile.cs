@@ -11,33 +11,31 @@ using Dordenor.Belberel.User.Contracts.Messages;
 using Dordenor.Sdk.Abstractions.AppStart;
 using Dordenor.Sdk.Abstractions.DataModels;
 using Dordenor.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.Services;
+using Dordenor.Sdk.Abstractions.Services;
 using Dordenor.Video.Agreements.Messages;
 using Dordenor.Video.Epg.Messages;
 using Dordenor.Video.Epg2.Contracts.Messages;
 using Dordenor.Video.Pvr.Contracts.Messages;
 using Belberel.Sdk.Abstractions.DataModels;
-using VellaTix.Sdk.Abstractions.DataModels;
-using VellaTix.Sdk.Abstractions.Data;
+using Belberel.Sdk.Abstractions.Data;
 using Belberel.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Abstractions.Models;
-using VellaTix.Sdk.Portable.Data;
+using Belberel.Sdk.Portable.Data;
 using Belberel.Social.Abstractions.Messages;
-using AvailableDaysDataModel = VellaTix.Sdk.Abstractions.DataModels.AvailableDaysDataModel;
+using AvailableDaysDataModel = Belberel.Sdk.Abstractions.DataModels.AvailableDaysDataModel;
 using BaseTileDataModel = Dordenor.Sdk.Abstractions.DataModels.BaseTileDataModel;
-using CategoryDataModel = VellaTix.Sdk.Abstractions.DataModels.CategoryDataModel;
+using CategoryDataModel = Belberel.Sdk.Abstractions.DataModels.CategoryDataModel;
 using CategoryResult = Dordenor.Video.Contracts.Messages.CategoryResult;
-using CountryDataModel = VellaTix.Sdk.Abstractions.DataModels.CountryDataModel;
+using CountryDataModel = Belberel.Sdk.Abstractions.DataModels.CountryDataModel;
 using CountryResult = Dordenor.Video.Contracts.Messages.CountryResult;
 using FreeAccessType = Dordenor.Video.Contracts.Messages.FreeAccessType;
-using ImageDataModel = VellaTix.Sdk.Abstractions.DataModels.ImageDataModel;
+using ImageDataModel = Belberel.Sdk.Abstractions.DataModels.ImageDataModel;
 using ImageResult = Dordenor.Video.Contracts.Messages.ImageResult;
 using VellaTixChannelTile = VellaTix.Messages.VellaTixChannelTile;
 using MediaFileResult = Dordenor.Video.Contracts.Messages.MediaFileResult;
-using PersonDataModel = VellaTix.Sdk.Abstractions.DataModels.PersonDataModel;
+using PersonDataModel = Belberel.Sdk.Abstractions.DataModels.PersonDataModel;
 using PersonResult = Dordenor.Video.Contracts.Messages.PersonResult;
 using PvrProgramGroupTile = Dordenor.Video.Pvr.Contracts.Messages.PvrProgramGroupTile;
-using SearchGroupDataModel = VellaTix.Sdk.Abstractions.DataModels.SearchGroupDataModel;
+using SearchGroupDataModel = Belberel.Sdk.Abstractions.DataModels.SearchGroupDataModel;
 using SearchGroupResult = Dordenor.Belberel.Tiles.Messages.SearchGroupResult;
 using SearchTileResult = Dordenor.Belberel.Tiles.Messages.SearchTileResult;
 using SportsmanResult = Dordenor.Video.Contracts.Messages.SportsmanResult;
@@ -94,6 +92,21 @@ namespace Belberel.Sdk.Portable.Mappers
             CreateMap<CountryResult, CountryDataModel>();
             CreateMap<ImageResult, ImageDataModel>();
 
+            CreateMap<MediaFileResult, PlaybackItem>()
+                .AfterMap((src, dest) =>
+                {
+                    dest.DrmSystemType = drmDescription.DrmSystemType;
+                    // Takes the first format whose type matches the device DRM. If none matches,
+                    // StreamUrl and MediaTracks keep whatever convention mapping gave them.
+                    // DrmSystemType is set either way.
+                    var format = src?.Formats?.FirstOrDefault(f => f.Type == drmDescription.MediaFileFormatType);
+                    if (format != null)
+                    {
+                        dest.StreamUrl = format.Url;
+                        dest.MediaTracks = format.MediaTracks;
+                    }
+                });
+
             CreateMap<PersonResult, PersonDataModel>();
             CreateMap<SearchGroupResult, SearchGroupDataModel>();
             CreateMap<SearchTileResult, BaseTileDataModel>();
@@ -105,7 +118,9 @@ namespace Belberel.Sdk.Portable.Mappers
             CreateMap<TilePublicationPeriod, PublicationPeriodDataModel>();
             CreateMap<TileToplist, ToplistDataModel>();
 
-            // The acquire-content maps (media files to playback items) are AcquireContentProfile's.
+            // IncludeBase makes the base AfterMap also run for timed media files, so they get the
+            // same DRM stream selection.
+            CreateMap<TimedMediaFileResult, PlaybackItem>().IncludeBase<MediaFileResult, PlaybackItem>();
 
             CreateMap<UserAgreementResult, AgreementModel>().AfterMap((src, dest) =>
             {
