@@ -23,13 +23,8 @@ namespace AndroidX.Fragment.App
         public Context Context => Activity;
         public string Tag { get; internal set; }
         public Bundle Arguments { get; set; }
-        public bool IsAdded => Activity != null;
         public View View { get; internal set; }
         public virtual Lifecycle.Lifecycle Lifecycle { get; } = new Lifecycle.Lifecycle();
-        public FragmentManager ParentFragmentManager => Activity?.SupportFragmentManager;
-
-        public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to a context.");
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -175,8 +170,6 @@ namespace AndroidX.Fragment.App
 
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public Fragment FindFragmentByTag(string tag) { lock (fragments) return fragments.LastOrDefault(f => f.Tag == tag); }
-
         internal void Add(Fragment fragment, string tag, int containerViewId)
         {
             lock (fragments) fragments.Add(fragment);
@@ -214,8 +207,6 @@ namespace AndroidX.Fragment.App
             operations.Clear();
             return System.Threading.Interlocked.Increment(ref s_commits);
         }
-
-        public virtual int CommitAllowingStateLoss() => Commit();
     }
 }
 
@@ -227,15 +218,13 @@ namespace AndroidX.Lifecycle
 
         public sealed partial class State : Java.Lang.Object
         {
-            State(string name, int order) { Name = name; Order = order; }
+            State(string name) { Name = name; }
             public string Name { get; }
-            int Order { get; }
-            public static State Destroyed { get; } = new State("DESTROYED", 0);
-            public static State Initialized { get; } = new State("INITIALIZED", 1);
-            public static State Created { get; } = new State("CREATED", 2);
-            public static State Started { get; } = new State("STARTED", 3);
-            public static State Resumed { get; } = new State("RESUMED", 4);
-            public bool IsAtLeast(State state) => Order >= state.Order;
+            public static State Destroyed { get; } = new State("DESTROYED");
+            public static State Initialized { get; } = new State("INITIALIZED");
+            public static State Created { get; } = new State("CREATED");
+            public static State Started { get; } = new State("STARTED");
+            public static State Resumed { get; } = new State("RESUMED");
             public override string ToString() => Name;
         }
     }
@@ -254,9 +243,7 @@ namespace AndroidX.Core.App
 {
     public partial class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityDefault = 0;
         public const int PriorityHigh = 1;
-        public const int PriorityLow = -1;
 
         public partial class Builder : Java.Lang.Object
         {
@@ -344,7 +331,6 @@ namespace AndroidX.RecyclerView.Widget
     {
         public RecyclerView(Context context) : base(context) { }
 
-        public Adapter GetAdapter() => adapter;
         Adapter adapter;
 
         public virtual void SetAdapter(Adapter adapter)

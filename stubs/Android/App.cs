@@ -41,14 +41,9 @@ namespace Android.App
         internal static Application Current => s_current;
 
         public virtual void OnCreate() { }
-        public virtual void OnTerminate() { }
-        public virtual void OnLowMemory() { }
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
-        public override Context ApplicationContext => this;
-
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { lock (callbacks) callbacks.Add(callback); }
-        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { lock (callbacks) callbacks.Remove(callback); }
 
         internal void Dispatch(Action<IActivityLifecycleCallbacks> call)
         {
@@ -85,7 +80,6 @@ namespace Android.App
         public virtual Window Window => window ??= new Window(this);
         public virtual FragmentManager FragmentManager => fragmentManager ??= new FragmentManager { Owner = this };
         public virtual bool IsFinishing { get; private set; }
-        public virtual bool IsDestroyed => LifecycleState == State.Destroyed;
         public virtual bool IsInPictureInPictureMode { get; internal set; }
         public override Resources.Theme Theme => base.Theme;
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
@@ -139,15 +133,12 @@ namespace Android.App
 
         public virtual void FinishAffinity() => Instrumentation.FinishAll();
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
-
         public virtual void OnBackPressed() => Finish();
 
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() => Application?.Dispatch(c => c.OnActivityStarted(this));
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() => Application?.Dispatch(c => c.OnActivityResumed(this));
         protected virtual void OnPause() => Application?.Dispatch(c => c.OnActivityPaused(this));
         protected virtual void OnStop() => Application?.Dispatch(c => c.OnActivityStopped(this));
@@ -158,13 +149,11 @@ namespace Android.App
 
         internal void PerformCreate(Bundle bundle) { OnCreate(bundle); LifecycleState = State.Created; }
         internal void PerformStart() { OnStart(); LifecycleState = State.Started; }
-        internal void PerformRestart() { OnRestart(); }
         internal void PerformResume() { OnResume(); LifecycleState = State.Resumed; Window.Attach(); }
         internal void PerformPause() { OnPause(); LifecycleState = State.Paused; }
         internal void PerformStop() { OnStop(); LifecycleState = State.Stopped; }
         internal void PerformDestroy() { Window.Detach(); OnDestroy(); LifecycleState = State.Destroyed; }
         internal void PerformNewIntent(Intent intent) { Intent = intent; OnNewIntent(intent); }
-        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }
 
     /// <summary>
@@ -175,16 +164,9 @@ namespace Android.App
     public class Instrumentation : Java.Lang.Object
     {
         static readonly List<Activity> s_activities = new List<Activity>();
-        static readonly List<Intent> s_startedIntents = new List<Intent>();
 
         /// <summary>The activities created and not yet destroyed, oldest first.</summary>
         public static IReadOnlyList<Activity> Activities { get { lock (s_activities) return s_activities.ToArray(); } }
-
-        /// <summary>The intents the app asked Android to start (other apps, links, shares), in order.</summary>
-        public static IReadOnlyList<Intent> StartedIntents { get { lock (s_startedIntents) return s_startedIntents.ToArray(); } }
-
-        /// <summary>Raised when the app starts an intent.</summary>
-        public static event EventHandler<Intent> IntentStarted;
 
         public void CallApplicationOnCreate(Application app) => UiLoop.Main.Invoke(app.OnCreate);
 
@@ -208,7 +190,6 @@ namespace Android.App
         }
 
         public void CallActivityOnStart(Activity activity) => UiLoop.Main.Invoke(activity.PerformStart);
-        public void CallActivityOnRestart(Activity activity) => UiLoop.Main.Invoke(activity.PerformRestart);
         public void CallActivityOnResume(Activity activity) => UiLoop.Main.Invoke(activity.PerformResume);
         public void CallActivityOnPause(Activity activity) => UiLoop.Main.Invoke(activity.PerformPause);
         public void CallActivityOnStop(Activity activity) => UiLoop.Main.Invoke(activity.PerformStop);
@@ -220,13 +201,6 @@ namespace Android.App
             lock (s_activities)
                 s_activities.Remove(activity);
         }
-
-        public void CallActivityOnActivityResult(Activity activity, int requestCode, Result resultCode, Intent data)
-            => UiLoop.Main.Invoke(() => activity.PerformActivityResult(requestCode, resultCode, data));
-
-        /// <summary>Sends the app to the background and back: pause, stop, restart, start, resume.</summary>
-        public void SendToBackground(Activity activity) { CallActivityOnPause(activity); CallActivityOnStop(activity); }
-        public void BringToForeground(Activity activity) { CallActivityOnRestart(activity); CallActivityOnStart(activity); CallActivityOnResume(activity); }
 
         internal static void Finish(Activity activity)
         {
@@ -250,10 +224,7 @@ namespace Android.App
 
         internal static void Started(Intent intent)
         {
-            lock (s_startedIntents)
-                s_startedIntents.Add(intent);
             Console.WriteLine("[android] start activity: " + intent);
-            IntentStarted?.Invoke(null, intent);
         }
     }
 
@@ -270,8 +241,6 @@ namespace Android.App
         public string Theme { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
-        public bool SupportsPictureInPicture { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false)]
@@ -280,8 +249,6 @@ namespace Android.App
         public string Label { get; set; }
         public string Icon { get; set; }
         public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
@@ -292,17 +259,12 @@ namespace Android.App
         public string[] Categories { get; set; }
         public string DataHost { get; set; }
         public string DataScheme { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPrefix { get; set; }
-        public bool AutoVerify { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed partial class ServiceAttribute : Attribute
     {
         public string Name { get; set; }
-        public bool Exported { get; set; }
-        public ForegroundService ForegroundServiceType { get; set; }
     }
 
     /// <summary>The device's memory as ActivityManager reports it.</summary>
@@ -406,7 +368,6 @@ namespace Android.App
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
         public virtual void CreateNotificationChannel(NotificationChannel channel) { lock (channels) channels[channel.Id] = channel; }
-        public virtual NotificationChannel GetNotificationChannel(string id) { lock (channels) return channels.TryGetValue(id, out var c) ? c : null; }
     }
 
     public sealed partial class PictureInPictureParams : Java.Lang.Object
@@ -452,8 +413,6 @@ namespace Android.App
 
         public void StartForeground(int id, Notification notification) { ForegroundNotificationId = id; ForegroundNotification = notification; }
         public void StartForeground(int id, Notification notification, [GeneratedEnum] ForegroundService foregroundServiceType) => StartForeground(id, notification);
-        public void StopForeground(bool removeNotification) { ForegroundNotification = null; }
-        public void StopSelf() => StopService(new Intent(this, GetType()));
     }
 
     /// <summary>A framework dialog: a window of its own, shown over the activity.</summary>
@@ -507,7 +466,6 @@ namespace Android.App
     {
         public Activity Activity { get; internal set; }
         public string Tag { get; internal set; }
-        public bool IsAdded => Activity != null;
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnStart() { }
@@ -635,10 +593,7 @@ namespace Android.Content
         public override string ToString() => PackageName + "/" + ClassName;
     }
 
-    public class BroadcastReceiver : Java.Lang.Object
-    {
-        public virtual void OnReceive(Context context, Intent intent) { }
-    }
+    public class BroadcastReceiver : Java.Lang.Object { }
 
     /// <summary>The settings store of the device (Settings.Secure / Settings.System read it).</summary>
     public partial class ContentResolver : Java.Lang.Object
@@ -671,7 +626,6 @@ namespace Android.Content
         protected Context() { }
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public virtual Context ApplicationContext => Android.App.Application.Context;
         public virtual Resources Resources => Device.Resources;
         public virtual AssetManager Assets => Device.Assets;
         public virtual Java.Lang.ClassLoader ClassLoader => Device.ClassLoader;
@@ -814,9 +768,7 @@ namespace Android.Content
         public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string ExtraStream = "android.intent.extra.STREAM";
-        public const string ExtraText = "android.intent.extra.TEXT";
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
@@ -832,20 +784,16 @@ namespace Android.Content
         public ComponentName Component { get; private set; }
         public string Package { get; private set; }
         public string Type { get; private set; }
-        public IReadOnlyDictionary<string, object> Extras => extras;
 
         public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public virtual Intent SetComponent(ComponentName component) { Component = component; return this; }
         public virtual Intent SetPackage(string packageName) { Package = packageName; return this; }
         public virtual Intent SetType(string type) { Type = type; return this; }
-        public virtual Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public virtual Intent PutExtra(string name, IParcelable value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, int value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
         public virtual int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public virtual string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public virtual bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
 
         public override string ToString()
         {
@@ -865,7 +813,6 @@ namespace Android.Content
         readonly List<string> actions = new List<string>();
         public IntentFilter() { }
         public IntentFilter(string action) { actions.Add(action); }
-        public void AddAction(string action) => actions.Add(action);
         public bool HasAction(string action) => actions.Contains(action);
     }
 }
@@ -1004,17 +951,13 @@ namespace Android.Content.PM
 
 namespace Android.Content.Res
 {
-    public partial class AssetManager : Java.Lang.Object
-    {
-        public System.IO.Stream Open(string fileName) => System.IO.File.OpenRead(System.IO.Path.Combine(AppContext.BaseDirectory, "Assets", fileName));
-    }
+    public partial class AssetManager : Java.Lang.Object { }
 
     public partial class ColorStateList : Java.Lang.Object
     {
         public ColorStateList(int[][] states, int[] colors) { States = states; Colors = colors; }
         public int[][] States { get; }
         public int[] Colors { get; }
-        public int DefaultColor => Colors.Length > 0 ? Colors[Colors.Length - 1] : 0;
     }
 
     public partial class Configuration : Java.Lang.Object
@@ -1132,7 +1075,6 @@ namespace Android.OS
     {
         public static string Manufacturer => SystemProperties.Get("ro.product.manufacturer");
         public static string Model => SystemProperties.Get("ro.product.model");
-        public static string Brand => SystemProperties.Get("ro.product.brand");
         public static string Device => SystemProperties.Get("ro.product.device");
         public static string Serial => SystemProperties.Get("ro.serialno", "unknown");
         public static string Tags => SystemProperties.Get("ro.build.tags", null);
@@ -1172,14 +1114,11 @@ namespace Android.OS
         public Bundle() { }
 
         public virtual void PutString(string key, string value) => values[key] = value;
-        public virtual void PutInt(string key, int value) => values[key] = value;
-        public virtual void PutBoolean(string key, bool value) => values[key] = value;
         public virtual string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
         public virtual int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         public virtual bool GetBoolean(string key, bool defaultValue = false) => values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
         public virtual bool ContainsKey(string key) => values.ContainsKey(key);
         public virtual void Remove(string key) => values.Remove(key);
-        public virtual ICollection<string> KeySet() => values.Keys;
         public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(v => v.Key + "=" + v.Value)) + "}]";
     }
 
@@ -1239,7 +1178,6 @@ namespace Android.OS
     {
         static readonly Looper s_main = new Looper();
         public static Looper MainLooper => s_main;
-        public static Looper MyLooper() => UiLoop.Main.IsLoopThread ? s_main : null;
     }
 
     /// <summary>Posts work to the UI loop (the main looper is the only one).</summary>
@@ -1290,13 +1228,6 @@ namespace Android.Provider
             {
                 lock (resolver.System)
                     return resolver.System.TryGetValue(name, out var v) && int.TryParse(v, out var i) ? i : def;
-            }
-
-            public static bool PutInt(ContentResolver resolver, string name, int value)
-            {
-                lock (resolver.System)
-                    resolver.System[name] = value.ToString();
-                return true;
             }
         }
     }

@@ -589,7 +589,7 @@ namespace Xamarin.Forms.Platform.Android
     /// <summary>The activity that hosts a Forms application.</summary>
     public class FormsAppCompatActivity : AndroidX.AppCompat.App.AppCompatActivity
     {
-        enum LifecycleState { Uninitialized, OnCreate, OnStart, OnResume, OnPause, OnStop, OnRestart, OnDestroy }
+        enum LifecycleState { Uninitialized, OnCreate, OnStart, OnResume, OnPause, OnStop, OnDestroy }
 
         Application application;
         PagePresenter presenter;
@@ -645,12 +645,6 @@ namespace Xamarin.Forms.Platform.Android
             ChangeState(LifecycleState.OnStart);
         }
 
-        protected override void OnRestart()
-        {
-            base.OnRestart();
-            ChangeState(LifecycleState.OnRestart);
-        }
-
         protected override void OnResume()
         {
             base.OnResume();
@@ -698,8 +692,6 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             if (previousState == LifecycleState.OnCreate && currentState == LifecycleState.OnStart)
                 application.SendStart();
-            else if (previousState == LifecycleState.OnRestart && currentState == LifecycleState.OnStart)
-                application.SendResume();
             else if (previousState == LifecycleState.OnPause && currentState == LifecycleState.OnStop)
                 application.SendSleep();
         }
@@ -719,16 +711,10 @@ namespace Xamarin.Forms.Platform.Android
             => new AColor(unchecked((byte)(byte.MaxValue * self.R)), unchecked((byte)(byte.MaxValue * self.G)), unchecked((byte)(byte.MaxValue * self.B)), unchecked((byte)(byte.MaxValue * self.A)));
 
         public static AColor ToAndroid(this Color self, Color defaultColor) => self.IsDefault ? defaultColor.ToAndroid() : self.ToAndroid();
-
-        public static Color ToColor(this AColor color) => Color.FromRgba(color.R, color.G, color.B, color.A);
     }
 
     public static class ContextExtensions
     {
-        public static double ToPixels(this Context self, double dp) => dp * self.Resources.DisplayMetrics.Density;
-
-        public static double FromPixels(this Context self, double pixels) => pixels / self.Resources.DisplayMetrics.Density;
-
         public static AndroidX.Fragment.App.FragmentManager GetFragmentManager(this Context context)
             => (context as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager
                ?? throw new InvalidOperationException("Unable to find a FragmentManager for " + context);
@@ -972,8 +958,6 @@ namespace Xamarin.Forms.Platform.Android
         public override int Count => view.Root.Sum(section => section.Count + 1);
 
         public override Java.Lang.Object GetItem(int position) => null;
-
-        public override long GetItemId(int position) => position;
 
         /// <summary>The cell at a row; a section's title row is a TextCell with the title.</summary>
         public Cell GetCellForPosition(int position)

@@ -81,7 +81,6 @@ namespace Java.Lang
     {
         readonly int value;
         public Integer(int value) { this.value = value; }
-        public int IntValue() => value;
         public override string ToString() => value.ToString();
     }
 
@@ -313,10 +312,7 @@ namespace Java.Util
 
 namespace Java.Util.Concurrent
 {
-    public partial interface IExecutor : IJavaObject
-    {
-        void Execute(Java.Lang.IRunnable command);
-    }
+    public partial interface IExecutor : IJavaObject { }
 }
 
 namespace Javax.Net
@@ -342,7 +338,6 @@ namespace Javax.Net.Ssl
         public SSLSocket(string host, int port) : base(host, port) { }
 
         public virtual string[] GetSupportedProtocols() => (string[])s_supported.Clone();
-        public virtual string[] GetEnabledProtocols() => (string[])enabled.Clone();
         public virtual void SetEnabledProtocols(string[] protocols) => enabled = (string[])protocols.Clone();
     }
 

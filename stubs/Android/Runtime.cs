@@ -27,7 +27,6 @@ namespace Android.Runtime
         public string Signature { get; set; }
         public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
@@ -38,14 +37,6 @@ namespace Android.Runtime
     {
         public bool AllMembers { get; set; }
         public bool Conditional { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class IntDefinitionAttribute : Attribute
-    {
-        public IntDefinitionAttribute(string constantMember) { ConstantMember = constantMember; }
-        public string ConstantMember { get; }
-        public string JniField { get; set; }
     }
 
     public static class Extensions
