@@ -17,7 +17,6 @@ namespace AndroidX.Fragment.App
     public partial class Fragment : Java.Lang.Object
     {
         public Fragment() { }
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentActivity Activity { get; internal set; }
         public Context Context => Activity;
@@ -38,19 +37,16 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
 
-        internal virtual void PerformAdd(FragmentActivity activity, string tag, ViewGroup container)
+        internal virtual void PerformAdd(FragmentActivity activity, string tag)
         {
             Activity = activity;
             Tag = tag;
             OnAttach(activity);
             OnCreate(Arguments);
             Lifecycle.CurrentState = AndroidX.Lifecycle.Lifecycle.State.Created;
-            View = OnCreateView(LayoutInflater.From(activity), container, null);
+            View = OnCreateView(LayoutInflater.From(activity), null, null);
             if (View != null)
-            {
-                container?.AddView(View);
                 OnViewCreated(View, null);
-            }
             OnStart();
             Lifecycle.CurrentState = AndroidX.Lifecycle.Lifecycle.State.Started;
             OnResume();
@@ -79,14 +75,11 @@ namespace AndroidX.Fragment.App
     public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener
     {
         public DialogFragment() { }
-        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Dialog Dialog { get; private set; }
         public virtual bool Cancelable { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-        public virtual void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
 
         public virtual int Show(FragmentTransaction transaction, string tag) => transaction.Add(this, tag).Commit();
 
@@ -95,9 +88,8 @@ namespace AndroidX.Fragment.App
         public virtual void DismissAllowingStateLoss() => Dismiss();
 
         public virtual void OnDismiss(IDialogInterface dialog) { }
-        public virtual void OnCancel(IDialogInterface dialog) { }
 
-        internal override void PerformAdd(FragmentActivity activity, string tag, ViewGroup container)
+        internal override void PerformAdd(FragmentActivity activity, string tag)
         {
             Activity = activity;
             Tag = tag;
@@ -142,7 +134,6 @@ namespace AndroidX.Fragment.App
         FragmentManager supportFragmentManager;
 
         public FragmentActivity() { }
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this);
 
@@ -170,11 +161,10 @@ namespace AndroidX.Fragment.App
 
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        internal void Add(Fragment fragment, string tag, int containerViewId)
+        internal void Add(Fragment fragment, string tag)
         {
             lock (fragments) fragments.Add(fragment);
-            var container = containerViewId == 0 ? null : activity.Window.DecorView.FindViewById(containerViewId) as ViewGroup;
-            fragment.PerformAdd(activity, tag, container);
+            fragment.PerformAdd(activity, tag);
         }
 
         internal void Remove(Fragment fragment)
@@ -196,8 +186,7 @@ namespace AndroidX.Fragment.App
 
         public virtual bool IsAddToBackStackAllowed => true;
         public virtual FragmentTransaction AddToBackStack(string name) => this;
-        public virtual FragmentTransaction Add(Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag, 0)); return this; }
-        public virtual FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag, containerViewId)); return this; }
+        public virtual FragmentTransaction Add(Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag)); return this; }
         public virtual FragmentTransaction Remove(Fragment fragment) { operations.Add(() => manager.Remove(fragment)); return this; }
 
         public virtual int Commit()
@@ -235,7 +224,6 @@ namespace AndroidX.AppCompat.App
     public partial class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
     {
         public AppCompatActivity() { }
-        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }
 
@@ -427,7 +415,6 @@ namespace Google.Android.Material.TextField
     public partial class TextInputLayout : LinearLayout
     {
         public TextInputLayout(Context context) : base(context) { }
-        protected TextInputLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual string Hint { get; set; }
 

@@ -71,7 +71,6 @@ namespace Android.App
         ScreenOrientation requestedOrientation = ScreenOrientation.Unspecified;
 
         public Activity() { }
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal State LifecycleState { get; private set; }
 
@@ -82,7 +81,6 @@ namespace Android.App
         public virtual bool IsFinishing { get; private set; }
         public virtual bool IsInPictureInPictureMode { get; internal set; }
         public override Resources.Theme Theme => base.Theme;
-        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual View CurrentFocus => null;
 
         /// <summary>A fixed landscape or portrait request turns the screen; the activity (it handles
@@ -108,10 +106,6 @@ namespace Android.App
             }
         }
 
-        public virtual void SetContentView(View view) => Window.SetContentView(view);
-        public virtual void SetContentView(int layoutResId) => Window.SetContentView(LayoutInflater.Inflate(layoutResId, null));
-        public virtual T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
-
         /// <summary>Runs the action on the UI thread: at once when called there, else posted to it.</summary>
         public void RunOnUiThread(Action action)
         {
@@ -120,8 +114,6 @@ namespace Android.App
             else
                 UiLoop.Main.Post(action);
         }
-
-        public void RunOnUiThread(Java.Lang.IRunnable runnable) => RunOnUiThread(runnable.Run);
 
         public virtual void Finish()
         {
@@ -239,17 +231,10 @@ namespace Android.App
         public string Name { get; set; }
         public bool ResizeableActivity { get; set; }
         public string Theme { get; set; }
-        public ScreenOrientation ScreenOrientation { get; set; }
-        public bool NoHistory { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false)]
-    public sealed partial class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-    }
+    public sealed partial class ApplicationAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed partial class IntentFilterAttribute : Attribute
@@ -401,7 +386,6 @@ namespace Android.App
     public partial class Service : ContextWrapper
     {
         public Service() { }
-        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int ForegroundNotificationId { get; private set; }
         public Notification ForegroundNotification { get; private set; }
@@ -476,7 +460,6 @@ namespace Android.App
     public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener
     {
         public Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
@@ -486,7 +469,6 @@ namespace Android.App
             return transaction.Commit();
         }
 
-        public virtual void Dismiss() => DismissInternal();
         public virtual void DismissAllowingStateLoss() => DismissInternal();
         public virtual void OnDismiss(IDialogInterface dialog) { }
 
@@ -518,7 +500,6 @@ namespace Android.App
         readonly List<Fragment> fragments = new List<Fragment>();
         internal Activity Owner { get; set; }
 
-        public IList<Fragment> Fragments { get { lock (fragments) return fragments.ToList(); } }
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         internal void Add(Fragment fragment, string tag)
@@ -657,24 +638,19 @@ namespace Android.Content
 
         public virtual ComponentName StartForegroundService(Intent service) => Device.StartService(this, service);
 
-        public virtual ComponentName StartService(Intent service) => Device.StartService(this, service);
-
         public virtual bool StopService(Intent service) => Device.StopService(service);
     }
 
     public partial class ContextWrapper : Context
     {
         public ContextWrapper() { }
-        public ContextWrapper(Context baseContext) { BaseContext = baseContext; }
         protected ContextWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public Context BaseContext { get; }
     }
 
     public partial class ContextThemeWrapper : ContextWrapper
     {
         Resources.Theme theme;
         public ContextThemeWrapper() { }
-        protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public virtual Resources.Theme Theme => theme ??= new Resources.Theme();
         public override void SetTheme(int resid) => Theme.ResourceId = resid;
     }
@@ -772,7 +748,6 @@ namespace Android.Content
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext, type); }
@@ -790,9 +765,7 @@ namespace Android.Content
         public virtual Intent SetPackage(string packageName) { Package = packageName; return this; }
         public virtual Intent SetType(string type) { Type = type; return this; }
         public virtual Intent PutExtra(string name, IParcelable value) { extras[name] = value; return this; }
-        public virtual Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public virtual Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
         public virtual int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
 
         public override string ToString()
@@ -811,7 +784,6 @@ namespace Android.Content
     public partial class IntentFilter : Java.Lang.Object
     {
         readonly List<string> actions = new List<string>();
-        public IntentFilter() { }
         public IntentFilter(string action) { actions.Add(action); }
         public bool HasAction(string action) => actions.Contains(action);
     }
@@ -880,7 +852,6 @@ namespace Android.Content.PM
     {
         public string PackageName { get; set; }
         public string VersionName { get; set; }
-        public ActivityInfo[] Activities { get; set; }
     }
 
     public partial class ResolveInfo : Java.Lang.Object
@@ -891,27 +862,10 @@ namespace Android.Content.PM
         public virtual Android.Graphics.Drawables.Drawable LoadIcon(PackageManager pm) => new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent);
     }
 
-    /// <summary>The installed packages: the app itself, plus those a host or test installs.</summary>
+    /// <summary>The installed packages: the app itself only.</summary>
     public partial class PackageManager : Java.Lang.Object
     {
-        readonly List<ResolveInfo> installed = new List<ResolveInfo>();
-
-        /// <summary>Installs another app's activity, found by QueryIntentActivities for its package.</summary>
-        public void Install(string packageName, string activityName, string label)
-        {
-            lock (installed)
-                installed.Add(new ResolveInfo
-                {
-                    Label = label,
-                    ActivityInfo = new ActivityInfo { Name = activityName, ApplicationInfo = new ApplicationInfo { PackageName = packageName } },
-                });
-        }
-
-        public virtual IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags)
-        {
-            lock (installed)
-                return installed.Where(r => intent.Package == null || r.ActivityInfo.ApplicationInfo.PackageName == intent.Package).ToList();
-        }
+        public virtual IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => new List<ResolveInfo>();
 
         public virtual Intent GetLaunchIntentForPackage(string packageName)
         {
@@ -923,23 +877,14 @@ namespace Android.Content.PM
                     intent.SetComponent(new ComponentName(Android.App.Application.Context, launcher.GetType()));
                 return intent;
             }
-            lock (installed)
-                return installed.Any(r => r.ActivityInfo.ApplicationInfo.PackageName == packageName)
-                    ? new Intent(Intent.ActionMain).SetPackage(packageName)
-                    : null;
+            return null;
         }
 
         public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             if (packageName == Android.App.Application.Context?.PackageName)
                 return new PackageInfo { PackageName = packageName, VersionName = SystemProperties.Get("stand-in.package.version", "1.0") };
-            lock (installed)
-            {
-                var activities = installed.Where(r => r.ActivityInfo.ApplicationInfo.PackageName == packageName).Select(r => r.ActivityInfo).ToArray();
-                if (activities.Length == 0)
-                    throw new NameNotFoundException(packageName);
-                return new PackageInfo { PackageName = packageName, Activities = activities };
-            }
+            throw new NameNotFoundException(packageName);
         }
 
         public partial class NameNotFoundException : Android.Util.AndroidException
@@ -1009,7 +954,6 @@ namespace Android.Content.Res
         internal TypedArray(int length) { Length = length; }
         public int Length { get; }
         public virtual bool GetBoolean(int index, bool defValue) => defValue;
-        public virtual int GetColor(int index, int defValue) => defValue;
         public virtual void Recycle() { }
     }
 }
@@ -1018,8 +962,8 @@ namespace Android.OS
 {
     /// <summary>
     /// The device's system properties (android.os.SystemProperties): the Build values and the
-    /// stand-in's device settings read them. Set them before the app reads them; the environment
-    /// variable ANDROID_SYSTEM_PROPERTIES ("key=value;key=value") sets them at start. The rooted
+    /// stand-in's device settings read them. The environment variable ANDROID_SYSTEM_PROPERTIES
+    /// ("key=value;key=value") sets them at start. The rooted
     /// check reads "ro.build.tags" through Build.Tags ("test-keys" marks a rooted build).
     /// </summary>
     public static class SystemProperties
@@ -1031,14 +975,9 @@ namespace Android.OS
             var values = new Dictionary<string, string>
             {
                 ["ro.product.manufacturer"] = "Google",
-                ["ro.product.model"] = "Pixel 7",
-                ["ro.product.brand"] = "google",
-                ["ro.product.device"] = "panther",
                 ["ro.build.tags"] = "release-keys",
-                ["ro.build.type"] = "user",
                 ["ro.serialno"] = "unknown",
                 ["ro.build.version.sdk"] = "33",
-                ["ro.build.version.release"] = "13",
             };
             var env = Environment.GetEnvironmentVariable("ANDROID_SYSTEM_PROPERTIES");
             if (!string.IsNullOrEmpty(env))
@@ -1058,32 +997,17 @@ namespace Android.OS
         }
 
         public static int GetInt(string key, int def) => int.TryParse(Get(key, null), out var v) ? v : def;
-
-        public static void Set(string key, string value)
-        {
-            lock (s_values)
-            {
-                if (value == null)
-                    s_values.Remove(key);
-                else
-                    s_values[key] = value;
-            }
-        }
     }
 
     public partial class Build : Java.Lang.Object
     {
         public static string Manufacturer => SystemProperties.Get("ro.product.manufacturer");
-        public static string Model => SystemProperties.Get("ro.product.model");
-        public static string Device => SystemProperties.Get("ro.product.device");
         public static string Serial => SystemProperties.Get("ro.serialno", "unknown");
         public static string Tags => SystemProperties.Get("ro.build.tags", null);
-        public static string Type => SystemProperties.Get("ro.build.type");
 
         public partial class VERSION : Java.Lang.Object
         {
             public static BuildVersionCodes SdkInt => (BuildVersionCodes)SystemProperties.GetInt("ro.build.version.sdk", 33);
-            public static string Release => SystemProperties.Get("ro.build.version.release");
         }
     }
 
@@ -1114,11 +1038,6 @@ namespace Android.OS
         public Bundle() { }
 
         public virtual void PutString(string key, string value) => values[key] = value;
-        public virtual string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
-        public virtual int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public virtual bool GetBoolean(string key, bool defaultValue = false) => values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
-        public virtual bool ContainsKey(string key) => values.ContainsKey(key);
-        public virtual void Remove(string key) => values.Remove(key);
         public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(v => v.Key + "=" + v.Value)) + "}]";
     }
 
@@ -1158,8 +1077,6 @@ namespace Android.OS
             UiLoop.Main.Post(Tick);
             return this;
         }
-
-        public void Cancel() => System.Threading.Interlocked.Increment(ref generation);
     }
 
     /// <summary>The app's process. Killing it stops the UI loop: the app runs no more.</summary>
@@ -1183,10 +1100,8 @@ namespace Android.OS
     /// <summary>Posts work to the UI loop (the main looper is the only one).</summary>
     public partial class Handler : Java.Lang.Object
     {
-        public Handler() { }
         public Handler(Looper looper) { }
         public bool Post(Action action) { UiLoop.Main.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { UiLoop.Main.PostDelayed(action, TimeSpan.FromMilliseconds(delayMillis)); return true; }
 
         public partial interface ICallback : IJavaObject { }
     }
@@ -1210,13 +1125,6 @@ namespace Android.Provider
             {
                 lock (resolver.Secure)
                     return resolver.Secure.TryGetValue(name, out var v) ? v : null;
-            }
-
-            public static bool PutString(ContentResolver resolver, string name, string value)
-            {
-                lock (resolver.Secure)
-                    resolver.Secure[name] = value;
-                return true;
             }
         }
 
@@ -1306,7 +1214,6 @@ namespace Android.Util
 {
     public class AndroidException : System.Exception
     {
-        public AndroidException() { }
         public AndroidException(string message) : base(message) { }
     }
 }

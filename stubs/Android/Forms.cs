@@ -57,7 +57,7 @@ namespace Xamarin.Forms
             Device.SetIdiom(smallestWidthDp >= 600 ? TargetIdiom.Tablet : TargetIdiom.Phone);
             Device.SetFlowDirection(FlowDirection.LeftToRight);
             Device.SetFlags(s_flags);
-            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute), typeof(ExportImageSourceHandlerAttribute), typeof(ExportFontAttribute) });
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportFontAttribute) });
             DependencyService.Register<ISystemResourcesProvider, AndroidResourcesProvider>();
             IsInitialized = true;
         }
@@ -67,19 +67,6 @@ namespace Xamarin.Forms
     public sealed class ExportRendererAttribute : HandlerAttribute
     {
         public ExportRendererAttribute(Type handler, Type target) : base(handler, target) { }
-        public ExportRendererAttribute(Type handler, Type target, Type[] supportedVisuals) : base(handler, target, supportedVisuals) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportCellAttribute : HandlerAttribute
-    {
-        public ExportCellAttribute(Type handler, Type target) : base(handler, target) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportImageSourceHandlerAttribute : HandlerAttribute
-    {
-        public ExportImageSourceHandlerAttribute(Type handler, Type target) : base(handler, target) { }
     }
 }
 
@@ -112,9 +99,6 @@ namespace Xamarin.Forms.Platform.Android
         public SynchronizationContext SynchronizationContext { get; }
 
         public bool IsLoopThread => Thread.CurrentThread == thread;
-
-        /// <summary>Raised (on the loop) when queued work throws; with no handler the error is written to standard error.</summary>
-        public event EventHandler<Exception> UnhandledException;
 
         /// <summary>Raised when the app's process is killed (Android.OS.Process.KillProcess): the queued work is dropped.</summary>
         public event EventHandler ProcessKilled;
@@ -229,11 +213,7 @@ namespace Xamarin.Forms.Platform.Android
                 }
                 catch (Exception e)
                 {
-                    var handler = UnhandledException;
-                    if (handler != null)
-                        handler(this, e);
-                    else
-                        Console.Error.WriteLine("[android] unhandled exception on the UI thread: " + e);
+                    Console.Error.WriteLine("[android] unhandled exception on the UI thread: " + e);
                 }
             }
         }
@@ -600,10 +580,6 @@ namespace Xamarin.Forms.Platform.Android
         public static int TabLayoutResource { get; set; }
         public static int ToolbarResource { get; set; }
 
-        public delegate bool BackButtonPressedEventHandler(object sender, EventArgs e);
-
-        public event BackButtonPressedEventHandler BackPressed;
-
         public event EventHandler ConfigurationChanged;
 
         protected FormsAppCompatActivity() { }
@@ -625,8 +601,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public override void OnBackPressed()
         {
-            if (BackPressed != null && BackPressed(this, EventArgs.Empty))
-                return;
             if (presenter != null && presenter.SendBackButtonPressed())
                 return;
             base.OnBackPressed();
@@ -709,8 +683,6 @@ namespace Xamarin.Forms.Platform.Android
     {
         public static AColor ToAndroid(this Color self)
             => new AColor(unchecked((byte)(byte.MaxValue * self.R)), unchecked((byte)(byte.MaxValue * self.G)), unchecked((byte)(byte.MaxValue * self.B)), unchecked((byte)(byte.MaxValue * self.A)));
-
-        public static AColor ToAndroid(this Color self, Color defaultColor) => self.IsDefault ? defaultColor.ToAndroid() : self.ToAndroid();
     }
 
     public static class ContextExtensions
@@ -773,8 +745,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public TElement Element { get; private set; }
 
-        public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
-
         public void SetElement(TElement element)
         {
             var old = Element;
@@ -789,7 +759,7 @@ namespace Xamarin.Forms.Platform.Android
             OnElementChanged(new ElementChangedEventArgs<TElement>(old, element));
         }
 
-        protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) => ElementChanged?.Invoke(this, e);
+        protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) { }
 
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e) { }
 
@@ -995,8 +965,6 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
 {
     public abstract class ViewRenderer<TView, TControl> : Xamarin.Forms.Platform.Android.ViewRenderer<TView, TControl> where TView : View where TControl : AView
     {
-        protected ViewRenderer(Context context) : base(context) { }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use ViewRenderer(Context) instead.")]
         protected ViewRenderer() { }
     }

@@ -95,8 +95,6 @@ namespace Java.Lang
     {
         public Throwable() { }
         public Throwable(string message) : base(message) { }
-        public Throwable(string message, System.Exception inner) : base(message, inner) { }
-        public Throwable(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
         public IntPtr Handle { get; }
         public void Dispose() { }
     }
@@ -105,18 +103,15 @@ namespace Java.Lang
     {
         public Exception() { }
         public Exception(string message) : base(message) { }
-        public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
     }
 
     public partial class RuntimeException : Exception
     {
-        public RuntimeException() { }
         public RuntimeException(string message) : base(message) { }
     }
 
     public partial class IllegalStateException : RuntimeException
     {
-        public IllegalStateException() { }
         public IllegalStateException(string message) : base(message) { }
     }
 
@@ -124,7 +119,6 @@ namespace Java.Lang
     {
         public Class(Type type) { Type = type; }
         public Type Type { get; }
-        public string Name => Type.FullName;
 
         public virtual Reflect.Method GetMethod(string name, params Class[] parameterTypes)
         {
@@ -177,16 +171,6 @@ namespace Java.Lang
             lock (s_properties)
                 return s_properties.TryGetValue(name, out var value) ? value : null;
         }
-
-        public static string SetProperty(string name, string value)
-        {
-            lock (s_properties)
-            {
-                s_properties.TryGetValue(name, out var old);
-                s_properties[name] = value;
-                return old;
-            }
-        }
     }
 
     public partial class Runtime : Object
@@ -227,15 +211,12 @@ namespace Java.IO
     public partial class IOException : Java.Lang.Exception
     {
         public IOException() { }
-        public IOException(string message) : base(message) { }
     }
 
     public partial class File : Java.Lang.Object
     {
         public File(string path) { Path = path; }
         public string Path { get; }
-        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
     }
 }
 
@@ -247,7 +228,6 @@ namespace Java.Net
 
     public partial class InetAddress : Java.Lang.Object
     {
-        public InetAddress(System.Net.IPAddress address) { Address = address; }
         public System.Net.IPAddress Address { get; }
     }
 
@@ -259,23 +239,11 @@ namespace Java.Net
         public int Port { get; }
     }
 
-    public partial class SocketException : Java.IO.IOException
-    {
-        public SocketException() { }
-        public SocketException(string message) : base(message) { }
-    }
+    public partial class SocketException : Java.IO.IOException { }
 
-    public partial class SocketTimeoutException : Java.IO.IOException
-    {
-        public SocketTimeoutException() { }
-        public SocketTimeoutException(string message) : base(message) { }
-    }
+    public partial class SocketTimeoutException : Java.IO.IOException { }
 
-    public partial class UnknownHostException : Java.IO.IOException
-    {
-        public UnknownHostException() { }
-        public UnknownHostException(string message) : base(message) { }
-    }
+    public partial class UnknownHostException : Java.IO.IOException { }
 }
 
 namespace Java.Nio
@@ -322,11 +290,7 @@ namespace Javax.Net
 
 namespace Javax.Net.Ssl
 {
-    public partial class SSLException : Java.IO.IOException
-    {
-        public SSLException() { }
-        public SSLException(string message) : base(message) { }
-    }
+    public partial class SSLException : Java.IO.IOException { }
 
     /// <summary>A TLS socket: keeps the protocols it is asked to enable.</summary>
     public partial class SSLSocket : Java.Net.Socket

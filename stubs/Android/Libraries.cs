@@ -80,8 +80,6 @@ namespace Firebase.Analytics
 
         public static FirebaseAnalytics GetInstance(Context context) => s_instance ??= new FirebaseAnalytics();
 
-        public IReadOnlyList<string> Log { get { lock (log) return log.ToArray(); } }
-
         public string UserId { get; private set; }
 
         public void LogEvent(string name, Bundle parameters) => Add("event " + name + " " + parameters);
@@ -122,14 +120,10 @@ namespace Xamarin.Android.Net
 
 namespace Microsoft.Identity.Client
 {
-    /// <summary>MSAL's Android hook: hands an activity result to the interactive sign-in that waits for it.</summary>
+    /// <summary>MSAL's Android hook for an activity result: no interactive sign-in waits for one here.</summary>
     public static class AuthenticationContinuationHelper
     {
-        /// <summary>Raised with (requestCode, resultCode, data) when an activity result arrives.</summary>
-        public static event Action<int, Result, Intent> ContinuationReceived;
-
-        public static void SetAuthenticationContinuationEventArgs(int requestCode, Result resultCode, Intent data)
-            => ContinuationReceived?.Invoke(requestCode, resultCode, data);
+        public static void SetAuthenticationContinuationEventArgs(int requestCode, Result resultCode, Intent data) { }
     }
 }
 
@@ -144,8 +138,6 @@ namespace Xamarin.Essentials
         public static Activity CurrentActivity => s_tracker.Activity;
 
         public static Context AppContext => Application.Context;
-
-        public static void Init(Application application) => s_tracker.Init(application);
 
         public static void Init(Activity activity, Bundle bundle) => s_tracker.Init(activity, bundle);
     }

@@ -33,11 +33,7 @@ namespace Android.Runtime
     public sealed class GeneratedEnumAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.All)]
-    public sealed class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
-        public bool Conditional { get; set; }
-    }
+    public sealed class PreserveAttribute : Attribute { }
 
     public static class Extensions
     {
@@ -129,7 +125,6 @@ namespace Java.Interop
     {
         public JniObjectReference(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     public struct JniArgumentValue
@@ -139,9 +134,7 @@ namespace Java.Interop
         public JniArgumentValue(int value) { this.value = value; }
         public JniArgumentValue(long value) { this.value = value; }
         public JniArgumentValue(float value) { this.value = BitConverter.SingleToInt32Bits(value); }
-        public JniArgumentValue(double value) { this.value = BitConverter.DoubleToInt64Bits(value); }
         public JniArgumentValue(IntPtr value) { this.value = (long)value; }
-        public JniArgumentValue(JniObjectReference value) { this.value = (long)value.Handle; }
     }
 
     public class JniType
