@@ -1,7 +1,6 @@
 // Stand-in for ExoPlayer's IMA extension (Com.Google.Android.Exoplayer2.Ext.Ima.ImaAdsLoader) and the
 // IMA SDK's ad event API (Com.Google.Ads.Interactivemedia.V3.Api). The ads loader is part of the
-// player device: it keeps the player and the ad requests it is given and plays no ad; the ad
-// events the IMA SDK would send reach its listener through DispatchAdEvent.
+// player device: no ad server answers here, so it plays no ad and sends no ad event.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -63,47 +62,25 @@ namespace Com.Google.Ads.Interactivemedia.V3.Api
 namespace Com.Google.Android.Exoplayer2.Ext.Ima
 {
     /// <summary>
-    /// The IMA ads loader: it keeps the player it is given and the ad playbacks started and stopped
-    /// through it; it plays no ad. DispatchAdEvent hands its listener an ad event, as the IMA SDK
-    /// does when an ad server answers.
+    /// The IMA ads loader: no ad server answers here, so it plays no ad and sends its listener no ad event.
     /// </summary>
     public sealed class ImaAdsLoader : Java.Lang.Object, IAdsLoader
     {
         readonly IAdEventAdEventListener listener;
-        readonly List<AdsMediaSource> started = new List<AdsMediaSource>();
 
         ImaAdsLoader(IAdEventAdEventListener listener) { this.listener = listener; }
 
-        public IPlayer Player { get; private set; }
-        public bool IsReleased { get; private set; }
-        public IReadOnlyList<AdsMediaSource> Started => started;
+        public void SetPlayer(IPlayer player) { }
 
-        public void SetPlayer(IPlayer player) => Player = player;
+        public void Release() { }
 
-        public void Release()
-        {
-            IsReleased = true;
-            Player = null;
-        }
+        public void Start(AdsMediaSource adsMediaSource, Upstream.DataSpec adTagDataSpec, Java.Lang.Object adsId, UI.IAdViewProvider adViewProvider, IAdsLoaderEventListener eventListener) { }
 
-        public void Start(AdsMediaSource adsMediaSource, Upstream.DataSpec adTagDataSpec, Java.Lang.Object adsId, UI.IAdViewProvider adViewProvider, IAdsLoaderEventListener eventListener)
-            => started.Add(adsMediaSource);
-
-        public void Stop(AdsMediaSource adsMediaSource, IAdsLoaderEventListener eventListener) => started.Remove(adsMediaSource);
+        public void Stop(AdsMediaSource adsMediaSource, IAdsLoaderEventListener eventListener) { }
 
         public void HandlePrepareComplete(AdsMediaSource adsMediaSource, int adGroupIndex, int adIndexInAdGroup) { }
 
         public void HandlePrepareError(AdsMediaSource adsMediaSource, int adGroupIndex, int adIndexInAdGroup, Java.IO.IOException exception) { }
-
-        /// <summary>Sends an ad event of the given type (about the given ad, or none) to the listener.</summary>
-        public void DispatchAdEvent(AdEventAdEventType type, IAd ad = null) => listener?.OnAdEvent(new AdEvent(type, ad));
-
-        sealed class AdEvent : Java.Lang.Object, IAdEvent
-        {
-            public AdEvent(AdEventAdEventType type, IAd ad) { Type = type; Ad = ad; }
-            public AdEventAdEventType Type { get; }
-            public IAd Ad { get; }
-        }
 
         public sealed class Builder : Java.Lang.Object
         {

@@ -40,13 +40,10 @@ namespace Com.Google.Android.Exoplayer2
 
         public static MediaItem FromUri(string uri) => new MediaItem(uri, null);
 
-        public MediaItem WithAdTagUri(string adTagUri) => new MediaItem(Uri, new AdsConfiguration(adTagUri));
-
         public override string ToString() => Ads == null ? Uri : Uri + " (ads " + Ads.AdTagUri + ")";
 
         public sealed class AdsConfiguration : Java.Lang.Object
         {
-            public AdsConfiguration(string adTagUri) { AdTagUri = adTagUri; }
             public string AdTagUri { get; }
         }
 
@@ -65,7 +62,6 @@ namespace Com.Google.Android.Exoplayer2
 
         public SimpleExoPlayer(Context context) { }
 
-        public IReadOnlyList<MediaItem> MediaItems => items;
         public MediaItem CurrentMediaItem => items.Count > 0 ? items[0] : null;
         public bool IsPrepared { get; private set; }
         public bool PlayWhenReady => startedAt >= 0;

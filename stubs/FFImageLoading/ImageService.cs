@@ -31,7 +31,6 @@ namespace FFImageLoading
 
     public class DownloadInformation
     {
-        public string Url { get; set; }
     }
 }
 

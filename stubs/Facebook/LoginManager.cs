@@ -33,14 +33,11 @@ namespace Xamarin.Facebook
 
     public class FacebookException : Java.Lang.Exception
     {
-        public FacebookException(string message) : base(message) { }
     }
 
     public class AccessToken : Java.Lang.Object
     {
         public string Token { get; }
-
-        public AccessToken(string token) { Token = token; }
     }
 }
 
@@ -49,8 +46,6 @@ namespace Xamarin.Facebook.Login
     public class LoginResult : Java.Lang.Object
     {
         public AccessToken AccessToken { get; }
-
-        public LoginResult(AccessToken accessToken) { AccessToken = accessToken; }
     }
 
     public class LoginManager : Java.Lang.Object
@@ -60,8 +55,6 @@ namespace Xamarin.Facebook.Login
         public static LoginManager Instance { get; } = new LoginManager();
 
         public virtual void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => callbacks[callbackManager] = callback;
-
-        public virtual void UnregisterCallback(ICallbackManager callbackManager) => callbacks.Remove(callbackManager);
 
         /// <summary>The sign-in the user closes: each registered callback hears OnCancel.</summary>
         public virtual void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)

@@ -23,10 +23,8 @@ namespace OneSignalSDK.Xamarin.Core
 {
     public class Notification
     {
-        public string notificationId;
         public string title;
         public string body;
-        public Dictionary<string, object> additionalData;
     }
 
     public sealed class NotificationOpenedResult

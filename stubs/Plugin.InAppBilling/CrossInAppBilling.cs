@@ -49,7 +49,6 @@ namespace Plugin.InAppBilling
     {
         public string ProductId { get; set; }
         public string Name { get; set; }
-        public string LocalizedPrice { get; set; }
     }
 
     public class InAppBillingPurchase
@@ -87,8 +86,6 @@ namespace Plugin.InAppBilling
     public static class CrossInAppBilling
     {
         private static readonly UnpaidBilling current = new UnpaidBilling();
-
-        public static bool IsSupported => true;
 
         public static IInAppBilling Current => current;
 

@@ -1,5 +1,5 @@
 // Stand-in for Plugin.StoreReview (CrossStoreReview, Abstractions.IStoreReview): there is no store
-// here, so each request is recorded (and printed) instead of opening one.
+// here, so each request is printed instead of opening one.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -24,20 +24,10 @@ namespace Plugin.StoreReview
         public static bool IsSupported => true;
 
         public static IStoreReview Current => current;
-
-        /// <summary>What was asked of the store so far, e.g. "review" or "listing:app.id".</summary>
-        public static IReadOnlyList<string> Requests => current.Requests;
     }
 
     internal sealed class RecordingStoreReview : IStoreReview
     {
-        private readonly List<string> requests = new List<string>();
-
-        public IReadOnlyList<string> Requests
-        {
-            get { lock (requests) return requests.ToArray(); }
-        }
-
         public Task RequestReview(bool testMode)
         {
             Record("review");
@@ -46,11 +36,6 @@ namespace Plugin.StoreReview
 
         public void OpenStoreListing(string appId) => Record("listing:" + appId);
 
-        private void Record(string request)
-        {
-            lock (requests)
-                requests.Add(request);
-            Console.WriteLine($"[store] {request}");
-        }
+        private void Record(string request) => Console.WriteLine($"[store] {request}");
     }
 }

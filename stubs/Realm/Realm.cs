@@ -53,12 +53,6 @@ namespace Realms
         /// </summary>
         public T Add<T>(T obj, bool update = false) where T : RealmObjectBase => (T)Add((RealmObjectBase)obj, update, new HashSet<RealmObjectBase>());
 
-        public void Remove(RealmObjectBase obj)
-        {
-            store.Remove(obj);
-            obj.Realm = null;
-        }
-
         /// <summary>Closes this handle; the store stays for the run.</summary>
         public void Dispose() { }
 
@@ -169,20 +163,6 @@ namespace Realms
                 }
             }
 
-            public void Remove(RealmObjectBase obj)
-            {
-                lock (this)
-                {
-                    if (byKey.TryGetValue(obj.GetType(), out var objects))
-                    {
-                        foreach (var pair in objects.Where(p => ReferenceEquals(p.Value, obj)).ToList())
-                            objects.Remove(pair.Key);
-                    }
-                    if (withoutKey.TryGetValue(obj.GetType(), out var list))
-                        list.Remove(obj);
-                }
-            }
-
             public IEnumerable<T> Enumerate<T>()
             {
                 List<T> snapshot;
@@ -218,7 +198,6 @@ namespace Realms
             }
 
             [ThreadStatic] private static bool notifying;
-
         }
     }
 

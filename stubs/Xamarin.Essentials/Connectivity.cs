@@ -24,8 +24,6 @@ namespace Xamarin.Essentials
 
     public class ConnectivityChangedEventArgs : EventArgs
     {
-        public ConnectivityChangedEventArgs(NetworkAccess access) => NetworkAccess = access;
-
         public NetworkAccess NetworkAccess { get; }
     }
 

@@ -37,16 +37,6 @@ namespace Xamarin.Essentials
 
     public class Location
     {
-        public Location()
-        {
-        }
-
-        public Location(double latitude, double longitude)
-        {
-            Latitude = latitude;
-            Longitude = longitude;
-        }
-
         public double Latitude { get; set; }
 
         public double Longitude { get; set; }
@@ -79,22 +69,13 @@ namespace Xamarin.Essentials
 
     public class FeatureNotSupportedException : NotSupportedException
     {
-        public FeatureNotSupportedException(string message = null) : base(message)
-        {
-        }
     }
 
     public class FeatureNotEnabledException : InvalidOperationException
     {
-        public FeatureNotEnabledException(string message = null) : base(message)
-        {
-        }
     }
 
     public class PermissionException : UnauthorizedAccessException
     {
-        public PermissionException(string message = null) : base(message)
-        {
-        }
     }
 }
