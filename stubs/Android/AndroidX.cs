@@ -17,19 +17,13 @@ namespace AndroidX.Fragment.App
     public partial class Fragment : Java.Lang.Object
     {
         public Fragment() { }
-        protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentActivity Activity { get; internal set; }
         public Context Context => Activity;
         public string Tag { get; internal set; }
         public Bundle Arguments { get; set; }
-        public bool IsAdded => Activity != null;
         public View View { get; internal set; }
         public virtual Lifecycle.Lifecycle Lifecycle { get; } = new Lifecycle.Lifecycle();
-        public FragmentManager ParentFragmentManager => Activity?.SupportFragmentManager;
-
-        public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to a context.");
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -43,19 +37,16 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
 
-        internal virtual void PerformAdd(FragmentActivity activity, string tag, ViewGroup container)
+        internal virtual void PerformAdd(FragmentActivity activity, string tag)
         {
             Activity = activity;
             Tag = tag;
             OnAttach(activity);
             OnCreate(Arguments);
             Lifecycle.CurrentState = AndroidX.Lifecycle.Lifecycle.State.Created;
-            View = OnCreateView(LayoutInflater.From(activity), container, null);
+            View = OnCreateView(LayoutInflater.From(activity), null, null);
             if (View != null)
-            {
-                container?.AddView(View);
                 OnViewCreated(View, null);
-            }
             OnStart();
             Lifecycle.CurrentState = AndroidX.Lifecycle.Lifecycle.State.Started;
             OnResume();
@@ -84,14 +75,11 @@ namespace AndroidX.Fragment.App
     public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener
     {
         public DialogFragment() { }
-        protected DialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public Dialog Dialog { get; private set; }
         public virtual bool Cancelable { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-        public virtual void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
 
         public virtual int Show(FragmentTransaction transaction, string tag) => transaction.Add(this, tag).Commit();
 
@@ -100,9 +88,8 @@ namespace AndroidX.Fragment.App
         public virtual void DismissAllowingStateLoss() => Dismiss();
 
         public virtual void OnDismiss(IDialogInterface dialog) { }
-        public virtual void OnCancel(IDialogInterface dialog) { }
 
-        internal override void PerformAdd(FragmentActivity activity, string tag, ViewGroup container)
+        internal override void PerformAdd(FragmentActivity activity, string tag)
         {
             Activity = activity;
             Tag = tag;
@@ -147,7 +134,6 @@ namespace AndroidX.Fragment.App
         FragmentManager supportFragmentManager;
 
         public FragmentActivity() { }
-        protected FragmentActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public FragmentManager SupportFragmentManager => supportFragmentManager ??= new FragmentManager(this);
 
@@ -175,13 +161,10 @@ namespace AndroidX.Fragment.App
 
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public Fragment FindFragmentByTag(string tag) { lock (fragments) return fragments.LastOrDefault(f => f.Tag == tag); }
-
-        internal void Add(Fragment fragment, string tag, int containerViewId)
+        internal void Add(Fragment fragment, string tag)
         {
             lock (fragments) fragments.Add(fragment);
-            var container = containerViewId == 0 ? null : activity.Window.DecorView.FindViewById(containerViewId) as ViewGroup;
-            fragment.PerformAdd(activity, tag, container);
+            fragment.PerformAdd(activity, tag);
         }
 
         internal void Remove(Fragment fragment)
@@ -203,8 +186,7 @@ namespace AndroidX.Fragment.App
 
         public virtual bool IsAddToBackStackAllowed => true;
         public virtual FragmentTransaction AddToBackStack(string name) => this;
-        public virtual FragmentTransaction Add(Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag, 0)); return this; }
-        public virtual FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag, containerViewId)); return this; }
+        public virtual FragmentTransaction Add(Fragment fragment, string tag) { operations.Add(() => manager.Add(fragment, tag)); return this; }
         public virtual FragmentTransaction Remove(Fragment fragment) { operations.Add(() => manager.Remove(fragment)); return this; }
 
         public virtual int Commit()
@@ -214,8 +196,6 @@ namespace AndroidX.Fragment.App
             operations.Clear();
             return System.Threading.Interlocked.Increment(ref s_commits);
         }
-
-        public virtual int CommitAllowingStateLoss() => Commit();
     }
 }
 
@@ -227,15 +207,13 @@ namespace AndroidX.Lifecycle
 
         public sealed partial class State : Java.Lang.Object
         {
-            State(string name, int order) { Name = name; Order = order; }
+            State(string name) { Name = name; }
             public string Name { get; }
-            int Order { get; }
-            public static State Destroyed { get; } = new State("DESTROYED", 0);
-            public static State Initialized { get; } = new State("INITIALIZED", 1);
-            public static State Created { get; } = new State("CREATED", 2);
-            public static State Started { get; } = new State("STARTED", 3);
-            public static State Resumed { get; } = new State("RESUMED", 4);
-            public bool IsAtLeast(State state) => Order >= state.Order;
+            public static State Destroyed { get; } = new State("DESTROYED");
+            public static State Initialized { get; } = new State("INITIALIZED");
+            public static State Created { get; } = new State("CREATED");
+            public static State Started { get; } = new State("STARTED");
+            public static State Resumed { get; } = new State("RESUMED");
             public override string ToString() => Name;
         }
     }
@@ -246,7 +224,6 @@ namespace AndroidX.AppCompat.App
     public partial class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
     {
         public AppCompatActivity() { }
-        protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 }
 
@@ -254,9 +231,7 @@ namespace AndroidX.Core.App
 {
     public partial class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityDefault = 0;
         public const int PriorityHigh = 1;
-        public const int PriorityLow = -1;
 
         public partial class Builder : Java.Lang.Object
         {
@@ -344,7 +319,6 @@ namespace AndroidX.RecyclerView.Widget
     {
         public RecyclerView(Context context) : base(context) { }
 
-        public Adapter GetAdapter() => adapter;
         Adapter adapter;
 
         public virtual void SetAdapter(Adapter adapter)
@@ -441,7 +415,6 @@ namespace Google.Android.Material.TextField
     public partial class TextInputLayout : LinearLayout
     {
         public TextInputLayout(Context context) : base(context) { }
-        protected TextInputLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual string Hint { get; set; }
 

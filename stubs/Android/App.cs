@@ -41,14 +41,9 @@ namespace Android.App
         internal static Application Current => s_current;
 
         public virtual void OnCreate() { }
-        public virtual void OnTerminate() { }
-        public virtual void OnLowMemory() { }
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
-        public override Context ApplicationContext => this;
-
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { lock (callbacks) callbacks.Add(callback); }
-        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) { lock (callbacks) callbacks.Remove(callback); }
 
         internal void Dispatch(Action<IActivityLifecycleCallbacks> call)
         {
@@ -76,7 +71,6 @@ namespace Android.App
         ScreenOrientation requestedOrientation = ScreenOrientation.Unspecified;
 
         public Activity() { }
-        protected Activity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal State LifecycleState { get; private set; }
 
@@ -85,10 +79,8 @@ namespace Android.App
         public virtual Window Window => window ??= new Window(this);
         public virtual FragmentManager FragmentManager => fragmentManager ??= new FragmentManager { Owner = this };
         public virtual bool IsFinishing { get; private set; }
-        public virtual bool IsDestroyed => LifecycleState == State.Destroyed;
         public virtual bool IsInPictureInPictureMode { get; internal set; }
         public override Resources.Theme Theme => base.Theme;
-        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
         public virtual View CurrentFocus => null;
 
         /// <summary>A fixed landscape or portrait request turns the screen; the activity (it handles
@@ -114,10 +106,6 @@ namespace Android.App
             }
         }
 
-        public virtual void SetContentView(View view) => Window.SetContentView(view);
-        public virtual void SetContentView(int layoutResId) => Window.SetContentView(LayoutInflater.Inflate(layoutResId, null));
-        public virtual T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
-
         /// <summary>Runs the action on the UI thread: at once when called there, else posted to it.</summary>
         public void RunOnUiThread(Action action)
         {
@@ -126,8 +114,6 @@ namespace Android.App
             else
                 UiLoop.Main.Post(action);
         }
-
-        public void RunOnUiThread(Java.Lang.IRunnable runnable) => RunOnUiThread(runnable.Run);
 
         public virtual void Finish()
         {
@@ -139,15 +125,12 @@ namespace Android.App
 
         public virtual void FinishAffinity() => Instrumentation.FinishAll();
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivity(intent);
-
         public virtual void OnBackPressed() => Finish();
 
         public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
         protected virtual void OnCreate(Bundle savedInstanceState) => Application?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
         protected virtual void OnStart() => Application?.Dispatch(c => c.OnActivityStarted(this));
-        protected virtual void OnRestart() { }
         protected virtual void OnResume() => Application?.Dispatch(c => c.OnActivityResumed(this));
         protected virtual void OnPause() => Application?.Dispatch(c => c.OnActivityPaused(this));
         protected virtual void OnStop() => Application?.Dispatch(c => c.OnActivityStopped(this));
@@ -158,13 +141,11 @@ namespace Android.App
 
         internal void PerformCreate(Bundle bundle) { OnCreate(bundle); LifecycleState = State.Created; }
         internal void PerformStart() { OnStart(); LifecycleState = State.Started; }
-        internal void PerformRestart() { OnRestart(); }
         internal void PerformResume() { OnResume(); LifecycleState = State.Resumed; Window.Attach(); }
         internal void PerformPause() { OnPause(); LifecycleState = State.Paused; }
         internal void PerformStop() { OnStop(); LifecycleState = State.Stopped; }
         internal void PerformDestroy() { Window.Detach(); OnDestroy(); LifecycleState = State.Destroyed; }
         internal void PerformNewIntent(Intent intent) { Intent = intent; OnNewIntent(intent); }
-        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }
 
     /// <summary>
@@ -175,16 +156,9 @@ namespace Android.App
     public class Instrumentation : Java.Lang.Object
     {
         static readonly List<Activity> s_activities = new List<Activity>();
-        static readonly List<Intent> s_startedIntents = new List<Intent>();
 
         /// <summary>The activities created and not yet destroyed, oldest first.</summary>
         public static IReadOnlyList<Activity> Activities { get { lock (s_activities) return s_activities.ToArray(); } }
-
-        /// <summary>The intents the app asked Android to start (other apps, links, shares), in order.</summary>
-        public static IReadOnlyList<Intent> StartedIntents { get { lock (s_startedIntents) return s_startedIntents.ToArray(); } }
-
-        /// <summary>Raised when the app starts an intent.</summary>
-        public static event EventHandler<Intent> IntentStarted;
 
         public void CallApplicationOnCreate(Application app) => UiLoop.Main.Invoke(app.OnCreate);
 
@@ -208,7 +182,6 @@ namespace Android.App
         }
 
         public void CallActivityOnStart(Activity activity) => UiLoop.Main.Invoke(activity.PerformStart);
-        public void CallActivityOnRestart(Activity activity) => UiLoop.Main.Invoke(activity.PerformRestart);
         public void CallActivityOnResume(Activity activity) => UiLoop.Main.Invoke(activity.PerformResume);
         public void CallActivityOnPause(Activity activity) => UiLoop.Main.Invoke(activity.PerformPause);
         public void CallActivityOnStop(Activity activity) => UiLoop.Main.Invoke(activity.PerformStop);
@@ -220,13 +193,6 @@ namespace Android.App
             lock (s_activities)
                 s_activities.Remove(activity);
         }
-
-        public void CallActivityOnActivityResult(Activity activity, int requestCode, Result resultCode, Intent data)
-            => UiLoop.Main.Invoke(() => activity.PerformActivityResult(requestCode, resultCode, data));
-
-        /// <summary>Sends the app to the background and back: pause, stop, restart, start, resume.</summary>
-        public void SendToBackground(Activity activity) { CallActivityOnPause(activity); CallActivityOnStop(activity); }
-        public void BringToForeground(Activity activity) { CallActivityOnRestart(activity); CallActivityOnStart(activity); CallActivityOnResume(activity); }
 
         internal static void Finish(Activity activity)
         {
@@ -250,10 +216,7 @@ namespace Android.App
 
         internal static void Started(Intent intent)
         {
-            lock (s_startedIntents)
-                s_startedIntents.Add(intent);
             Console.WriteLine("[android] start activity: " + intent);
-            IntentStarted?.Invoke(null, intent);
         }
     }
 
@@ -268,21 +231,10 @@ namespace Android.App
         public string Name { get; set; }
         public bool ResizeableActivity { get; set; }
         public string Theme { get; set; }
-        public ScreenOrientation ScreenOrientation { get; set; }
-        public bool NoHistory { get; set; }
-        public bool Exported { get; set; }
-        public bool SupportsPictureInPicture { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false)]
-    public sealed partial class ApplicationAttribute : Attribute
-    {
-        public string Label { get; set; }
-        public string Icon { get; set; }
-        public string Theme { get; set; }
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-    }
+    public sealed partial class ApplicationAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed partial class IntentFilterAttribute : Attribute
@@ -292,17 +244,12 @@ namespace Android.App
         public string[] Categories { get; set; }
         public string DataHost { get; set; }
         public string DataScheme { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPrefix { get; set; }
-        public bool AutoVerify { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed partial class ServiceAttribute : Attribute
     {
         public string Name { get; set; }
-        public bool Exported { get; set; }
-        public ForegroundService ForegroundServiceType { get; set; }
     }
 
     /// <summary>The device's memory as ActivityManager reports it.</summary>
@@ -406,7 +353,6 @@ namespace Android.App
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
         public virtual void CreateNotificationChannel(NotificationChannel channel) { lock (channels) channels[channel.Id] = channel; }
-        public virtual NotificationChannel GetNotificationChannel(string id) { lock (channels) return channels.TryGetValue(id, out var c) ? c : null; }
     }
 
     public sealed partial class PictureInPictureParams : Java.Lang.Object
@@ -440,7 +386,6 @@ namespace Android.App
     public partial class Service : ContextWrapper
     {
         public Service() { }
-        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int ForegroundNotificationId { get; private set; }
         public Notification ForegroundNotification { get; private set; }
@@ -452,8 +397,6 @@ namespace Android.App
 
         public void StartForeground(int id, Notification notification) { ForegroundNotificationId = id; ForegroundNotification = notification; }
         public void StartForeground(int id, Notification notification, [GeneratedEnum] ForegroundService foregroundServiceType) => StartForeground(id, notification);
-        public void StopForeground(bool removeNotification) { ForegroundNotification = null; }
-        public void StopSelf() => StopService(new Intent(this, GetType()));
     }
 
     /// <summary>A framework dialog: a window of its own, shown over the activity.</summary>
@@ -507,7 +450,6 @@ namespace Android.App
     {
         public Activity Activity { get; internal set; }
         public string Tag { get; internal set; }
-        public bool IsAdded => Activity != null;
         public virtual void OnCreate(Bundle savedInstanceState) { }
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
         public virtual void OnStart() { }
@@ -518,7 +460,6 @@ namespace Android.App
     public partial class DialogFragment : Fragment, IDialogInterfaceOnDismissListener
     {
         public Dialog Dialog { get; private set; }
-        public bool Cancelable { get; set; } = true;
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
@@ -528,7 +469,6 @@ namespace Android.App
             return transaction.Commit();
         }
 
-        public virtual void Dismiss() => DismissInternal();
         public virtual void DismissAllowingStateLoss() => DismissInternal();
         public virtual void OnDismiss(IDialogInterface dialog) { }
 
@@ -560,7 +500,6 @@ namespace Android.App
         readonly List<Fragment> fragments = new List<Fragment>();
         internal Activity Owner { get; set; }
 
-        public IList<Fragment> Fragments { get { lock (fragments) return fragments.ToList(); } }
         public virtual FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         internal void Add(Fragment fragment, string tag)
@@ -635,10 +574,7 @@ namespace Android.Content
         public override string ToString() => PackageName + "/" + ClassName;
     }
 
-    public class BroadcastReceiver : Java.Lang.Object
-    {
-        public virtual void OnReceive(Context context, Intent intent) { }
-    }
+    public class BroadcastReceiver : Java.Lang.Object { }
 
     /// <summary>The settings store of the device (Settings.Secure / Settings.System read it).</summary>
     public partial class ContentResolver : Java.Lang.Object
@@ -671,7 +607,6 @@ namespace Android.Content
         protected Context() { }
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public virtual Context ApplicationContext => Android.App.Application.Context;
         public virtual Resources Resources => Device.Resources;
         public virtual AssetManager Assets => Device.Assets;
         public virtual Java.Lang.ClassLoader ClassLoader => Device.ClassLoader;
@@ -703,24 +638,19 @@ namespace Android.Content
 
         public virtual ComponentName StartForegroundService(Intent service) => Device.StartService(this, service);
 
-        public virtual ComponentName StartService(Intent service) => Device.StartService(this, service);
-
         public virtual bool StopService(Intent service) => Device.StopService(service);
     }
 
     public partial class ContextWrapper : Context
     {
         public ContextWrapper() { }
-        public ContextWrapper(Context baseContext) { BaseContext = baseContext; }
         protected ContextWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public Context BaseContext { get; }
     }
 
     public partial class ContextThemeWrapper : ContextWrapper
     {
         Resources.Theme theme;
         public ContextThemeWrapper() { }
-        protected ContextThemeWrapper(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public virtual Resources.Theme Theme => theme ??= new Resources.Theme();
         public override void SetTheme(int resid) => Theme.ResourceId = resid;
     }
@@ -814,13 +744,10 @@ namespace Android.Content
         public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string ExtraStream = "android.intent.extra.STREAM";
-        public const string ExtraText = "android.intent.extra.TEXT";
 
         readonly Dictionary<string, object> extras = new Dictionary<string, object>();
 
-        public Intent() { }
         public Intent(string action) { Action = action; }
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext, type); }
@@ -832,20 +759,14 @@ namespace Android.Content
         public ComponentName Component { get; private set; }
         public string Package { get; private set; }
         public string Type { get; private set; }
-        public IReadOnlyDictionary<string, object> Extras => extras;
 
         public virtual Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public virtual Intent SetComponent(ComponentName component) { Component = component; return this; }
         public virtual Intent SetPackage(string packageName) { Package = packageName; return this; }
         public virtual Intent SetType(string type) { Type = type; return this; }
-        public virtual Intent SetData(Android.Net.Uri data) { Data = data; return this; }
         public virtual Intent PutExtra(string name, IParcelable value) { extras[name] = value; return this; }
-        public virtual Intent PutExtra(string name, string value) { extras[name] = value; return this; }
         public virtual Intent PutExtra(string name, int value) { extras[name] = value; return this; }
-        public virtual Intent PutExtra(string name, bool value) { extras[name] = value; return this; }
         public virtual int GetIntExtra(string name, int defaultValue) => extras.TryGetValue(name, out var v) && v is int i ? i : defaultValue;
-        public virtual string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
-        public virtual bool GetBooleanExtra(string name, bool defaultValue) => extras.TryGetValue(name, out var v) && v is bool b ? b : defaultValue;
 
         public override string ToString()
         {
@@ -863,9 +784,7 @@ namespace Android.Content
     public partial class IntentFilter : Java.Lang.Object
     {
         readonly List<string> actions = new List<string>();
-        public IntentFilter() { }
         public IntentFilter(string action) { actions.Add(action); }
-        public void AddAction(string action) => actions.Add(action);
         public bool HasAction(string action) => actions.Contains(action);
     }
 }
@@ -933,7 +852,6 @@ namespace Android.Content.PM
     {
         public string PackageName { get; set; }
         public string VersionName { get; set; }
-        public ActivityInfo[] Activities { get; set; }
     }
 
     public partial class ResolveInfo : Java.Lang.Object
@@ -944,27 +862,10 @@ namespace Android.Content.PM
         public virtual Android.Graphics.Drawables.Drawable LoadIcon(PackageManager pm) => new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent);
     }
 
-    /// <summary>The installed packages: the app itself, plus those a host or test installs.</summary>
+    /// <summary>The installed packages: the app itself only.</summary>
     public partial class PackageManager : Java.Lang.Object
     {
-        readonly List<ResolveInfo> installed = new List<ResolveInfo>();
-
-        /// <summary>Installs another app's activity, found by QueryIntentActivities for its package.</summary>
-        public void Install(string packageName, string activityName, string label)
-        {
-            lock (installed)
-                installed.Add(new ResolveInfo
-                {
-                    Label = label,
-                    ActivityInfo = new ActivityInfo { Name = activityName, ApplicationInfo = new ApplicationInfo { PackageName = packageName } },
-                });
-        }
-
-        public virtual IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags)
-        {
-            lock (installed)
-                return installed.Where(r => intent.Package == null || r.ActivityInfo.ApplicationInfo.PackageName == intent.Package).ToList();
-        }
+        public virtual IList<ResolveInfo> QueryIntentActivities(Intent intent, int flags) => new List<ResolveInfo>();
 
         public virtual Intent GetLaunchIntentForPackage(string packageName)
         {
@@ -976,23 +877,14 @@ namespace Android.Content.PM
                     intent.SetComponent(new ComponentName(Android.App.Application.Context, launcher.GetType()));
                 return intent;
             }
-            lock (installed)
-                return installed.Any(r => r.ActivityInfo.ApplicationInfo.PackageName == packageName)
-                    ? new Intent(Intent.ActionMain).SetPackage(packageName)
-                    : null;
+            return null;
         }
 
         public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             if (packageName == Android.App.Application.Context?.PackageName)
                 return new PackageInfo { PackageName = packageName, VersionName = SystemProperties.Get("stand-in.package.version", "1.0") };
-            lock (installed)
-            {
-                var activities = installed.Where(r => r.ActivityInfo.ApplicationInfo.PackageName == packageName).Select(r => r.ActivityInfo).ToArray();
-                if (activities.Length == 0)
-                    throw new NameNotFoundException(packageName);
-                return new PackageInfo { PackageName = packageName, Activities = activities };
-            }
+            throw new NameNotFoundException(packageName);
         }
 
         public partial class NameNotFoundException : Android.Util.AndroidException
@@ -1004,17 +896,13 @@ namespace Android.Content.PM
 
 namespace Android.Content.Res
 {
-    public partial class AssetManager : Java.Lang.Object
-    {
-        public System.IO.Stream Open(string fileName) => System.IO.File.OpenRead(System.IO.Path.Combine(AppContext.BaseDirectory, "Assets", fileName));
-    }
+    public partial class AssetManager : Java.Lang.Object { }
 
     public partial class ColorStateList : Java.Lang.Object
     {
         public ColorStateList(int[][] states, int[] colors) { States = states; Colors = colors; }
         public int[][] States { get; }
         public int[] Colors { get; }
-        public int DefaultColor => Colors.Length > 0 ? Colors[Colors.Length - 1] : 0;
     }
 
     public partial class Configuration : Java.Lang.Object
@@ -1066,7 +954,6 @@ namespace Android.Content.Res
         internal TypedArray(int length) { Length = length; }
         public int Length { get; }
         public virtual bool GetBoolean(int index, bool defValue) => defValue;
-        public virtual int GetColor(int index, int defValue) => defValue;
         public virtual void Recycle() { }
     }
 }
@@ -1075,8 +962,8 @@ namespace Android.OS
 {
     /// <summary>
     /// The device's system properties (android.os.SystemProperties): the Build values and the
-    /// stand-in's device settings read them. Set them before the app reads them; the environment
-    /// variable ANDROID_SYSTEM_PROPERTIES ("key=value;key=value") sets them at start. The rooted
+    /// stand-in's device settings read them. The environment variable ANDROID_SYSTEM_PROPERTIES
+    /// ("key=value;key=value") sets them at start. The rooted
     /// check reads "ro.build.tags" through Build.Tags ("test-keys" marks a rooted build).
     /// </summary>
     public static class SystemProperties
@@ -1088,14 +975,9 @@ namespace Android.OS
             var values = new Dictionary<string, string>
             {
                 ["ro.product.manufacturer"] = "Google",
-                ["ro.product.model"] = "Pixel 7",
-                ["ro.product.brand"] = "google",
-                ["ro.product.device"] = "panther",
                 ["ro.build.tags"] = "release-keys",
-                ["ro.build.type"] = "user",
                 ["ro.serialno"] = "unknown",
                 ["ro.build.version.sdk"] = "33",
-                ["ro.build.version.release"] = "13",
             };
             var env = Environment.GetEnvironmentVariable("ANDROID_SYSTEM_PROPERTIES");
             if (!string.IsNullOrEmpty(env))
@@ -1115,33 +997,17 @@ namespace Android.OS
         }
 
         public static int GetInt(string key, int def) => int.TryParse(Get(key, null), out var v) ? v : def;
-
-        public static void Set(string key, string value)
-        {
-            lock (s_values)
-            {
-                if (value == null)
-                    s_values.Remove(key);
-                else
-                    s_values[key] = value;
-            }
-        }
     }
 
     public partial class Build : Java.Lang.Object
     {
         public static string Manufacturer => SystemProperties.Get("ro.product.manufacturer");
-        public static string Model => SystemProperties.Get("ro.product.model");
-        public static string Brand => SystemProperties.Get("ro.product.brand");
-        public static string Device => SystemProperties.Get("ro.product.device");
         public static string Serial => SystemProperties.Get("ro.serialno", "unknown");
         public static string Tags => SystemProperties.Get("ro.build.tags", null);
-        public static string Type => SystemProperties.Get("ro.build.type");
 
         public partial class VERSION : Java.Lang.Object
         {
             public static BuildVersionCodes SdkInt => (BuildVersionCodes)SystemProperties.GetInt("ro.build.version.sdk", 33);
-            public static string Release => SystemProperties.Get("ro.build.version.release");
         }
     }
 
@@ -1172,14 +1038,6 @@ namespace Android.OS
         public Bundle() { }
 
         public virtual void PutString(string key, string value) => values[key] = value;
-        public virtual void PutInt(string key, int value) => values[key] = value;
-        public virtual void PutBoolean(string key, bool value) => values[key] = value;
-        public virtual string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
-        public virtual int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public virtual bool GetBoolean(string key, bool defaultValue = false) => values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
-        public virtual bool ContainsKey(string key) => values.ContainsKey(key);
-        public virtual void Remove(string key) => values.Remove(key);
-        public virtual ICollection<string> KeySet() => values.Keys;
         public override string ToString() => "Bundle[{" + string.Join(", ", values.Select(v => v.Key + "=" + v.Value)) + "}]";
     }
 
@@ -1219,8 +1077,6 @@ namespace Android.OS
             UiLoop.Main.Post(Tick);
             return this;
         }
-
-        public void Cancel() => System.Threading.Interlocked.Increment(ref generation);
     }
 
     /// <summary>The app's process. Killing it stops the UI loop: the app runs no more.</summary>
@@ -1239,16 +1095,13 @@ namespace Android.OS
     {
         static readonly Looper s_main = new Looper();
         public static Looper MainLooper => s_main;
-        public static Looper MyLooper() => UiLoop.Main.IsLoopThread ? s_main : null;
     }
 
     /// <summary>Posts work to the UI loop (the main looper is the only one).</summary>
     public partial class Handler : Java.Lang.Object
     {
-        public Handler() { }
         public Handler(Looper looper) { }
         public bool Post(Action action) { UiLoop.Main.Post(action); return true; }
-        public bool PostDelayed(Action action, long delayMillis) { UiLoop.Main.PostDelayed(action, TimeSpan.FromMilliseconds(delayMillis)); return true; }
 
         public partial interface ICallback : IJavaObject { }
     }
@@ -1273,13 +1126,6 @@ namespace Android.Provider
                 lock (resolver.Secure)
                     return resolver.Secure.TryGetValue(name, out var v) ? v : null;
             }
-
-            public static bool PutString(ContentResolver resolver, string name, string value)
-            {
-                lock (resolver.Secure)
-                    resolver.Secure[name] = value;
-                return true;
-            }
         }
 
         public partial class System : Java.Lang.Object
@@ -1290,13 +1136,6 @@ namespace Android.Provider
             {
                 lock (resolver.System)
                     return resolver.System.TryGetValue(name, out var v) && int.TryParse(v, out var i) ? i : def;
-            }
-
-            public static bool PutInt(ContentResolver resolver, string name, int value)
-            {
-                lock (resolver.System)
-                    resolver.System[name] = value.ToString();
-                return true;
             }
         }
     }
@@ -1375,7 +1214,6 @@ namespace Android.Util
 {
     public class AndroidException : System.Exception
     {
-        public AndroidException() { }
         public AndroidException(string message) : base(message) { }
     }
 }

@@ -58,7 +58,7 @@ namespace Xamarin.Forms
             Device.SetIdiom(smallestWidthDp >= 600 ? TargetIdiom.Tablet : TargetIdiom.Phone);
             Device.SetFlowDirection(FlowDirection.LeftToRight);
             Device.SetFlags(s_flags);
-            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute), typeof(ExportImageSourceHandlerAttribute), typeof(ExportFontAttribute) });
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportFontAttribute) });
             DependencyService.Register<ISystemResourcesProvider, AndroidResourcesProvider>();
             IsInitialized = true;
         }
@@ -68,19 +68,6 @@ namespace Xamarin.Forms
     public sealed class ExportRendererAttribute : HandlerAttribute
     {
         public ExportRendererAttribute(Type handler, Type target) : base(handler, target) { }
-        public ExportRendererAttribute(Type handler, Type target, Type[] supportedVisuals) : base(handler, target, supportedVisuals) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportCellAttribute : HandlerAttribute
-    {
-        public ExportCellAttribute(Type handler, Type target) : base(handler, target) { }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportImageSourceHandlerAttribute : HandlerAttribute
-    {
-        public ExportImageSourceHandlerAttribute(Type handler, Type target) : base(handler, target) { }
     }
 }
 
@@ -113,9 +100,6 @@ namespace Xamarin.Forms.Platform.Android
         public SynchronizationContext SynchronizationContext { get; }
 
         public bool IsLoopThread => Thread.CurrentThread == thread;
-
-        /// <summary>Raised (on the loop) when queued work throws; with no handler the error is written to standard error.</summary>
-        public event EventHandler<Exception> UnhandledException;
 
         /// <summary>Raised when the app's process is killed (Android.OS.Process.KillProcess): the queued work is dropped.</summary>
         public event EventHandler ProcessKilled;
@@ -230,11 +214,7 @@ namespace Xamarin.Forms.Platform.Android
                 }
                 catch (Exception e)
                 {
-                    var handler = UnhandledException;
-                    if (handler != null)
-                        handler(this, e);
-                    else
-                        Console.Error.WriteLine("[android] unhandled exception on the UI thread: " + e);
+                    Console.Error.WriteLine("[android] unhandled exception on the UI thread: " + e);
                 }
             }
         }
@@ -609,7 +589,7 @@ namespace Xamarin.Forms.Platform.Android
     /// <summary>The activity that hosts a Forms application.</summary>
     public class FormsAppCompatActivity : AndroidX.AppCompat.App.AppCompatActivity
     {
-        enum LifecycleState { Uninitialized, OnCreate, OnStart, OnResume, OnPause, OnStop, OnRestart, OnDestroy }
+        enum LifecycleState { Uninitialized, OnCreate, OnStart, OnResume, OnPause, OnStop, OnDestroy }
 
         Application application;
         PagePresenter presenter;
@@ -619,10 +599,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public static int TabLayoutResource { get; set; }
         public static int ToolbarResource { get; set; }
-
-        public delegate bool BackButtonPressedEventHandler(object sender, EventArgs e);
-
-        public event BackButtonPressedEventHandler BackPressed;
 
         public event EventHandler ConfigurationChanged;
 
@@ -645,8 +621,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public override void OnBackPressed()
         {
-            if (BackPressed != null && BackPressed(this, EventArgs.Empty))
-                return;
             if (presenter != null && presenter.SendBackButtonPressed())
                 return;
             base.OnBackPressed();
@@ -663,12 +637,6 @@ namespace Xamarin.Forms.Platform.Android
         {
             base.OnStart();
             ChangeState(LifecycleState.OnStart);
-        }
-
-        protected override void OnRestart()
-        {
-            base.OnRestart();
-            ChangeState(LifecycleState.OnRestart);
         }
 
         protected override void OnResume()
@@ -718,8 +686,6 @@ namespace Xamarin.Forms.Platform.Android
                 return;
             if (previousState == LifecycleState.OnCreate && currentState == LifecycleState.OnStart)
                 application.SendStart();
-            else if (previousState == LifecycleState.OnRestart && currentState == LifecycleState.OnStart)
-                application.SendResume();
             else if (previousState == LifecycleState.OnPause && currentState == LifecycleState.OnStop)
                 application.SendSleep();
         }
@@ -737,18 +703,10 @@ namespace Xamarin.Forms.Platform.Android
     {
         public static AColor ToAndroid(this Color self)
             => new AColor(unchecked((byte)(byte.MaxValue * self.R)), unchecked((byte)(byte.MaxValue * self.G)), unchecked((byte)(byte.MaxValue * self.B)), unchecked((byte)(byte.MaxValue * self.A)));
-
-        public static AColor ToAndroid(this Color self, Color defaultColor) => self.IsDefault ? defaultColor.ToAndroid() : self.ToAndroid();
-
-        public static Color ToColor(this AColor color) => Color.FromRgba(color.R, color.G, color.B, color.A);
     }
 
     public static class ContextExtensions
     {
-        public static double ToPixels(this Context self, double dp) => dp * self.Resources.DisplayMetrics.Density;
-
-        public static double FromPixels(this Context self, double pixels) => pixels / self.Resources.DisplayMetrics.Density;
-
         public static AndroidX.Fragment.App.FragmentManager GetFragmentManager(this Context context)
             => (context as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager
                ?? throw new InvalidOperationException("Unable to find a FragmentManager for " + context);
@@ -807,8 +765,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public TElement Element { get; private set; }
 
-        public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
-
         public void SetElement(TElement element)
         {
             var old = Element;
@@ -823,7 +779,7 @@ namespace Xamarin.Forms.Platform.Android
             OnElementChanged(new ElementChangedEventArgs<TElement>(old, element));
         }
 
-        protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) => ElementChanged?.Invoke(this, e);
+        protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) { }
 
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e) { }
 
@@ -993,8 +949,6 @@ namespace Xamarin.Forms.Platform.Android
 
         public override Java.Lang.Object GetItem(int position) => null;
 
-        public override long GetItemId(int position) => position;
-
         /// <summary>The cell at a row; a section's title row is a TextCell with the title.</summary>
         public Cell GetCellForPosition(int position)
         {
@@ -1031,8 +985,6 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
 {
     public abstract class ViewRenderer<TView, TControl> : Xamarin.Forms.Platform.Android.ViewRenderer<TView, TControl> where TView : View where TControl : AView
     {
-        protected ViewRenderer(Context context) : base(context) { }
-
         [Obsolete("This constructor is obsolete as of version 2.5. Please use ViewRenderer(Context) instead.")]
         protected ViewRenderer() { }
     }

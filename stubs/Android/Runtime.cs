@@ -27,26 +27,13 @@ namespace Android.Runtime
         public string Signature { get; set; }
         public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.All)]
-    public sealed class PreserveAttribute : Attribute
-    {
-        public bool AllMembers { get; set; }
-        public bool Conditional { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class IntDefinitionAttribute : Attribute
-    {
-        public IntDefinitionAttribute(string constantMember) { ConstantMember = constantMember; }
-        public string ConstantMember { get; }
-        public string JniField { get; set; }
-    }
+    public sealed class PreserveAttribute : Attribute { }
 
     public static class Extensions
     {
@@ -138,7 +125,6 @@ namespace Java.Interop
     {
         public JniObjectReference(IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     public struct JniArgumentValue
@@ -148,9 +134,7 @@ namespace Java.Interop
         public JniArgumentValue(int value) { this.value = value; }
         public JniArgumentValue(long value) { this.value = value; }
         public JniArgumentValue(float value) { this.value = BitConverter.SingleToInt32Bits(value); }
-        public JniArgumentValue(double value) { this.value = BitConverter.DoubleToInt64Bits(value); }
         public JniArgumentValue(IntPtr value) { this.value = (long)value; }
-        public JniArgumentValue(JniObjectReference value) { this.value = (long)value.Handle; }
     }
 
     public class JniType

@@ -34,7 +34,6 @@ namespace Xamarin.Facebook
 
     public class FacebookException : Java.Lang.Exception
     {
-        public FacebookException(string message) : base(message) { }
     }
 
     public class AccessToken : Java.Lang.Object
@@ -64,8 +63,6 @@ namespace Xamarin.Facebook.Login
         public static string TestAccessToken { get; set; }
 
         public virtual void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => callbacks[callbackManager] = callback;
-
-        public virtual void UnregisterCallback(ICallbackManager callbackManager) => callbacks.Remove(callbackManager);
 
         /// <summary>The sign-in: each registered callback hears OnCancel (the user closes it), or OnSuccess with a test's account.</summary>
         public virtual void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)
