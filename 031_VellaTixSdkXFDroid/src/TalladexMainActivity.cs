@@ -28,6 +28,12 @@ namespace VellaTix.Sdk.XF.Droid
         }
 
         /// <summary>
+        /// Back closes the popup on top (Rg.Plugins.Popup hears back only from the activity); with
+        /// none shown, the pages handle it.
+        /// </summary>
+        public override void OnBackPressed() => Rg.Plugins.Popup.Popup.SendBackPressed(base.OnBackPressed);
+
+        /// <summary>
         /// The activity handles its orientation changes itself (ConfigurationChanges), so it tells the
         /// screen service's listeners (the player's windowed and fullscreen modes) that the phone turned.
         /// </summary>

@@ -1,5 +1,6 @@
 // Stand-in for Rg.Plugins.Popup.Pages.PopupPage: a ContentPage shown over the current page, with
-// the properties the popups set (animation, close on background click, system padding).
+// the properties the popups set (animation, close on background click, system padding); and
+// Rg.Plugins.Popup.Popup, which hands Android's back to the popup on top.
 using Rg.Plugins.Popup.Animations;
 using Xamarin.Forms;
 
@@ -37,13 +38,31 @@ namespace Rg.Plugins.Popup.Pages
     }
 }
 
-// Imported by the callers with no member used: the namespaces only.
 namespace Rg.Plugins.Popup
 {
-    internal static class NamespaceMarker
+    /// <summary>
+    /// Android's back reaches the popups only through the activity: with a popup shown, the top one
+    /// hears it and closes unless it keeps it; otherwise the activity's own back runs.
+    /// </summary>
+    public static class Popup
     {
+        public static bool SendBackPressed(System.Action backPressedHandler = null)
+        {
+            var stack = Services.PopupNavigation.Instance.PopupStack;
+            if (stack.Count == 0)
+            {
+                backPressedHandler?.Invoke();
+                return false;
+            }
+            var top = stack[stack.Count - 1];
+            if (!top.SendBackButtonPressed())
+                Device.BeginInvokeOnMainThread(async () => await Services.PopupNavigation.Instance.RemovePageAsync(top));
+            return true;
+        }
     }
 }
+
+// Imported by the callers with no member used: the namespaces only.
 
 namespace Rg.Plugins.Popup.Contracts
 {

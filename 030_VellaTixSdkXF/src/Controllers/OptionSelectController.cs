@@ -9,9 +9,10 @@ namespace VellaTix.Sdk.XF.Controllers
 {
     /// <summary>
     /// An option picker of a VOD catalogue (filter or sort): shows the model's options and reports
-    /// the tapped one through the model's WhenOptionSelected, then closes.
+    /// the tapped one through the model's WhenOptionSelected, then closes. Closed without a pick (its
+    /// close and OK buttons, back), it ends WhenOptionSelected, so its opener can open a picker again.
     /// </summary>
-    public abstract class OptionSelectController<TModel, TOption> : BaseController<TModel>
+    public abstract class OptionSelectController<TModel, TOption> : BaseController<TModel>, IDisappearing
         where TModel : FilterSelectModel<TOption>, new()
         where TOption : FilterOptionModel
     {
@@ -25,6 +26,10 @@ namespace VellaTix.Sdk.XF.Controllers
         }
 
         public ICommand IosTapCommand { get; private set; }
+
+        public ICommand NegativeButtonCommand { get; private set; }
+
+        public ICommand PositiveButtonCommand { get; private set; }
 
         public void SetParameter(TModel model)
         {
@@ -42,6 +47,8 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             base.SetCommands();
             IosTapCommand = new Command<int>(async index => await SelectOptionAsync(index));
+            NegativeButtonCommand = new Command(async () => await CloseAsync());
+            PositiveButtonCommand = NegativeButtonCommand;
         }
 
         protected async Task SelectOptionAsync(int index)
@@ -56,6 +63,8 @@ namespace VellaTix.Sdk.XF.Controllers
             optionSelected?.OnCompleted();
             await CloseAsync();
         }
+
+        public void OnDisappearing() => optionSelected?.OnCompleted();
 
         /// <summary>Closes the picker the way it was opened.</summary>
         protected abstract Task CloseAsync();

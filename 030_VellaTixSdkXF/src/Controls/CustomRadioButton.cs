@@ -5,7 +5,7 @@ namespace VellaTix.Sdk.XF.Controls
 {
     /// <summary>
     /// One option of a radio group: its position (Id, -1 for none), a check mark glyph and its
-    /// text; tapping it checks it.
+    /// text; tapping it checks it, and tapping it checked reports it again (a picker closes on it).
     /// </summary>
     public class CustomRadioButton : StackLayout
     {
@@ -41,7 +41,11 @@ namespace VellaTix.Sdk.XF.Controls
             Children.Add(label);
             UpdateMark();
 
-            GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => Checked = true) });
+            GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() =>
+            {
+                if (Checked) CheckedChanged?.Invoke(this, true);
+                Checked = true;
+            }) });
         }
 
         public new int Id { get; set; } = -1;
