@@ -543,6 +543,9 @@ namespace Xamarin.Forms.Platform.Android
 
         void Hook(Page page)
         {
+            // Android's scroll view renderer: a scroll asked of a ScrollView on the page moves it and then ends.
+            HookScrollViews(page);
+            page.DescendantAdded += OnDescendantAdded;
             switch (page)
             {
                 case NavigationPage navigation:
@@ -561,6 +564,7 @@ namespace Xamarin.Forms.Platform.Android
 
         void Unhook(Page page)
         {
+            page.DescendantAdded -= OnDescendantAdded;
             switch (page)
             {
                 case NavigationPage navigation:
@@ -578,6 +582,32 @@ namespace Xamarin.Forms.Platform.Android
         }
 
         void OnNavigation(object sender, NavigationEventArgs e) => Update();
+
+        void OnDescendantAdded(object sender, ElementEventArgs e) => HookScrollViews(e.Element);
+
+        static void HookScrollViews(Element element)
+        {
+            if (element is ScrollView scrollView)
+            {
+                scrollView.ScrollToRequested -= OnScrollToRequested;
+                scrollView.ScrollToRequested += OnScrollToRequested;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                HookScrollViews(child);
+        }
+
+        static void OnScrollToRequested(object sender, ScrollToRequestedEventArgs e)
+        {
+            var scrollView = (ScrollView)sender;
+            var to = e.Mode == ScrollToMode.Element
+                ? scrollView.GetScrollPositionForElement((VisualElement)e.Element, e.Position)
+                : new Point(e.ScrollX, e.ScrollY);
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                scrollView.SetScrolledPosition(to.X, to.Y);
+                scrollView.SendScrollFinished();
+            });
+        }
 
         void OnFlyoutPropertyChanged(object sender, PropertyChangedEventArgs e)
         {

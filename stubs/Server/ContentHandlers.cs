@@ -40,11 +40,17 @@ namespace Server
             new { Role = role, Url = $"{store.Data["MediaHost"]}/img/{t.Type}/{t.Codename}.jpg", IsMain = true, Width = 600, Height = 900 },
         };
 
+        /// <summary>The main file, then the title's extra videos (Videos: trailer, teaser, extra), each with its own address and picture.</summary>
         private object MediaFiles(Tile t) => t.StreamUrl == null ? Array.Empty<object>() : new object[]
         {
-            new { Id = t.OriginId, RoleCodename = "main", IsPaid = !t.IsFree, DurationSeconds = t.DurationSeconds > 0 ? t.DurationSeconds : (int?)null,
+            new { Id = t.OriginId, MediaContentMediaFileId = t.OriginId, RoleCodename = "main", IsPaid = !t.IsFree, DurationSeconds = t.DurationSeconds > 0 ? t.DurationSeconds : (int?)null,
                   Formats = new[] { new { Id = t.OriginId, Url = t.StreamUrl, Type = 9, Protection = 0, MimeType = "application/dash+xml" } } },
-        };
+        }.Concat(t.Videos.Select((v, i) => new
+        {
+            Id = t.OriginId * 100 + i + 1, MediaContentMediaFileId = t.OriginId * 100 + i + 1, RoleCodename = v.Role, v.Title, IsPaid = false,
+            Image = new { Role = "photo", Url = $"{store.Data["MediaHost"]}/img/vod/{t.Codename}-{v.Role}-{i + 1}.jpg", Title = v.Title },
+            Formats = new[] { new { Id = t.OriginId * 100 + i + 1, Url = $"{store.Data["MediaHost"]}/vod/{t.Codename}/{v.Role}-{i + 1}/manifest.mpd", Type = 9, Protection = 0, MimeType = "application/dash+xml" } },
+        })).ToArray();
 
         private object Episode(Tile e, User user) => new
         {

@@ -21,6 +21,7 @@ namespace Server
         public int? AgeRating;                    // 18 and over: adult content
         public bool Npvr;
         public List<Tile> Children = new List<Tile>(); // series: seasons; season: episodes
+        public List<(string Role, string Title)> Videos = new List<(string, string)>(); // a title's trailer and extras
         public bool IsFree => Products.Count == 0;
     }
 
@@ -93,6 +94,7 @@ namespace Server
                     Description = (string)v["Description"], Year = (int)v["Year"], DurationSeconds = (int)v["DurationSeconds"],
                     Categories = Strings(v["Categories"]), Products = Strings(v["Products"]), StreamUrl = $"{Media}/vod/{(string)v["Codename"]}/manifest.mpd",
                     AgeRating = (int?)v["AgeRating"],
+                    Videos = v["Videos"]?.AsArray().Select(x => ((string)x["Role"], (string)x["Title"])).ToList() ?? new List<(string, string)>(),
                 });
             foreach (var s in Data["Series"].AsArray())
             {

@@ -38,7 +38,7 @@ namespace Tests.Player
         [Fact]
         public void TheGuideOverTheLivePlayer_ZapsToTheChannelOfTheRowPlayed()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 8\nwait === NowOnTvPage\ntap 4\nwait WindowedPlayerPage\ntap 11\nwait TV guide\ntap 16\nwait (PlaySectionControl)\n"
+            var screens = StartTests.RunHost(LogIn + "tap 8\nwait === NowOnTvPage\ntap 4\nwait WindowedPlayerPage\ntap 10\nwait TV guide\ntap 15\nwait (PlaySectionControl)\n"
                 + "tap 9\ntap 14\nwait More info\ntap 20\nwait PlayerAssetDetailsPage\nquit\n");
 
             var zapped = screens.Substring(screens.LastIndexOf("> tap 9\n", StringComparison.Ordinal));

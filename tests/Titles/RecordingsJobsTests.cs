@@ -41,7 +41,7 @@ namespace Tests.Titles
         {
             string title = null;
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 8\nwait STOP RECORDING\nback\nwait My list\ntap 19\nwait RECORD\ntap 8\nwait Not enough space\n"
-                + "tap 12\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
+                + "tap 11\nwait time left\ntap 5\nwait STOP RECORDING\ntap 8\nwait \"RECORD\"\nback\nwait in your package\nquit\n", data: s =>
             {
                 // Room for the first channel's programme on air and one minute more.
                 var onAir = s.Programs.First(p => p.Channel == s.Channels[0] && p.Start <= s.Now && p.Stop > s.Now);
@@ -49,7 +49,7 @@ namespace Tests.Titles
                 s.Data["QuotaSeconds"] = onAir.DurationSeconds + 60;
             });
 
-            var list = screens.Substring(screens.LastIndexOf("> tap 12", StringComparison.Ordinal));
+            var list = screens.Substring(screens.LastIndexOf("> tap 11", StringComparison.Ordinal));
             Assert.Contains("My recordings · NetworkRecordingsPage", list);
             Assert.Contains("[4] 1 · min · Recording time left", list);
             Assert.Contains("[5] " + title, list);

@@ -140,6 +140,7 @@ namespace VellaTix.Sdk.Abstractions.LiveData
         public AssetLiveData SecondItem { get; set; }
         public AssetLiveData ThirdItem { get; set; }
         public IList<AssetGalleryImage> PhotoGalleryLiveData { get; }
+        public IList<AdditionalVideoLiveData> AdditionalVideos { get; }
         public IList<AssetLiveData> NextAssets { get; }
         public IList<AssetLiveData> RecommendedAssets { get; }
         public IList<PeopleListModel> PeopleList { get; }
@@ -159,6 +160,8 @@ namespace VellaTix.Sdk.Abstractions.LiveData
             clone.ChannelLiveData = ChannelLiveData?.DeepClone();
             foreach (var image in PhotoGalleryLiveData)
                 clone.PhotoGalleryLiveData.Add(image);
+            foreach (var video in AdditionalVideos)
+                clone.AdditionalVideos.Add(video.DeepClone());
             foreach (var asset in NextAssets)
                 clone.NextAssets.Add(asset);
             foreach (var asset in RecommendedAssets)

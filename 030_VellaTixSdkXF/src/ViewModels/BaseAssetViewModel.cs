@@ -342,8 +342,11 @@ namespace VellaTix.Sdk.XF.ViewModels
             base.SetCommands();
 
             PlayTapCommand = new Command(async () => await PlayActionAsync(false), () => CanExecutePlayCommand);
-            WatchAdditionalVideosCommand = new Command<int>(async mediaFileId =>
-                await playerManagerService.Resolve<IPlayMediaFileService>().PlayMediaFileAsync(Model.CurrentAssetId, mediaFileId));
+            WatchAdditionalVideosCommand = new Command<AdditionalVideoLiveData>(async video =>
+            {
+                await CheckIsPlayerActiveAsync();
+                await playerManagerService.Resolve<IPlayMediaFileService>().PlayMediaFileAsync(Model.CurrentAssetId, video.MediaContentMediaFileId);
+            });
         }
 
         /// <summary>
@@ -442,7 +445,7 @@ namespace VellaTix.Sdk.XF.ViewModels
             }
 
             playerManagerService.OnPageAppearing(Model.CurrentAssetId);
-            await CheckIsPlayerActiveAsync().ConfigureAwait(false);
+            UpdatePosterVisibility();
             // The cast controls follow the cast device's state and progress.
             chromecastModelUpdater.StartUpdating();
 
@@ -563,10 +566,11 @@ namespace VellaTix.Sdk.XF.ViewModels
 
         /// <summary>
         /// The trailer button shows when the asset has a trailer the user may watch (guests only
-        /// when trailers are enabled for them).
+        /// when trailers are enabled for them); the "More videos" row lists the asset's extra videos.
         /// </summary>
         protected void UpdateTrailerAvailabilityState()
         {
+            mediaFormatManager.FillAdditionalVideos(Model.CurrentAssetId);
             var canUseTrailer = userManager.IsLoggedIn || configurationContainer.Configuration.AreTrailersForGuestUsersEnabled;
             using var current = GetCurrentAsset();
             Model.IsTrailerAvailable = canUseTrailer && current?.Item != null && mediaFormatManager.CheckIfMediaFileCanBePlayed(current.Item.Id, "trailer");
@@ -767,14 +771,27 @@ namespace VellaTix.Sdk.XF.ViewModels
         }
 
         /// <summary>
+        /// Before a trailer or an extra video plays: the player opens on this page (as Play opens it)
+        /// unless it is open already.
+        /// </summary>
+        protected async Task CheckIsPlayerActiveAsync()
+        {
+            if (!playerManagerService.PlayerScopeIsLife)
+            {
+                await playerManagerService.BeginPlayerScopeAsync(CacheAssetPageAsync).ConfigureAwait(false);
+            }
+
+            UpdatePosterVisibility();
+        }
+
+        /// <summary>
         /// With the player open on this asset the poster gives way to it.
         /// </summary>
-        protected Task CheckIsPlayerActiveAsync()
+        private void UpdatePosterVisibility()
         {
             var isPlayingThisAsset = playerManagerService.PlayerScopeIsLife
                                      && playerManagerService.CurrentAssetId == Model.CurrentAssetId;
             Model.IsPosterVisible = !isPlayingThisAsset && !IsCurrentAssetCasting();
-            return Task.CompletedTask;
         }
 
         private void OnPlayerScopeDestroyed() => SetupControllerOnPlayerClose();

@@ -12,6 +12,8 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects
     {
         public int MediaContentMediaFileId { get; set; }
         public string RoleCodename { get; set; }
+        public string Title { get; set; }
+        public Messages.TileImage Image { get; set; }
         public IList<MediaFormatDataModel> Formats { get; }
     }
 }

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects.Tiles
     /// A stored VOD tile ("vod"), as the tiles call returns it.
     /// </summary>
     [Preserve(AllMembers = true)]
-    public class VellaTixVodTileDto : RealmObject, IVodTileDto, IVellaTixVodTileDto, IMediaContentTileDto, IBaseTileDto
+    public class VellaTixVodTileDto : RealmObject, IVodTileDto, IVellaTixVodTileDto, IMediaContentTileDto, IMediaFilesTileDto, IBaseTileDto
     {
         [PrimaryKey]
         public string Id { get; set; }
