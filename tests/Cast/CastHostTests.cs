@@ -17,13 +17,13 @@ namespace Tests.Cast
         public void TurningThePhone_ThenTheCastButton_SendsThePlayingTitleToTheDevice_AndItsAudioTrackFollows()
         {
             var screens = StartTests.RunHost(PlayerHostTests.Catalogue + "tap 16\nwait Two brothers\ntap 1\nwait WindowedPlayerPage\nwait · 1:41:\nrotate\nwait FullscreenPlayerPage\n"
-                + "tap 15\nwait Cast to\ntap 19\nwait Settings\ntap 2\nwait Subtitles\ntap 12\nwait português\ntap 2\nwait LIKE IT\nrotate\nquit\n");
+                + "tap 25\nwait Cast to\ntap 29\nwait Settings\ntap 2\nwait Subtitles\ntap 22\nwait português\ntap 2\nwait LIKE IT\nrotate\nquit\n");
 
             var turned = screens.Substring(screens.IndexOf("> rotate\n", StringComparison.Ordinal));
             Assert.Contains("--- FullscreenPlayerPage ---", turned);
-            Assert.Contains("[15] (tap)", turned);
-            Assert.Contains("Cast to\n[19] button \"Living Room TV\"", PlayerHostTests.After(screens, "tap 15"));
-            Assert.Contains("[cast] Living Room TV plays: The Long Road http://media.example/vod/the-long-road/manifest.mpd?session=", PlayerHostTests.After(screens, "tap 19"));
+            Assert.Contains("[25] (tap)", turned);
+            Assert.Contains("Cast to\n[29] button \"Living Room TV\"", PlayerHostTests.After(screens, "tap 25"));
+            Assert.Contains("[cast] Living Room TV plays: The Long Road http://media.example/vod/the-long-road/manifest.mpd?session=", PlayerHostTests.After(screens, "tap 29"));
             Assert.Contains("[cast] audio track: pt", PlayerHostTests.After(screens, "tap 2"));
             // While casting, the app holds the phone in portrait.
             Assert.Contains("(the app holds the screen portrait)", PlayerHostTests.After(screens, "rotate"));

@@ -31,9 +31,9 @@ namespace Tests.Player
         [Fact]
         public void ThePlayersChapters_ListTheTitlesChapters_AndOneTappedSeeksToIt()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\ntap 11\nwait Chapters\ntap 17\nwait Backstage\ntap 6\nwait 25:00 · 1:05:00\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\ntap 14\nwait Chapters\ntap 20\nwait Backstage\ntap 6\nwait 25:00 · 1:05:00\nquit\n");
 
-            var chapters = After(screens, "tap 17");
+            var chapters = After(screens, "tap 20");
             Assert.Contains("=== popup ChaptersOnPlayerPage ===", chapters);
             Assert.Contains("[5] [6] 25:00 · Backstage", chapters);
             Assert.Contains("1:05:00 · On stage", chapters);
@@ -43,13 +43,13 @@ namespace Tests.Player
         [Fact]
         public void AnAdultTitle_AsksForThePin_RefusesAWrongOne_AndPlaysAfterTheRightOne()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 10 9999\ntap 12\nwait not valid\ntap 10\nwait ] entry\ntype 10 1234\ntap 12\nwait WindowedPlayerPage\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 14 9999\ntap 16\nwait not valid\ntap 14\nwait ] entry\ntype 14 1234\ntap 16\nwait WindowedPlayerPage\nquit\n");
 
-            var right = After(screens, "type 10 1234");
-            var wrong = After(screens, "type 10 9999").Replace(right, "");
+            var right = After(screens, "type 14 1234");
+            var wrong = After(screens, "type 14 9999").Replace(right, "");
             Assert.Contains("The PIN is not valid.", wrong);
             Assert.DoesNotContain("[player] media item", wrong);
-            Assert.Contains("[player] media item: http://media.example/vod/after-dark/manifest.mpd", After(screens, "type 10 1234"));
+            Assert.Contains("[player] media item: http://media.example/vod/after-dark/manifest.mpd", After(screens, "type 14 1234"));
         }
 
         [Fact]
