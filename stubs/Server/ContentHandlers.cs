@@ -72,11 +72,13 @@ namespace Server
                 t.Id, t.Type, OriginEntityId = t.OriginId, t.Codename, Fingerprint = $"{t.Id}-1", t.Title, t.Description,
                 ShortDescription = t.Description, Images = Images(t, t.Type == "chn" ? "logo" : "poster"),
                 Categories = t.Categories.Select(Category).Where(c => c != null), ProductCodenames = t.Products,
-                PurchaseOptions = t.IsFree ? Array.Empty<object>() : new object[]
+                // A free title (nothing to buy) says so: free access (1: Free) and no products, and guests may play it.
+                PurchaseOptions = t.IsFree ? (t.Type is "vod" or "ser" or "ssn" ? new object[] { new { PlatformCodename = "android", FreeAccessType = 1, Products = Array.Empty<object>() } } : Array.Empty<object>()) : new object[]
                 {
                     new { PlatformCodename = "android", FreeAccessType = 0, Products = Products(t.Products).Select(Product),
                           MinimumPrice = Products(t.Products).Min(p => (decimal)p["Price"]), Currency = "EUR" },
                 },
+                GuestCanPlay = new[] { new { PlatformCodename = "android", IsEnabled = t.IsFree && t.Type is "vod" or "ser" or "ssn" } },
                 MediaFiles = MediaFiles(t), HasPlayableStream = t.StreamUrl != null, PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
             });
             switch (t.Type)

@@ -29,10 +29,12 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         private readonly ITilesDtoDb tilesDtoDb;
         private readonly IRegionManager regionManager;
         private readonly IRecordingPermissionService recordingPermissionService;
+        private readonly IDevicePlatform devicePlatform;
 
         public LiveDataFactory(ILiveDataDb liveDataDb, ILiveDataImagesMapper imagesMapper, IMetadataService metadataService, IServerTime serverTime, ITilesDtoDb tilesDtoDb,
-            IRegionManager regionManager, IRecordingPermissionService recordingPermissionService = null)
+            IRegionManager regionManager, IDevicePlatform devicePlatform, IRecordingPermissionService recordingPermissionService = null)
         {
+            this.devicePlatform = devicePlatform;
             this.recordingPermissionService = recordingPermissionService;
             this.tilesDtoDb = tilesDtoDb;
             this.regionManager = regionManager;
@@ -203,6 +205,9 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     break;
             }
 
+            if (tile is IMediaContentTileDto media)
+                MapFreeAccess(media, asset);
+
             if (asset.Type == "prg")
             {
                 var now = serverTime.Now;
@@ -237,6 +242,17 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                 imagesMapper.MapImageDescription(images, asset);
                 imagesMapper.MapPhotoGalleryImages(images, asset);
             }
+        }
+
+        /// <summary>
+        /// Free to watch: this platform's purchase option gives free access and sells no product; a
+        /// guest may play it where the tile allows guests on this platform.
+        /// </summary>
+        private void MapFreeAccess(IMediaContentTileDto media, AssetLiveData asset)
+        {
+            var option = media.PurchaseOptions?.FirstOrDefault(o => o.PlatformCodename == devicePlatform.PlatformCodename);
+            asset.IsFreeAccess = option?.FreeAccessType == FreeAccessType.Free && option.Products.Count == 0;
+            asset.GuestCanPlay = (media as IGuestCanPlayTile)?.GuestCanPlay?.Any(g => g.PlatformCodename == devicePlatform.PlatformCodename && g.IsEnabled) == true;
         }
 
         private bool IsRegionAllowed(bool isRestricted, IList<TileRegionRestriction> restrictions) =>
