@@ -79,7 +79,7 @@ namespace Server
                           MinimumPrice = Products(t.Products).Min(p => (decimal)p["Price"]), Currency = "EUR" },
                 },
                 GuestCanPlay = new[] { new { PlatformCodename = "android", IsEnabled = t.IsFree && t.Type is "vod" or "ser" or "ssn" } },
-                MediaFiles = MediaFiles(t), HasPlayableStream = t.StreamUrl != null, PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
+                MediaFiles = MediaFiles(t), HasPlayableStream = Playable(t), PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
             });
             switch (t.Type)
             {
@@ -129,6 +129,9 @@ namespace Server
             }
             return o;
         }
+
+        /// <summary>A title plays when it has a stream, a series or season when one of its episodes does.</summary>
+        private static bool Playable(Tile t) => t.StreamUrl != null || t.Children.Any(Playable);
 
         private static DateTimeOffset EpochOr(int year) => year > 0 ? new DateTimeOffset(year, 1, 1, 0, 0, 0, TimeSpan.Zero) : DateTimeOffset.UnixEpoch;
         private static string SeriesKey(Tile program) => $"{program.Channel.Codename}:{program.Title}";

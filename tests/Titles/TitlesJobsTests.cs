@@ -46,14 +46,14 @@ namespace Tests.Titles
         [Fact]
         public void ASeriesShowsItsFirstSeasonsEpisodesAndTheSeasonChosen()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 3\nwait season 2\ntap 4\nwait Lighthouse\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 4\nwait season 2\ntap 4\nwait Lighthouse\nquit\n");
 
             var series = After(screens, "tap 29");
             Assert.Contains("A fishing town and its secrets.", series);
-            Assert.Contains("[3] Harbour Lights – season 1", series);
+            Assert.Contains("[4] Harbour Lights – season 1", series);
             Assert.Contains("1. The Storm", series);
             Assert.Contains("3. Low Tide", series);
-            Assert.Contains("○ · Harbour Lights – season 2", After(screens, "tap 3"));
+            Assert.Contains("[4] ○ · Harbour Lights – season 2", screens);
             var second = After(screens, "tap 4");
             Assert.Contains("2. The Lighthouse", second);
             Assert.DoesNotContain("Low Tide", second);
@@ -91,6 +91,39 @@ namespace Tests.Titles
             Assert.Contains("[12] City Lights 2\n  [13] Midnight Train\n  [14] Laugh Out Loud", After(screens, "tap 3"));
             Assert.Contains("○ · A to Z", After(screens, "tap 11"));
             Assert.Contains("[12] After Dark\n  [13] City Lights 2\n  [14] Laugh Out Loud\n  [15] Midnight Train\n  [16] The Long Road", After(screens, "tap 2"));
+        }
+
+        [Fact]
+        public void APickerClosedByItsCloseButtonByBackOrByTheChosenOptionOpensAgain()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 9\nwait Comedy\ntap 1\nwait VodsPage\ntap 9\nwait Comedy\nback\nwait VodsPage\n"
+                + "tap 11\nwait SortSelectPage\nback\nwait VodsPage\ntap 11\nwait SortSelectPage\ntap 1\nwait VodsPage\ntap 11\nwait SortSelectPage\nquit\n");
+
+            Assert.Contains("FilterSelectPage", After(screens, "tap 9"));
+            Assert.DoesNotContain("[toast]", screens);
+            Assert.Contains("=== VodsPage ===", After(screens, "tap 1\n"));
+            Assert.Contains("SortSelectPage", After(screens, "tap 11"));
+        }
+
+        [Fact]
+        public void AGuestWatchesAFreeTitlesTrailerAndExtraThenTheTitleAndOpensATitleItSuggests()
+        {
+            // The player prints what it plays at once (no wait): the trailer's button is off while it plays.
+            var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 15\nwait Behind the scenes\ntap 2\nwait (disabled)\ntap 8\ntap 1\ntap 11\nwait failed comedian\nquit\n");
+
+            Assert.Contains("[player] media item: http://media.example/vod/the-long-road/trailer-1/manifest.mpd", After(screens, "tap 2"));
+            Assert.Contains("[player] media item: http://media.example/vod/the-long-road/extra-2/manifest.mpd", After(screens, "tap 8"));
+            Assert.Contains("[player] media item: http://media.example/vod/the-long-road/manifest.mpd", After(screens, "tap 1\n"));
+            Assert.DoesNotContain("LoginPage", screens);
+            Assert.Contains("A failed comedian gets one last chance on stage.", After(screens, "tap 11"));
+        }
+
+        [Fact]
+        public void AGuestPlaysAnEpisodeFromTheSeriesPage()
+        {
+            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 9\nwait WindowedPlayerPage\nquit\n");
+
+            Assert.Contains("[player] media item: http://media.example/vod/harbour-lights-s1e2/manifest.mpd", After(screens, "tap 9"));
         }
 
         [Fact]

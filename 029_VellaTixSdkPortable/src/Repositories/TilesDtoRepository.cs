@@ -326,7 +326,7 @@ namespace VellaTix.Sdk.Portable.Repositories
             => networkPvrRecordingsManager.RemoveRecordingSeriesAsync(recordingOrderId, (Dordenor.Video.Pvr.Messages.DeleteRelatedRecording)(int)deleteRecordingType);
 
         /// <summary>
-        /// Stores the series tile and its episodes, and the seasons (a <see cref="GetSeriesDetailsDto"/> under the
+        /// Stores the series tile and the seasons (a <see cref="GetSeriesDetailsDto"/> under the
         /// id asked for), and returns the episodes (in the server's order), or the series itself when the answer
         /// lists none. With forceReload the stored tiles are replaced.
         /// </summary>
@@ -339,10 +339,11 @@ namespace VellaTix.Sdk.Portable.Repositories
                 var details = response.ApiResponse;
                 var episodes = (details.EpisodeGroups ?? new List<JObject>())
                     .SelectMany(g => g?["Episodes"] as JArray ?? new JArray()).OfType<JObject>().ToList();
+                // The episodes here are short (no streams, media files or purchase options): their
+                // whole tiles come with the asset sync of the ids returned below.
                 var tiles = new List<JObject>();
                 if (details.Series != null)
                     tiles.Add(details.Series);
-                tiles.AddRange(episodes);
                 if (!forceReload)
                 {
                     using var realm = tilesDtoDb.GetRealm();
