@@ -331,8 +331,10 @@ namespace Server
                 var now = store.Now;
                 var found = query.Length == 0 ? new List<Tile>() : store.Tiles
                     .Where(t => t.Type != "ssn" && t.Season == null && (t.Type != "prg" || (t.Stop > now && t.Start < now.AddDays(2))))
-                    // Every word of the query, in any order, in the title or the description.
-                    .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
+                    // Every word of the query, in any order, in the title or the description; a tag ("#drama", as the
+                    // answer's Tags offer them) names a category.
+                    .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => w.StartsWith('#') ? t.Categories.Contains(w.Substring(1), StringComparer.OrdinalIgnoreCase)
+                        : t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
                     .ToList();
                 var names = new Dictionary<string, string> { ["chn"] = "Channels", ["prg"] = "TV programmes", ["vod"] = "Films", ["ser"] = "Series" };
                 return new

@@ -73,6 +73,18 @@ namespace Tests.Titles
         }
 
         [Fact]
+        public void TheFavouritesSearchIconOpensTheSearchWhereATagSearchesItsCategory()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 5\nwait FavoritesPage\ntap 10\nwait search\ntype 1 lights\nwait Films\ntap 5\nwait Laugh Out Loud\nquit\n");
+
+            Assert.Contains("SearchAndroidPage", After(screens, "tap 10"));
+            var tagged = After(screens, "tap 5");
+            Assert.Contains("[1] search : #comedy", tagged);
+            Assert.Contains("City Lights 2", tagged);
+            Assert.DoesNotContain("Harbour Lights", tagged);
+        }
+
+        [Fact]
         public void TheCatalogueFilterKeepsOneGenre()
         {
             var screens = StartTests.RunHost("wait Top picks\ntap 3\nwait Long Road\ntap 9\nwait Comedy\ntap 4\nwait [13] Laugh Out Loud\nquit\n");

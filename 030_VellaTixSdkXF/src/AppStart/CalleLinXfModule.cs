@@ -59,6 +59,8 @@ namespace VellaTix.Sdk.XF.AppStart
             base.RegisterServices(builder);
 
             builder.RegisterType<AccountViewsService>().As<IAccountViewsService>().InstancePerLifetimeScope();
+            // The pages' toolbar search icon (favourites, catalogue, recordings...) names the search command "SearchCommand".
+            builder.RegisterType<Commands.TapSearchCommand>().Named<System.Windows.Input.ICommand>("SearchCommand").InstancePerLifetimeScope();
             builder.RegisterType<PurchaseCommandHandler>().As<IPurchaseCommandHandler>().InstancePerLifetimeScope();
             // Auth error handlers are keyed by integer code. A consumer looks one up by code, and
             // a code with no registration does not resolve through ResolveKeyed.
