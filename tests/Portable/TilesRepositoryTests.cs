@@ -88,7 +88,7 @@ namespace Tests.Portable
         }
 
         [Fact]
-        public async Task SeriesDetailsStoreTheSeriesAndItsEpisodes()
+        public async Task SeriesDetailsStoreTheSeriesAndReturnItsEpisodesWhoseWholeTilesTheSyncFetches()
         {
             using var stack = NewStack();
             var series = stack.Server.Store.Tiles.First(t => t.Type == "ser");
@@ -100,8 +100,9 @@ namespace Tests.Portable
             Assert.Equal(expected, episodes.Select(e => e.Id));
             using (var pair = repository.FindTileFromDb(series.Id))
                 Assert.Equal(series.Codename, Assert.IsType<SeriesTileDto>(pair.Item).Codename);
+            // The details' episodes are short (no stream, media files or purchase options): not stored as tiles.
             using (var pair = repository.FindTilesFromDb(episodes))
-                Assert.Equal(expected.Count, pair.Item.Count);
+                Assert.Empty(pair.Item);
 
             var recommended = await repository.DownloadRecommendationTileIdsAsync(series.Id, null);
             Assert.NotEmpty(recommended);
