@@ -40,11 +40,17 @@ namespace Server
             new { Role = role, Url = $"{store.Data["MediaHost"]}/img/{t.Type}/{t.Codename}.jpg", IsMain = true, Width = 600, Height = 900 },
         };
 
+        /// <summary>The main file, then the title's extra videos (Videos: trailer, teaser, extra), each with its own address and picture.</summary>
         private object MediaFiles(Tile t) => t.StreamUrl == null ? Array.Empty<object>() : new object[]
         {
-            new { Id = t.OriginId, RoleCodename = "main", IsPaid = !t.IsFree, DurationSeconds = t.DurationSeconds > 0 ? t.DurationSeconds : (int?)null,
+            new { Id = t.OriginId, MediaContentMediaFileId = t.OriginId, RoleCodename = "main", IsPaid = !t.IsFree, DurationSeconds = t.DurationSeconds > 0 ? t.DurationSeconds : (int?)null,
                   Formats = new[] { new { Id = t.OriginId, Url = t.StreamUrl, Type = 9, Protection = 0, MimeType = "application/dash+xml" } } },
-        };
+        }.Concat(t.Videos.Select((v, i) => new
+        {
+            Id = t.OriginId * 100 + i + 1, MediaContentMediaFileId = t.OriginId * 100 + i + 1, RoleCodename = v.Role, v.Title, IsPaid = false,
+            Image = new { Role = "photo", Url = $"{store.Data["MediaHost"]}/img/vod/{t.Codename}-{v.Role}-{i + 1}.jpg", Title = v.Title },
+            Formats = new[] { new { Id = t.OriginId * 100 + i + 1, Url = $"{store.Data["MediaHost"]}/vod/{t.Codename}/{v.Role}-{i + 1}/manifest.mpd", Type = 9, Protection = 0, MimeType = "application/dash+xml" } },
+        })).ToArray();
 
         private object Episode(Tile e, User user) => new
         {
@@ -66,12 +72,14 @@ namespace Server
                 t.Id, t.Type, OriginEntityId = t.OriginId, t.Codename, Fingerprint = $"{t.Id}-1", t.Title, t.Description,
                 ShortDescription = t.Description, Images = Images(t, t.Type == "chn" ? "logo" : "poster"),
                 Categories = t.Categories.Select(Category).Where(c => c != null), ProductCodenames = t.Products,
-                PurchaseOptions = t.IsFree ? Array.Empty<object>() : new object[]
+                // A free title says so: free access (1: Free) and no products, and guests may play it.
+                PurchaseOptions = t.FreeAccess ? new object[] { new { PlatformCodename = "android", FreeAccessType = 1, Products = Array.Empty<object>() } } : t.IsFree ? Array.Empty<object>() : new object[]
                 {
                     new { PlatformCodename = "android", FreeAccessType = 0, Products = Products(t.Products).Select(Product),
                           MinimumPrice = Products(t.Products).Min(p => (decimal)p["Price"]), Currency = "EUR" },
                 },
-                MediaFiles = MediaFiles(t), HasPlayableStream = t.StreamUrl != null, PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
+                GuestCanPlay = new[] { new { PlatformCodename = "android", IsEnabled = t.FreeAccess } },
+                MediaFiles = MediaFiles(t), HasPlayableStream = Playable(t), PublishDate = EpochOr(t.Year), t.AgeRating, IsAdultContent = t.AgeRating >= 18,
             });
             switch (t.Type)
             {
@@ -121,6 +129,9 @@ namespace Server
             }
             return o;
         }
+
+        /// <summary>A title plays when it has a stream, a series or season when one of its episodes does.</summary>
+        private static bool Playable(Tile t) => t.StreamUrl != null || t.Children.Any(Playable);
 
         private static DateTimeOffset EpochOr(int year) => year > 0 ? new DateTimeOffset(year, 1, 1, 0, 0, 0, TimeSpan.Zero) : DateTimeOffset.UnixEpoch;
         private static string SeriesKey(Tile program) => $"{program.Channel.Codename}:{program.Title}";
@@ -330,8 +341,10 @@ namespace Server
                 var now = store.Now;
                 var found = query.Length == 0 ? new List<Tile>() : store.Tiles
                     .Where(t => t.Type != "ssn" && t.Type != "col" && t.Season == null && (t.Type != "prg" || (t.Stop > now && t.Start < now.AddDays(2))))
-                    // Every word of the query, in any order, in the title or the description.
-                    .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
+                    // Every word of the query, in any order, in the title or the description; a tag ("#drama", as the
+                    // answer's Tags offer them) names a category.
+                    .Where(t => query.Split(' ', StringSplitOptions.RemoveEmptyEntries).All(w => w.StartsWith('#') ? t.Categories.Contains(w.Substring(1), StringComparer.OrdinalIgnoreCase)
+                        : t.Title.Contains(w, StringComparison.OrdinalIgnoreCase) || (t.Description ?? "").Contains(w, StringComparison.OrdinalIgnoreCase)))
                     .ToList();
                 var names = new Dictionary<string, string> { ["chn"] = "Channels", ["prg"] = "TV programmes", ["vod"] = "Films", ["ser"] = "Series" };
                 return new

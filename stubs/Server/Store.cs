@@ -21,7 +21,9 @@ namespace Server
         public int? AgeRating;                    // 18 and over: adult content
         public bool Npvr;
         public List<Tile> Children = new List<Tile>(); // series: seasons; season: episodes
+        public List<(string Role, string Title)> Videos = new List<(string, string)>(); // a title's trailer and extras
         public bool IsFree => Products.Count == 0;
+        public bool FreeAccess;                   // free to everyone, guests too (data: "FreeAccess")
     }
 
     public sealed class Recording
@@ -104,14 +106,15 @@ namespace Server
                     Type = "vod", OriginId = (int)v["Id"], Id = "vod." + (int)v["Id"], Codename = (string)v["Codename"], Title = (string)v["Title"],
                     Description = (string)v["Description"], Year = (int)v["Year"], DurationSeconds = (int)v["DurationSeconds"],
                     Categories = Strings(v["Categories"]), Products = Strings(v["Products"]), StreamUrl = $"{Media}/vod/{(string)v["Codename"]}/manifest.mpd",
-                    AgeRating = (int?)v["AgeRating"],
+                    AgeRating = (int?)v["AgeRating"], FreeAccess = (bool?)v["FreeAccess"] == true,
+                    Videos = v["Videos"]?.AsArray().Select(x => ((string)x["Role"], (string)x["Title"])).ToList() ?? new List<(string, string)>(),
                 });
             foreach (var s in Data["Series"].AsArray())
             {
                 var series = new Tile
                 {
                     Type = "ser", OriginId = (int)s["Id"], Id = "ser." + (int)s["Id"], Codename = (string)s["Codename"], Title = (string)s["Title"],
-                    Description = (string)s["Description"], Year = (int)s["Year"], Categories = Strings(s["Categories"]),
+                    Description = (string)s["Description"], Year = (int)s["Year"], Categories = Strings(s["Categories"]), FreeAccess = (bool?)s["FreeAccess"] == true,
                 };
                 Add(series);
                 foreach (var sn in s["Seasons"].AsArray())
@@ -120,7 +123,7 @@ namespace Server
                     var season = new Tile
                     {
                         Type = "ssn", OriginId = (int)sn["Id"], Id = "ssn." + (int)sn["Id"], Codename = $"{series.Codename}-s{number}",
-                        Title = $"{series.Title} – season {number}", Year = series.Year, Categories = series.Categories, Series = series, SeasonNumber = number,
+                        Title = $"{series.Title} – season {number}", Year = series.Year, Categories = series.Categories, Series = series, SeasonNumber = number, FreeAccess = series.FreeAccess,
                     };
                     Add(season);
                     series.Children.Add(season);
@@ -133,6 +136,7 @@ namespace Server
                             Type = "vod", OriginId = season.OriginId * 10 + e, Id = "vod." + (season.OriginId * 10 + e), Codename = $"{season.Codename}e{e}",
                             Title = title, Description = $"{series.Title}, season {number}, episode {e}.", Year = series.Year, DurationSeconds = 2700,
                             Categories = series.Categories, Series = series, Season = season, SeasonNumber = number, EpisodeNumber = e,
+                            FreeAccess = series.FreeAccess,
                         };
                         episode.StreamUrl = $"{Media}/vod/{episode.Codename}/manifest.mpd";
                         Add(episode);
