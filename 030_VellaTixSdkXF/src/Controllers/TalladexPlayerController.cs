@@ -108,6 +108,12 @@ namespace VellaTix.Sdk.XF.Controllers
         public PlayerModel Model => playerModelUpdater.Model;
 
         /// <summary>
+        /// The scope's playback limit: its timer counts while the stream plays and shows the
+        /// limit's PIN dialog once the limit is watched.
+        /// </summary>
+        private IWatchingLimitsPlayerManager WatchingLimits => scope.Resolve<IWatchingLimitsPlayerManager>();
+
+        /// <summary>
         /// Asks for the asset's stream; by default the stream starts when it comes. A refusal of
         /// the HTTP call closes the player; a CAP session limit shows its message on the player.
         /// </summary>
@@ -128,6 +134,7 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             progressTicks?.Dispose();
             progressTicks = null;
+            WatchingLimits.StopLimitTimer();
             await capService.HandleStopAsync().ConfigureAwait(false);
             await playerLogic.DestroyAsync().ConfigureAwait(false);
         }
@@ -162,18 +169,22 @@ namespace VellaTix.Sdk.XF.Controllers
             {
                 case PlayerState.Playing:
                     playerLogic.IsPlaying = true;
+                    WatchingLimits.StartLimitTimer();
                     await capService.HandlePlayAsync().ConfigureAwait(false);
                     break;
                 case PlayerState.Paused:
                     playerLogic.IsPlaying = false;
+                    WatchingLimits.StopLimitTimer();
                     await capService.HandlePauseAsync().ConfigureAwait(false);
                     break;
                 case PlayerState.Stopped:
                     playerLogic.IsPlaying = false;
+                    WatchingLimits.StopLimitTimer();
                     await capService.HandleStopAsync().ConfigureAwait(false);
                     break;
                 case PlayerState.VodEnded:
                     playerLogic.IsPlaying = false;
+                    WatchingLimits.StopLimitTimer();
                     await capService.HandleStopAsync().ConfigureAwait(false);
                     await playerEventFactory.ExecuteAsync("ClosePlayer").ConfigureAwait(false);
                     break;
@@ -218,7 +229,7 @@ namespace VellaTix.Sdk.XF.Controllers
             if (wasPlayingBeforeSleep)
             {
                 wasPlayingBeforeSleep = false;
-                playerLogic.Resume();
+                ResumeAsync();
             }
         }
 
@@ -232,7 +243,11 @@ namespace VellaTix.Sdk.XF.Controllers
             scope.ResolveOptional<IPlayerTrackManager>()?.OnQualitiesLoaded(qualities);
         }
 
-        public void Pause() => playerLogic.Pause();
+        public void Pause()
+        {
+            playerLogic.Pause();
+            WatchingLimits.StopLimitTimer();
+        }
 
         public Task PlayAsync(string url, string codename = null)
         {
@@ -254,6 +269,7 @@ namespace VellaTix.Sdk.XF.Controllers
         public Task ResumeAsync()
         {
             playerLogic.Resume();
+            WatchingLimits.StartLimitTimer();
             return Task.CompletedTask;
         }
 
