@@ -377,7 +377,7 @@ namespace VellaTix.Sdk.XF.Controllers
                                     // twice.
                                     foreach (var item in liveData.Items.Where(i =>
                                                                                   i.ControlType ==
-                                                                                  typeof(AssetLiveData).ToString()))
+                                                                                  typeof(AssetLiveData).ToString()).ToList())
                                     {
                                         liveData.Items.Remove(item);
                                     }

@@ -98,10 +98,13 @@ namespace VellaTix.Sdk.XF.DordenorGridViewControl
         /// <summary>
         /// A tap on an item, as the platform view reports it: a banner's runs NavigateFromBannerCommand
         /// (its target, as the other banner cells' taps), any other the command GoToCommandConverter
-        /// picks by the tile's type (a channel's guide, any other tile's asset page).
+        /// picks by the tile's type (a channel's guide, any other tile's asset page). A product page's
+        /// row (VodsPageItem) is tapped as its title.
         /// </summary>
         public void SendItemTapped(object item)
         {
+            if (item is VellaTix.Sdk.Abstractions.LiveData.VodsPageLiveData.VodsPageItem row)
+                item = row.Asset;
             var type = (item as VellaTix.Sdk.Abstractions.LiveData.IBaseTileLiveData)?.Type;
             var command = (item as VellaTix.Sdk.Abstractions.LiveData.AssetLiveData)?.BannerLiveData != null
                 ? Autofac.ResolutionExtensions.Resolve<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>(VellaTix.Sdk.Portable.Infrastructure.AppContainer.Container)
