@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models.ProductPurchase.InApp;
 using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
+using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Tiles.Models;
@@ -12,25 +15,30 @@ namespace VellaTix.Sdk.XF.Controllers
     /// <summary>
     /// The price list page: the products of the operator's price list ("price-list-products"),
     /// each with its purchase (bought ones show their label instead of the buy button); the page
-    /// is disabled while a purchase runs.
+    /// is disabled while a purchase runs, shows a failed payment's message and lists again once one
+    /// is confirmed.
     /// </summary>
-    public class PriceListPageController : BaseController<PriceListPageModel>, IAppearingAsync
+    public class PriceListPageController : BaseController<PriceListPageModel>, IAppearingAsync, IBuyController
     {
         private const string PriceListProductsCodename = "price-list-products";
 
         private readonly IUserTransactionsService userTransactionsService;
         private readonly IUserManager userManager;
         private readonly IStringsService stringsService;
+        private readonly IPaymentMessageHandler paymentMessageHandler;
         private bool isProcessingTransaction;
 
-        public PriceListPageController(IUserTransactionsService userTransactionsService, IUserManager userManager, IStringsService stringsService)
+        public PriceListPageController(IUserTransactionsService userTransactionsService, IUserManager userManager, IStringsService stringsService, IPaymentMessageHandler paymentMessageHandler)
         {
             this.userTransactionsService = userTransactionsService;
             this.userManager = userManager;
             this.stringsService = stringsService;
+            this.paymentMessageHandler = paymentMessageHandler;
 
             MessagingCenter.Subscribe<BasePurchaseCommandHandler>(this, "PaymentStarted", _ => IsProcessingTransaction = true);
             MessagingCenter.Subscribe<BasePurchaseCommandHandler>(this, "PaymentCancelled", _ => IsProcessingTransaction = false);
+            MessagingCenter.Subscribe<IInAppBillingService, PaymentMessageModel>(this, "PaymentFailed", PaymentProcessFailed);
+            MessagingCenter.Subscribe<IInAppBillingService, IInAppProductPurchaseModel>(this, "PaymentConfirmed", async (_, __) => await OnAppearingAsync());
         }
 
         public bool IsProcessingTransaction
@@ -77,9 +85,21 @@ namespace VellaTix.Sdk.XF.Controllers
             {
                 MessagingCenter.Unsubscribe<BasePurchaseCommandHandler>(this, "PaymentStarted");
                 MessagingCenter.Unsubscribe<BasePurchaseCommandHandler>(this, "PaymentCancelled");
+                MessagingCenter.Unsubscribe<IInAppBillingService, PaymentMessageModel>(this, "PaymentFailed");
+                MessagingCenter.Unsubscribe<IInAppBillingService, IInAppProductPurchaseModel>(this, "PaymentConfirmed");
             }
 
             base.Dispose(disposing);
+        }
+
+        private async void PaymentProcessFailed(object sender, PaymentMessageModel paymentMessageModel)
+        {
+            if (paymentMessageHandler.CanHandlePaymentMessage(this))
+            {
+                await paymentMessageHandler.HandleMessageAsync(paymentMessageModel);
+            }
+
+            IsProcessingTransaction = false;
         }
     }
 }

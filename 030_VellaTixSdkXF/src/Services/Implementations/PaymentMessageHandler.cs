@@ -65,7 +65,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 			// and returns false, even when the caller's page sits lower in the stack.
 			for (int i = stack.Count - 1; i >= 0; i--)
 			{
-				var item = stack[i];
+				// The tabbed home stands for the tab on screen (a price list or product tab).
+				var item = (stack[i] as Xamarin.Forms.TabbedPage)?.CurrentPage ?? stack[i];
 				if (item?.BindingContext != null)
 				{
 					if (item.BindingContext is IBuyController)
