@@ -39,7 +39,7 @@ namespace Server
             {
                 u.UserId, u.Login, Email = u.Login, u.FirstName, u.LastName, DisplayName = u.DisplayName ?? $"{u.FirstName} {u.LastName}".Trim(), u.TelephoneNumber,
                 CanChangePassword = true, IsLocalAccount = true, MaxUserDeviceCount = store.Setting("MaxUserDeviceCount"),
-                Attributes = u.Attributes, Products = Array.Empty<object>(), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>(),
+                Attributes = u.Attributes, Products = UserRights(u), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>(),
                 Playlists = u.Playlists.ToDictionary(p => p.Key, p => PlaylistItems(p.Value)),
                 ContinueList = ContinueList(u, false), Agreements = UserAgreements(u, null),
                 ShowAgreementsPopup = required.Count > 0, AgreementCodenamesAfterLogin = required.Select(a => (string)a["DefinitionCodename"]),

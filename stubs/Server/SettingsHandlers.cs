@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): what the settings and purchase pages change on the
 // account: the devices a user starts with, promo codes (each redeemed once), the products a user
-// owns through them, in-app transactions (never paid here), ending every session, deleting the
+// owns through them (for the code's days; the profile lists them), in-app transactions (never paid here), ending every session, deleting the
 // account, setting a password and the contact form. Seeded from data.json's "UserDevices" and
 // "PromoCodes", "ProductLists".
 using System;
@@ -15,7 +15,15 @@ namespace Server
         private readonly Dictionary<User, List<string>> ownedProducts = new Dictionary<User, List<string>>();
         private readonly Dictionary<string, User> usedPromoCodes = new Dictionary<string, User>(StringComparer.OrdinalIgnoreCase);
 
+        private readonly Dictionary<(User, string), (DateTimeOffset From, DateTimeOffset To)> ownedPeriods = new Dictionary<(User, string), (DateTimeOffset, DateTimeOffset)>();
+
         private List<string> Owned(User u) => ownedProducts.TryGetValue(u, out var list) ? list : ownedProducts[u] = new List<string>();
+
+        /// <summary>The user's products as the profile lists them: each from when it was got until its code's days run out.</summary>
+        private IEnumerable<object> UserRights(User u) => Products(Owned(u)).Select(p => (p, period: ownedPeriods.GetValueOrDefault((u, (string)p["Codename"])))).Select(x => new
+        {
+            ProductId = (int)x.p["Id"], ProductCodename = (string)x.p["Codename"], ProductType = (int)x.p["ProductType"], DateFrom = x.period.From, DateTo = x.period.To,
+        });
 
         private JsonNode PromoCode(string code) =>
             (store.Data["PromoCodes"] as JsonArray ?? new JsonArray()).FirstOrDefault(p => string.Equals((string)p["Code"], code, StringComparison.OrdinalIgnoreCase));
@@ -61,6 +69,7 @@ namespace Server
                 if (product != (string)promo["ProductCodename"]) throw new ApiError(2, "promo_code_not_for_product", "This code is not valid for this product.");
                 usedPromoCodes[code] = user;
                 if (!Owned(user).Contains(product)) Owned(user).Add(product);
+                ownedPeriods[(user, product)] = (store.Now, store.Now.AddDays((int?)promo["Days"] ?? 0));
                 return null;
             });
             On("BelberelTransaction/GetUserProducts", c => new

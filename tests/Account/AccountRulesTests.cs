@@ -29,6 +29,7 @@ namespace Tests.Account
         {
             b.RegisterType<PromoCodesApiService>().As<IPromoCodesApiService>();
             b.RegisterType<PromoCodesService>().As<IPromoCodesService>();
+            b.RegisterInstance(Fake<IUserManager>.Create());
             b.RegisterType<AccountApiService>().As<IAccountApiService>();
         });
 

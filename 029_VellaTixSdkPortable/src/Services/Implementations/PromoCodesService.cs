@@ -15,19 +15,22 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         private readonly IAlertService alertService;
         private readonly IStringsService stringsService;
         private readonly AppSettings appSettings;
+        private readonly IUserManager userManager;
 
         public PromoCodesService(
             IPromoCodesApiService promoCodesApiService,
             IResponseHandler responseHandler,
             IAlertService alertService,
             IStringsService stringsService,
-            AppSettings appSettings)
+            AppSettings appSettings,
+            IUserManager userManager)
         {
             this.promoCodesApiService = promoCodesApiService;
             this.responseHandler = responseHandler;
             this.alertService = alertService;
             this.stringsService = stringsService;
             this.appSettings = appSettings;
+            this.userManager = userManager;
         }
 
         /// <summary>
@@ -71,6 +74,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             await responseHandler.HandleAsync(response, async () =>
             {
                 used = true;
+                // The profile lists the product now owned (the price list's and settings' products).
+                await userManager.GetUserProfileAsync();
                 await alertService.DisplayAlertAsync(
                     appSettings.AppName,
                     stringsService.Format("sdk.freePromoCodeUsed", new { productName }),
