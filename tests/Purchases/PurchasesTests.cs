@@ -1,6 +1,6 @@
 // Purchases through the app's own services against the server stand-in: the price list, the
 // purchase each product gets, a promo code redeemed once, and Google Play billing, which answers
-// unpaid unless a test adds a purchase.
+// unpaid unless a test adds a purchase; the portal's confirmed payment closes its buy page.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -141,6 +141,27 @@ namespace Tests.Purchases
             {
                 CrossInAppBilling.ClearTestPurchases();
             }
+        }
+
+        [Fact]
+        public void ThePortalsConfirmedPaymentClosesTheBuyPage()
+        {
+            var back = 0;
+            var answers = new Dictionary<string, Func<object[], object>>
+            {
+                ["GetSetting"] = _ => "http://portal.example",
+                ["get_WhenUserStateChanged"] = _ => System.Reactive.Linq.Observable.Never<Dordenor.Sdk.Abstractions.Data.UserInfo>(),
+                ["GoBackAsync"] = _ => { back++; return Task.CompletedTask; },
+            };
+            var ctor = typeof(VellaTix.Sdk.XF.Controllers.BuyProductController).GetConstructors().Single();
+            using var buyPage = (VellaTix.Sdk.XF.Controllers.BuyProductController)ctor.Invoke(ctor.GetParameters()
+                .Select(p => typeof(Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, new object[] { answers })).ToArray());
+            buyPage.SetParameter(new BuyProductModel { ProductCodenames = new[] { "premium" } });
+
+            // The portal's page in the web view calls "onPaymentConfirmed".
+            buyPage.Model.PaymentConfirmedEventHandler.HandleEvent(null);
+
+            Assert.Equal(1, back);
         }
     }
 }

@@ -241,8 +241,8 @@ namespace VellaTix.Sdk.XF.Controllers
 
             MessagingCenter.Subscribe<IInAppBillingService>(this, "PaymentFinished", PaymentProcessFinished);
 
-            // A confirmed payment closes this page.
-            MessagingCenter.Subscribe<IInAppBillingService, BuyProductModel>(this, "PaymentConfirmed", async (payment, args) =>
+            // A confirmed payment (the portal's, told by this page's web view) closes this page.
+            MessagingCenter.Subscribe<PaymentConfirmedEventHandler>(this, "PaymentConfirmed", async payment =>
             {
                 await navigationService.GoBackAsync();
             });
@@ -253,7 +253,7 @@ namespace VellaTix.Sdk.XF.Controllers
             MessagingCenter.Unsubscribe<BuyCommand>(this, "PaymentStarted");
             MessagingCenter.Unsubscribe<BuyCommand>(this, "PaymentFinished");
             MessagingCenter.Unsubscribe<IInAppBillingService>(this, "PaymentFinished");
-            MessagingCenter.Unsubscribe<IInAppBillingService, BuyProductModel>(this, "PaymentConfirmed");
+            MessagingCenter.Unsubscribe<PaymentConfirmedEventHandler>(this, "PaymentConfirmed");
         }
 
         private async Task<IEnumerable<BuyProductTileModel>> GetBuyProductItemsAsync()

@@ -99,9 +99,14 @@ namespace VellaTix.Sdk.XF.Controllers
                 "PaymentStarted",
                 PaymentProcessStarted);
 
-            // The message name PaymentConfirmed is shared by two senders, web and in-app, and both
-            // lead to the same completion path.
+            // The message name PaymentConfirmed is shared by the senders, web (the products list's
+            // and the buy page's) and in-app, and all lead to the same completion path.
             MessagingCenter.Subscribe<PurchasableWebViewProductsListController.PaymentConfirmedEventHandler>(
+                this,
+                "PaymentConfirmed",
+                async _ => { await OnPaymentCompletedAsync(); });
+
+            MessagingCenter.Subscribe<BuyProductController.PaymentConfirmedEventHandler>(
                 this,
                 "PaymentConfirmed",
                 async _ => { await OnPaymentCompletedAsync(); });
@@ -688,7 +693,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
         protected override void Dispose(bool disposing)
         {
-            // Unsubscribing only on explicit disposal mirrors the constructor's six subscriptions.
+            // Unsubscribing only on explicit disposal mirrors the constructor's seven subscriptions.
             if (disposing)
             {
                 MessagingCenter.Unsubscribe<BasePurchaseCommandHandler>(
@@ -700,6 +705,10 @@ namespace VellaTix.Sdk.XF.Controllers
                     "FreePromoCodeUsed");
 
                 MessagingCenter.Unsubscribe<PurchasableWebViewProductsListController.PaymentConfirmedEventHandler>(
+                    this,
+                    "PaymentConfirmed");
+
+                MessagingCenter.Unsubscribe<BuyProductController.PaymentConfirmedEventHandler>(
                     this,
                     "PaymentConfirmed");
 
