@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Tests.Start;
 using Xunit;
 
@@ -7,7 +8,8 @@ namespace Tests.Player
     /// <summary>
     /// Play from a title's page, run from Alrito Play's start in the host as a user does it (signed
     /// in as anna, the catalogue tab): a free title plays and its chapters seek, an adult one asks
-    /// for the PIN first, one without rights offers its product instead of Play.
+    /// for the PIN first, one without rights offers its product instead of Play; past the playback
+    /// limit the player asks for the PIN.
     /// </summary>
     public class PlayerHostTests
     {
@@ -38,6 +40,19 @@ namespace Tests.Player
             Assert.Contains("[5] [6] 25:00 · Backstage", chapters);
             Assert.Contains("1:05:00 · On stage", chapters);
             Assert.Contains("[9] 25:00 · 1:05:00", After(screens, "tap 6"));
+        }
+
+        [Fact]
+        public void PlayingPastThePlaybackLimit_AsksForThePin_AndRefusesAWrongOne()
+        {
+            // The device's app data: a 30-minute limit of which 29:58 were watched.
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            File.WriteAllText(Path.Combine(appData, "preferences.json"), "{\"isWatchingLimitEnabled\":true,\"watchingLimitForDevice\":30,\"watchedTimeInSeconds\":1798}");
+
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait You reached\ntype 13 9999\ntap 15\nwait not valid\nquit\n", appData: appData);
+
+            Assert.Contains("You reached your playback limit. Enter your PIN to keep watching.", After(screens, "tap 1"));
+            Assert.Contains("The PIN is not valid.", After(screens, "tap 15"));
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 // The store jobs run from the app on the host with the stand-in's "purchases" data set (a price-list
-// tab and a settings tab; Premium is a package the product page sells): Google Play billing answers
-// unpaid, so a purchase ends in the code's refusal; the portal's buy page and the outside-the-app
-// button follow the operator's purchase settings; settings restore and manage subscriptions.
+// tab and a settings tab; Premium is a package the product page sells, Films a subscription the title
+// pages sell): Google Play billing answers unpaid, so a purchase on the product page, the price list or
+// a title ends in the code's refusal; a product's titles follow the category picked; the portal's buy
+// page and the outside-the-app button follow the operator's purchase settings; settings restore and
+// manage subscriptions.
 using System;
 using Server;
 using Tests.Start;
@@ -28,6 +30,26 @@ namespace Tests.Purchases
 
             var buy = screens.IndexOf("button \"Buy from 9.99 EUR\"", StringComparison.Ordinal);
             Assert.True(buy > 0 && screens.IndexOf("Google Play is not available.", buy, StringComparison.Ordinal) > buy, screens);
+        }
+
+        [Fact]
+        public void PayingOnThePriceListOrForATitleEndsUnpaid()
+        {
+            var screens = StartTests.RunHost(LogIn + "tap 2\nwait Premium\ntap 8\nwait Google Play is not available\ntap 13\ntap 1\nwait Top picks\ntap 32\nwait Buy from 7.99 EUR\ntap 1\nwait Choose a product\ntap 2\nwait Google Play is not available\nquit\n", data: Purchases());
+
+            Assert.Contains("Google Play is not available.", Tests.Player.PlayerHostTests.After(screens, "tap 8"));
+            Assert.Contains("Films · 7.99 EUR", Tests.Player.PlayerHostTests.After(screens, "tap 32"));
+            Assert.Contains("Google Play is not available.", Tests.Player.PlayerHostTests.After(screens, "tap 2"));
+        }
+
+        [Fact]
+        public void AProductsTitlesFollowTheCategoryPickedAndOpenTheirPage()
+        {
+            var screens = StartTests.RunHost(LogIn + Premium + "wait Midnight Train\ntap 5\nwait Choose a category\ntap 6\nwait [8] Midnight Train\ntap 8\nwait night journey\nquit\n", data: Purchases());
+
+            var drama = Tests.Player.PlayerHostTests.After(screens, "tap 6");
+            Assert.DoesNotContain("City Lights 2", drama.Substring(0, drama.IndexOf("> tap 8", StringComparison.Ordinal)));
+            Assert.Contains("=== AssetPortraitPage ===\nMidnight Train", Tests.Player.PlayerHostTests.After(screens, "tap 8"));
         }
 
         [Theory]
