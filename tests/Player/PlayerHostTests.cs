@@ -85,10 +85,10 @@ namespace Tests.Player
             var appData = Directory.CreateTempSubdirectory().FullName;
             File.WriteAllText(Path.Combine(appData, "preferences.json"), "{\"isWatchingLimitEnabled\":true,\"watchingLimitForDevice\":30,\"watchedTimeInSeconds\":1798}");
 
-            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait You reached\ntype 13 9999\ntap 15\nwait not valid\nquit\n", appData: appData);
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait You reached\ntype 16 9999\ntap 18\nwait not valid\nquit\n", appData: appData);
 
             Assert.Contains("You reached your playback limit. Enter your PIN to keep watching.", After(screens, "tap 1"));
-            Assert.Contains("The PIN is not valid.", After(screens, "tap 15"));
+            Assert.Contains("The PIN is not valid.", After(screens, "tap 18"));
         }
 
         [Fact]

@@ -16,8 +16,10 @@ using VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
+using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
+using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Purchases
