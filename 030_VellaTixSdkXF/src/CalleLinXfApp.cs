@@ -210,7 +210,7 @@ namespace VellaTix.Sdk.XF
 
 		protected override void OnSleep()
 		{
-			// The one app state (018's StateManager): IsSleeping makes the bootstrap defer setting
+			// The one app state (StateManager): IsSleeping makes the bootstrap defer setting
 			// the main page until resume; AppPaused reaches the player.
 			StateManager.OnSleep();
 			base.OnSleep();

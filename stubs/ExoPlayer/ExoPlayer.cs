@@ -1,5 +1,5 @@
 // Stand-in for ExoPlayer's core types (com.google.android.exoplayer2 and its sub-packages) that the
-// binding parts 011-013 and the ads part 014 name and the repository lacks. Most are only named in
+// ExoPlayer bindings and the ads part (Dordenor.Player.Plugins.Ads.Droid) name and the repository lacks. Most are only named in
 // signatures. The player is a device: SimpleExoPlayer records what it is asked to play and draws
 // nothing; its position advances with the clock while it plays.
 using System;

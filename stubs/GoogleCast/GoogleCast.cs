@@ -1,5 +1,5 @@
 // Stand-in for the Google Cast SDK's Android binding (Android.Gms.Cast, .Framework, .Framework.Media):
-// the members 028's cast session calls. The network holds one cast device, a stand-in: the cast
+// the members DroidChromecastService's cast session calls. The network holds one cast device, a stand-in: the cast
 // button's chooser lists it and choosing it starts a session on it. The device is a device: it
 // records what it is asked to play (the media it loaded), decodes and shows nothing, and acts as the
 // app's receiver does on the app's message namespace: it reports its status (paused, position,

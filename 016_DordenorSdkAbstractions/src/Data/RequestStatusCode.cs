@@ -38,7 +38,7 @@ namespace Dordenor.Sdk.Abstractions.Data
         Conflicted = 409,
         ServerError = 500,
 
-        // The Android error manager's names for the Java network exceptions (017).
+        // DroidUnknownErrorManager's names for the Java network exceptions.
         NoInternetConnection = JavaUnknownHost,
         ConnectionFail = JavaSocketException,
         ConnectionTimeout = JavaSocketTimeoutException

@@ -7,7 +7,7 @@ using VellaTix.Sdk.Lib.Droid.Services.Implementations;
 namespace Dordenor.Sdk.Lib.Droid.AlertDialogAndroid
 {
     /// <summary>
-    /// The framework dialog fragment of an <see cref="AlertDialogModel"/>, showing 028's plain alert
+    /// The framework dialog fragment of an <see cref="AlertDialogModel"/>, showing DroidAlertDialogProvider's plain alert
     /// dialog; closing the dialog without an answer answers negative.
     /// </summary>
     public class AlertDialogFragment : DialogFragment

@@ -25,7 +25,7 @@ namespace Dordenor.Sdk.Lib.Droid.Infrastructure
         }
 
         /// <summary>
-        /// The same for the VellaTix keyboard kinds (027), which have the same numbers.
+        /// The same for the VellaTix keyboard kinds, which have the same numbers.
         /// </summary>
         public static InputTypes GetKeyboardInfo(VellaTix.Sdk.Abstractions.Helpers.KeyboardType keyboardType)
         {

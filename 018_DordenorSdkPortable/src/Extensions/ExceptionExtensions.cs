@@ -54,7 +54,7 @@ namespace Dordenor.Sdk.Portable.Extensions
             }
         }
 
-        // The VellaTix parts pass their ErrorLevel (029's Sentry one or 027's): the same levels in the same order.
+        // The VellaTix parts pass either of their two ErrorLevels: the same levels in the same order.
         public static void SendToSentry(this Exception ex, VellaTix.Sdk.Portable.Sentry.Data.ErrorLevel errorLevel) => SendToSentry(ex, (ErrorLevel)errorLevel);
 
         public static Task SendToSentryAsync(this Exception ex, VellaTix.Sdk.Portable.Sentry.Data.ErrorLevel errorLevel) => SendToSentryAsync(ex, (ErrorLevel)errorLevel);

@@ -31,7 +31,7 @@ namespace Dordenor.Sdk.Portable.Infrastructure
 
         private static readonly Subject<Unit> appPaused = new Subject<Unit>();
 
-        // The VellaTix parts (030's player service) subscribe to these.
+        // The VellaTix parts (PlayerManagerService) subscribe to these.
         public static IObservable<Unit> AppResumed => appResumed;
 
         public static IObservable<Unit> AppPaused => appPaused;

@@ -24,7 +24,7 @@ namespace Dordenor.Sdk.Portable.Mapper
         }
 
         /// <summary>
-        /// The VellaTix profiles (030) are given the VellaTix mapper (029's), which serves these interfaces too.
+        /// The VellaTix.Sdk.XF profiles are given the VellaTix mapper (MapperService), which serves these interfaces too.
         /// </summary>
         public Profile(VellaTix.Sdk.Abstractions.Mapper.IMapper mapperService, VellaTix.Sdk.Abstractions.Mapper.IMapperConfiguration mapperConfiguration)
             : this((IMapper)mapperService, (IMapperConfiguration)mapperConfiguration)

@@ -27,7 +27,7 @@ namespace Dordenor.Sdk.XF.AppStart
     /// <summary>
     /// Bootstrapper for Xamarin.Forms apps: builds the container, loads resources, waits for the
     /// wanted network access and then sets the first page, deferring page switches while the app
-    /// sleeps. It is the VellaTix generation's bootstrapper too (030's IBootstrapXF).
+    /// sleeps. It is the VellaTix generation's bootstrapper too (VellaTix.Sdk.XF's IBootstrapXF).
     /// </summary>
     public class BootstrapXF: BootstrapShared, IBootstrapXF, VellaTixAppStart.IBootstrapXF
     {
@@ -59,7 +59,7 @@ namespace Dordenor.Sdk.XF.AppStart
         private Task RaiseVellaTixMainPageSetAsync(IBootstrapXF bootstrap) => vellaTixMainPageSet?.Invoke(this) ?? Task.CompletedTask;
 
         /// <summary>
-        /// A VellaTix app gives its settings as 027's AppSettings, which has the same members: the
+        /// A VellaTix app gives its settings as VellaTix AppSettings, which has the same members: the
         /// engine takes a copy of them as Dordenor AppSettings.
         /// </summary>
         Task VellaTix.Sdk.Abstractions.AppStart.IBootstrap.ConfigureEngineAsync(VellaTix.Sdk.Abstractions.Data.AppSettings appSettings, params IStartupModule[] modulesToLoad)

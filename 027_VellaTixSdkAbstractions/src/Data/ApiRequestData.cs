@@ -68,7 +68,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         public TArgs ApiRequestArgs { get; set; }
 
         /// <summary>
-        /// The same request for the Dordenor HTTP layer (016, 018's HttpClientService).
+        /// The same request for the Dordenor HTTP layer (HttpClientService).
         /// </summary>
         public static explicit operator Dordenor.Sdk.Abstractions.Data.ApiRequestData<TArgs>(ApiRequestData<TArgs> requestData)
             => SameNamedMembers.CopyTo(requestData, new Dordenor.Sdk.Abstractions.Data.ApiRequestData<TArgs>());

@@ -33,7 +33,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         public bool WasRequestAuthenticated { get; set; }
 
         /// <summary>
-        /// The same call as the Dordenor HTTP layer (016, 018's HttpClientService and ResponseHandler) wraps
+        /// The same call as the Dordenor HTTP layer (HttpClientService and ResponseHandler) wraps
         /// it: the members have the same names and the status codes the same numbers.
         /// </summary>
         public static explicit operator ApiResponseWrapper<TResult>(Dordenor.Sdk.Abstractions.Data.ApiResponseWrapper<TResult> response)

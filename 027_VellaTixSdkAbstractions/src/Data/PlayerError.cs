@@ -21,7 +21,7 @@ namespace VellaTix.Sdk.Abstractions.Data
 
         //common:
         PlaybackError = 119,
-        // Names of the older player and CAP code (033).
+        // Names of the older player and CAP code (Belberel.Sdk.Portable).
         InvalidCapAcquireContentSignature = 120,
         InvalidAcquireContentResponse = 121,
         AcquireContentError = 122,

@@ -3,7 +3,7 @@ using VellaTix.Sdk.Abstractions.Contracts.Messages;
 namespace VellaTix.Sdk.Abstractions.Data
 {
 	/// <summary>
-	/// The user's profile before and after IUserManager reloaded it (016's ProfilesContainer holds the older
+	/// The user's profile before and after IUserManager reloaded it (the Dordenor ProfilesContainer holds the older
 	/// VellaTix.Contracts profile; IUserManager.UserProfile is this part's GetProfileResponse).
 	/// </summary>
 	public class ProfilesContainer

@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.Abstractions.Data
         /// Fit the entire image to region and crop if necessary
         /// </summary>
         Crop,
-        // The names below are what 029/030 send; SizeUtil writes the member name, lower-cased, as the "m" query parameter.
+        // The names below are what the VellaTix SDK sends; SizeUtil writes the member name, lower-cased, as the "m" query parameter.
         Fill,
         Fit,
         NoCrop,

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace VellaTix.Sdk.Abstractions.Data
 {
 	/// <summary>
-	/// The VellaTix name of 016's thread-safe collection, which its callers name fully qualified.
+	/// The VellaTix name of the Dordenor thread-safe collection, which its callers name fully qualified.
 	/// </summary>
 	public class ThreadSafeObservableCollection<T> : Dordenor.Sdk.Abstractions.Data.ThreadSafeObservableCollection<T>
 	{

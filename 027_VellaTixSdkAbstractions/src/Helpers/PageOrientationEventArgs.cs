@@ -4,7 +4,7 @@ using VellaTix.Sdk.Abstractions.Definitions;
 namespace VellaTix.Sdk.Abstractions.Helpers
 {
 	/// <summary>
-	/// The new orientation of the page, as IScreenService reports it (016 has the same class over the
+	/// The new orientation of the page, as IScreenService reports it (the Dordenor SDK has the same class over the
 	/// Dordenor PageOrientation).
 	/// </summary>
 	public class PageOrientationEventArgs : EventArgs

@@ -29,7 +29,7 @@ namespace VellaTix.Sdk.Portable.AppStart
     /// <summary>
     /// Startup module of the portable VellaTix layer: the HTTP core, the *ApiService clients and
     /// the managers of this assembly, under the VellaTix interfaces. The user manager and the
-    /// metadata service live in Belberel.Sdk.Portable (033) and are registered by the module of
+    /// metadata service live in Belberel.Sdk.Portable and are registered by the module of
     /// that part; modules registered later override these registrations.
     /// </summary>
     public class CalleLinPortableModule : StartupModule
@@ -40,7 +40,7 @@ namespace VellaTix.Sdk.Portable.AppStart
         {
             base.RegisterServices(builder);
 
-            // The app gives the bootstrap its settings as Dordenor AppSettings (016); the VellaTix services take 027's
+            // The app gives the bootstrap its settings as Dordenor AppSettings; the VellaTix services take VellaTix
             // AppSettings, which has the same members: one copy of the app's settings, following its API host changes.
             builder.Register(c =>
             {
@@ -58,7 +58,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<DeviceConfig>().As<VellaTix.Sdk.Abstractions.Models.IDeviceConfig>().SingleInstance().PreserveExistingDefaults();
             builder.RegisterType<AppDataContainer>().As<IAppDataContainer>().SingleInstance();
             builder.RegisterGeneric(typeof(AppDataContainer<>)).As(typeof(IAppDataContainer<>)).SingleInstance();
-            // 018's containers, one of each for the VellaTix and the Dordenor interfaces.
+            // Dordenor.Sdk.Portable's containers, one of each for the VellaTix and the Dordenor interfaces.
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer>()
                 .As<IConfigurationContainer>().As<Dordenor.Sdk.Abstractions.Services.IConfigurationContainer>().SingleInstance();
             builder.RegisterGeneric(typeof(Dordenor.Sdk.Portable.Services.Implementations.ConfigurationContainer<>))
@@ -81,14 +81,14 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Tiles.TilesJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<ApiDataSerializer>().As<IApiDataSerializer>().InstancePerDependency();
             builder.RegisterType<HttpClientProvider>().As<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>().SingleInstance();
-            // 018's HTTP client and response handler, each under both SDKs' interfaces.
+            // Dordenor.Sdk.Portable's HTTP client and response handler, each under both SDKs' interfaces.
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.HttpClientService>()
                 .As<IHttpClientService>().As<Dordenor.Sdk.Abstractions.Services.IHttpClientService>().InstancePerDependency();
             builder.RegisterType<TalladexHttpRequestService>().As<IHttpRequestService>().InstancePerLifetimeScope();
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ResponseHandler>()
                 .As<IResponseHandler>().As<Dordenor.Sdk.Abstractions.Services.IResponseHandler>().InstancePerLifetimeScope();
             builder.RegisterType<ServerTimeService>().As<VellaTix.Sdk.Abstractions.Infrastructure.IServerTime>().SingleInstance();
-            // One token state: the same instance serves the Dordenor interface (018's module registers it so too).
+            // One token state: the same instance serves the Dordenor interface (DordenorSdkPortableModule registers it so too).
             builder.RegisterType<TokenManager>().As<ITokenManager>().As<Dordenor.Sdk.Abstractions.Services.ITokenManager>().SingleInstance();
             builder.RegisterType<SentryUserFactory>().As<Dordenor.Sdk.Portable.Sentry.Data.ISentryUserFactory>().InstancePerLifetimeScope();
 
@@ -151,7 +151,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<CheckMyIpService>().As<ICheckMyIpService>().InstancePerLifetimeScope();
             builder.RegisterType<ChromecastMessageInterpreterService>().As<IChromecastMessageInterpreterService>().InstancePerLifetimeScope();
             builder.RegisterType<ChromecastModelUpdater>().As<IChromecastModelUpdater>().SingleInstance();
-            // One per player scope (030 PlayerManagerService resolves it in the scope it opens for a player).
+            // One per player scope (PlayerManagerService resolves it in the scope it opens for a player).
             builder.RegisterType<PlayerModelUpdater>().As<IPlayerModelUpdater>().InstancePerLifetimeScope();
             builder.RegisterType<ContentRightsService>().As<IContentRightsService>().InstancePerLifetimeScope();
             builder.RegisterType<ContinueContentsManager>().As<IContinueContentsManager>().SingleInstance();
@@ -245,7 +245,7 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<VodPlayerService>().Keyed<IAssetPlayerService>(VideoType.Trailer).InstancePerLifetimeScope();
             builder.RegisterType<CatchupPlayerService>().Keyed<IAssetPlayerService>(VideoType.Catchup).InstancePerLifetimeScope();
 
-            // Banners: sizes by the slot's template (the data services by content type are Belberel.Sdk.Portable's, 033).
+            // Banners: sizes by the slot's template (the data services by content type are Belberel.Sdk.Portable's).
             builder.RegisterType<BannerScalableLayoutSize>().Keyed<IBannerLayoutSizeService>(CalleLinConstants.Banners.Layout.BannerExtravaganza).InstancePerLifetimeScope();
             builder.RegisterType<BannerScalableLayoutSize>().Keyed<IBannerLayoutSizeService>(CalleLinConstants.Banners.Layout.BannerPanorama).InstancePerLifetimeScope();
             builder.RegisterType<BannerScalableLayoutSize>().Keyed<IBannerLayoutSizeService>(CalleLinConstants.Banners.Layout.BannerPhoto).InstancePerLifetimeScope();

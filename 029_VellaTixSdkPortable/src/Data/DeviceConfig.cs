@@ -4,7 +4,7 @@ namespace VellaTix.Sdk.Portable.Data
 {
     /// <summary>
     /// The device-level UI switches (<see cref="IDeviceConfig"/>) with the SDK's defaults: every switch off.
-    /// A customer part derives from it and overrides the switches it turns on (037 BeltetecDeviceConfig);
+    /// A customer part derives from it and overrides the switches it turns on (BeltetecDeviceConfig);
     /// CalleLinPortableModule registers this default unless a customer module registered its own.
     /// </summary>
     public class DeviceConfig : IDeviceConfig

@@ -97,7 +97,7 @@ namespace VellaTix.Sdk.Portable.Repositories
             return dtoType == null || string.IsNullOrEmpty(id) ? null : (RealmObject)FindMethod.MakeGenericMethod(dtoType).Invoke(realm, new object[] { id });
         }
 
-        /// <summary>A message copied by name into its twin type (the 027 and contract copies of one message).</summary>
+        /// <summary>A message copied by name into its twin type (the VellaTix.Sdk.Abstractions and contract copies of one message).</summary>
         private T Convert<T>(object source) => source == null ? default : JObject.FromObject(source, serializer).ToObject<T>(serializer);
 
         private static string FingerprintOf(RealmObject dto) => (dto as IBaseTileDto)?.Fingerprint

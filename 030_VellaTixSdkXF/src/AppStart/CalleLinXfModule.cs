@@ -96,7 +96,7 @@ namespace VellaTix.Sdk.XF.AppStart
             builder.RegisterType<TalladexRecordingErrorManager>().As<IRecordingErrorManager>().InstancePerLifetimeScope();
             builder.RegisterType<TalladexScrollPositionSaver>().As<IScrollPositionSaver>().InstancePerLifetimeScope();
             // One registration under the services of both generations. IStartActions and IBootstrapData therefore
-            // resolve to the same single instance; the bootstrapper (019's BootstrapXF) resolves the Dordenor ones.
+            // resolve to the same single instance; the bootstrapper (BootstrapXF) resolves the Dordenor ones.
             builder.RegisterType<TalladexStartActions>().As<IStartActions>().As<IBootstrapData>()
                 .As<Dordenor.Sdk.Abstractions.AppStart.IStartActions>().As<Dordenor.Sdk.Abstractions.AppStart.IBootstrapData>().SingleInstance();
             builder.RegisterType<TalladexStartupPagesManager>().As<IStartupPagesManager>().InstancePerLifetimeScope();

@@ -275,7 +275,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 (await networkPvrRecordingsManager.GetRecordingTilesAsync(
                     "recording-asset-small-photo",
                     new[] {
-                        // 026's RecordingStatus has no New (not-yet-watched recording): Recorded covers it.
+                        // Dordenor.Video.Pvr's RecordingStatus has no New (not-yet-watched recording): Recorded covers it.
                         RecordingStatus.Recorded,
                         RecordingStatus.Scheduled,
                     }.ToList()

@@ -5,7 +5,7 @@ using Xamarin.Forms;
 namespace VellaTix.Sdk.XF.Controls
 {
     /// <summary>
-    /// A date picker that hands the accepted date to its callbacks (031's CustomDatePickerRenderer
+    /// A date picker that hands the accepted date to its callbacks (the Android CustomDatePickerRenderer
     /// invokes them when a date is selected).
     /// </summary>
     public class CustomDatePicker : DatePicker

@@ -20,7 +20,7 @@ namespace VellaTix.Sdk.XF.Definitions
 
         /// <summary>
         /// The menu opens from the tapped (parent) element towards its content, the platform's
-        /// default placement (031's DroidContextMenuService default).
+        /// default placement (DroidContextMenuService's default).
         /// </summary>
         ParentToChild = 16
     }

@@ -8,8 +8,8 @@ using VideoProductType = Dordenor.Video.Contracts.Messages.ProductType;
 namespace VellaTix.Sdk.Portable.Extensions
 {
     /// <summary>
-    /// The page parameters carry 027's SortInfo/ProductType; FilterTilesV2Args (what 029's
-    /// IVodService sends) takes 008's SortInfo and 023's ProductType. Same members; mapped by name.
+    /// The page parameters carry the VellaTix SortInfo/ProductType; FilterTilesV2Args (what
+    /// IVodService sends) takes the Dordenor SortInfo and ProductType (TilesSortInfo, VideoProductType). Same members; mapped by name.
     /// </summary>
     public static class FilterTilesArgsExtensions
     {

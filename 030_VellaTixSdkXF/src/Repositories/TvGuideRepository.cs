@@ -16,7 +16,7 @@ namespace VellaTix.Sdk.Portable.Repositories
     /// The TV guide state of one guide screen, kept as one <see cref="TvGuideLiveData"/> record
     /// (key <see cref="KeyId"/>) in the live data realm and filled through
     /// <see cref="ILiveDataRepository"/> (channels and programmes become AssetLiveData records).
-    /// Written in 030 from the view models that call it (no part held an implementation of
+    /// Written here from the view models that call it (no part held an implementation of
     /// <see cref="ITvGuideRepository"/>).
     /// </summary>
     public abstract class TvGuideRepository : ITvGuideRepository
@@ -257,7 +257,7 @@ namespace VellaTix.Sdk.Portable.Repositories
         /// Loads the programmes of the hours after the loaded window, up to the end of the selected
         /// day. As the caller (TvGuideByHoursViewModel) uses it: the argument is the tablet layout
         /// (two hours per step, else one) and true means the day is fully loaded (no more pages).
-        /// (029's interface comment reads the argument as "load next items" and the result as
+        /// (the interface's comment reads the argument as "load next items" and the result as
         /// "anything added"; the only caller passes Device.Idiom == Tablet and stops on true.)
         /// </summary>
         public async Task<bool> IncrementalLoadTvGuideByHour(bool isTablet)

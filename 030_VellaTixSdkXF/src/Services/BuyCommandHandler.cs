@@ -4,7 +4,7 @@ using VellaTix.Sdk.Portable.Models;
 namespace VellaTix.Sdk.Portable.Services
 {
     /// <summary>
-    /// Base of the platform buy handlers (031's BuyCommandDroidHandler): BuyCommand hands the
+    /// Base of the platform buy handlers (BuyCommandDroidHandler on Android): BuyCommand hands the
     /// product to HandleBuyCommandAsync; a free promo code is redeemed first
     /// (HandlePromoCodeUseAsync, true when it replaced the purchase).
     /// </summary>

@@ -3,7 +3,7 @@ using VellaTix.Sdk.Abstractions.Data;
 namespace Belberel.Sdk.Abstractions.Data
 {
     /// <summary>
-    /// The user state adult-content filtering depends on: 027's UserStateSettings (equal when login,
+    /// The user state adult-content filtering depends on: VellaTix.Sdk.Abstractions' UserStateSettings (equal when login,
     /// parental-control state, user and key are all the same) under the Belberel name.
     /// </summary>
     public sealed class AdultContentSettings : UserStateSettings

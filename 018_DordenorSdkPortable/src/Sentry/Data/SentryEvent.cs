@@ -21,7 +21,7 @@ namespace Dordenor.Sdk.Portable.Sentry.Data
         }
 
         /// <summary>
-        /// A message of the VellaTix parts, at their level (027's ErrorLevel: the same levels in the same order).
+        /// A message of the VellaTix parts, at their level (the same levels in the same order).
         /// </summary>
         public SentryEvent(VellaTix.Sdk.Portable.Sentry.Data.SentryMessage message, VellaTix.Sdk.Abstractions.Infrastructure.ErrorLevel level)
             : this(message?.Message, (ErrorLevel)level)

@@ -345,7 +345,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         }
         #endregion
 
-        #region Implementation of the VellaTix IHttpClientService (027): the same requests, wrapped as 027 reads them
+        #region Implementation of the VellaTix IHttpClientService: the same requests, wrapped as VellaTix reads them
 
         async Task<VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<TOut>> VellaTix.Sdk.Abstractions.Services.IHttpClientService.DoPostAsync<TArgs, TOut>(VellaTix.Sdk.Abstractions.Data.ApiRequestData<TArgs> requestData)
         {

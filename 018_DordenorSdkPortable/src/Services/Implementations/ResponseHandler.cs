@@ -110,7 +110,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         }
 
         /// <summary>
-        /// The VellaTix IResponseHandler (027): the same handling of the same response, as 027 wraps it.
+        /// The VellaTix IResponseHandler: the same handling of the same response, as VellaTix wraps it.
         /// </summary>
         Task VellaTix.Sdk.Abstractions.Services.IResponseHandler.HandleAsync<T>(VellaTix.Sdk.Abstractions.Data.ApiResponseWrapper<T> response, Func<Task> apiSuccessAction, Func<Task> apiErrorAction, Func<Task> responseErrorAction)
         {

@@ -30,7 +30,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         }
 
         /// <summary>
-        /// The tile-model side (027 IBannerDataService), which the banner data services of the content
+        /// The tile-model side (the VellaTix IBannerDataService), which the banner data services of the content
         /// kinds (Vod, Prg, Collection, Season) extend; they do not use the live-data side below.
         /// </summary>
         public BannerDataService(IMetadataService metadataService, IStringsService stringsService)

@@ -6,7 +6,7 @@ using VellaTix.Sdk.Abstractions.Services;
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
     /// <summary>
-    /// This part's *ApiService classes build on 018's DordenorApiService, whose client is held under the
+    /// This part's *ApiService classes build on DordenorApiService, whose client is held under the
     /// Dordenor IHttpClientService; their VellaTix requests go through the same client's VellaTix interface.
     /// </summary>
     public static class HttpClientServiceExtensions

@@ -20,7 +20,7 @@ namespace Belberel.Sdk.Portable.AppStart
         {
             base.RegisterServices(builder);
 
-            // One user session per app run; the social sign-in views (035) reach it as IUserManagerAdapterService.
+            // One user session per app run; the social sign-in views reach it as IUserManagerAdapterService.
             builder.RegisterType<UserManager>().As<IUserManager>().As<Belberel.Social.Abstractions.Services.IUserManagerAdapterService>().SingleInstance();
             builder.RegisterType<MetadataService>().As<IMetadataService>().InstancePerLifetimeScope();
             builder.RegisterType<BootstrapApiService>().As<IBootstrapApiService>().InstancePerDependency();

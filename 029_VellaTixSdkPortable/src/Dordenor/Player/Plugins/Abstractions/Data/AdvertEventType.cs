@@ -1,8 +1,8 @@
 namespace Dordenor.Player.Plugins.Abstractions.Data
 {
     /// <summary>
-    /// What happened to an advert. The first names are the ad player's own events (014's Android ads service
-    /// maps IMA's events one to one); the last four are the names the player model (029 PlayerModelUpdater)
+    /// What happened to an advert. The first names are the ad player's own events (the Android DroidAdsService
+    /// maps IMA's events one to one); the last four are the names the player model (PlayerModelUpdater)
     /// switches on, as aliases: AdData = Loaded (title, position and count known), Start = Started,
     /// Progress = AdProgress, End = ContentResumeRequested (the ad break is over and the content resumes,
     /// so the ad overlay hides once per break, not between the ads of one break).
