@@ -39,7 +39,7 @@ namespace Server
             {
                 u.UserId, u.Login, Email = u.Login, u.FirstName, u.LastName, DisplayName = u.DisplayName ?? $"{u.FirstName} {u.LastName}".Trim(), u.TelephoneNumber,
                 CanChangePassword = true, IsLocalAccount = true, MaxUserDeviceCount = store.Setting("MaxUserDeviceCount"),
-                Attributes = u.Attributes, Products = u.Package.Cast<object>().Concat(UserRights(u)), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>(),
+                Attributes = u.Attributes, Products = UserProducts(u), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>(),
                 Playlists = u.Playlists.ToDictionary(p => p.Key, p => PlaylistItems(p.Value)),
                 ContinueList = ContinueList(u, false), Agreements = UserAgreements(u, null),
                 ShowAgreementsPopup = required.Count > 0, AgreementCodenamesAfterLogin = required.Select(a => (string)a["DefinitionCodename"]),
@@ -48,7 +48,7 @@ namespace Server
                 // The user's channel package: a channel sold in no product is in everyone's.
                 AvailableChannels = store.Channels.Select(ch => new
                 {
-                    Id = ch.OriginId, CanPlay = ch.IsFree || Owns(u, ch), TimeshiftEnabled = true, NpvrEnabled = ch.Npvr,
+                    Id = ch.OriginId, CanPlay = MayPlay(u, ch), TimeshiftEnabled = true, NpvrEnabled = ch.Npvr,
                     CatchupEnabled = ch.CatchupDays > 0, CatchupBackDays = ch.CatchupDays,
                 }),
             };

@@ -23,8 +23,11 @@ namespace Server
             });
         }
 
-        /// <summary>True when the user holds one of the title's products.</summary>
-        private bool Owns(User u, Tile t) => u != null && t.Products.Any(Owned(u).Contains);
+        /// <summary>
+        /// True when the title plays for the user: a free-access one for everyone, guests too; one with no product for every
+        /// signed-in user; else when the user holds one of its products.
+        /// </summary>
+        private bool MayPlay(User u, Tile t) => t.FreeAccess || u != null && (t.IsFree || t.Products.Any(Owned(u).Contains));
 
         /// <summary>
         /// The start's server rules: a device model on the blocked list is not allowed; an app older

@@ -19,11 +19,15 @@ namespace Server
 
         private List<string> Owned(User u) => ownedProducts.TryGetValue(u, out var list) ? list : ownedProducts[u] = new List<string>();
 
-        /// <summary>The user's products as the profile lists them: each from when it was got until its code's days run out.</summary>
-        private IEnumerable<object> UserRights(User u) => Products(Owned(u)).Select(p => (p, period: ownedPeriods.GetValueOrDefault((u, (string)p["Codename"])))).Select(x => new
+        /// <summary>
+        /// The user's products as the profile and the product list give them: the user's package, then what the user got, each
+        /// from when it was got until its code's days run out.
+        /// </summary>
+        private IEnumerable<object> UserProducts(User u) => u.Package.Cast<object>().Concat(Products(Owned(u)).Select(p => (p, period: ownedPeriods.GetValueOrDefault((u, (string)p["Codename"])))).Select(x => new
         {
-            ProductId = (int)x.p["Id"], ProductCodename = (string)x.p["Codename"], ProductType = (int)x.p["ProductType"], DateFrom = x.period.From, DateTo = x.period.To,
-        });
+            ProductId = (int)x.p["Id"], ProductName = (string)x.p["Name"], ProductCodename = (string)x.p["Codename"], ProductType = (int)x.p["ProductType"],
+            DateFrom = x.period.From, DateTo = x.period.To, PaymentMethodServiceName = "PromoCode",
+        }));
 
         private JsonNode PromoCode(string code) =>
             (store.Data["PromoCodes"] as JsonArray ?? new JsonArray()).FirstOrDefault(p => string.Equals((string)p["Code"], code, StringComparison.OrdinalIgnoreCase));
@@ -72,22 +76,15 @@ namespace Server
                 ownedPeriods[(user, product)] = (store.Now, store.Now.AddDays((int?)promo["Days"] ?? 0));
                 return null;
             });
-            On("BelberelTransaction/GetUserProducts", c => new
-            {
-                Products = Products(Owned(c.User)).Select(p => new
-                {
-                    ProductId = (int)p["Id"], ProductName = (string)p["Name"], ProductCodename = (string)p["Codename"], ProductType = (int)p["ProductType"],
-                    PaymentMethodServiceName = "PromoCode", IsActive = true,
-                }),
-            });
+            On("BelberelTransaction/GetUserProducts", c => new { Products = UserProducts(c.User) });
             On("BelberelTransaction/CheckContentRights", c =>
             {
                 var t = store.Find(c.Str("ContentCodename")) ?? throw new ApiError(2, "content_not_found");
-                var owned = c.OptionalUser is User u && t.Products.Any(Owned(u).Contains);
+                var canPlay = MayPlay(c.OptionalUser, t);
                 return new
                 {
-                    CanPlay = t.IsFree || owned, CanPlayInFuture = false, CanBuy = !t.IsFree && !owned,
-                    PurchaseOptions = new { Products = owned ? Array.Empty<object>() : Products(t.Products).Select(Product).ToArray() }, PlayOptions = Array.Empty<object>(),
+                    CanPlay = canPlay, CanPlayInFuture = false, CanBuy = !t.IsFree && !canPlay,
+                    PurchaseOptions = new { Products = canPlay ? Array.Empty<object>() : Products(t.Products).Select(Product).ToArray() }, PlayOptions = Array.Empty<object>(),
                 };
             });
             // A store receipt can't be checked here: no payment provider answers, so no transaction is ever paid.

@@ -241,7 +241,7 @@ namespace Server
                 if (t.Type == "prg" && t.Start > now) throw new ApiError(9512, "media_content_not_enabled", "This programme has not started yet.");
                 if (t.Type == "prg" && t.Stop <= now && !(t.Channel.CatchupDays > 0 && t.Start >= now.AddDays(-t.Channel.CatchupDays)))
                     throw new ApiError(9512, "media_content_not_enabled", "This programme can no longer be watched.");
-                if (!t.IsFree && !Owns(user, t)) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
+                if (!MayPlay(user, t)) throw new ApiError(9504, "content_right_cannot_be_granted", "Buy this title to watch it.");
                 if (user != null && !string.IsNullOrEmpty(c.Str("DeviceKey")) && Device(user, c.Str("DeviceKey")) == null)
                     throw new ApiError(9122, "invalid_device_key", "This device is not registered.");
                 // A live programme plays its channel; a past one its catch-up recording.
@@ -284,7 +284,7 @@ namespace Server
                 return new { Counter = counter, PlaybackCondition = 0, Signature = Sha1($"{id}{counter}{counter}{status}{duration}{progress}00{store.CapSecretKey}") };
             });
 
-            // Purchases: products can be listed, but no payment is ever taken, so nothing is owned.
+            // Purchases: the products on sale (what a user owns is kept by SettingsHandlers.cs).
             On("BelberelTransaction/GetProducts", c =>
             {
                 var (page, limit) = c.Paging();
@@ -297,20 +297,7 @@ namespace Server
                 var (items, pagination) = Page(products, page, limit);
                 return new { Pagination = pagination, Products = items.Select(Product) };
             });
-            On("BelberelTransaction/GetUserProducts", c => { var _ = c.User; return new { Products = Array.Empty<object>() }; });
-            On("BelberelTransaction/GetUserRights", c => { var _ = c.User; return new { Rights = Array.Empty<object>(), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>() }; });
-            On("BelberelTransaction/CheckContentRights", c =>
-            {
-                var t = store.Find(c.Str("ContentCodename")) ?? throw new ApiError(2, "content_not_found");
-                return new
-                {
-                    CanPlay = t.IsFree, CanPlayInFuture = false, CanBuy = !t.IsFree,
-                    PurchaseOptions = new { Products = Products(t.Products).Select(Product) }, PlayOptions = Array.Empty<object>(),
-                };
-            });
             On("BelberelTransaction/CancelPaymentOrder", c => { var _ = c.User; throw new ApiError(2, "payment_order_not_found"); });
-            On("PromoCodes/GetPromoCodeDetails", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
-            On("PromoCodes/UseFreeCode", c => { var _ = c.User; throw new ApiError(2, "promo_code_not_found", "This code is not valid."); });
         }
     }
 }
