@@ -11,6 +11,7 @@ using VellaTix.Sdk.Portable.Services.Implementations.PluralServices;
 using System.Threading.Tasks;
 using ApiDataSerializer = VellaTix.Sdk.Portable.Services.Implementations.ApiDataSerializer;
 using AppDataContainer = VellaTix.Sdk.Portable.Services.Implementations.AppDataContainer;
+using AppUpdateService = VellaTix.Sdk.Portable.Services.Implementations.AppUpdateService;
 using AssemblyService = VellaTix.Sdk.Portable.Services.Implementations.AssemblyService;
 using LiveSearchConfiguration = VellaTix.Sdk.Portable.Services.LiveSearchConfiguration;
 using TokenManager = VellaTix.Sdk.Portable.Services.Implementations.TokenManager;

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Collections;
 using System;
 using System.Linq;
+using VellaTix.Sdk.Abstractions.Models;
+using VellaTix.Sdk.Portable.Utils;
 
 namespace Dordenor.Sdk.Portable.Extensions
 {
@@ -56,5 +58,21 @@ namespace Dordenor.Sdk.Portable.Extensions
 
         public static IEnumerable<TSource> Distinct<TKey, TSource>(this IEnumerable<TSource> source, Func<TSource, TKey> predicate)
           => source.GroupBy(predicate).Select(g => g.FirstOrDefault());
+
+        public static IEnumerable<T> WhereNotNull<T>(this IEnumerable<T> source) where T : class
+        {
+            return source.Where(item => item != null);
+        }
+
+        /// <summary>
+        /// Sets each tile's progress from its start and stop against the server clock.
+        /// </summary>
+        public static void UpdateProgress<T>(this IEnumerable<T> tiles) where T : ITileProgress, ITileTiming
+        {
+            foreach (var tile in tiles ?? Enumerable.Empty<T>())
+            {
+                tile.ProgressSeconds = EpgUtil.GetProgressValue(tile.Start, tile.Stop);
+            }
+        }
     }
 }

@@ -39,5 +39,23 @@ namespace Dordenor.Sdk.Portable.Extensions
 
             return inputUrl + signParam;
         }
+
+        /// <summary>
+        /// Joins two URL parts with exactly one '/' between them.
+        /// </summary>
+        public static string CombineUrl(this string baseUrl, string relativePart)
+        {
+            if (string.IsNullOrEmpty(baseUrl))
+            {
+                return relativePart;
+            }
+
+            if (string.IsNullOrEmpty(relativePart))
+            {
+                return baseUrl;
+            }
+
+            return baseUrl.TrimEnd('/') + "/" + relativePart.TrimStart('/');
+        }
     }
 }

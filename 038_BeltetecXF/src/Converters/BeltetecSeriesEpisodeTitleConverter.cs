@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
+using Dordenor.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Utils;
 using Xamarin.Forms;

@@ -7,7 +7,7 @@ using CheckVersionAction = Dordenor.Sdk.Abstractions.Data.CheckVersionAction;
 
 namespace VellaTix.Sdk.Portable.Services.Implementations
 {
-    public class AppUpdateService : IAppUpdateService
+    public class AppUpdateService : IAppUpdateService, Dordenor.Sdk.Abstractions.Services.IAppUpdateService
     {
         private readonly AppSettings appSettings;
         public AppUpdateService(AppSettings appSettings)
@@ -50,6 +50,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             Preferences.Set("PreviousApplicationVersionKey", this.appSettings.AppVersion);
             return applicationVersionHasChanged;
         }
+
+        bool Dordenor.Sdk.Abstractions.Services.IAppUpdateService.ShouldClearChacheOnAppUpdate() => ShouldClearCacheOnAppUpdate();
 
         /// <summary>
         /// True only when the offered version is newer than the last warned one; that version is
