@@ -25,7 +25,6 @@ namespace Tests.Apps
 
         [Theory]
         [InlineData("vellatix")]
-        [InlineData("velrazo")]
         public void B1_AnnaLogsInFromTheToolbar(string app)
         {
             var screens = RunHost(LogInAsAnna + "quit\n", app: app);

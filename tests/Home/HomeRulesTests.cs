@@ -98,45 +98,6 @@ namespace Tests.Home
         }
 
         [Fact]
-        public async Task TheSchedulesNextAndPreviousChannelAreItsStripsNeighboursAndStopAtItsEnds()
-        {
-            Tests.Droid.AndroidDevice.Start(formsApplication: false);
-            using var stack = HomeStack.New(b =>
-            {
-                b.RegisterType<TvGuideByChannelsRepository>().AsSelf();
-                b.RegisterType<VellaTix.Sdk.Portable.Commands.CommandFactory>().As<VellaTix.Sdk.Abstractions.Commands.ICommandFactory>();
-            });
-            // The page's services the stack lacks (navigation, menus, prime times...) are fakes.
-            var ctor = typeof(TvGuideByChannelsViewModel).GetConstructors().Single();
-            var guide = (TvGuideByChannelsViewModel)ctor.Invoke(ctor.GetParameters().Select(p => stack.Container.TryResolve(p.ParameterType, out var service) ? service
-                : typeof(Tests.Portable.Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, new object[] { null })).ToArray());
-            guide.ChannelListScrollToSelectedActionOnMainThread = guide.ProgramListScrollToCurrentAction = () => { };
-            await guide.OnAppearingAsync();
-            var strip = stack.Server.Store.Channels.OrderBy(c => c.OrderNumber).Select(c => c.Codename).ToList();
-            string Shown()
-            {
-                using var page = stack.Resolve<ILiveDataDb>().Find<TvGuideLiveData>(TvGuideLiveData.ByChannelsKeyId);
-                var programmes = page.Item.ProgramItems.Select(p => p.ChannelLiveData?.Codename).Distinct();
-                return page.Item.SelectedChannel?.ChannelLiveData?.Codename + ": " + string.Join(", ", programmes);
-            }
-            async Task Tap(System.Windows.Input.ICommand command, int expected, int settle = 0)
-            {
-                command.Execute(null);
-                await Task.Delay(settle);
-                for (var i = 0; i < 100 && Shown() != $"{strip[expected]}: {strip[expected]}"; i++)
-                    await Task.Delay(50);
-                Assert.Equal($"{strip[expected]}: {strip[expected]}", Shown());
-            }
-
-            Assert.Equal($"{strip[0]}: {strip[0]}", Shown());
-            await Tap(guide.GoToNextChannnelViewCommand, 1);
-            await Tap(guide.GoToNextChannnelViewCommand, 2);
-            // Past the last channel nothing changes (the previous one is then the one before the last).
-            await Tap(guide.GoToNextChannnelViewCommand, 2, 500);
-            await Tap(guide.GoToPreviousChannnelViewCommand, 1);
-        }
-
-        [Fact]
         public async Task TheGuideOffersTheDaysTheServerHasAGuideForWithTodaySelected()
         {
             using var stack = HomeStack.New();

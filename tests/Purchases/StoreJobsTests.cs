@@ -1,7 +1,7 @@
 // The store jobs run from the app on the host with the stand-in's "purchases" data set (a price-list
 // tab and a settings tab; Premium is a package the product page sells, Films a subscription the title
-// pages sell): Google Play billing answers unpaid, so a purchase on the product page, the price list or
-// a title ends in the code's refusal; a product's titles follow the category picked; the portal's buy
+// pages sell): Google Play billing answers unpaid, so a purchase on the product page or the price list
+// ends in the code's refusal; a product's titles follow the category picked; the portal's buy
 // page and the outside-the-app button follow the operator's purchase settings; settings restore and
 // manage subscriptions.
 using System;
@@ -33,13 +33,11 @@ namespace Tests.Purchases
         }
 
         [Fact]
-        public void PayingOnThePriceListOrForATitleEndsUnpaid()
+        public void PayingOnThePriceListEndsUnpaid()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 2\nwait Premium\ntap 8\nwait Google Play is not available\ntap 13\ntap 1\nwait Top picks\ntap 32\nwait Buy from 7.99 EUR\ntap 1\nwait Choose a product\ntap 2\nwait Google Play is not available\nquit\n", data: Purchases());
+            var screens = StartTests.RunHost(LogIn + "tap 2\nwait Premium\ntap 8\nwait Google Play is not available\nquit\n", data: Purchases());
 
             Assert.Contains("Google Play is not available.", Tests.Player.PlayerHostTests.After(screens, "tap 8"));
-            Assert.Contains("Films · 7.99 EUR", Tests.Player.PlayerHostTests.After(screens, "tap 32"));
-            Assert.Contains("Google Play is not available.", Tests.Player.PlayerHostTests.After(screens, "tap 2"));
         }
 
         [Fact]

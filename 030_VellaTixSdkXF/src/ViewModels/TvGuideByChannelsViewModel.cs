@@ -272,32 +272,6 @@ namespace VellaTix.Sdk.XF.ViewModels
             {
                 await Task.Run(PlayLiveAsync);
             });
-
-            GoToNextChannnelViewCommand = new Command(async () => await Task.Run(() => GoToNeighbourChannelAsync(1)));
-            GoToPreviousChannnelViewCommand = new Command(async () => await Task.Run(() => GoToNeighbourChannelAsync(-1)));
-        }
-
-        /// <summary>
-        /// Shows the schedule of the channel after (step 1) or before (step -1) the selected one in the
-        /// channel strip; past the first or the last channel nothing changes.
-        /// </summary>
-        private Task GoToNeighbourChannelAsync(int step)
-        {
-            string codename;
-            using (var realm = liveDataDb.GetRealm())
-            {
-                var liveData = tvGuideRepository.GetPageLiveData(realm);
-                var channels = liveData.AvailableChannels.ToList();
-                var index = channels.FindIndex(x => x.Id == liveData.SelectedChannel?.Id) + step;
-                if (index < 0 || index >= channels.Count || liveData.SelectedChannel == null)
-                {
-                    return Task.CompletedTask;
-                }
-
-                codename = channels[index].ChannelLiveData?.Codename ?? channels[index].Codename;
-            }
-
-            return UpdateTvGuideAsync(codename);
         }
 
         /// <summary>
