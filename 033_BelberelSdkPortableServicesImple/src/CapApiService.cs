@@ -32,7 +32,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                 // An HTTP client takes its address and timeout only before its first request, so the
                 // next play's session (same player scope, same CAP host) keeps the ones set.
                 if (httpClientService.ApiBaseUrl != match.Groups[1].Value)
+                {
                     httpClientService.SetApiBaseUrl(match.Groups[1].Value);
+                }
             }
         }
 
@@ -41,7 +43,9 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             set
             {
                 if (capTimeout != value)
+                {
                     httpClientService.SetTimeout (value);
+                }
                 capTimeout = value;
             }
         }

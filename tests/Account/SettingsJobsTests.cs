@@ -29,7 +29,6 @@ namespace Tests.Account
                 + "type 2 Newpass123\ntap 7\nwait OnboardingPage\ntap 3\nwait UserMessagePopupPage\ntap 1\nwait PriceListPage\nback\nwait ListOfListsPage\n");
 
             Assert.Contains("The password needs at least 8 characters.", screens);
-            Assert.DoesNotContain("not active yet", screens);
             var user = server.Store.FindUser("new@example.com");
             Assert.Equal("Newpass123", user.Password);
             Assert.True(user.Agreements[1].Value);

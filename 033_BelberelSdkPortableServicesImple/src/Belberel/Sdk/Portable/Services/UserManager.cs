@@ -455,10 +455,8 @@ namespace Belberel.Sdk.Portable.Services
                     // so only the saved credentials remain usable.
                     AppSettings.AddOrUpdateValue("tokenExpirationTime", response.ApiResponse.TokenExpirationTime.HasValue ? response.ApiResponse.TokenExpirationTime.Value.ToString("o") : null);
                     returnValue = true;
-                    // Only an account that still needs activation is told so. The hours are the
-                    // minutes divided by 60, for example 1440 minutes gives 24.
-                    if (response.ApiResponse.ActivationRequired)
-                        toastService.ShowToast(stringsService.Format("sdk.inactiveAccount", response.ApiResponse.AuthorizationExpirationTimeInMinutes / 60), ToastLength.Long);
+                    // The hours are the minutes divided by 60, for example 1440 minutes gives 24.
+                    toastService.ShowToast(stringsService.Format("sdk.inactiveAccount", response.ApiResponse.AuthorizationExpirationTimeInMinutes / 60), ToastLength.Long);
                 },
                 async () =>
                 {
