@@ -1,7 +1,8 @@
 // Stand-in for the Facebook Android SDK (Xamarin.Facebook: LoginManager, the callback manager and
 // callback): a sign-in service, so a plain one. There is no Facebook here, so every sign-in ends as
-// if the user closed the Facebook dialog (the callback hears OnCancel), unless a test has set the
-// account the sign-in ends with (TestAccessToken). Log-out forgets nothing.
+// if the user closed the Facebook dialog (the callback hears OnCancel), unless the environment
+// variable FACEBOOK_ACCESS_TOKEN gives the access token of the account the sign-in ends with.
+// Log-out forgets nothing.
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
@@ -59,15 +60,15 @@ namespace Xamarin.Facebook.Login
 
         public static LoginManager Instance { get; } = new LoginManager();
 
-        /// <summary>For tests only: the access token of the account the next sign-ins end with; null: they end cancelled.</summary>
-        public static string TestAccessToken { get; set; }
+        /// <summary>The access token of the account the sign-ins end with (FACEBOOK_ACCESS_TOKEN); null: they end cancelled.</summary>
+        static readonly string accessToken = System.Environment.GetEnvironmentVariable("FACEBOOK_ACCESS_TOKEN");
 
         public virtual void RegisterCallback(ICallbackManager callbackManager, IFacebookCallback callback) => callbacks[callbackManager] = callback;
 
-        /// <summary>The sign-in: each registered callback hears OnCancel (the user closes it), or OnSuccess with a test's account.</summary>
+        /// <summary>The sign-in: each registered callback hears OnCancel (the user closes it), or OnSuccess with the account set.</summary>
         public virtual void LogInWithReadPermissions(Activity activity, ICollection<string> permissions)
         {
-            var token = TestAccessToken;
+            var token = accessToken;
             System.Console.WriteLine($"[facebook] sign-in ({string.Join(", ", permissions)}): {(token == null ? "cancelled" : "signed in")}");
             foreach (var callback in new List<IFacebookCallback>(callbacks.Values))
                 if (token == null)

@@ -1,9 +1,9 @@
 // Sign-ins with another service through the app's own classes against the server stand-in: the
 // user manager hands a refused sign-in to the app's auth error handler, whose handler for the code
 // opens its page with the sign-in's data (10900: club membership data, 10533: an e-mail); the
-// page's controller sends it again completed. A social sign-up (the Facebook button's renderer,
-// with an account set on the Facebook stand-in) signs in on the log-in side. On the host, Azure AD
-// B2C (MSAL) ends with its error shown, and the social buttons without a sign-in.
+// page's controller sends it again completed. On the host, a Facebook sign-up in VellaTix (with an
+// account set on the Facebook stand-in) signs in on the log-in side, Azure AD B2C (MSAL) ends with
+// its error shown, and the social buttons without an account set end without a sign-in.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,9 +11,6 @@ using System.Threading.Tasks;
 using Alrito.Play.XF.Controllers;
 using Autofac;
 using Belberel.Sdk.Portable.Services;
-using Belberel.Social.Abstractions.Data;
-using Belberel.Social.Facebook.XF.Droid.Renderers;
-using Belberel.Social.XF.Controls;
 using Belberel.Social.Abstractions.Services;
 using Server;
 using Tests.Portable;
@@ -24,8 +21,6 @@ using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Services;
 using VellaTix.Sdk.XF.Services.Implementations;
-using Xamarin.Facebook.Login;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Social
@@ -114,20 +109,13 @@ namespace Tests.Social
         }
 
         [Fact]
-        public async Task AFacebookSignUpSignsInOnTheLogInPagesSide()
+        public void AFacebookSignUpInVellaTixEndsOnTheHomeOfTheFacebookAccountsUser()
         {
-            Tests.Droid.AndroidDevice.Start(formsApplication: false);
-            using var stack = Stack();
-            stack.Resolve<LoginController>();
-            var button = new FacebookLoginButton { OnSuccessCommand = (Command<SocialDataContainer>)stack.Resolve<VellaTix.Sdk.XF.Controllers.RegisterController>().SocialRegisterSuccessCommand };
-            new FacebookLoginButtonRenderer(Xamarin.Forms.Forms.Context).SetElement(button);
+            var screens = StartTests.RunHost("wait Top picks\ntap 6\nwait LoginPage\ntap 6\nwait RegisterPage\ntap 1\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\n"
+                + "wait UserMessagePopupPage\ntap 1\nwait FavoritesPage\ntap 7\nwait SettingsAndroidPage\nquit\n", data: s => s.Use("social"), app: "vellatix", facebookAccessToken: "facebook-token-lia");
 
-            LoginManager.TestAccessToken = "facebook-token-lia";
-            try { ((IButtonController)button).SendClicked(); }
-            finally { LoginManager.TestAccessToken = null; }
-
-            Assert.True(await SignedIn(stack));
-            Assert.NotNull(stack.Server.Store.FindUser("lia@example.com"));
+            Assert.Contains("[facebook] sign-in (public_profile, email): signed in", screens);
+            Assert.Contains("[1] E-mail · lia@example.com", screens);
         }
 
         [Fact]

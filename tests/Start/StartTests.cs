@@ -18,7 +18,7 @@ namespace Tests.Start
         internal const string LogInAsAnna = "wait Top picks\ntap 6\nwait Log in\ntype 2 anna@example.com\ntype 3 Secret123\nwait AgreementsAndroidPage\ntap 4\nwait I agree\ntap 1\nwait UserMessagePopupPage\ntap 1\nwait My list\n";
 
         /// <summary>Runs the host on the app given (none: Alrito Play) and returns the screens it printed.</summary>
-        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null, string appData = null)
+        internal static string RunHost(string commands, string systemProperties = null, Action<Store> data = null, string app = null, string appData = null, string facebookAccessToken = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
@@ -36,6 +36,8 @@ namespace Tests.Start
                 start.Environment["ANDROID_SYSTEM_PROPERTIES"] = systemProperties;
             if (appData != null)
                 start.Environment["ANDROID_APP_DATA"] = appData;
+            if (facebookAccessToken != null)
+                start.Environment["FACEBOOK_ACCESS_TOKEN"] = facebookAccessToken;
             using var host = Process.Start(start);
             var output = host.StandardOutput.ReadToEndAsync();
             host.StandardInput.Write(commands);
