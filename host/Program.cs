@@ -1,6 +1,6 @@
 // The host: does Android's part and no more. It creates the app's MainApplication and MainActivity
 // as Android does, runs them on the one UI loop, prints the screen whenever it changes and reads
-// the finger's commands from standard input: tap N, type N text, swipe N left|right|up|down, back, link URI, rotate, push TEXT, wait TEXT, quit (or EOF).
+// the finger's commands from standard input: tap N, type N text, swipe N left|right|up|down, back, link URI, rotate, push TEXT, script NAME.METHOD [ARG...], wait TEXT, quit (or EOF).
 // The app to start is the first argument: alrito (the default), vellatix or velrazo.
 using System;
 using System.Collections.Concurrent;

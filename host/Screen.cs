@@ -45,6 +45,9 @@ namespace Host
 
         static List<Target> s_targets = new List<Target>();
 
+        // The web views on the last rendered screen, whose pages run the `script` command.
+        static List<WebView> s_webViews = new List<WebView>();
+
         // The views made from item templates of collections, kept per collection as a renderer keeps its cells.
         static readonly ConditionalWeakTable<Element, Dictionary<object, View>> s_itemViews = new ConditionalWeakTable<Element, Dictionary<object, View>>();
 
@@ -54,6 +57,7 @@ namespace Host
             var r = new Renderer();
             r.Run();
             s_targets = r.Targets;
+            s_webViews = r.WebViews;
             return r.Text.ToString();
         });
 
@@ -88,8 +92,10 @@ namespace Host
             if (parts[0] == "push" && parts.Length > 1)
                 // A push arriving and the user tapping it.
                 return OneSignalSDK.Xamarin.OneSignal.Default.OpenNotification(new OneSignalSDK.Xamarin.Core.Notification { title = string.Join(" ", parts.Skip(1)) }) ? null : "(no push subscription)";
+            if (parts[0] == "script" && parts.Length > 1)
+                return Script(parts[1], parts.Length > 2 ? parts[2].Split(' ', StringSplitOptions.RemoveEmptyEntries) : new string[0]);
             if ((parts[0] != "tap" && parts[0] != "type" && parts[0] != "swipe") || parts.Length < 2 || !int.TryParse(parts[1], out var n))
-                return "commands: tap N | type N text | swipe N left|right|up|down | back | link URI | rotate | push TEXT | wait TEXT | quit";
+                return "commands: tap N | type N text | swipe N left|right|up|down | back | link URI | rotate | push TEXT | script NAME.METHOD [ARG...] | wait TEXT | quit";
             var targets = s_targets;
             if (n < 1 || n > targets.Count)
                 return "no [" + n + "] on the screen";
@@ -106,6 +112,16 @@ namespace Host
                     target.Type(parts.Length > 2 ? parts[2] : "");
             });
             return null;
+        }
+
+        /// <summary>The page in a web view on the screen runs a script that calls NAME.METHOD(ARG, ...), as a web page calls what the app gives its scripts.</summary>
+        static string Script(string call, string[] args)
+        {
+            var dot = call.IndexOf('.');
+            foreach (var web in s_webViews)
+                if (dot > 0 && (Platform.GetRenderer(web)?.View as AViewGroup)?.GetChildAt(0) is Android.Webkit.WebView page && page.CallFromScript(call.Substring(0, dot), call.Substring(dot + 1), args))
+                    return null;
+            return "(no web page on the screen has " + call + ")";
         }
 
         /// <summary>
@@ -162,6 +178,7 @@ namespace Host
         {
             public readonly StringBuilder Text = new StringBuilder();
             public readonly List<Target> Targets = new List<Target>();
+            public readonly List<WebView> WebViews = new List<WebView>();
             string indent = "";
 
             int Number(Action tap, Action<string> type = null, AView view = null)
@@ -351,6 +368,7 @@ namespace Host
                             Line("(busy)");
                         return;
                     case WebView web:
+                        WebViews.Add(web);
                         Line("web: " + ((web.Source as UrlWebViewSource)?.Url ?? "(html)"));
                         return;
                     case ListView list:

@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the backend stand-in (stubs/Server) on loopback in the background and the app on the host
 # (this folder). The app reaches the backend through this machine's HTTP proxy setting (http_proxy),
-# not through an address in the app. Type commands: tap N, type N text, swipe N left|right|up|down, back, link URI, rotate (turns the phone), push TEXT (a push notification tapped), wait TEXT, quit.
+# not through an address in the app. Type commands: tap N, type N text, swipe N left|right|up|down, back, link URI, rotate (turns the phone), push TEXT (a push notification tapped), script NAME.METHOD [ARG...] (the web page on screen calls the app's script interface), wait TEXT, quit.
 # The app is the first argument: alrito (the default), vellatix or velrazo.
 set -e
 cd "$(dirname "$0")/.."

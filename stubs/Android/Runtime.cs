@@ -114,6 +114,14 @@ namespace Java.Interop
 {
     public interface IJavaPeerable { }
 
+    /// <summary>Exports a method to Java under a name (Mono.Android.Export), e.g. to a web page's scripts.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute(string name) { Name = name; }
+        public string Name { get; }
+    }
+
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method)]
     public sealed class JavaTypeParametersAttribute : Attribute
     {

@@ -1,6 +1,6 @@
 // Purchases through the app's own services against the server stand-in: the price list, the
 // purchase each product gets, a promo code redeemed once, and Google Play billing, which answers
-// unpaid unless a test adds a purchase; the portal's confirmed payment closes its buy page.
+// unpaid unless a test adds a purchase.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,10 +16,8 @@ using VellaTix.Sdk.Abstractions.Models.ProductPurchase.WebView;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
 using VellaTix.Sdk.Portable.Infrastructure.InAppBilling;
-using VellaTix.Sdk.Portable.Models;
 using VellaTix.Sdk.Portable.Services;
 using VellaTix.Sdk.Portable.Services.Implementations;
-using Xamarin.Forms;
 using Xunit;
 
 namespace Tests.Purchases
@@ -116,27 +114,6 @@ namespace Tests.Purchases
             {
                 CrossInAppBilling.ClearTestPurchases();
             }
-        }
-
-        [Fact]
-        public void ThePortalsConfirmedPaymentClosesTheBuyPage()
-        {
-            var back = 0;
-            var answers = new Dictionary<string, Func<object[], object>>
-            {
-                ["GetSetting"] = _ => "http://portal.example",
-                ["get_WhenUserStateChanged"] = _ => System.Reactive.Linq.Observable.Never<Dordenor.Sdk.Abstractions.Data.UserInfo>(),
-                ["GoBackAsync"] = _ => { back++; return Task.CompletedTask; },
-            };
-            var ctor = typeof(VellaTix.Sdk.XF.Controllers.BuyProductController).GetConstructors().Single();
-            using var buyPage = (VellaTix.Sdk.XF.Controllers.BuyProductController)ctor.Invoke(ctor.GetParameters()
-                .Select(p => typeof(Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, new object[] { answers })).ToArray());
-            buyPage.SetParameter(new BuyProductModel { ProductCodenames = new[] { "premium" } });
-
-            // The portal's page in the web view calls "onPaymentConfirmed".
-            buyPage.Model.PaymentConfirmedEventHandler.HandleEvent(null);
-
-            Assert.Equal(1, back);
         }
     }
 }

@@ -2,8 +2,8 @@
 // tab and a settings tab; Premium is a package the product page sells, Films a subscription the title
 // pages sell): Google Play billing answers unpaid, so a purchase on the product page, the price list or
 // a title ends in the code's refusal; a product's titles follow the category picked; the portal's buy
-// page and the outside-the-app button follow the operator's purchase settings; settings restore and
-// manage subscriptions.
+// page (closed by the portal's payment) and the outside-the-app button follow the operator's purchase
+// settings; settings restore and manage subscriptions.
 using System;
 using Server;
 using Tests.Start;
@@ -57,10 +57,13 @@ namespace Tests.Purchases
         [InlineData(false, "ProductPage", "button \"How to watch\"")]
         public void WithoutStoreBillingAPackageIsBoughtOnThePortalOrOutsideTheApp(bool web, string then, string expected)
         {
-            var screens = StartTests.RunHost(LogIn + Premium + $"wait button\ntap 3\nwait {then}\nquit\n", data: Purchases(inApp: false, web: web));
+            // The portal's page tells the app of the payment through the web view's script interface.
+            var screens = StartTests.RunHost(LogIn + Premium + $"wait button\ntap 3\nwait {then}\nscript jsBridge.invokeAction onPaymentConfirmed\nwait ProductPage\nquit\n", data: Purchases(inApp: false, web: web));
 
             Assert.Contains(expected, screens);
             Assert.Equal(web, screens.Contains("=== BuyProductAndroidPage"));
+            // The confirmed payment closes the buy page on the product's page.
+            Assert.Equal(web, Tests.Player.PlayerHostTests.After(screens, "script jsBridge.invokeAction onPaymentConfirmed").Contains("=== Premium · ProductPage ==="));
         }
 
         [Fact]
