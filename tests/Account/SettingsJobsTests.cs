@@ -61,8 +61,8 @@ namespace Tests.Account
 
             var anna = server.Store.FindUser("anna@example.com");
             Assert.Equal(new[] { "kids-fun" }, anna.Playlists["locked-channels"]);
-            // A limit in force: the popup opens again without "No limit" chosen (the manager keeps no chosen value to show).
-            Assert.Contains("○ · No limit", screens.Substring(screens.LastIndexOf("PlaybackLimitChangeAndroidPage", StringComparison.Ordinal)));
+            // The limit set (60 min) is chosen when the popup opens again, under its introduction shown once.
+            Assert.Contains("Playback limit\nSet how long you can watch each day.\n[1] ○ · No limit\n[2] ○ · 30 min\n[3] ◉ · 60 min", screens.Substring(screens.LastIndexOf("PlaybackLimitChangeAndroidPage", StringComparison.Ordinal)));
             Assert.True(anna.Agreements[2].Value);
             Assert.Contains("button \"Clear app cache\"", screens);
         }

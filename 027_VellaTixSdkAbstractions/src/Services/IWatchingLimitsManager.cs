@@ -14,6 +14,11 @@ namespace VellaTix.Sdk.Abstractions.Services
 		
 		int[] TimeLimitsArray { get; }
 
+		/// <summary>
+		/// The limit set on this device, in minutes.
+		/// </summary>
+		int TimeLimitValueInMinutes { get; }
+
 		bool IsWatchingLimitEnabled { get; }
 
 		bool IsWatchingLimitExceeded { get; }

@@ -31,12 +31,9 @@ namespace VellaTix.Sdk.XF.Controllers
                 Model.WatchingLimitsList.Add(new PlaybackLimitItemModel { Text = $"{minutes} {minutesText}", Minutes = minutes });
             }
 
-            Model.WatchingLimitDescription = stringsService.Format("sdk.playbackLimitFormIntroduction");
-            Model.IsWatchingLimitDescriptionVisible = !string.IsNullOrEmpty(Model.WatchingLimitDescription);
-            if (!watchingLimitsManager.IsWatchingLimitEnabled)
-            {
-                Select(Model.WatchingLimitsList[0]);
-            }
+            // The limit in force is chosen ("off" when none is); the page shows the introduction itself.
+            var minutesInForce = watchingLimitsManager.IsWatchingLimitEnabled ? watchingLimitsManager.TimeLimitValueInMinutes : 0;
+            Select(Model.WatchingLimitsList.FirstOrDefault(item => item.Minutes == minutesInForce));
 
             foreach (var item in Model.WatchingLimitsList)
             {

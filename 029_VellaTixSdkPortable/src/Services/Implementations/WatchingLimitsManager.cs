@@ -53,6 +53,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             get => timeLimitsArray;
             private set => timeLimitsArray = value;
         }
+        public int TimeLimitValueInMinutes => timeLimitValueInMinutes;
         public bool IsWatchingLimitEnabled { get; set; }
         public bool IsWatchingLimitExceeded
         {
