@@ -81,7 +81,9 @@ namespace Tests.Start
             try
             {
                 const string Register = "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 6\nwait I accept\ntype 1 new@example.com\ntype 2 Newpass123\ntap 5\ntap 7\n";
-                var first = RunHost(Register + "wait OnboardingPage\ntap 1\ntap 3\nwait UserMessagePopupPage\nquit\n", appData: appData);
+                // The first user logs out, so the next start signs no one in again.
+                var first = RunHost(Register + "wait OnboardingPage\ntap 1\ntap 3\nwait UserMessagePopupPage\n"
+                    + "tap 1\nwait PriceListPage\nback\nwait FavoritesPage\ntap 7\nwait SettingsAndroidPage\ntap 17\nwait logged out\nquit\n", appData: appData);
                 var second = RunHost(Register + "wait UserMessagePopupPage\nquit\n", appData: appData);
 
                 var slides = first.IndexOf("=== modal OnboardingPage ===", StringComparison.Ordinal);
@@ -90,6 +92,24 @@ namespace Tests.Start
                 Assert.True(first.IndexOf("UserMessagePopupPage", slides, StringComparison.Ordinal) > slides, first);
                 Assert.Contains("UserMessagePopupPage", second);
                 Assert.DoesNotContain("OnboardingPage", second);
+            }
+            finally
+            {
+                Directory.Delete(appData, true);
+            }
+        }
+
+        [Fact]
+        public void ASignedInUserIsSignedInAgainAtTheNextStart()
+        {
+            var appData = Directory.CreateTempSubdirectory().FullName;
+            try
+            {
+                using var server = ServerHost.Start(0);
+                Tests.Home.HomeHost.Run(server, LogInAsAnna + "quit\n", appData: appData);
+                var again = Tests.Home.HomeHost.Run(server, "wait My list\nquit\n", appData: appData);
+
+                Assert.Contains("My list · ", again);
             }
             finally
             {

@@ -69,6 +69,16 @@ namespace VellaTix.Sdk.XF.AppStart
             }
         }
 
+        /// <summary>
+        /// The user of the last session is signed in again (saved token, else saved credentials)
+        /// before MainPage reads IsLoggedIn.
+        /// </summary>
+        protected override async Task SetupAsync(Dordenor.Sdk.XF.AppStart.IBootstrapXF bootstrap)
+        {
+            await base.SetupAsync(bootstrap);
+            await userManager.LogInAgainAsync();
+        }
+
         protected override PageConfiguration ConfigurationModePage => new PageConfiguration("ServiceMode") { PageConfigurationType = PageConfigurationType.Blocking };
 
         protected override PageConfiguration BlockedDevicePage => new PageConfiguration("BlockedDevice") { PageConfigurationType = PageConfigurationType.Blocking };
