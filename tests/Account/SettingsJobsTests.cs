@@ -90,6 +90,7 @@ namespace Tests.Account
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
+            Assert.DoesNotContain("Error level: Fatal", screens);
             Assert.NotEqual(0, server.Store.FindUser("anna@example.com").RateThisAppState);
             Assert.Equal(2, server.Store.ContactMessages.Count(m => m.Email == "anna@example.com" && string.IsNullOrWhiteSpace(m.Content)));
             Assert.NotNull(server.Store.FindUser("rui@example.com").ResetCode);

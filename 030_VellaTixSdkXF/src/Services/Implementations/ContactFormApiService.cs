@@ -17,7 +17,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
         public Task SendMessageAsync(AddContactMessageArgs args)
         {
-            return httpClientService.DoPostAsync<AddContactMessageArgs, Dordenor.Common.ServiceResponse>(
+            return httpClientService.DoPostAsync<AddContactMessageArgs, Dordenor.Common.Contracts.ServiceResultBase>(
                 new ApiRequestData<AddContactMessageArgs>("ContactForm/AddContactMessage", args));
         }
     }
