@@ -46,6 +46,9 @@ namespace Realms
 
         public Transaction BeginWrite() => new Transaction(store);
 
+        /// <summary>Removes every stored object of the type.</summary>
+        public void RemoveAll<T>() where T : RealmObject => store.RemoveAll(typeof(T));
+
         /// <summary>
         /// Stores the object and the objects it links to. With update, an object whose primary
         /// key is already stored is copied onto the stored one, which is returned; without it,
@@ -160,6 +163,15 @@ namespace Realms
                         if (!objects.Contains(obj))
                             objects.Add(obj);
                     }
+                }
+            }
+
+            public void RemoveAll(Type type)
+            {
+                lock (this)
+                {
+                    byKey.Remove(type);
+                    withoutKey.Remove(type);
                 }
             }
 

@@ -103,10 +103,13 @@ namespace Tests.Account
             var anna = server.Store.FindUser("anna@example.com");
             var otherDevice = server.Store.IssueToken(anna, false).Token;
 
-            RunHost(server, LogIn + "tap 16\n");
+            var screens = RunHost(server, LogIn + "tap 16\nwait Top picks\n");
 
             Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
             Assert.Equal("invalid_token", reason);
+            // The guest's home is rebuilt without the user's progress.
+            Assert.Contains("(progress 29%)", screens);
+            Assert.DoesNotContain("(progress", screens.Substring(screens.LastIndexOf("> tap 16", StringComparison.Ordinal)));
         }
 
         [Fact]
