@@ -89,6 +89,7 @@ namespace Tests.Account
             RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
+            Assert.DoesNotContain("Error level: Fatal", screens);
             Assert.NotEqual(0, server.Store.FindUser("anna@example.com").RateThisAppState);
             Assert.Equal(2, server.Store.ContactMessages.Count(m => m.Email == "anna@example.com" && string.IsNullOrWhiteSpace(m.Content)));
             Assert.NotNull(server.Store.FindUser("rui@example.com").ResetCode);
@@ -101,10 +102,13 @@ namespace Tests.Account
             var anna = server.Store.FindUser("anna@example.com");
             var otherDevice = server.Store.IssueToken(anna, false).Token;
 
-            RunHost(server, LogIn + "tap 16\n");
+            var screens = RunHost(server, LogIn + "tap 16\nwait Top picks\n");
 
             Assert.Null(server.Store.UserForToken(otherDevice, out var reason));
             Assert.Equal("invalid_token", reason);
+            // The guest's home is rebuilt without the user's progress.
+            Assert.Contains("(progress 29%)", screens);
+            Assert.DoesNotContain("(progress", screens.Substring(screens.LastIndexOf("> tap 16", StringComparison.Ordinal)));
         }
 
         [Fact]
