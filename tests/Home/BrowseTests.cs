@@ -16,10 +16,12 @@ namespace Tests.Home
             using var server = ServerHost.Start(0);
             server.Store.Use("browse");
             // Home: [14] the series banner, [16] the collection banner, [21] the CMS banner, [49] For kids' "see all";
-            // tabs [4] Collection, [5] More; on the More page [13] About us, [19] Our shop, [22] Help.
+            // tabs [2] Catalogue, [4] Collection, [5] More; on the More page [13] About us, [19] Our shop, [22] Help;
+            // on the Catalogue page [12] the films' header, [17] the local titles' header.
             Screens = HomeHost.Run(server, "wait Kids Fun\ntap 14\nwait Low Tide\nback\nwait Kids Fun\ntap 16\nwait CollectionPage\nwait Laugh Out Loud\nback\n"
                 + "wait Kids Fun\ntap 21\nwait page/about\nback\nwait Kids Fun\ntap 49\nwait CollectionPage\nwait Little Bear\nback\n"
-                + "wait Kids Fun\ntap 5\nwait · Privacy\ntap 13\nwait page/about\nback\nwait · Privacy\ntap 19\ntap 22\ntap 4\nwait City Lights\nquit\n");
+                + "wait Kids Fun\ntap 5\nwait · Privacy\ntap 13\nwait page/about\nback\nwait · Privacy\ntap 19\ntap 22\ntap 4\nwait City Lights\n"
+                + "tap 2\nwait Little Bear\ntap 12\nwait VodsPage\nwait Long Road\nback\nwait Little Bear\ntap 17\nwait Sea Stories\nquit\n");
         }
     }
 
@@ -43,7 +45,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void E1_ACategorySectionsSeeAllAndTheCollectionTabListTheirTitles()
+        public void E1_ACategorySectionsSeeAllTheCollectionTabAndTheCatalogueTabListTheirTitles()
         {
             var kids = After("tap 49");
             Assert.Contains("=== For kids · CollectionPage ===", kids);
@@ -52,6 +54,13 @@ namespace Tests.Home
             foreach (var title in new[] { "City Lights 2", "Midnight Train", "Laugh Out Loud" })
                 Assert.Contains(title, collection);
             Assert.DoesNotContain("Little Bear", collection);
+            // The Catalogue tab's rows list their collections' titles, and each header opens its collection's page.
+            Assert.Contains("\n  [13] The Long Road\n  [14] Laugh Out Loud\n  [15] Midnight Train\n  [16] City Lights 2\n[17] Local catalogue", After("tap 2"));
+            Assert.Contains("\n  [18] Sea Stories\n  [19] Little Bear", After("tap 2"));
+            Assert.Contains("=== VodsPage ===", After("tap 12"));
+            Assert.DoesNotContain("Little Bear", After("tap 12"));
+            Assert.Contains("=== VodsLocalPage ===", After("tap 17"));
+            Assert.DoesNotContain("Midnight Train", After("tap 17"));
         }
 
         [Fact]

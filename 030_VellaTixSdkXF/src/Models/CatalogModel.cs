@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Models;
 
 namespace VellaTix.Sdk.XF.Models
@@ -8,11 +9,11 @@ namespace VellaTix.Sdk.XF.Models
     /// </summary>
     public class CatalogModel : BaseModel
     {
-        public ThreadSafeObservableCollection<IBaseTileModel> Vods { get; set; }
+        public ThreadSafeObservableCollection<AssetLiveData> Vods { get; set; }
 
         public bool HasAnyMovies { get; set; }
 
-        public ThreadSafeObservableCollection<IBaseTileModel> LocalVods { get; set; }
+        public ThreadSafeObservableCollection<AssetLiveData> LocalVods { get; set; }
 
         public bool HasAnyLocalVods { get; set; }
     }
