@@ -139,10 +139,14 @@ namespace Tests.Titles
         }
 
         [Fact]
-        public void ASignedInUserAddsATitleToFavouritesSeesItThereAndRemovesIt()
+        public void ASignedInUserRemovesATitleOnTheirListAddsAnotherSeesItThereAndRemovesIt()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 3\nwait Midnight\ntap 14\nwait 9.99 EUR\ntap 2\nwait to favourites.\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 13\nwait 9.99 EUR\ntap 2\nwait from favourites.\nback\nwait FavoritesPage\nquit\n");
+            // [35] is Sea Stories in Top picks: on anna's list, so its page offers to remove it.
+            var screens = StartTests.RunHost(LogIn + "tap 35\nwait REMOVE FROM\ntap 2\nwait from favourites.\nback\nwait My list\n"
+                + "tap 3\nwait Midnight\ntap 14\nwait 9.99 EUR\ntap 2\nwait to favourites.\nback\nwait Midnight\ntap 5\nwait Midnight\ntap 12\nwait 9.99 EUR\ntap 2\nwait from favourites.\nback\nwait FavoritesPage\nquit\n");
 
+            Assert.Contains("REMOVE FROM FAVOURITES", Tests.Home.HomeHost.After(screens, "tap 35"));
+            Assert.Contains("Sea Stories removed from favourites.", screens);
             Assert.Contains("Midnight Train added to favourites.", screens);
             Assert.Contains("Midnight Train", After(screens, "tap 5"));
             Assert.Contains("Midnight Train removed from favourites.", screens);

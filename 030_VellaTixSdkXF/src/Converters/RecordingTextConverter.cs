@@ -46,9 +46,9 @@ namespace VellaTix.Sdk.XF.Converters
 
             var label = string.Empty;
 
-            // The parameter must be a StackLayout bound to a BaseAssetViewModel; otherwise the
-            // type stays empty.
-            var dataModel = (parameter as StackLayout)?.BindingContext as BaseAssetViewModel;
+            // The parameter must be a layout bound to a BaseAssetViewModel (the favourite control's
+            // grid); otherwise the type stays empty.
+            var dataModel = (parameter as BindableObject)?.BindingContext as BaseAssetViewModel;
             var assetType = dataModel?.Model?.CurrentAsset?.Type ?? string.Empty;
 
             // With no asset type the label stays empty.

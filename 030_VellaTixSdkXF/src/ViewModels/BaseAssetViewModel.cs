@@ -531,6 +531,21 @@ namespace VellaTix.Sdk.XF.ViewModels
             Model.ChromecastNowPlayingOn = IsCurrentAssetCasting() ? chromecastService.ChromecastDeviceName : null;
             SetAvailabilityDates();
             UpdateAvailabilityInformation();
+
+            // As the older VOD asset controller: whether the title is a favourite is read on load (a
+            // guest has none), from the favourites list the toggle keeps, so a title on the list
+            // offers to be removed.
+            var codename = asset.Codename;
+            var isFavorite = false;
+            if (isLoggedIn)
+            {
+                var playlists = scope.Resolve<IPlaylistDtoRepository>();
+                await playlists.SyncContentListAsync(PlaylistType.Favorites).ConfigureAwait(false);
+                using var favourites = playlists.GetContentListDto(PlaylistType.Favorites);
+                isFavorite = favourites.Item?.PlaylistDictionary.ContainsKey(codename ?? string.Empty) == true;
+            }
+
+            liveDataDb.Update<AssetLiveData>(Model.CurrentAssetId, a => a.IsFavorite = isFavorite);
         }
 
         /// <summary>
