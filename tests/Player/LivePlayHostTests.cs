@@ -23,7 +23,11 @@ namespace Tests.Player
             Assert.Contains("=== AssetPortraitPage ===", played);
             Assert.Contains("--- WindowedPlayerPage ---", played);
 
-            var guest = StartTests.RunHost("wait Top picks\ntap 7\nwait === NowOnTvPage\ntap 4\nwait LoginPage\nquit\n");
+            // A guest on the first programme's page ([15] on the home) is shown its play ([1]) and sent to log in too.
+            var guest = StartTests.RunHost("wait Top picks\ntap 15\nwait SHARE\ntap 1\nwait LoginPage\nback\nwait SHARE\nback\nwait Top picks\n"
+                + "tap 7\nwait === NowOnTvPage\ntap 4\nwait LoginPage\nquit\n");
+            Assert.DoesNotContain("can't be played", Tests.Home.HomeHost.After(guest, "tap 15"));
+            Assert.Contains("=== Log in · LoginPage ===", Tests.Home.HomeHost.After(guest, "tap 1"));
 
             var refused = guest.Substring(guest.LastIndexOf("> tap 4\n", StringComparison.Ordinal));
             Assert.Contains("=== Log in · LoginPage ===", refused);

@@ -17,5 +17,8 @@ namespace Dordenor.Belberel.Tiles.Denormalization
 
         [JsonProperty("mdt")]
         public TranslationDictionary Translations { get; set; }
+
+        [JsonProperty("mhps")]
+        public bool HasPlayableStream { get; set; }
     }
 }

@@ -196,6 +196,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                     asset.Description = program.Description;
                     asset.TinyDescription = program.TinyDescription ?? program.ShortDescription;
                     asset.AgeRating = program.AgeRating;
+                    asset.IsStreamAvailable = program.HasPlayableStream;
                     asset.Start = program.Start;
                     asset.Stop = program.Stop;
                     asset.DurationSeconds = program.DurationSeconds ?? (int)(program.Stop - program.Start).TotalSeconds;
