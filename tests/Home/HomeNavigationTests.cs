@@ -16,9 +16,9 @@ namespace Tests.Home
         /// <summary>
         /// Runs the host (Host.dll) against <paramref name="server"/> with the commands typed; returns the screens.
         /// With <paramref name="seen"/>, the commands before it are typed, and once the screen shows it
-        /// <paramref name="then"/> runs (the server stopped, say) before the rest are typed. <paramref name="appData"/> keeps the app's data across runs.
+        /// <paramref name="then"/> runs (the server stopped, say) before the rest are typed.
         /// </summary>
-        public static string Run(ServerHost server, string commands, string seen = null, Action then = null, string appData = null)
+        public static string Run(ServerHost server, string commands, string seen = null, Action then = null)
         {
             var root = AppContext.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "AlritoPlay.sln")))
@@ -30,8 +30,6 @@ namespace Tests.Home
                 UseShellExecute = false,
             };
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
-            if (appData != null)
-                start.Environment["ANDROID_APP_DATA"] = appData;
             using var host = Process.Start(start);
             var output = new System.Text.StringBuilder();
             host.OutputDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };

@@ -107,11 +107,17 @@ namespace Tests.Start
             var appData = Directory.CreateTempSubdirectory().FullName;
             try
             {
-                using var server = ServerHost.Start(0);
-                Tests.Home.HomeHost.Run(server, LogInAsAnna + "quit\n", appData: appData);
-                var again = Tests.Home.HomeHost.Run(server, "wait My list\nquit\n", appData: appData);
+                // Each run has a new server stand-in, as the README command starts one: it refuses the saved token,
+                // and the saved log-in signs her in again; a saved log-in it refuses ends the session.
+                RunHost(LogInAsAnna + "quit\n", appData: appData);
+                var again = RunHost("wait My list\nquit\n", appData: appData);
+                var preferences = Path.Combine(appData, "preferences.json");
+                File.WriteAllText(preferences, File.ReadAllText(preferences).Replace("Secret123", "Secret999"));
+                var refused = RunHost("wait Wrong login\ntap 1\nwait Top picks\nquit\n", appData: appData);
 
                 Assert.Contains("My list · ", again);
+                Assert.Contains("[toast] Your session has expired. Log in again.", refused);
+                Assert.DoesNotContain("My list · ", refused);
             }
             finally
             {

@@ -20,8 +20,10 @@ namespace Belberel.Sdk.Portable.AppStart
         {
             base.RegisterServices(builder);
 
-            // One user session per app run; the social sign-in views reach it as IUserManagerAdapterService.
-            builder.RegisterType<UserManager>().As<IUserManager>().As<Belberel.Social.Abstractions.Services.IUserManagerAdapterService>().SingleInstance();
+            // One user session per app run; the social sign-in views reach it as IUserManagerAdapterService, the
+            // response handler as the handler of a refused token.
+            builder.RegisterType<UserManager>().As<IUserManager>().As<Belberel.Social.Abstractions.Services.IUserManagerAdapterService>()
+                .As<Dordenor.Sdk.Abstractions.Services.IExpiredSessionHandler>().SingleInstance();
             builder.RegisterType<MetadataService>().As<IMetadataService>().InstancePerLifetimeScope();
             builder.RegisterType<BootstrapApiService>().As<IBootstrapApiService>().InstancePerDependency();
             builder.RegisterType<BootstrapCmsManager>().As<IBootstrapCmsManager>().InstancePerLifetimeScope();

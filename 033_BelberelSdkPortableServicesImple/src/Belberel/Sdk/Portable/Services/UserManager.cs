@@ -32,7 +32,7 @@ namespace Belberel.Sdk.Portable.Services
     /// Holds the signed-in viewer's session, stored credentials and profile, and announces account
     /// changes through the When* observables.
     /// </summary>
-    public class UserManager : IUserManager, IUserManagerAdapterService, IDisposable
+    public class UserManager : IUserManager, IUserManagerAdapterService, Dordenor.Sdk.Abstractions.Services.IExpiredSessionHandler, IDisposable
     {
         private static ISettings AppSettings => CrossSettings.Current;
 
@@ -587,6 +587,20 @@ namespace Belberel.Sdk.Portable.Services
         {
             toastService.ShowToast(stringsService.Format("sdk.sessionExpiredInfo"));
             LogoutInternal();
+        }
+
+        /// <summary>
+        /// The response handler's answer to a refused token (codes 9507/9003): a background sign-in with the
+        /// saved credentials, not the saved token that was refused; when it fails the session ends.
+        /// </summary>
+        public async Task<bool> HandleExpiredTokenAsync<T>(Dordenor.Sdk.Abstractions.Data.ApiResponseWrapper<T> response) where T : ServiceResponse
+        {
+            if (!await BackgroundLoginAsync())
+            {
+                HandleExpiredSession();
+            }
+
+            return true;
         }
 
         private async Task<bool> BackgroundLoginAsync()
