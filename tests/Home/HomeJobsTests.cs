@@ -20,10 +20,12 @@ namespace Tests.Home
         public string ChannelSchedule { get; }
         public string ChannelStrip { get; }
         public string ChannelList { get; }
+        public string ChannelListOverSchedule { get; }
         public string[] ProgrammesNow { get; }
         public string[] ProgrammesOfTheHour { get; }
         public Tile FirstChannelOfTheHour { get; }
         public Tile FirstChannelByName { get; }
+        public Tile LastChannelByName { get; }
         public Tile StripChannel { get; }
         public string[] TodayOn(Tile channel) => programmesToday.Where(p => p.Channel == channel).Select(p => p.Title).ToArray();
         private readonly Tile[] programmesToday;
@@ -39,6 +41,7 @@ namespace Tests.Home
             ProgrammesOfTheHour = ofTheHour.Select(p => p.Title).Distinct().ToArray();
             FirstChannelOfTheHour = ofTheHour.First().Channel;
             FirstChannelByName = store.Channels.OrderBy(c => c.Title).First();
+            LastChannelByName = store.Channels.OrderBy(c => c.Title).Last();
             // The schedule's channel strip lists the channels in their order; the one after the schedule's channel is tapped.
             var strip = store.Channels.OrderBy(c => c.OrderNumber).ToList();
             StripChannel = strip[(strip.IndexOf(FirstChannelOfTheHour) + 1) % strip.Count];
@@ -47,9 +50,11 @@ namespace Tests.Home
 
             // On the home [13] is the Now on TV section's header ("see all"), [2] the TV guide tab; in the
             // guide (24 hours from [12], each twice) [62] is the first programme's channel logo, in its schedule [4] the
-            // strip's first channel, [10] the guide's channel selector, and in the channel list [2] the first channel.
+            // strip's first channel, [10] the guide's channel selector, and in the channel list [2] the first channel; over
+            // that schedule its channel selector [2] opens the list again, where the last channel is picked.
             var screens = HomeHost.Run(server, $"wait Kids Fun\ntap 13\nwait NowOnTvPage\nwait {ProgrammesNow.Last()}\nback\nwait For kids\ntap 2\nwait {ProgrammesOfTheHour.Last()}\n"
-                + $"tap 62\nwait (TvGuideChannelCell)\ntap {4 + strip.IndexOf(StripChannel)}\nwait {StripChannel.Title} · TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\nquit\n");
+                + $"tap 62\nwait (TvGuideChannelCell)\ntap {4 + strip.IndexOf(StripChannel)}\nwait {StripChannel.Title} · TvGuideByChannelsPage\nback\nwait date\ntap 10\nwait ChannelsListAndroidPage\ntap 2\nwait TvGuideByChannelsPage\n"
+                + $"tap 2\nwait ChannelsListAndroidPage\ntap {1 + store.Channels.Count}\nwait {LastChannelByName.Title} · TvGuideByChannelsPage\nquit\n");
             // The screens after each step, up to the next step.
             var steps = new[] { "> tap 13", "> tap 2", "> tap 62", $"> tap {4 + strip.IndexOf(StripChannel)}\n", "> tap 10", "> tap 2\n" }
                 .Select(step => screens.IndexOf(step, StringComparison.Ordinal)).ToArray();
@@ -60,6 +65,7 @@ namespace Tests.Home
             ChannelSchedule = Part(2);
             ChannelStrip = Part(3);
             ChannelList = Part(4) + Part(5);
+            ChannelListOverSchedule = screens.Substring(screens.LastIndexOf("> tap 2\n", StringComparison.Ordinal));
         }
     }
 
@@ -128,6 +134,12 @@ namespace Tests.Home
             Assert.Contains("=== modal ChannelsListAndroidPage ===", run.ChannelList);
             Assert.Contains($"[2] {run.FirstChannelByName.Title}", run.ChannelList);
             Assert.Contains($"=== {run.FirstChannelByName.Title} · TvGuideByChannelsPage ===", run.ChannelList);
+            // Picked over an open schedule, the channel's schedule replaces it; closing the list cancels no request of the schedule.
+            Assert.Contains($"=== {run.LastChannelByName.Title} · TvGuideByChannelsPage ===", run.ChannelListOverSchedule);
+            foreach (var title in run.TodayOn(run.LastChannelByName))
+                Assert.Contains(title, run.ChannelListOverSchedule);
+            Assert.DoesNotContain("unhandled exception", run.ChannelListOverSchedule);
+            Assert.DoesNotContain("--- dialog ---", run.ChannelListOverSchedule);
         }
     }
 }

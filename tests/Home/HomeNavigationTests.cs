@@ -27,13 +27,17 @@ namespace Tests.Home
             {
                 RedirectStandardInput = true,
                 RedirectStandardOutput = true,
+                RedirectStandardError = true,
                 UseShellExecute = false,
             };
             start.Environment["http_proxy"] = $"http://localhost:{server.Port}";
             using var host = Process.Start(start);
             var output = new System.Text.StringBuilder();
+            // The app's unhandled exceptions (the Android stand-in's log) go with the screens.
             host.OutputDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
+            host.ErrorDataReceived += (s, e) => { lock (output) output.Append(e.Data).Append('\n'); };
             host.BeginOutputReadLine();
+            host.BeginErrorReadLine();
             if (seen != null)
             {
                 host.StandardInput.Write(commands.Substring(0, commands.IndexOf("wait " + seen + "\n", StringComparison.Ordinal)));

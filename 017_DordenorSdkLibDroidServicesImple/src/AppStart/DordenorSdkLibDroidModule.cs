@@ -29,7 +29,8 @@ namespace Dordenor.Sdk.Lib.Droid.AppStart
             builder.RegisterType<DroidSqLiteService>().As<ISqLiteService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidUtilsService>().As<IDroidUtilsService>().SingleInstance();
             builder.RegisterType<DroidUnknownErrorManager>().As<IUnknownErrorManager>().InstancePerDependency();
-            builder.RegisterType<DroidCustomClientHandler>().As<System.Net.Http.HttpClientHandler>().InstancePerDependency();
+            // One handler for each HTTP client (a handler takes no settings after its first request), held by that client, not the scope.
+            builder.RegisterType<DroidCustomClientHandler>().As<System.Net.Http.HttpClientHandler>().InstancePerDependency().ExternallyOwned();
         }
     }
 }

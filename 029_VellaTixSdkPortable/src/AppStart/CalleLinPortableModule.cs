@@ -81,9 +81,10 @@ namespace VellaTix.Sdk.Portable.AppStart
             builder.RegisterType<Tiles.TilesJsonSerializerSettings>().AsSelf().InstancePerDependency();
             builder.RegisterType<ApiDataSerializer>().As<IApiDataSerializer>().InstancePerDependency();
             builder.RegisterType<HttpClientProvider>().As<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>().SingleInstance();
-            // 018's HTTP client and response handler, each under both SDKs' interfaces.
+            // 018's HTTP client and response handler, each under both SDKs' interfaces. The client is its API service's
+            // (which disposes it when the host changes), not the scope's: a page closing while a request runs doesn't cancel it.
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.HttpClientService>()
-                .As<IHttpClientService>().As<Dordenor.Sdk.Abstractions.Services.IHttpClientService>().InstancePerDependency();
+                .As<IHttpClientService>().As<Dordenor.Sdk.Abstractions.Services.IHttpClientService>().InstancePerDependency().ExternallyOwned();
             builder.RegisterType<TalladexHttpRequestService>().As<IHttpRequestService>().InstancePerLifetimeScope();
             builder.RegisterType<Dordenor.Sdk.Portable.Services.Implementations.ResponseHandler>()
                 .As<IResponseHandler>().As<Dordenor.Sdk.Abstractions.Services.IResponseHandler>().InstancePerLifetimeScope();

@@ -61,7 +61,9 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             if (tvGuideByChannelsViewModel != null)
             {
                 // When the guide is already open, its data refresh and the closing of the filter
-                // run together, and the method finishes when both have completed.
+                // run together, and the method finishes when both have completed. The pick is kept
+                // first: the guide reappearing under the closed filter reloads the kept channel.
+                tvGuideByChannelsRepository.UpdateSelectedChannel(filterChannelItemModel.ChannelCodename);
                 var tasks = new List<Task>(2);
                 tasks.Add(tvGuideByChannelsRepository.UpdateTvGuideByChannelsAsync(filterChannelItemModel.ChannelCodename));
                 if (isIOSDevice)
