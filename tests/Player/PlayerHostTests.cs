@@ -59,16 +59,21 @@ namespace Tests.Player
         }
 
         /// <summary>
-        /// The player's forms (I2) on a phone: turned, it goes fullscreen and its ↘ makes it windowed again; back leaves
-        /// it floating over the catalogue, a tap on it brings the title's page back with the windowed player, and its ✕ closes it.
+        /// The player's forms (I2) on a phone: a tap on the player hides its bars, turned it goes fullscreen (the bars still
+        /// hidden) and a tap there shows them again; its ↘ makes it windowed again; back leaves it floating over the
+        /// catalogue, a tap on it brings the title's page back with the windowed player, and its ✕ closes it.
         /// </summary>
         [Fact]
         public void TheFullscreensWindowedButton_AndATapOnTheFloatingPlayer_BringTheWindowedPlayerBack()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\nrotate\nwait FullscreenPlayerPage\ntap 15\nwait WindowedPlayerPage\n"
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\ntap 13\nwait (Grid)\nrotate\nwait FullscreenPlayerPage\n"
+                + "tap 13\nwait ↘\ntap 15\nwait WindowedPlayerPage\n"
                 + "back\nwait FloatingPlayerPage\ntap 18\nwait WindowedPlayerPage\nback\nwait FloatingPlayerPage\ntap 20\nquit\n");
 
-            Assert.Contains("[15] button \"↘\"", After(screens, "rotate"));
+            var hidden = screens.Substring(screens.IndexOf("> tap 13\n", StringComparison.Ordinal));
+            Assert.Contains("--- WindowedPlayerPage ---\n[13] (Grid)\n> rotate", hidden);
+            Assert.DoesNotContain("↘", hidden.Substring(0, hidden.LastIndexOf("> tap 13\n", StringComparison.Ordinal)));
+            Assert.Contains("[15] button \"↘\"", After(screens, "tap 13"));
             Assert.Contains("--- WindowedPlayerPage ---", After(screens, "tap 15"));
             var tapped = After(screens, "tap 18");
             Assert.Contains("=== VodsPage ===", After(screens, "back"));

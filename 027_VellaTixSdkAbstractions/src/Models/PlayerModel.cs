@@ -25,6 +25,8 @@ namespace VellaTix.Sdk.Abstractions.Models
         public bool IsNextEpisodeEnabled { get; set; }
         public bool IsPreviousEpisodeEnabled { get; set; }
         public bool IsShowingLogo { get; set; }
+        /// <summary>The player's top and bottom bars are shown; a tap on the player flips it.</summary>
+        public bool ControlsVisibility { get; set; } = true;
         public AdModel AdModel { get; set; } = new AdModel();
         public AdInformationModel AdInformationModel { get; set; } = new AdInformationModel();
         public TimeModel TimeModel { get; set; } = new TimeModel();

@@ -278,25 +278,14 @@ namespace VellaTix.Sdk.XF.Controllers
         public void SkipAd() => playerLogic.SkipAd();
 
         /// <summary>
-        /// Shows or hides the controls layer of the player's current form (window, full screen,
-        /// floating).
+        /// Shows or hides the player's top and bottom bars (the model's ControlsVisibility, which
+        /// the control pages bind); the area tapped stays, so the next tap shows them again.
         /// </summary>
         public void ToggleControlsVisibility()
         {
-            var layerContainer = scope.ResolveOptional<IPlayerLayerContainer>();
-            if (layerContainer?.PlayerLayersDictionary == null
-                || !layerContainer.PlayerLayersDictionary.TryGetValue(layerContainer.CurrentPlayerState + "Controls", out var controls))
+            if (Model != null)
             {
-                return;
-            }
-
-            if (controls.IsEnabled)
-            {
-                controls.Disable();
-            }
-            else
-            {
-                controls.Enable();
+                Model.ControlsVisibility = !Model.ControlsVisibility;
             }
         }
 
