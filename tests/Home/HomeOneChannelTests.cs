@@ -23,12 +23,16 @@ namespace Tests.Home
             List<Tile> Day(DateTimeOffset d) => store.Programs.Where(p => p.Channel == channel && p.Start < d.AddDays(1) && p.Stop > d).OrderBy(p => p.Start).ToList();
             var day = Day(today);
             var later = Day(today.AddDays(2));
+            // The guide's days: from the stand-in's first EPG day to the day before its end.
+            var first = store.EpgFrom.LocalDateTime.Date;
+            var last = store.EpgTo.LocalDateTime.Date.AddDays(-1);
+            var lastDay = Day(new DateTimeOffset(last));
             var onAir = day.Single(p => p.Start <= now && now < p.Stop);
             string Row(Tile p) => $"{p.Start.ToLocalTime():HH:mm} · {p.Title}";
 
             // [6] is the day picker: a day of the guide, then (the harmless mistake) a day the guide has no programmes for.
             var laterDate = today.AddDays(2).ToString("yyyy-MM-dd");
-            var screens = HomeHost.Run(server, $"wait {Row(day.Last())}\ntype 6 {laterDate}\nwait {Row(later.Last())}\ntype 6 2099-01-01\nwait 2099\nquit\n");
+            var screens = HomeHost.Run(server, $"wait {Row(day.Last())}\ntype 6 {laterDate}\nwait {Row(later.Last())}\ntype 6 2099-01-01\nwait {Row(lastDay.Last())}\nquit\n");
             var page = screens.Substring(0, screens.IndexOf("> type 6", StringComparison.Ordinal));
             page = page.Substring(Math.Max(0, page.LastIndexOf("=== ", StringComparison.Ordinal)));
 
@@ -40,10 +44,11 @@ namespace Tests.Home
             var rows = day.Select(p => page.IndexOf(Row(p), StringComparison.Ordinal)).ToList();
             Assert.All(rows, i => Assert.True(i > 0));
             Assert.Equal(rows.OrderBy(i => i), rows);
-            // The day picked shows that day's programmes; a day outside the guide keeps them.
+            // The day picked shows that day's programmes; the picker holds the guide's days, so a day past them is its last.
             Assert.Contains(Row(later.First()), HomeHost.After(screens, $"type 6 {laterDate}"));
-            Assert.Contains(Row(later.First()), HomeHost.After(screens, "type 6 2099-01-01"));
-            Assert.DoesNotContain(Row(day.First()), HomeHost.After(screens, "type 6 2099-01-01"));
+            var past = HomeHost.After(screens, "type 6 2099-01-01");
+            Assert.Contains($"[6] date {last:yyyy-MM-dd} ({first:yyyy-MM-dd} to {last:yyyy-MM-dd})", past);
+            Assert.Contains(Row(lastDay.First()), past);
         }
     }
 }

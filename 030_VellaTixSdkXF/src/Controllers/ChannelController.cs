@@ -507,12 +507,12 @@ public class ChannelController
             return;
         }
 
-        this.Model.FirstAvailableDate = this.Model.AvailableDays.FirstOrDefault().Date.DateTime;
-        this.Model.LastAvailableDate = this.Model.AvailableDays.LastOrDefault().Date.DateTime;
+        this.Model.DroidMinimumDate = this.Model.AvailableDays.FirstOrDefault().Date.DateTime;
+        this.Model.DroidMaximumDate = this.Model.AvailableDays.LastOrDefault().Date.DateTime;
         if (Device.RuntimePlatform == Device.iOS && this.Model.DatePickerItemsIos == null)
         {
             this.Model.DatePickerItemsIos =
-                this.GetDatePickerItems(this.Model.FirstAvailableDate, this.Model.LastAvailableDate);
+                this.GetDatePickerItems(this.Model.DroidMinimumDate, this.Model.DroidMaximumDate);
             this.Model.SelectedDateIos =
                 this.Model.DatePickerItemsIos.FirstOrDefault(x => x.Date.Date == DateTime.Now.Date);
         }

@@ -160,7 +160,7 @@ namespace VellaTix.Sdk.XF.Models
             }
         }
 
-        public DateTime FirstAvailableDate
+        public DateTime DroidMinimumDate
         {
             get => _firstAvailableDate;
             set
@@ -172,11 +172,11 @@ namespace VellaTix.Sdk.XF.Models
                     return;
                 }
                 _firstAvailableDate = value;
-                OnPropertyChanged(MemberNameHelper.GetMemberName(() => FirstAvailableDate));
+                OnPropertyChanged(MemberNameHelper.GetMemberName(() => DroidMinimumDate));
             }
         }
 
-        public DateTime LastAvailableDate
+        public DateTime DroidMaximumDate
         {
             get => _lastAvailableDate;
             set
@@ -186,7 +186,7 @@ namespace VellaTix.Sdk.XF.Models
                     return;
                 }
                 _lastAvailableDate = value;
-                OnPropertyChanged(MemberNameHelper.GetMemberName(() => LastAvailableDate));
+                OnPropertyChanged(MemberNameHelper.GetMemberName(() => DroidMaximumDate));
             }
         }
 
