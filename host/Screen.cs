@@ -40,6 +40,8 @@ namespace Host
         {
             public Action Tap;
             public Action<string> Type;
+            /// <summary>Why a text typed can't be taken (as a date picker's dialog takes only a day), or null.</summary>
+            public Func<string, string> Refuse;
             public AView View;
         }
 
@@ -98,6 +100,8 @@ namespace Host
                 return target.View == null ? "[" + n + "] can't be swiped" : UiLoop.Main.Invoke(() => Swipe(target.View, parts.Length > 2 ? parts[2] : ""));
             if (parts[0] == "tap" && target.Tap == null || parts[0] == "type" && target.Type == null)
                 return "[" + n + "] can't be " + (parts[0] == "tap" ? "tapped" + (target.Type != null ? " (type " + n + " text)" : "") : "typed into");
+            if (parts[0] == "type" && target.Refuse?.Invoke(parts.Length > 2 ? parts[2] : "") is string refused)
+                return "[" + n + "] " + refused;
             UiLoop.Main.Invoke(() =>
             {
                 if (parts[0] == "tap")
@@ -164,9 +168,9 @@ namespace Host
             public readonly List<Target> Targets = new List<Target>();
             string indent = "";
 
-            int Number(Action tap, Action<string> type = null, AView view = null)
+            int Number(Action tap, Action<string> type = null, AView view = null, Func<string, string> refuse = null)
             {
-                Targets.Add(new Target { Tap = tap, Type = type, View = view });
+                Targets.Add(new Target { Tap = tap, Type = type, View = view, Refuse = refuse });
                 return Targets.Count;
             }
 
@@ -335,7 +339,8 @@ namespace Host
                         Line("[" + Number(() => check.IsChecked = !check.IsChecked) + "] checkbox " + (check.IsChecked ? "[x]" : "[ ]"));
                         return;
                     case DatePicker date:
-                        Line("[" + Number(null, s => PickDate(date, DateTime.Parse(s, CultureInfo.InvariantCulture))) + "] date " + date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
+                        Line("[" + Number(null, s => PickDate(date, DateTime.Parse(s, CultureInfo.InvariantCulture)),
+                            refuse: s => DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out _) ? null : "takes a date (yyyy-MM-dd)") + "] date " + date.Date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)
                              + " (" + date.MinimumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " to " + date.MaximumDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ")");
                         return;
                     case Picker picker:
