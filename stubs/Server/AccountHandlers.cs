@@ -37,7 +37,7 @@ namespace Server
             var required = AgreementDefinitions().Where(a => (string)a["DefinitionRule"] == "Required" && !(u.Agreements.TryGetValue((int)a["DefinitionId"], out var v) && v.Value)).ToList();
             return new
             {
-                u.UserId, u.Login, Email = u.Login, u.FirstName, u.LastName, DisplayName = u.DisplayName ?? $"{u.FirstName} {u.LastName}".Trim(), u.TelephoneNumber,
+                u.UserId, u.Login, Email = u.Login, u.FirstName, u.LastName, DisplayName = $"{u.FirstName} {u.LastName}".Trim(), u.TelephoneNumber,
                 CanChangePassword = true, IsLocalAccount = true, MaxUserDeviceCount = store.Setting("MaxUserDeviceCount"),
                 Attributes = u.Attributes, Products = UserProducts(u), Contents = Array.Empty<object>(), AvailableTryAndBuyProductCodenames = Array.Empty<string>(),
                 Playlists = u.Playlists.ToDictionary(p => p.Key, p => PlaylistItems(p.Value)),
@@ -148,8 +148,6 @@ namespace Server
         private void RegisterAccount()
         {
             On("VellaTixBootstrap/Bootstrap", Bootstrap);
-            On("*/CheckGeolocalization", c => new { GeolocalizationOperations = new Dictionary<string, bool> { ["Watch"] = true, ["Purchase"] = true }, Regions = Array.Empty<object>() });
-            On("DorvoRaExternalPlatform/GetPlatform", c => new { AllowedPlatform = c.Str("PlatformCodename") });
             On("VellaTixRateThisApp/ChangeUserRateThisAppState", c => { c.User.RateThisAppState = c.Int("NewUserRateThisAppState") ?? 0; return null; });
 
             On("VellaTixAccount/Authenticate", c =>
@@ -205,7 +203,7 @@ namespace Server
                 }
                 return null;
             });
-            On("*/VerifyUserByCurrentAuthenticationMethod", c =>
+            On("VellaTixAccount/VerifyUserByCurrentAuthenticationMethod", c =>
             {
                 var user = c.User;
                 if (!string.Equals(user.Login, c.Str("Login"), StringComparison.OrdinalIgnoreCase) || user.Password != c.Str("Password"))
@@ -213,19 +211,6 @@ namespace Server
                 return null;
             });
             On("VellaTixAccount/GetProfile", c => Profile(c.User));
-            On("VellaTixAccount/SetUserData", c =>
-            {
-                var u = c.User;
-                u.FirstName = c.Str("FirstName") ?? u.FirstName; u.LastName = c.Str("LastName") ?? u.LastName;
-                u.DisplayName = c.Str("DisplayName") ?? u.DisplayName; u.TelephoneNumber = c.Str("TelephoneNumber") ?? u.TelephoneNumber;
-                var email = c.Str("Email");
-                if (!string.IsNullOrEmpty(email) && !email.Equals(u.Login, StringComparison.OrdinalIgnoreCase))
-                {
-                    if (store.FindUser(email) != null) throw new ApiError(9510, "login_exists", "An account with this e-mail already exists.");
-                    u.Login = email;
-                }
-                return new { ConfirmationRequired = false };
-            });
 
             // Login on a TV: the TV shows a code (GenerateLoginCode, the TV's call) that the phone confirms.
             On("VellaTixLoginCode/GenerateLoginCode", c =>
@@ -245,23 +230,16 @@ namespace Server
                 return new { DeviceName = entry.DeviceName };
             });
 
-            // Attributes, PIN, messages (their service name is not fixed by the client parts).
-            On("*/GetUserAttributes", c => new { Attributes = c.User.Attributes });
-            On("*/SetUserAttributes", c =>
+            // Attributes, PIN, messages
+            On("BelberelUser/GetUserAttributes", c => new { Attributes = c.User.Attributes });
+            On("BelberelUser/SetUserAttributes", c =>
             {
                 var u = c.User;
                 if (c.Node("Attributes") is JsonObject a)
                     foreach (var p in a) u.Attributes[p.Key] = p.Value?.DeepClone();
                 return null;
             });
-            On("*/SetUserPinCode", c =>
-            {
-                var pin = c.Str("Pin");
-                if (string.IsNullOrEmpty(pin) || !pin.All(char.IsDigit)) throw new ApiError(2, "invalid_pin", "The PIN must be digits.");
-                c.User.Pin = pin;
-                return null;
-            });
-            On("*/UpdateUserPinCode", c =>
+            On("BelberelUser/UpdateUserPinCode", c =>
             {
                 var u = c.User;
                 if (u.Pin != c.Str("OldPin")) throw new ApiError(10601, "wrong_pin", "The PIN is wrong.");
@@ -270,9 +248,9 @@ namespace Server
                 u.Pin = pin;
                 return null;
             });
-            On("*/ValidateUserPinCode", c => c.User.Pin == c.Str("Pin") ? new { IsCorrectedPinCode = true } : throw new ApiError(10601, "wrong_pin", "The PIN is wrong."));
-            On("*/GetUserMessages", c => new { Messages = Messages(c.User, c.Bool("IncludeRead") == true) });
-            On("*/MarkAsRead", c =>
+            On("BelberelUser/ValidateUserPinCode", c => c.User.Pin == c.Str("Pin") ? new { IsCorrectedPinCode = true } : throw new ApiError(10601, "wrong_pin", "The PIN is wrong."));
+            On("BelberelUser/GetUserMessages", c => new { Messages = Messages(c.User, c.Bool("IncludeRead") == true) });
+            On("BelberelUser/MarkAsRead", c =>
             {
                 var u = c.User;
                 foreach (var id in c.List("MessagesIds")) if (int.TryParse(id, out var n)) u.ReadMessages.Add(n);
@@ -286,8 +264,8 @@ namespace Server
             });
 
             // Devices
-            On("*/GetDevices", c => new { Devices = c.User.Devices });
-            On("*/RegisterDevice", c =>
+            On("Device/GetDevices", c => new { Devices = c.User.Devices });
+            On("Device/RegisterDevice", c =>
             {
                 var u = c.User;
                 var key = c.Str("DeviceKey");
@@ -301,21 +279,14 @@ namespace Server
                 if (u.Devices.Count >= store.Setting("MaxUserDeviceCount")) throw new ApiError(9104, "devices_limit_exceeded", "You have reached the limit of devices.");
                 return new { Device = AddDevice(u, c, key) };
             });
-            On("*/ReplaceDevice", c =>
-            {
-                var u = c.User;
-                var old = Device(u, c.Str("DeviceToReplaceKey")) ?? throw new ApiError(9106, "device_not_found");
-                u.Devices.Remove(old);
-                return new { Device = AddDevice(u, c, c.Str("DeviceKey")) };
-            });
-            On("*/RemoveDevice", c =>
+            On("Device/RemoveDevice", c =>
             {
                 var u = c.User;
                 var d = Device(u, c.Str("DeviceKey")) ?? throw new ApiError(9106, "device_not_found");
                 u.Devices.Remove(d);
                 return null;
             });
-            On("*/SetPushToken", c =>
+            On("Device/SetPushToken", c =>
             {
                 // A device registers at its first play: until then its token is kept under its key.
                 var key = c.Str("DeviceKey");

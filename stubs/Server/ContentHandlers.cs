@@ -156,15 +156,6 @@ namespace Server
                 var type = c.Int("ProductType");
                 tiles = tiles.Where(t => Products(t.Products).Any(p => owned.Contains((string)p["Codename"]) && (type == null || (int)p["ProductType"] == type)));
             }
-            if (c.Node("AdvancedFilters") is JsonArray filters)
-                foreach (var f in filters.OfType<JsonObject>())
-                {
-                    var name = (f["FilterType"] ?? f["Name"])?.ToString();
-                    var values = (f["Values"] as JsonArray)?.Select(v => v?.ToString()).ToList() ?? new List<string>();
-                    if (values.Count == 0) continue;
-                    if (string.Equals(name, "Year", StringComparison.OrdinalIgnoreCase)) tiles = tiles.Where(t => values.Contains(t.Year.ToString()));
-                    else if (string.Equals(name, "Category", StringComparison.OrdinalIgnoreCase)) tiles = tiles.Where(t => values.Any(t.Categories.Contains));
-                }
             return Sort(tiles, c);
         }
 
@@ -275,20 +266,6 @@ namespace Server
                 var (tiles, pagination) = Page(FilterCatalogue(c), page, limit);
                 return new { Tiles = tiles.Select(t => new { t.Id, t.Type, OriginEntityId = t.OriginId, t.Codename, AvailableTo = (DateTimeOffset?)null }), Pagination = pagination };
             });
-            On("Tile/GetFilters", c =>
-            {
-                var tiles = FilterCatalogue(c).ToList();
-                return new
-                {
-                    AdvancedFilters = new object[]
-                    {
-                        new { Name = "Year", FilterType = "Year", Disabled = tiles.Count == 0, HasMoreOptions = false,
-                              Years = tiles.Select(t => t.Year).Distinct().OrderByDescending(y => y), FilterOptions = new Dictionary<string, string>() },
-                        new { Name = "Category", FilterType = "Category", Disabled = tiles.Count == 0, HasMoreOptions = false, Years = Array.Empty<int>(),
-                              FilterOptions = tiles.SelectMany(t => t.Categories).Distinct().ToDictionary(k => k, k => (string)store.Data["Categories"].AsArray().First(x => (string)x["Codename"] == k)["Name"]) },
-                    },
-                };
-            });
             On("Tile/GetCategories", c =>
             {
                 var types = c.List("TileTypes");
@@ -328,10 +305,6 @@ namespace Server
                     }),
                     EpisodeToPlay = Episode(next, user), SelectedSeasonId = next.Season.Id,
                 };
-            });
-            On("Tile/GetEpisodesToPlayForSeries", c => new
-            {
-                EpisodesToPlay = c.List("SeriesTileIds").Select(store.Find).Where(t => t?.Type == "ser").ToDictionary(s => s.Id, s => Episode(NextEpisode(s, c.OptionalUser), c.OptionalUser)),
             });
             On("Tile/Search", c =>
             {
@@ -400,21 +373,6 @@ namespace Server
                         Programs = store.Programs.Where(p => p.Channel == ch && p.Stop > now).OrderBy(p => p.Start).Take(2)
                             .Select(p => new { From = p.Start, To = p.Stop, p.Id, p.Type, OriginEntityId = p.OriginId, p.Codename }),
                     }),
-                };
-            });
-            // The generated guide never changes after start, so there are no updates to report.
-            On("Epg/GetUpdatedData", c => new { UpdatedEntities = Array.Empty<object>() });
-            On("Pvr/GetChannels", c =>
-            {
-                var channels = ChannelsFor(c.List("ChannelsCodenames"));
-                return new
-                {
-                    Channels = channels.ToDictionary(ch => ch.OriginId, ch => new
-                    {
-                        Id = ch.OriginId, ch.Codename, Name = ch.Title, Catchupable = ch.CatchupDays > 0, OnDemandRecording = ch.Npvr,
-                        OnDemandLocalRecording = false, ch.OrderNumber,
-                    }),
-                    ChannelOrder = channels.Select(ch => ch.OriginId),
                 };
             });
 

@@ -1,8 +1,8 @@
 // Part of the backend stand-in (see Program.cs): the contact form the rating dialog posts its
 // feedback to. Messages, blank ones too, are kept in the store (ContactMessages) with the caller, when a
 // valid token is given.
-// The second data sets of data.json ("DataSets": the guest landing page, the one-channel home),
-// one of which a test (Store.Use) or a run (SERVER_DATA_SET) lays over the data.
+// The data sets of data.json ("DataSets", named in the README), one of which a test (Store.Use) or
+// a run (SERVER_DATA_SET) lays over the data.
 using System;
 using System.Collections.Generic;
 using System.Linq;

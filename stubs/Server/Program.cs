@@ -85,8 +85,6 @@ namespace Server
                 var parts = (path ?? "").Trim('/').Split('/');
                 return parts.Length < 3 ? api.HandleAsync(ctx, "", "", path, log) : api.HandleAsync(ctx, parts[^3], parts[^2], parts[^1], log);
             });
-            app.MapGet("/checkmyip", (HttpContext ctx) => Results.Text(
-                JsonSerializer.Serialize(new { IpAddress = ctx.Connection.RemoteIpAddress?.ToString(), Date = DateTimeOffset.UtcNow }), "application/json"));
             app.StartAsync().GetAwaiter().GetResult();
             return new ServerHost(app, store);
         }
@@ -238,7 +236,7 @@ namespace Server
             RegisterHome();
         }
 
-        /// <summary>"Service/Method"; "*/Method" answers that method under any service name (calls whose service name the client part does not fix).</summary>
+        /// <summary>"Service/Method".</summary>
         private void On(string route, Func<Call, object> handler) => handlers[route] = handler;
 
         public async Task HandleAsync(HttpContext ctx, string version, string service, string method, bool log)
@@ -252,7 +250,7 @@ namespace Server
         private async Task<JsonObject> AnswerAsync(HttpContext ctx, string version, string service, string method)
         {
             if (!(version.Length > 1 && char.ToLowerInvariant(version[0]) == 'v' && version.Skip(1).All(char.IsDigit))
-                || !(handlers.TryGetValue(service + "/" + method, out var handler) || handlers.TryGetValue("*/" + method, out handler)))
+                || !handlers.TryGetValue(service + "/" + method, out var handler))
             {
                 ctx.Response.StatusCode = StatusCodes.Status404NotFound;
                 return Envelope(null, false, 4, "service_contract_broken", $"No such call: {version}/{service}/{method}");

@@ -1,7 +1,7 @@
 // Part of the backend stand-in (see Program.cs): what the settings and purchase pages change on the
 // account: the devices a user starts with, promo codes (each redeemed once), the products a user
-// owns through them (for the code's days; the profile lists them), in-app transactions (never paid here), ending every session, deleting the
-// account, setting a password and the contact form. Seeded from data.json's "UserDevices" and
+// owns through them (for the code's days; the profile lists them), in-app transactions (never paid here), ending every session and deleting the
+// account. Seeded from data.json's "UserDevices" and
 // "PromoCodes", "ProductLists".
 using System;
 using System.Collections.Generic;
@@ -89,7 +89,6 @@ namespace Server
             });
             // A store receipt can't be checked here: no payment provider answers, so no transaction is ever paid.
             On("BelberelTransaction/VerifyTransaction", c => { var _ = c.User; throw new ApiError(2, "transaction_not_paid", "The payment was not confirmed."); });
-            On("BelberelTransaction/CheckTransactionStatus", c => { var _ = c.User; throw new ApiError(2, "transaction_not_found"); });
 
             On("VellaTixAccount/RevokeUserSessions", c => { store.RevokeAll(c.User); return null; });
             On("VellaTixAccount/DeleteAccount", c =>
@@ -99,13 +98,6 @@ namespace Server
                 store.Users.Remove(user);
                 ownedProducts.Remove(user);
                 return null;
-            });
-            On("VellaTixAccount/SetPassword", c =>
-            {
-                var user = c.User;
-                CheckPassword(c.Str("NewPassword") ?? c.Str("Password"));
-                user.Password = c.Str("NewPassword") ?? c.Str("Password");
-                return new { PolicyConfig = new { MinLength = store.Setting("PasswordMinLength") } };
             });
         }
     }

@@ -39,7 +39,7 @@ namespace Server
 
     public sealed class User
     {
-        public int UserId; public string Login, Password, Pin, FirstName, LastName, DisplayName, TelephoneNumber, ResetCode;
+        public int UserId; public string Login, Password, Pin, FirstName, LastName, TelephoneNumber, ResetCode;
         public bool Active = true;
         public Dictionary<string, JsonNode> Attributes = new Dictionary<string, JsonNode>();
         public JsonArray Package = new JsonArray(); // the operator's products the user holds (not sold here), e.g. network recording

@@ -112,18 +112,6 @@ namespace Server
                 var (items, pagination) = Page(tiles, page, limit);
                 return new { MediaContents = PlaylistItems(items.Select(t => t.Codename)), MediaContentsPagination = pagination };
             });
-            On("BelberelPlaylist/GetUserPlaylistForMediaContents", c =>
-            {
-                var u = c.User;
-                return new
-                {
-                    PlaylistContents = c.List("MediaContentIds").Select(id => store.Find(id)).Where(t => t != null).Select(t => new
-                    {
-                        MediaContentId = t.OriginId,
-                        Playlists = u.Playlists.Where(p => p.Value.Contains(t.Codename)).Select(p => new { Codename = p.Key, Name = p.Key }),
-                    }),
-                };
-            });
             On("BelberelPlaylist/GetContinueContents", c =>
             {
                 var list = ContinueList(c.User, c.Bool("IncludeWatched") == true, c.List("ContentIds"));
@@ -214,9 +202,6 @@ namespace Server
                 int limit = c.Int("Limit") ?? 0;
                 return new { RecordingOrders = limit > 0 ? orders.Take(limit) : orders };
             });
-            // No local (set-top box) recorder belongs to any user here.
-            On("Pvr/ScheduleLocalPvrRecording", c => { var _ = c.User; throw new ApiError(3, "no_local_pvr_device", "No recorder is connected to this account."); });
-            On("Pvr/DeleteLocalRecording", c => { var _ = c.User; throw new ApiError(2, "recording_not_found"); });
             On("Quota/GetQuota", c =>
             {
                 var u = c.User;
@@ -297,7 +282,6 @@ namespace Server
                 var (items, pagination) = Page(products, page, limit);
                 return new { Pagination = pagination, Products = items.Select(Product) };
             });
-            On("BelberelTransaction/CancelPaymentOrder", c => { var _ = c.User; throw new ApiError(2, "payment_order_not_found"); });
         }
     }
 }
