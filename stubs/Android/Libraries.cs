@@ -16,8 +16,6 @@ namespace Plugin.CurrentActivity
     public interface ICurrentActivity
     {
         Activity Activity { get; set; }
-        Context AppContext { get; }
-        void Init(Application application);
         void Init(Activity activity, Bundle bundle);
     }
 
@@ -38,8 +36,6 @@ namespace Plugin.CurrentActivity
             get => activity != null && activity.TryGetTarget(out var a) ? a : null;
             set => activity = value == null ? null : new WeakReference<Activity>(value);
         }
-
-        public Context AppContext => Application.Context;
 
         public void Init(Application application)
         {

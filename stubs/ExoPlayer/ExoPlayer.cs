@@ -13,12 +13,7 @@ namespace Com.Google.Android.Exoplayer2
 
     public interface IBundleableCreator : IJavaObject { }
 
-    public interface IPlayer : IJavaObject
-    {
-        long CurrentPosition { get; }
-        long Duration { get; }
-        bool IsPlayingAd { get; }
-    }
+    public interface IPlayer : IJavaObject { }
 
     public interface IPlayerEventListener : IJavaObject { }
 

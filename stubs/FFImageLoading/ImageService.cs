@@ -1,5 +1,5 @@
 // Stand-in for the FFImageLoading core the app sets up (ImageService, Config.Configuration,
-// Cache.DownloadCache, Exceptions, Work.TaskParameter, DownloadInformation). ImageService keeps
+// Cache.DownloadCache, Exceptions, Work.TaskParameter, DownloadInformation). ImageService completes
 // the configuration; DownloadCache downloads with the configured HttpClient and header timeout.
 using System;
 using System.Net.Http;
@@ -10,8 +10,6 @@ namespace FFImageLoading
 {
     public interface IImageService
     {
-        FFImageLoading.Config.Configuration Config { get; }
-
         void Initialize(FFImageLoading.Config.Configuration configuration);
     }
 
@@ -19,13 +17,10 @@ namespace FFImageLoading
     {
         public static IImageService Instance { get; } = new ImageService();
 
-        public FFImageLoading.Config.Configuration Config { get; private set; } = new FFImageLoading.Config.Configuration();
-
         public void Initialize(FFImageLoading.Config.Configuration configuration)
         {
-            Config = configuration;
-            Config.HttpClient ??= new HttpClient();
-            Config.DownloadCache ??= new FFImageLoading.Cache.DownloadCache(Config);
+            configuration.HttpClient ??= new HttpClient();
+            configuration.DownloadCache ??= new FFImageLoading.Cache.DownloadCache(configuration);
         }
     }
 

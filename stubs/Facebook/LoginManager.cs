@@ -5,7 +5,6 @@
 // Log-out forgets nothing.
 using System.Collections.Generic;
 using Android.App;
-using Android.Content;
 
 namespace Xamarin.Facebook
 {
@@ -20,7 +19,6 @@ namespace Xamarin.Facebook
 
     public interface ICallbackManager
     {
-        bool OnActivityResult(int requestCode, int resultCode, Intent data);
     }
 
     public static class CallbackManagerFactory
@@ -29,7 +27,6 @@ namespace Xamarin.Facebook
 
         sealed class CallbackManager : ICallbackManager
         {
-            public bool OnActivityResult(int requestCode, int resultCode, Intent data) => false;
         }
     }
 

@@ -47,8 +47,6 @@ namespace Plugin.InAppBilling
 
     public class InAppBillingProduct
     {
-        public string ProductId { get; set; }
-        public string Name { get; set; }
     }
 
     public class InAppBillingPurchase

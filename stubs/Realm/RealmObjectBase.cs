@@ -13,8 +13,6 @@ namespace Realms
 {
     public interface IRealmObjectBase
     {
-        bool IsManaged { get; }
-        Realm Realm { get; }
     }
 
     public abstract class RealmObjectBase : IRealmObjectBase, INotifyPropertyChanged

@@ -20,8 +20,6 @@ namespace Rg.Plugins.Popup.Animations
 {
     public interface IPopupAnimation
     {
-        uint DurationIn { get; set; }
-        uint DurationOut { get; set; }
     }
 
     public class FadeAnimation : IPopupAnimation

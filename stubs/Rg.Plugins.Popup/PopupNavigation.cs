@@ -18,8 +18,6 @@ namespace Rg.Plugins.Popup.Services
 
         Task PopAsync(bool animate = true);
 
-        Task PopAllAsync(bool animate = true);
-
         Task RemovePageAsync(PopupPage page, bool animate = true);
     }
 
@@ -52,14 +50,6 @@ namespace Rg.Plugins.Popup.Services
             if (stack.Count == 0)
                 throw new InvalidOperationException("The popup stack is empty.");
             return RemovePageAsync(stack[stack.Count - 1], animate);
-        }
-
-        public async Task PopAllAsync(bool animate = true)
-        {
-            if (stack.Count == 0)
-                throw new InvalidOperationException("The popup stack is empty.");
-            foreach (var page in stack.ToList())
-                await RemovePageAsync(page, animate);
         }
 
         public Task RemovePageAsync(PopupPage page, bool animate = true)

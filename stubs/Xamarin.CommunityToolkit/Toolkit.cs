@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.CommunityToolkit: XCT.Init, AsyncCommand/AsyncCommand<T>, the Markup Bind
-// extension and ListIsNotNullOrEmptyConverter (with the toolkit's XAML namespace).
+// Stand-in for Xamarin.CommunityToolkit: XCT.Init, AsyncCommand/AsyncCommand<T> and
+// ListIsNotNullOrEmptyConverter (with the toolkit's XAML namespace).
 using System;
 using System.Collections;
 using System.Globalization;
@@ -61,21 +61,6 @@ namespace Xamarin.CommunityToolkit.ObjectModel
     }
 }
 
-namespace Xamarin.CommunityToolkit.Markup
-{
-    public static class BindableObjectExtensions
-    {
-        /// <summary>Binds <paramref name="targetProperty"/> to <paramref name="path"/> of the binding context.</summary>
-        public static TBindable Bind<TBindable>(this TBindable bindable, BindableProperty targetProperty, string path = ".",
-            BindingMode mode = BindingMode.Default, IValueConverter converter = null, object converterParameter = null,
-            string stringFormat = null, object source = null) where TBindable : BindableObject
-        {
-            bindable.SetBinding(targetProperty, new Binding(path, mode, converter, converterParameter, stringFormat, source));
-            return bindable;
-        }
-    }
-}
-
 namespace Xamarin.CommunityToolkit.Converters
 {
     /// <summary>True when the value is a list with at least one item.</summary>
@@ -105,6 +90,13 @@ namespace Xamarin.CommunityToolkit.Converters
 
 // Imported by the callers with no member used: the namespaces only.
 namespace Xamarin.CommunityToolkit.Effects
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace Xamarin.CommunityToolkit.Markup
 {
     internal static class NamespaceMarker
     {

@@ -15,7 +15,6 @@ namespace Xamarin.Essentials
     public enum DistanceUnits
     {
         Kilometers,
-        Miles,
     }
 
     public class GeolocationRequest
@@ -47,7 +46,6 @@ namespace Xamarin.Essentials
     public static class LocationExtensions
     {
         private const double EarthRadiusKm = 6371.0;
-        private const double KmPerMile = 1.609344;
 
         /// <summary>Great-circle (haversine) distance between the two points.</summary>
         public static double CalculateDistance(this Location from, Location to, DistanceUnits units)
@@ -57,8 +55,7 @@ namespace Xamarin.Essentials
             var dLon = Rad(to.Longitude - from.Longitude);
             var a = Math.Sin(dLat / 2) * Math.Sin(dLat / 2)
                     + Math.Cos(Rad(from.Latitude)) * Math.Cos(Rad(to.Latitude)) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
-            var km = EarthRadiusKm * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
-            return units == DistanceUnits.Miles ? km / KmPerMile : km;
+            return EarthRadiusKm * 2 * Math.Atan2(Math.Sqrt(a), Math.Sqrt(1 - a));
         }
     }
 
