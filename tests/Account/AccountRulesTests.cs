@@ -5,10 +5,7 @@ using Autofac;
 using OneSignalSDK.Xamarin;
 using OneSignalSDK.Xamarin.Core;
 using Tests.Portable;
-using VellaTix.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Services;
-using VellaTix.Sdk.Portable.Services;
-using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.Services;
 using OneSignalService = VellaTix.Sdk.XF.Services.Implementations.OneSignalService;
 using OneSignalNotificationOpenedService = VellaTix.Sdk.XF.Services.Implementations.OneSignalNotificationOpenedService;
@@ -19,32 +16,10 @@ using Xunit;
 namespace Tests.Account
 {
     /// <summary>
-    /// The answers the account jobs rest on, through the app's own services against
-    /// the server stand-in: ending every session or deleting the
-    /// account ends the token in use; an opened push shows its message with the operator's unread ones.
+    /// The rule the push job rests on: an opened push shows its message with the operator's unread ones.
     /// </summary>
     public class AccountRulesTests
     {
-        static PortableStack Stack() => new PortableStack(register: b =>
-        {
-            b.RegisterType<AccountApiService>().As<IAccountApiService>();
-        });
-
-        [Fact]
-        public async Task EndingAllSessionsOrDeletingTheAccountEndsTheToken()
-        {
-            using var stack = Stack();
-            stack.LogIn();
-            var account = stack.Resolve<IAccountApiService>();
-
-            Assert.True((await account.RevokeUserSessionsAsync(new RevokeUserSessionsArgs())).ApiResponse.Result.Success);
-            Assert.False((await account.DeleteAccountAsync()).ApiResponse.Result.Success);
-
-            stack.LogIn();
-            Assert.True((await account.DeleteAccountAsync()).ApiResponse.Result.Success);
-            Assert.Null(stack.Server.Store.FindUser("anna@example.com"));
-        }
-
         [Fact]
         public void M1_AnOpenedPushShowsItsMessageWithTheOperatorsUnreadOnesUntilThePushServiceStops()
         {

@@ -13,9 +13,8 @@ using VellaTixServices = VellaTix.Sdk.Abstractions.Services;
 namespace Tests.App
 {
     /// <summary>
-    /// Alrito Play's start actions choose the first page: a blocked device first, then for a guest
-    /// the landing page when it is enabled, else the login page when the login screen is on
-    /// start, else (and always for a logged-in user) the tabbed home.
+    /// Alrito Play's start actions choose the first page: a logged-in user gets the tabbed home even
+    /// with the landing page and the login screen on start (the other pages: the start's host tests).
     /// </summary>
     [Collection("Android device")]
     public class AlritoStartActionsTests
@@ -26,11 +25,7 @@ namespace Tests.App
         }
 
         [Theory]
-        [InlineData(true, false, true, false, "Landing")]
-        [InlineData(true, false, false, true, "Login")]
-        [InlineData(true, false, false, false, "TabbedHome")]
         [InlineData(true, true, true, true, "TabbedHome")]
-        [InlineData(false, false, true, false, "BlockedDevice")]
         public async Task FirstPageFollowsDeviceUserAndConfiguration(bool deviceAllowed, bool loggedIn, bool landingEnabled, bool loginOnStart, string expectedPage)
         {
             var navigatedTo = new List<object>();

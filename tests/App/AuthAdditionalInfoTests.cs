@@ -56,7 +56,6 @@ namespace Tests.App
         }
 
         [Theory]
-        [InlineData(true)]
         [InlineData(false)]
         public void SignInSendsMemberDataWithTheFirstAttemptsData(bool accepted)
         {

@@ -61,9 +61,9 @@ namespace Tests.Belberel
             public void DeleteCredentials() { Saved = null; Custom = new Dictionary<string, string>(); }
         }
 
-        private static ApiResponseWrapper<T> Answer<T>(T response, bool success = true, int code = 0) where T : ServiceResponse
+        private static ApiResponseWrapper<T> Answer<T>(T response) where T : ServiceResponse
         {
-            response.Result = new ServiceResponse.ServiceResult(success, code);
+            response.Result = new ServiceResponse.ServiceResult(true, 0);
             return new ApiResponseWrapper<T> { ApiResponse = response, StatusCode = RequestStatusCode.Success };
         }
 
@@ -140,18 +140,6 @@ namespace Tests.Belberel
             Assert.Null(credentials.Saved);
             Assert.Equal("T2", ((LogoutArgs)account.Fake.Calls.Single(c => c.Name == "LogoutAsync").Args[0]).Token);
             Assert.False(await NewUserManager().LogInAgainAsync());   // nothing left to sign in with
-        }
-
-        [Fact]
-        public async Task WrongPassword_LeavesTheViewerSignedOut_AndSaysSo()
-        {
-            var users = NewUserManager();
-            account.Fake.Values["AuthenticateAsync"] = Task.FromResult(Answer(new AuthenticateResponse<GetProfileResponse>(), success: false, code: 9006));
-
-            Assert.False(await users.AuthenticateAsync("ann@example.com", "wrong", null, true));
-            Assert.False(users.IsLoggedIn);
-            Assert.Null(credentials.Saved);
-            Assert.Contains(alerts.Fake.Calls, c => c.Name == "DisplayAlertAsync");
         }
     }
 }

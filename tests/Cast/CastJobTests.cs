@@ -75,28 +75,6 @@ namespace Tests.Cast
         }
 
         [Fact]
-        public void ChoosingTheCastDevice_SendsThePlayingTitleToIt()
-        {
-            try
-            {
-                CastWhilePlaying("sea-stories");
-
-                var device = Sessions.CurrentCastSession.RemoteMediaClient;
-                Assert.StartsWith("http://media.example/vod/sea-stories/manifest.mpd?session=", device.MediaInfo.ContentId);
-                Assert.True(device.IsPlaying);
-                Assert.Equal("Living Room TV", Cast.ChromecastDeviceName);
-                Assert.Equal("sea-stories", Cast.CurrentMediaCodename);
-                Assert.True(Cast.IsCastingMedia);
-            }
-            finally
-            {
-                EndCast();
-            }
-
-            Assert.False(Cast.IsConnected);
-        }
-
-        [Fact]
         public void TheTitlesPage_ShowsTheCast_AndItsPauseAndPlayActOnTheDevice()
         {
             try

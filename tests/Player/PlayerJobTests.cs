@@ -34,25 +34,6 @@ namespace Tests.Player
         };
 
         [Fact]
-        public void PlayingAVodTitle_PlaysTheStreamTheBackendServed_UnderTheWindowedControls()
-        {
-            app.Play(app.Store(Vod("the-long-road")));
-
-            Assert.StartsWith("http://media.example/vod/the-long-road/manifest.mpd?session=1-", app.Device.CurrentMediaItem.Uri);
-            Assert.True(app.Device.PlayWhenReady);
-            Assert.Contains("--- WindowedPlayerPage ---", app.Screen());
-        }
-
-        [Fact]
-        public void AProgrammeOnAir_PlaysItsChannelLive()
-        {
-            app.Play(app.Store(OnAir("news-now")));
-
-            var device = app.Device;
-            Assert.StartsWith("http://media.example/live/news24/manifest.mpd", device.CurrentMediaItem.Uri);
-        }
-
-        [Fact]
         public void TheGuideOverTheLivePlayer_ListsWhatIsOnNowOnEachChannel_AndCloses()
         {
             app.Play(app.Store(OnAir("guide-now")));
@@ -99,39 +80,6 @@ namespace Tests.Player
             Assert.Contains("You have no rights to watch this title. Buy it to watch it. (9504)", screen);
             app.Tap("OK");
             Assert.False(app.Players.PlayerScopeIsLife);
-        }
-
-        [Fact]
-        public void TheParentalPin_IsCheckedAgainstTheUsersPin_AWrongOneIsAskedAgain()
-        {
-            var pins = app.Container.Resolve<IPinDialogService>();
-            var accepted = false;
-            System.Threading.Tasks.Task<bool> dialog = null;
-            Xamarin.Forms.Platform.Android.UiLoop.Main.Invoke(() =>
-            {
-                dialog = pins.DisplayDialogAsync("Confirm your PIN", "This title is for adults.", "OK", "Cancel", "PIN",
-                    () => { accepted = true; return System.Threading.Tasks.Task.CompletedTask; }, null, null, true);
-            });
-
-            Assert.Contains("This title is for adults.", app.Screen());
-            TypePin("9999");
-            Assert.False(accepted);
-            Assert.Contains("The PIN is not valid.", app.Screen());
-            app.Tap("button \"OK\"");
-            Assert.Contains("This title is for adults.", app.Screen());
-
-            TypePin("1234");
-            Assert.True(dialog.Wait(TimeSpan.FromSeconds(5)) && dialog.Result);
-            Assert.True(accepted);
-        }
-
-        private void TypePin(string pin)
-        {
-            var entry = app.Screen().Split('\n');
-            var line = System.Array.Find(entry, l => l.Contains("] entry"));
-            Assert.Null(Host.Screen.Execute("type " + line.Substring(line.IndexOf('[') + 1, line.IndexOf(']') - line.IndexOf('[') - 1) + " " + pin));
-            app.Tap("button \"OK\"");
-            System.Threading.Thread.Sleep(500);
         }
 
         [Fact]

@@ -37,6 +37,7 @@ namespace Tests.Purchases
         {
             var screens = StartTests.RunHost(LogIn + "tap 2\nwait Premium\ntap 8\nwait Google Play is not available\nquit\n", data: Purchases());
 
+            Assert.Contains("City Lights 2 (48 h)", screens);
             Assert.Contains("Google Play is not available.", Tests.Player.PlayerHostTests.After(screens, "tap 8"));
         }
 

@@ -31,16 +31,6 @@ namespace Tests.Titles
         }
 
         [Fact]
-        public void ARecordingPastTheQuotaIsRefused()
-        {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait Not enough space\nquit\n", data: s => s.Data["QuotaSeconds"] = 60);
-
-            var page = screens.Substring(screens.LastIndexOf("> tap 6", StringComparison.Ordinal));
-            Assert.Contains("There is not enough space for the recording. Delete old recordings to make space.", page);
-            Assert.Contains("button \"My recordings\"", page);
-        }
-
-        [Fact]
         public void TheQuotaDialogOpensTheRecordingsPageWhereARecordingIsCancelled()
         {
             string title = null;
@@ -53,6 +43,7 @@ namespace Tests.Titles
                 s.Data["QuotaSeconds"] = onAir.DurationSeconds + 60;
             });
 
+            Assert.Contains("There is not enough space for the recording. Delete old recordings to make space.", screens);
             var list = screens.Substring(screens.LastIndexOf("> tap 9", StringComparison.Ordinal));
             Assert.Contains("My recordings · NetworkRecordingsPage", list);
             Assert.Contains("[4] 1 · min · Recording time left", list);

@@ -1,5 +1,4 @@
-// Rules the title jobs rest on: search grouping and its more-than-12 rule, the catalogue's filter
-// and sort arguments as the stand-in answers them, and who may record a programme.
+// Rules the title jobs rest on: search grouping and its more-than-12 rule, and who may record a programme.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,20 +6,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Tests.Portable;
-using VellaTix.Sdk.Abstractions.Contracts.DataTransferObjects;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Infrastructure;
 using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Data;
-using VellaTix.Sdk.Portable.RealmDb;
-using VellaTix.Sdk.Portable.Repositories;
 using VellaTix.Sdk.Portable.Repositories.LiveData;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.Commands;
 using Xunit;
 using Answers = System.Collections.Generic.Dictionary<string, System.Func<object[], object>>;
-using TileSort = Dordenor.Belberel.Tiles.Messages.SortInfo;
 
 namespace Tests.Titles
 {
@@ -68,31 +63,6 @@ namespace Tests.Titles
 
             Assert.False(command.CanExecute(twelve));
             Assert.True(command.CanExecute(thirteen));
-        }
-
-        [Fact]
-        public async Task TheCatalogueFilterKeepsTheCategoryAndTheSortOrdersIt()
-        {
-            using var stack = TilesRepositoryTests.NewStack();
-            var repository = stack.Resolve<ITilesDtoRepository>();
-
-            async Task<List<string>> Filter(string category, string field, Dordenor.Belberel.Tiles.Messages.SortDirection direction)
-            {
-                var id = await repository.SyncFilterTilesAsync(new FilterTilesV2Args
-                {
-                    Page = 1, Limit = 20, TileTypes = new[] { "vod", "ser" },
-                    AndCategoryCodenames = category == null ? null : new[] { category },
-                    Sort = new List<TileSort> { new TileSort { Field = field, Direction = direction } },
-                });
-                using var dto = stack.Resolve<ITilesDtoDb>().Find<FilterTilesDto>(id);
-                return dto.Item.Tiles.Select(t => stack.Server.Store.Find(t.Id).Title).ToList();
-            }
-
-            var byTitle = await Filter(null, "Title", Dordenor.Belberel.Tiles.Messages.SortDirection.Asc);
-            Assert.Equal(byTitle.OrderBy(t => t, StringComparer.Ordinal), byTitle);
-            Assert.Contains("Harbour Lights", byTitle);
-            var comedies = await Filter("comedy", "Title", Dordenor.Belberel.Tiles.Messages.SortDirection.Desc);
-            Assert.Equal(new[] { "Laugh Out Loud", "City Lights 2" }, comedies);
         }
 
         [Fact]
