@@ -10,14 +10,17 @@ using VellaTix.Sdk.Abstractions.Services;
 using Xamarin.Essentials;
 using MobileManagementResponse = Dordenor.Sdk.Abstractions.Data.MobileManagementResponse;
 using Plugin.Settings;
+using DordenorData = Dordenor.Sdk.Abstractions.Data;
+using DordenorServices = Dordenor.Sdk.Abstractions.Services;
 
 namespace Belberel.Sdk.Portable.Services.Implementations
 {
 	/// <summary>
 	/// Registers the device with the bootstrap service, waiting for internet connectivity before
-	/// sending the request.
+	/// sending the request. Serves the Dordenor interface too, which the bootstrap configuration
+	/// managers take.
 	/// </summary>
-	public class BootstrapApiService : DordenorApiService, IBootstrapApiService
+	public class BootstrapApiService : DordenorApiService, IBootstrapApiService, DordenorServices.IBootstrapApiService
 	{
 		private readonly IConnectionStateManager connectionStateManager;
 
@@ -43,6 +46,16 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		public async Task<ApiResponseWrapper<MobileManagementResponse>> BootstrapFallbackAsync()
 		{
 			return await BootstrapInternalAsync<MobileManagementResponse>();
+		}
+
+		async Task<DordenorData.ApiResponseWrapper<VellaTix.Contracts.Messages.BootstrapResponse>> DordenorServices.IBootstrapApiService.BootstrapAsync()
+		{
+			return (DordenorData.ApiResponseWrapper<VellaTix.Contracts.Messages.BootstrapResponse>)await BootstrapInternalAsync<VellaTix.Contracts.Messages.BootstrapResponse>();
+		}
+
+		async Task<DordenorData.ApiResponseWrapper<MobileManagementResponse>> DordenorServices.IBootstrapApiService.BootstrapFallbackAsync()
+		{
+			return (DordenorData.ApiResponseWrapper<MobileManagementResponse>)await BootstrapFallbackAsync();
 		}
 
 		public async Task<ApiResponseWrapper<GetServerTimeResponse>> GetServerTimeAsync()

@@ -47,7 +47,7 @@ namespace Dordenor.Sdk.Portable.AppStart
             builder.RegisterType<AppUpdateService>().As<IAppUpdateService>().InstancePerLifetimeScope();
             builder.RegisterType<AssemblyService>().As<IAssemblyService>().InstancePerLifetimeScope();
             builder.RegisterType<AssemblyFileService>().As<IAssemblyFileService>().SingleInstance();
-            builder.RegisterType<BootstrapApiService>().As<IBootstrapApiService>().InstancePerDependency();
+            // IBootstrapApiService is Belberel.Sdk.Portable's BootstrapApiService (BelberelSdkPortableModule registers it).
             builder.RegisterType<BootstrapConfigurationManager>().As<IBootstrapConfigurationManager>().InstancePerLifetimeScope();
             builder.RegisterType<CommonApiService>().As<ICommonApiService>().InstancePerLifetimeScope();
             builder.RegisterType<ConfigurationContainer>().As<IConfigurationContainer>().SingleInstance();

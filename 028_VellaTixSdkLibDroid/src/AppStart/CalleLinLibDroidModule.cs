@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using Autofac;
 using Dordenor.Modules.Mobile.AppStart;
 using VellaTix.Sdk.Abstractions.Data;
@@ -23,7 +22,8 @@ namespace VellaTix.Sdk.Lib.Droid.AppStart
         {
             base.RegisterServices(builder);
 
-            builder.RegisterType<DroidDeviceInfo>().As<IDeviceInfo>().As<IDroidDrmDeviceInfo>().SingleInstance();
+            // The device's data is read when the device info is first resolved, so the start's bootstrap call sees it.
+            builder.RegisterType<DroidDeviceInfo>().As<IDeviceInfo>().As<IDroidDrmDeviceInfo>().SingleInstance().OnActivated(e => e.Instance.Initialize());
             builder.RegisterType<DroidToastService>().As<IToastService>().SingleInstance();
             builder.RegisterType<DroidStatusBarService>().As<IStatusBarService>().InstancePerLifetimeScope();
             builder.RegisterType<DroidSystemService>().As<ISystemService>().As<Dordenor.Sdk.Abstractions.Services.ISystemService>().InstancePerLifetimeScope();
@@ -42,15 +42,6 @@ namespace VellaTix.Sdk.Lib.Droid.AppStart
             builder.RegisterType<PlayerFloatingStateConfiguration>().Keyed<IPlayerStateConfiguration>("Floating");
             builder.RegisterType<PlayerFloatingHiddenLeftStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenLeft");
             builder.RegisterType<PlayerFloatingHiddenRightStateConfiguration>().Keyed<IPlayerStateConfiguration>("FloatingHiddenRight");
-        }
-
-        /// <summary>
-        /// Reads the device's data once the container is built, so the VellaTix services see it.
-        /// </summary>
-        public override async Task OnModuleStartActionAsync(ILifetimeScope scope)
-        {
-            await base.OnModuleStartActionAsync(scope);
-            scope.Resolve<IDeviceInfo>().Initialize();
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Belberel.Sdk.Portable.AppStart
             builder.RegisterType<UserManager>().As<IUserManager>().As<Belberel.Social.Abstractions.Services.IUserManagerAdapterService>()
                 .As<Dordenor.Sdk.Abstractions.Services.IExpiredSessionHandler>().SingleInstance();
             builder.RegisterType<MetadataService>().As<IMetadataService>().InstancePerLifetimeScope();
-            builder.RegisterType<BootstrapApiService>().As<IBootstrapApiService>().InstancePerDependency();
+            builder.RegisterType<BootstrapApiService>().As<IBootstrapApiService>().As<Dordenor.Sdk.Abstractions.Services.IBootstrapApiService>().InstancePerDependency();
             builder.RegisterType<BootstrapCmsManager>().As<IBootstrapCmsManager>().InstancePerLifetimeScope();
             builder.RegisterType<AdultContentManager>().As<IAdultContentManager>().InstancePerLifetimeScope();
             builder.RegisterType<ActionProvider>().As<IActionProvider>().InstancePerLifetimeScope();
