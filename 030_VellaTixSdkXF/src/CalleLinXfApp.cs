@@ -15,7 +15,6 @@ using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Services.Implementations;
 using VellaTix.Sdk.XF.AppStart;
 using VellaTix.Sdk.XF.Services.Implementations;
-using DeepLinkManager = VellaTix.Sdk.XF.Services.Implementations.DeepLinkManager;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

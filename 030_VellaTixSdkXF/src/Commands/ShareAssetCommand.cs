@@ -6,6 +6,7 @@ using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Commands;
 using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.XF.Services.Implementations;
 using Xamarin.Essentials;
 
 namespace VellaTix.Sdk.XF.Commands

@@ -4,6 +4,7 @@ using Dordenor.Modules.Mobile.Tiles;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.DataModels;
 using VellaTix.Sdk.Abstractions.Infrastructure;
+using VellaTix.Sdk.Abstractions.LiveData;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Infrastructure;
 using VellaTix.Sdk.Portable.Models;
@@ -79,6 +80,31 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             this.currentUri = null;
 
             return copy;
+        }
+
+        /// <summary>
+        /// Links to an asset's page on the portal, in the form the app's own link handling opens again
+        /// (an asset page path whose last segment is the tile id): programmes under epg/audition,
+        /// series and seasons under series, anything else under vod.
+        /// </summary>
+        public static string CreateDeepLinkUrl(string portalUrl, AssetLiveData asset)
+        {
+            string pagePath;
+            switch (asset.Type)
+            {
+                case "prg":
+                    pagePath = "epg/audition";
+                    break;
+                case "ser":
+                case "ssn":
+                    pagePath = "series";
+                    break;
+                default:
+                    pagePath = "vod";
+                    break;
+            }
+
+            return $"{(portalUrl ?? string.Empty).TrimEnd('/')}/{pagePath}/{asset.Id}";
         }
 
         private void HandleAppLink(IAppLinkConfiguration appLinkConfiguration, Uri uri)

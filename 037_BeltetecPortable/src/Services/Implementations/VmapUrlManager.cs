@@ -4,6 +4,7 @@ using System.Web;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.Portable.Extensions;
 using VellaTix.Sdk.Portable.Services.Implementations;
+using VellaTix.Sdk.XF.Services.Implementations;
 
 namespace Beltetec.Portable.Services.Implementations
 {
