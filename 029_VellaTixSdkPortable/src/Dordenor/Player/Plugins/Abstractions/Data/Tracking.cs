@@ -43,34 +43,4 @@ namespace Dordenor.Player.Plugins.Abstractions.Data
         public bool IsLoggingEnabled { get; set; }
         public string UserId { get; set; }
     }
-
-    /// <summary>
-    /// The "Video.Analytics.PlatformAnalyticsClientConfig" setting: the analytics configuration per platform
-    /// codename ("android", "ios", ...).
-    /// </summary>
-    public class AnalyticsClientConfig
-    {
-        public Dictionary<string, PlatformAnalyticsConfig> Platforms { get; set; } = new Dictionary<string, PlatformAnalyticsConfig>();
-    }
-
-    /// <summary>One platform's trackers; the member names are the setting's own (lower camel case).</summary>
-    public class PlatformAnalyticsConfig
-    {
-        public NuragoConfig nuragoConfig { get; set; } = new NuragoConfig();
-        public YouboraConfig youboraConfig { get; set; } = new YouboraConfig();
-    }
-
-    public class NuragoConfig
-    {
-        public bool Enabled { get; set; }
-        public string PlayerId { get; set; }
-        public string ConfigUrl { get; set; }
-        public string MediaId { get; set; }
-    }
-
-    public class YouboraConfig
-    {
-        public bool Enabled { get; set; }
-        public string AccountName { get; set; }
-    }
 }
