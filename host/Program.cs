@@ -48,6 +48,7 @@ namespace Host
         public static int Main(string[] args)
         {
             UiLoop.Main.ProcessKilled += (s, e) => Environment.Exit(0);
+            Console.SetOut(printed = new Printed(Screens));
             try
             {
                 Start(args.Length > 0 ? args[0] : "alrito");
@@ -68,10 +69,27 @@ namespace Host
             return Run(commands);
         }
 
+        /// <summary>The console the screens go to; the app's and the stand-ins' own lines ([player], [cast]) go through <see cref="printed"/>.</summary>
+        static readonly System.IO.TextWriter Screens = Console.Out;
+        static Printed printed;
+
+        /// <summary>Standard output that keeps what is printed on it, so `wait` sees a stand-in's line too.</summary>
+        sealed class Printed : System.IO.TextWriter
+        {
+            readonly System.IO.TextWriter output;
+            readonly System.Text.StringBuilder text = new System.Text.StringBuilder();
+            public Printed(System.IO.TextWriter output) => this.output = output;
+            public override System.Text.Encoding Encoding => output.Encoding;
+            public int Length { get { lock (text) return text.Length; } }
+            public override void Write(char value) { lock (text) text.Append(value); output.Write(value); }
+            public override void Write(string value) { lock (text) text.Append(value); output.Write(value); }
+            public bool Since(int start, string value) { lock (text) return text.ToString(start, text.Length - start).Contains(value, StringComparison.OrdinalIgnoreCase); }
+        }
+
         static int Run(BlockingCollection<string> commands)
         {
-            string printed = null, previous = null;
-            int same = 0, toasts = 0;
+            string shown = null, previous = null;
+            int same = 0, toasts = 0, lines = 0;
             while (true)
             {
                 // The first screen is printed at once; later ones once they have looked the same twice (no half-made changes).
@@ -86,21 +104,21 @@ namespace Host
                 }
                 same = now == previous ? same + 1 : 0;
                 previous = now;
-                if ((same > 0 || printed == null) && now != printed)
+                if ((same > 0 || shown == null) && now != shown)
                 {
-                    Console.Write("\n" + now);
-                    printed = now;
+                    Screens.Write("\n" + now);
+                    shown = now;
                 }
                 if (Instrumentation.Activities.Count == 0)
                 {
                     Console.WriteLine("(the app has closed)");
                     return 0;
                 }
-                if (printed != now || !commands.TryTake(out var command, 250))
+                if (shown != now || !commands.TryTake(out var command, 250))
                 {
                     if (commands.IsCompleted && same > 4)
                         return 0;
-                    if (printed != now || commands.IsCompleted)
+                    if (shown != now || commands.IsCompleted)
                         Thread.Sleep(250);
                     continue;
                 }
@@ -110,14 +128,15 @@ namespace Host
                 if (command.StartsWith("wait ", StringComparison.Ordinal))
                 {
                     var text = command.Substring(5);
-                    // A toast shown since the last command counts as on the screen.
-                    bool Toasted() => Android.Widget.Toast.Shown.Skip(toasts).Any(t => t.Contains(text, StringComparison.OrdinalIgnoreCase));
+                    // A toast shown or a line printed since the last command counts as on the screen.
+                    bool Toasted() => Android.Widget.Toast.Shown.Skip(toasts).Any(t => t.Contains(text, StringComparison.OrdinalIgnoreCase)) || printed.Since(lines, text);
                     if (!Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase) || Toasted(), TimeSpan.FromSeconds(60)).Contains(text, StringComparison.OrdinalIgnoreCase) && !Toasted())
                         Console.WriteLine("(not seen in 60 s: " + text + ")");
                     continue;
                 }
                 Console.WriteLine("> " + command);
                 toasts = Android.Widget.Toast.Shown.Count;
+                lines = printed.Length;
                 var error = Screen.Execute(command);
                 if (error != null)
                     Console.WriteLine(error);

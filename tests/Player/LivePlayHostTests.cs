@@ -16,7 +16,7 @@ namespace Tests.Player
         [Fact]
         public void ARowsPlayOnNowOnTv_PlaysItsChannelLive_AndAGuestIsAskedToLogIn()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 8\nwait === NowOnTvPage\ntap 4\nwait WindowedPlayerPage\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 8\nwait === NowOnTvPage\ntap 4\nwait [player] media item\nwait WindowedPlayerPage\nquit\n");
 
             var played = screens.Substring(screens.LastIndexOf("> tap 4\n", StringComparison.Ordinal));
             Assert.Contains("[player] media item: http://media.example/live/news24/manifest.mpd?session=1-", played);

@@ -21,7 +21,7 @@ namespace Tests.Player
         [Fact]
         public void PlayOnAFreeTitlesPage_PlaysTheServedStreamUnderTheWindowedPlayer()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait WindowedPlayerPage\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait [player] media item\nwait 00:00 · 1:30:00\nquit\n");
 
             var played = After(screens, "tap 1");
             Assert.Contains("[player] media item: http://media.example/vod/laugh-out-loud/manifest.mpd?session=", played);
@@ -99,7 +99,7 @@ namespace Tests.Player
         [Fact]
         public void AnAdultTitle_AsksForThePin_RefusesAWrongOne_AndPlaysAfterTheRightOne()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 14 9999\ntap 16\nwait not valid\ntap 14\nwait ] entry\ntype 14 1234\ntap 16\nwait WindowedPlayerPage\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 14 9999\ntap 16\nwait not valid\ntap 14\nwait ] entry\ntype 14 1234\ntap 16\nwait [player] media item\nquit\n");
 
             var right = After(screens, "type 14 1234");
             var wrong = After(screens, "type 14 9999").Replace(right, "");

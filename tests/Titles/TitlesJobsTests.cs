@@ -133,7 +133,7 @@ namespace Tests.Titles
         [Fact]
         public void AGuestPlaysAnEpisodeFromTheSeriesPage()
         {
-            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 9\nwait WindowedPlayerPage\nquit\n");
+            var screens = StartTests.RunHost("wait Top picks\ntap 29\nwait Low Tide\ntap 9\nwait [player] media item\nquit\n");
 
             Assert.Contains("[player] media item: http://media.example/vod/harbour-lights-s1e2/manifest.mpd", After(screens, "tap 9"));
         }
