@@ -130,8 +130,12 @@ namespace Host
                     var text = command.Substring(5);
                     // A toast shown or a line printed since the last command counts as on the screen.
                     bool Toasted() => Android.Widget.Toast.Shown.Skip(toasts).Any(t => t.Contains(text, StringComparison.OrdinalIgnoreCase)) || printed.Since(lines, text);
-                    if (!Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase) || Toasted(), TimeSpan.FromSeconds(60)).Contains(text, StringComparison.OrdinalIgnoreCase) && !Toasted())
+                    var seen = Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase) || Toasted(), TimeSpan.FromSeconds(60));
+                    if (!seen.Contains(text, StringComparison.OrdinalIgnoreCase) && !Toasted())
                         Console.WriteLine("(not seen in 60 s: " + text + ")");
+                    // A page seen while it still loads (busy) is given up to 15 s more, so the next command finds its items.
+                    else if (seen.Contains("(busy)", StringComparison.Ordinal))
+                        Screen.WaitFor(s => !s.Contains("(busy)", StringComparison.Ordinal), TimeSpan.FromSeconds(15));
                     continue;
                 }
                 Console.WriteLine("> " + command);

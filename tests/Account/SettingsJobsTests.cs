@@ -86,7 +86,7 @@ namespace Tests.Account
 
             // "Yes" (its message is a single space), then "No" with nothing typed.
             var screens = RunHost(server, LogIn + "tap 13\nwait Remind me later\ntap 22\ntap 13\nwait Remind me later\ntap 23\nwait What can we do\ntap 24\nwait Thank you for your feedback\n");
-            RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait LoginPage\n");
+            RunHost(server, "wait ListOfListsPage\ntap 6\nwait LoginPage\ntap 5\nwait PasswordResetPage\ntype 1 rui@example.com\ntap 2\nwait button \"OK\"\ntap 3\nwait LoginPage\n");
 
             Assert.Contains("[toast] Thank you for your feedback.", screens);
             Assert.DoesNotContain("Error level: Fatal", screens);

@@ -16,7 +16,7 @@ namespace Tests.Cast
         [Fact]
         public void TurningThePhone_ThenTheCastButton_SendsThePlayingTitleToTheDevice_AndItsAudioTrackFollows()
         {
-            var screens = StartTests.RunHost(PlayerHostTests.Catalogue + "tap 16\nwait Two brothers\ntap 1\nwait WindowedPlayerPage\nwait · 1:41:\nrotate\nwait FullscreenPlayerPage\n"
+            var screens = StartTests.RunHost(PlayerHostTests.Catalogue + "tap 16\nwait Two brothers\ntap 1\nwait [player] media item\nwait WindowedPlayerPage\nrotate\nwait FullscreenPlayerPage\n"
                 + "tap 25\nwait Cast to\ntap 29\nwait Settings\ntap 2\nwait Subtitles\ntap 22\nwait português\ntap 2\nwait LIKE IT\nrotate\nquit\n");
 
             var turned = screens.Substring(screens.IndexOf("> rotate\n", StringComparison.Ordinal));
