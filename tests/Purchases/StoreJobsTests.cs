@@ -46,8 +46,10 @@ namespace Tests.Purchases
         {
             var screens = StartTests.RunHost(LogIn + Premium + "wait Midnight Train\ntap 5\nwait Choose a category\ntap 6\nwait [8] Midnight Train\ntap 8\nwait night journey\nquit\n", data: Purchases());
 
+            // The list last shown before the tap (the old list may show a moment after the category is picked).
             var drama = Tests.Player.PlayerHostTests.After(screens, "tap 6");
-            Assert.DoesNotContain("City Lights 2", drama.Substring(0, drama.IndexOf("> tap 8", StringComparison.Ordinal)));
+            drama = drama.Substring(0, drama.IndexOf("> tap 8", StringComparison.Ordinal));
+            Assert.DoesNotContain("City Lights 2", drama.Substring(drama.LastIndexOf("(SortIconId)", StringComparison.Ordinal)));
             Assert.Contains("=== AssetPortraitPage ===\nMidnight Train", Tests.Player.PlayerHostTests.After(screens, "tap 8"));
         }
 
