@@ -48,6 +48,8 @@ namespace Tests.Titles
             Assert.Contains("My recordings · NetworkRecordingsPage", list);
             Assert.Contains("[4] 1 · min · Recording time left", list);
             Assert.Contains("[5] " + title, list);
+            // The stop turns the page's button back to record (the recording's asset no longer takes the stopped recording's state).
+            Assert.Contains("button \"RECORD\"", screens.Substring(screens.LastIndexOf("> tap 6", StringComparison.Ordinal)));
             var cancelled = screens.Substring(screens.LastIndexOf("> back", StringComparison.Ordinal));
             Assert.DoesNotContain(title, cancelled);
             // Anna's package holds network recording: the empty list says so, not that recordings are not in it.

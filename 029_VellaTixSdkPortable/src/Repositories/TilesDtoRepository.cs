@@ -325,9 +325,25 @@ namespace VellaTix.Sdk.Portable.Repositories
         public Task<ScheduleSeriesRecordingResult> ScheduleSeriesRecordingAsync(ExternalEntityIdentifier recordingExternalEntityId)
             => networkPvrRecordingsManager.ScheduleSeriesRecordingAsync(Convert<Dordenor.Common.ExternalEntityIdentifier>(recordingExternalEntityId));
 
-        /// <summary>(removed, recording id).</summary>
+        /// <summary>
+        /// (removed, recording id). A removed recording also leaves the stored recordings, whose state its asset
+        /// ("prg.42.7") takes when synced again.
+        /// </summary>
         public async Task<(bool, int)> RemoveRecordingAsync(int recordingId)
-            => (await networkPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false), recordingId);
+        {
+            var removed = await networkPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false);
+            if (removed)
+            {
+                using var realm = tilesDtoDb.GetRealm();
+                realm.Write(() =>
+                {
+                    var dto = realm.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId);
+                    foreach (var key in dto?.RecordingsDictionary.Where(p => p.Value.RecordingId == recordingId).Select(p => p.Key).ToList() ?? new List<string>())
+                        dto.RecordingsDictionary.Remove(key);
+                });
+            }
+            return (removed, recordingId);
+        }
 
         /// <summary>(removed, recording id).</summary>
         public async Task<(bool, int)> RemoveLocalRecordingAsync(int recordingId)
