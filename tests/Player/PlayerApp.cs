@@ -40,12 +40,12 @@ namespace Tests.Player
 
         public IPlayerManagerServiceXf Players => Container.Resolve<IPlayerManagerServiceXf>();
 
-        /// <summary>Runs the call on the app's UI loop and waits for it.</summary>
+        /// <summary>Runs the call on the app's UI loop and waits for it (a slow machine's play may take long: a call left running would act in the next test).</summary>
         public void Run(Func<Task> call)
         {
             Task task = null;
             UiLoop.Main.Invoke(() => { task = call(); });
-            task.Wait(TimeSpan.FromSeconds(5));
+            task.Wait(TimeSpan.FromSeconds(30));
             UiLoop.Main.WaitForIdle(TimeSpan.FromSeconds(2));
         }
 
