@@ -142,6 +142,9 @@ namespace Host
                 toasts = Android.Widget.Toast.Shown.Count;
                 lines = printed.Length;
                 var error = Screen.Execute(command);
+                // A screen still being drawn may not number the line yet: the command is tried again for up to 15 s.
+                for (var end = DateTime.UtcNow.AddSeconds(15); error != null && error.StartsWith("no [", StringComparison.Ordinal) && DateTime.UtcNow < end; error = Screen.Execute(command))
+                    Screen.WaitFor(s => false, TimeSpan.FromMilliseconds(500));
                 if (error != null)
                     Console.WriteLine(error);
                 UiLoop.Main.WaitForIdle(TimeSpan.FromSeconds(5));
