@@ -82,7 +82,8 @@ namespace Tests.Player
             var number = line.Substring(line.IndexOf('[') + 1, line.IndexOf(']') - line.IndexOf('[') - 1);
             Assert.Null(Host.Screen.Execute("tap " + number));
             Thread.Sleep(300);
-            return Screen();
+            // A slow machine draws the next screen later: it is waited for (up to 5 s) until it has changed and loaded.
+            return Host.Screen.WaitFor(s => s != screen && !s.Contains("(busy)"), TimeSpan.FromSeconds(5));
         }
 
         public void Dispose() => Server.Dispose();
