@@ -67,6 +67,8 @@ namespace Tests.Player
                 await Players.BeginPlayerScopeAsync();
                 await Players.Resolve<IPlayAssetService>().PlayAssetAsync(assetId);
             });
+            // A slow machine shows the player later: the tests tap its controls.
+            Host.Screen.WaitFor(s => s.Contains("PlayerPage ---"), TimeSpan.FromSeconds(10));
         }
 
         public SimpleExoPlayer Device => Players.PlayerScopeIsLife ? Players.Resolve<IPlayerLogic>().GetPlayer() as SimpleExoPlayer : null;
