@@ -119,7 +119,7 @@ namespace Server
                     var ch = t.Channel;
                     bool catchup = ch.CatchupDays > 0 && t.Stop <= now && t.Start >= now.AddDays(-ch.CatchupDays);
                     o["Start"] = t.Start; o["Stop"] = t.Stop; o["DurationSeconds"] = t.DurationSeconds;
-                    o["IsLive"] = t.Start <= now && now < t.Stop; o["IsCatchupEnabled"] = catchup;
+                    o["IsLive"] = t.Start <= now && now < t.Stop; o["IsCatchupEnabled"] = catchup; o["HasPlayableStream"] = (bool)o["IsLive"] || catchup;
                     o["CatchupAvailableFrom"] = catchup ? t.Stop : null; o["CatchupAvailableTo"] = catchup ? t.Start.AddDays(ch.CatchupDays) : null;
                     o["IsNpvrEnabled"] = ch.Npvr && t.Stop > now; o["IsSeriesRecordingEnabled"] = ch.Npvr; o["IsLocalPvrEnabled"] = false;
                     o["IsTimeshiftEnabled"] = true; o["SeriesId"] = SeriesKey(t);

@@ -23,10 +23,12 @@ namespace Tests.Player
             Assert.Contains("=== AssetPortraitPage ===", played);
             Assert.Contains("--- WindowedPlayerPage ---", played);
 
-            // A guest on the first programme's page ([15] on the home) is shown its play ([1]) and sent to log in too.
-            var guest = StartTests.RunHost("wait Top picks\ntap 15\nwait SHARE\ntap 1\nwait LoginPage\nback\nwait SHARE\nback\nwait Top picks\n"
-                + "tap 7\nwait === NowOnTvPage\ntap 4\nwait LoginPage\nquit\n");
+            // A guest on the first programme's page ([15] on the home) is shown its play ([1]) and sent to log in too; on yesterday's
+            // first programme of Kids Fun (no catch-up) it is told the programme can't be played and shown no play ([1] is SHARE).
+            var guest = StartTests.RunHost($"wait Top picks\ntap 45\nwait TvGuideByChannelsPage\ntype 1 {DateTime.Now.AddDays(-1):yyyy-MM-dd}\ntap 8\nwait SHARE\nback\nback\n"
+                + "wait Top picks\ntap 15\nwait SHARE\ntap 1\nwait LoginPage\nback\nwait SHARE\nback\nwait Top picks\ntap 7\nwait === NowOnTvPage\ntap 4\nwait LoginPage\nquit\n");
             Assert.DoesNotContain("can't be played", Tests.Home.HomeHost.After(guest, "tap 15"));
+            Assert.Contains("This programme can't be played.\n[1] ", Tests.Home.HomeHost.After(guest, "tap 8"));
             Assert.Contains("=== Log in · LoginPage ===", Tests.Home.HomeHost.After(guest, "tap 1"));
 
             var refused = guest.Substring(guest.LastIndexOf("> tap 4\n", StringComparison.Ordinal));

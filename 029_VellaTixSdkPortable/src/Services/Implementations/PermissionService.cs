@@ -151,8 +151,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 var statuses = await channelStatusService.GetChannelStatusAsync(new List<int> { channelId });
                 statuses.TryGetValue(channelId, out var channelStatus);
                 permissions.IsAllowedInPackage = channelStatus?.IsAllowedInPackage == true;
-                permissions.HasPlayableStream = channelStatus?.HasPlayableStream ?? asset.IsStreamAvailable;
                 var timeAllowed = IsProgrammeTimeAllowed(asset.Start, asset.Stop, asset.IsCatchupEnabled, null, null);
+                permissions.HasPlayableStream = timeAllowed && (channelStatus?.HasPlayableStream ?? asset.IsStreamAvailable);
                 permissions.CanPlay = timeAllowed && (asset.IsFreeAccess || permissions.IsAllowedInPackage)
                     && permissions.IsAllowedInRegion && !permissions.IsBlackouted;
             }
