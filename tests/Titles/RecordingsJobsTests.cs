@@ -1,5 +1,6 @@
 // The recording jobs as the host runs them from the home: a signed-in user records the programme
-// airing now on the first channel from its asset page, stops the recording again and records its series; past the
+// airing now on the first channel from its asset page, stops the recording again and records its series, which one of
+// its recordings (the home's My recordings) cancels; past the
 // stand-in's quota (quota_insufficient) the code's not-enough-space dialog shows, and its
 // "My recordings" button opens the recordings page: the recording with the quota left, cancelled
 // from its asset page.
@@ -18,7 +19,8 @@ namespace Tests.Titles
         [Fact]
         public void ASignedInUserRecordsTheProgrammeOnNowStopsTheRecordingAndRecordsItsSeries()
         {
-            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\ntap 7\nwait CANCEL SERIES\nquit\n");
+            var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\ntap 7\nwait CANCEL SERIES\n"
+                + "back\nwait My recordings\ntap 51\nwait time left\ntap 6\nwait CANCEL SERIES\ntap 6\nwait RECORD SERIES\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
@@ -28,6 +30,10 @@ namespace Tests.Titles
             var series = screens.Substring(screens.LastIndexOf("> tap 7", StringComparison.Ordinal));
             Assert.Contains("button \"STOP RECORDING\"", series);
             Assert.Contains("button \"CANCEL SERIES RECORDING\"", series);
+            // The series cancelled from a recording's page (My recordings) turns both buttons back to record.
+            var cancelled = screens.Substring(screens.LastIndexOf("> tap 6", StringComparison.Ordinal));
+            Assert.Contains("The series recording was cancelled.", cancelled);
+            Assert.Contains("button \"RECORD\"\n[6] button \"RECORD SERIES\"", cancelled);
         }
 
         [Fact]

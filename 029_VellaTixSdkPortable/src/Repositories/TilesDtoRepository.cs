@@ -349,8 +349,14 @@ namespace VellaTix.Sdk.Portable.Repositories
         public async Task<(bool, int)> RemoveLocalRecordingAsync(int recordingId)
             => (await localPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false), recordingId);
 
-        public Task<bool> RemoveRecordingSeriesAsync(int recordingOrderId, DeleteRelatedRecording deleteRecordingType)
-            => networkPvrRecordingsManager.RemoveRecordingSeriesAsync(recordingOrderId, (Dordenor.Video.Pvr.Messages.DeleteRelatedRecording)(int)deleteRecordingType);
+        /// <summary>A removed order's recordings are stored again as the server now holds them.</summary>
+        public async Task<bool> RemoveRecordingSeriesAsync(int recordingOrderId, DeleteRelatedRecording deleteRecordingType)
+        {
+            var removed = await networkPvrRecordingsManager.RemoveRecordingSeriesAsync(recordingOrderId, (Dordenor.Video.Pvr.Messages.DeleteRelatedRecording)(int)deleteRecordingType).ConfigureAwait(false);
+            if (removed)
+                await SyncRecordingsAsync().ConfigureAwait(false);
+            return removed;
+        }
 
         /// <summary>
         /// Stores the series tile and the seasons (a <see cref="GetSeriesDetailsDto"/> under the

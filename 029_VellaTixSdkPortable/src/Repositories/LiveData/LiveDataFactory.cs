@@ -108,12 +108,14 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         }
 
         /// <summary>
-        /// A recording's asset (its id names the recording: "prg.42.7") takes the stored recording's state; a programme
-        /// takes its recording and its series' order from those the network recordings manager last fetched.
+        /// A recording's asset (its id names the recording: "prg.42.7") takes the stored recording's state; a programme,
+        /// and a recording's asset whose recording is gone, take the programme's recording and its series' order from
+        /// those the network recordings manager last fetched.
         /// </summary>
         private void MapRecording(AssetLiveData asset)
         {
-            if (asset.Id.Split('.').Length < 3)
+            using var dtos = tilesDtoDb.GetRealm();
+            if (asset.Id.Split('.').Length < 3 || dtos.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId)?.RecordingsDictionary.TryGetValue(asset.Id, out var recording) != true)
             {
                 var known = appDataContainer?.Data.Recordings;
                 if (asset.Type != "prg" || known?.RecordingsList == null)
@@ -128,9 +130,6 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
                 asset.IsSeriesScheduled = order != null;
                 return;
             }
-            using var dtos = tilesDtoDb.GetRealm();
-            if (dtos.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId)?.RecordingsDictionary.TryGetValue(asset.Id, out var recording) != true)
-                return;
             asset.RecordingId = recording.RecordingId;
             asset.RecordingOrderId = recording.RecordingOrderId;
             asset.IsRecorded = recording.Status == RecordingStatus.Recorded;
