@@ -20,7 +20,7 @@ namespace Tests.Titles
         public void ASignedInUserRecordsTheProgrammeOnNowStopsTheRecordingAndRecordsItsSeries()
         {
             var screens = StartTests.RunHost(LogIn + "tap 15\nwait RECORD\ntap 6\nwait STOP RECORDING\ntap 6\nwait stopped\ntap 7\nwait CANCEL SERIES\n"
-                + "back\nwait My recordings\ntap 51\nwait time left\ntap 6\nwait CANCEL SERIES\ntap 6\nwait RECORD SERIES\nquit\n");
+                + "back\nwait My recordings\ntap 51\nwait time left\ntap 6\nwait CANCEL SERIES\ntap 6\nwait RECORD SERIES\nback\nwait No planned\nquit\n");
 
             var page = screens.Substring(screens.LastIndexOf("> tap 15", StringComparison.Ordinal));
             Assert.Contains("button \"RECORD\"", page);
@@ -34,6 +34,8 @@ namespace Tests.Titles
             var cancelled = screens.Substring(screens.LastIndexOf("> tap 6", StringComparison.Ordinal));
             Assert.Contains("The series recording was cancelled.", cancelled);
             Assert.Contains("button \"RECORD\"\n[6] button \"RECORD SERIES\"", cancelled);
+            // My recordings opened from the home's row keeps its scheduled filter: the list, empty now, says no recordings are planned.
+            Assert.Contains("No planned recordings", screens.Substring(screens.LastIndexOf("> back", StringComparison.Ordinal)));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.XF.ViewModels;
 using VellaTix.Sdk.XF.Controls;
 using VellaTix.Sdk.XF.DordenorGridViewControl;
@@ -18,6 +19,11 @@ namespace VellaTix.Sdk.XF.Pages
         {
             BindingContext = GetDependency<NetworkRecordingsViewModel>();
             InitializeComponent();
+        }
+
+        public NetworkRecordingsPage(RecordingStatus recordingStatus) : this()
+        {
+            ((NetworkRecordingsViewModel)BindingContext).SetParameter(recordingStatus);
         }
     }
 }
