@@ -532,12 +532,12 @@ namespace VellaTix.Sdk.XF.ViewModels
             SetAvailabilityDates();
             UpdateAvailabilityInformation();
 
-            // As the older VOD asset controller: whether the title is a favourite is read on load (a
-            // guest has none), from the favourites list the toggle keeps, so a title on the list
+            // As the older VOD asset controller: whether the title is a favourite is read on load (where
+            // the toggle shows), from the favourites list the toggle keeps, so a title on the list
             // offers to be removed.
             var codename = asset.Codename;
             var isFavorite = false;
-            if (isLoggedIn)
+            if (Model.IsToggleFavoritesControlVisible)
             {
                 var playlists = scope.Resolve<IPlaylistDtoRepository>();
                 await playlists.SyncContentListAsync(PlaylistType.Favorites).ConfigureAwait(false);
