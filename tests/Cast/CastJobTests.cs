@@ -79,8 +79,11 @@ namespace Tests.Cast
         {
             try
             {
+                // The cast starts from the title's page, which shows it at once.
+                app.Store(Title("laugh-out-loud"));
+                OpenTheTitlesPage("laugh-out-loud");
                 CastWhilePlaying("laugh-out-loud");
-                var page = OpenTheTitlesPage("laugh-out-loud");
+                var page = app.Screen();
                 Assert.Contains("Living Room TV", page);
                 Assert.Contains("55:00", page);
 
@@ -90,6 +93,8 @@ namespace Tests.Cast
                 Assert.True(device.IsPaused);
                 TapTheIconUnder("Living Room TV");
                 Assert.True(device.IsPlaying);
+                EndCast();
+                Assert.DoesNotContain("Living Room TV", app.Screen());
             }
             finally
             {

@@ -179,6 +179,7 @@ namespace VellaTix.Sdk.XF.ViewModels
         private ICommand manageNetworkRecordCommand;
         private ICommand manageLocalRecordCommand;
         private ICommand manageSeriesRecordingCommand;
+        private readonly IDisposable castSessionUpdatedSubscription;
 
         /// <summary>
         /// True while a play request runs, so a second tap does not start playback twice.
@@ -281,6 +282,7 @@ namespace VellaTix.Sdk.XF.ViewModels
 
             SetCommands();
             SubscribePaymentMessages();
+            castSessionUpdatedSubscription = chromecastService.OnCastSessionUpdated.Subscribe(OnCastSessionUpdated);
         }
 
         #region IAssetController
@@ -812,6 +814,21 @@ namespace VellaTix.Sdk.XF.ViewModels
 
         private void OnPlayerScopeDestroyed() => SetupControllerOnPlayerClose();
 
+        /// <summary>
+        /// The page follows the cast session: a session that starts while the player plays this
+        /// asset takes it to the device, and the cast ends with the session.
+        /// </summary>
+        private void OnCastSessionUpdated(CastSessionEventData castSessionEventData)
+        {
+            var type = castSessionEventData.CastSessionEventType;
+            if (type == CastSessionEventType.Disconnected || (type == CastSessionEventType.Connected && playerManagerService.CurrentAssetId == Model.CurrentAssetId))
+            {
+                // The device's name while connected, none once the session has ended.
+                Model.ChromecastNowPlayingOn = chromecastService.ChromecastDeviceName;
+                Model.IsPosterVisible = !chromecastService.IsConnected;
+            }
+        }
+
         #endregion
 
         protected override void Dispose(bool disposing)
@@ -821,6 +838,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 playerManagerService.OnPlayerScopeDestroy -= OnPlayerScopeDestroyed;
                 playerManagerService.OnPageDisappearing();
                 UnsubscribePaymentMessages();
+                castSessionUpdatedSubscription.Dispose();
             }
 
             base.Dispose(disposing);
