@@ -86,11 +86,11 @@ namespace Tests.Player
         [Fact]
         public void PlayingPastThePlaybackLimit_AsksForThePin_AndRefusesAWrongOne()
         {
-            // The device's app data: a 30-minute limit of which 29:58 were watched.
+            // The device's app data: a 30-minute limit of which 29:58 were watched; OK in the limit's popup with no change keeps the count.
             var appData = Directory.CreateTempSubdirectory().FullName;
             File.WriteAllText(Path.Combine(appData, "preferences.json"), "{\"isWatchingLimitEnabled\":true,\"watchingLimitForDevice\":30,\"watchedTimeInSeconds\":1798}");
 
-            var screens = StartTests.RunHost(Catalogue + "tap 15\nwait failed comedian\ntap 1\nwait You reached\ntype 16 9999\ntap 18\nwait not valid\nquit\n", appData: appData);
+            var screens = StartTests.RunHost(Catalogue + "tap 7\nwait SettingsAndroidPage\ntap 9\nwait 120 min\ntap 6\nwait SettingsAndroidPage\nback\nwait After Dark\ntap 15\nwait failed comedian\ntap 1\nwait You reached\ntype 16 9999\ntap 18\nwait not valid\nquit\n", appData: appData);
 
             Assert.Contains("You reached your playback limit. Enter your PIN to keep watching.", After(screens, "tap 1"));
             Assert.Contains("The PIN is not valid.", After(screens, "tap 18"));

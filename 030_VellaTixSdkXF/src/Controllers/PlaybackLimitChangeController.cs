@@ -15,6 +15,7 @@ namespace VellaTix.Sdk.XF.Controllers
     {
         private readonly IWatchingLimitsManager watchingLimitsManager;
         private readonly INavigationService navigationService;
+        private readonly int minutesInForce;
 
         public PlaybackLimitChangeController(
             IWatchingLimitsManager watchingLimitsManager,
@@ -32,7 +33,7 @@ namespace VellaTix.Sdk.XF.Controllers
             }
 
             // The limit in force is chosen ("off" when none is); the page shows the introduction itself.
-            var minutesInForce = watchingLimitsManager.IsWatchingLimitEnabled ? watchingLimitsManager.TimeLimitValueInMinutes : 0;
+            minutesInForce = watchingLimitsManager.IsWatchingLimitEnabled ? watchingLimitsManager.TimeLimitValueInMinutes : 0;
             Select(Model.WatchingLimitsList.FirstOrDefault(item => item.Minutes == minutesInForce));
 
             foreach (var item in Model.WatchingLimitsList)
@@ -65,11 +66,12 @@ namespace VellaTix.Sdk.XF.Controllers
                     return;
                 }
 
-                if (selected.Minutes > 0)
+                // Setting a limit starts the day's count again, so the one in force is left as it is.
+                if (selected.Minutes > 0 && selected.Minutes != minutesInForce)
                 {
                     watchingLimitsManager.EnableWatchingLimit(selected.Minutes);
                 }
-                else
+                else if (selected.Minutes != minutesInForce)
                 {
                     watchingLimitsManager.DisableWatchingLimit();
                 }
