@@ -6,6 +6,8 @@
 set -e
 cd "$(dirname "$0")/.."
 port="${PORT:-5080}"
+# The real backend holds each app's CAP key: VellaTix signs with its own.
+[ "$1" = vellatix ] && export SERVER_CAP_SECRET_KEY="<CAP_SECRET_KEY>"
 dotnet build stubs/Server/Server.csproj -nologo -v q -clp:ErrorsOnly
 dotnet build host/Host.csproj -nologo -v q -clp:ErrorsOnly
 dotnet stubs/Server/bin/Debug/net10.0/Server.dll --port "$port" > host/bin/server.log 2>&1 &
