@@ -132,7 +132,7 @@ namespace Host
                     bool Toasted() => Android.Widget.Toast.Shown.Skip(toasts).Any(t => t.Contains(text, StringComparison.OrdinalIgnoreCase)) || printed.Since(lines, text);
                     var seen = Screen.WaitFor(s => s.Contains(text, StringComparison.OrdinalIgnoreCase) || Toasted(), TimeSpan.FromSeconds(60));
                     if (!seen.Contains(text, StringComparison.OrdinalIgnoreCase) && !Toasted())
-                        Console.WriteLine("(not seen in 60 s: " + text + ")");
+                        Screens.WriteLine("(not seen in 60 s: " + text + ")");
                     // A page seen while it still loads (busy) is given up to 15 s more, so the next command finds its items.
                     else if (seen.Contains("(busy)", StringComparison.Ordinal))
                         Screen.WaitFor(s => !s.Contains("(busy)", StringComparison.Ordinal), TimeSpan.FromSeconds(15));

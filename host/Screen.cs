@@ -74,7 +74,9 @@ namespace Host
                 UiLoop.Main.Invoke(() =>
                 {
                     var dialog = Dialog.Showing.LastOrDefault();
-                    if (dialog != null)
+                    if (PopupMenu.Current != null)
+                        PopupMenu.Current.Dismiss();
+                    else if (dialog != null)
                         dialog.Cancel();
                     else
                         Instrumentation.Activities.LastOrDefault()?.OnBackPressed();
