@@ -1,6 +1,6 @@
 // Types that this part's files name without a using of their namespace: they stand in other parts
 // (the Dordenor.Sdk.Abstractions copies, VellaTix.Sdk.Abstractions, VellaTix.Sdk.Portable, VellaTix.Contracts,
-// Dordenor.Belberel.Tiles, Dordenor.Modules.Mobile), as the VellaTix.Sdk.Portable project joins them (duplicates.md §3).
+// Dordenor.Belberel.Tiles, Dordenor.Modules.Mobile), as the VellaTix.Sdk.Portable project joins them.
 global using AssetType = VellaTix.Sdk.Abstractions.Data.AssetType;
 global using PlayButtonType = VellaTix.Sdk.Abstractions.Data.PlayButtonType;
 global using PermissionResponse = VellaTix.Sdk.Abstractions.Data.PermissionResponse;
