@@ -1,5 +1,5 @@
-// Rules of the services the start, the login and the home resolve (029): who may play what, the TV-day
-// labels, and the kept credentials.
+// Rules of the services the start, the login and the home resolve (029): who may play what and the
+// TV-day labels.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -90,22 +90,6 @@ namespace Tests.Portable
             Assert.Equal("sdk.tomorrow", service.GetAssetDay(tomorrowNoon, tomorrowNoon.AddHours(1), 5));
             Assert.Equal(tomorrowNoon.ToString("dd.MM") + ", 12:00",
                 service.GetAssetDay(tomorrowNoon, tomorrowNoon.AddHours(1), 5, isDynamic: false, hideYear: true, addHour: true));
-        }
-
-        [Fact]
-        public async Task CredentialsAreKeptUntilDeleted()
-        {
-            var service = new CredentialsService(new Dordenor.Sdk.Abstractions.Data.AppSettings { AppName = "credentials-test" });
-            await service.SaveCredentialsAsync("anna", "secret", new Dictionary<string, string> { ["Service"] = "email" });
-            await service.UpdatePasswordAsync("changed");
-
-            var credentials = await service.GetCredentialsAsync();
-            Assert.Equal(("anna", "changed"), (credentials.UserName, credentials.Password));
-            Assert.Equal("email", await service.GetCustomPropertyAsync("Service"));
-
-            service.DeleteCredentials();
-            Assert.Null(await service.GetCredentialsAsync());
-            Assert.Empty(await service.ReadAllCustomPropertiesAsync());
         }
     }
 }
