@@ -597,7 +597,12 @@ namespace Belberel.Sdk.Portable.Services
         {
             if (!await BackgroundLoginAsync())
             {
-                HandleExpiredSession();
+                toastService.ShowToast(stringsService.Format("sdk.sessionExpiredInfo"));
+                // A refused saved log-in has logged out already (it clears UserId).
+                if (UserInfo.UserId != null)
+                {
+                    LogoutInternal();
+                }
             }
 
             return true;
