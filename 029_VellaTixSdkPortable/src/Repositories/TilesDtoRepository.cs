@@ -325,23 +325,12 @@ namespace VellaTix.Sdk.Portable.Repositories
         public Task<ScheduleSeriesRecordingResult> ScheduleSeriesRecordingAsync(ExternalEntityIdentifier recordingExternalEntityId)
             => networkPvrRecordingsManager.ScheduleSeriesRecordingAsync(Convert<Dordenor.Common.ExternalEntityIdentifier>(recordingExternalEntityId));
 
-        /// <summary>
-        /// (removed, recording id). A removed recording also leaves the stored recordings, whose state its asset
-        /// ("prg.42.7") takes when synced again.
-        /// </summary>
+        /// <summary>(removed, recording id). The recordings are stored again as the server now holds them.</summary>
         public async Task<(bool, int)> RemoveRecordingAsync(int recordingId)
         {
             var removed = await networkPvrRecordingsManager.RemoveRecordingAsync(recordingId).ConfigureAwait(false);
             if (removed)
-            {
-                using var realm = tilesDtoDb.GetRealm();
-                realm.Write(() =>
-                {
-                    var dto = realm.Find<GetRecordingsDto>(GetRecordingsDto.PrimaryKeyId);
-                    foreach (var key in dto?.RecordingsDictionary.Where(p => p.Value.RecordingId == recordingId).Select(p => p.Key).ToList() ?? new List<string>())
-                        dto.RecordingsDictionary.Remove(key);
-                });
-            }
+                await SyncRecordingsAsync().ConfigureAwait(false);
             return (removed, recordingId);
         }
 
