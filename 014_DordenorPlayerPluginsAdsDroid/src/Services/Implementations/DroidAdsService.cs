@@ -93,6 +93,10 @@ namespace Dordenor.Player.Plugins.Ads.Droid.Services.Implementations
                     .SetAdEventListener(this);
 
                 adsLoader = adsLoaderBuilder.Build();
+                if (simpleExoPlayer != null)
+                {
+                    adsLoader.SetPlayer(simpleExoPlayer);
+                }
             }
 
             // A uiPlayerView that is null or not a PlayerView gives a provider whose ad view group
@@ -152,8 +156,8 @@ namespace Dordenor.Player.Plugins.Ads.Droid.Services.Implementations
                 throw new ArgumentException("Invalid argument passed to DroidAdsService.SetPlayer(SimpleExoPlayer player).");
             }
 
-            // If no loader has been built yet, only the field is stored and the loader never
-            // receives this player.
+            // If no loader has been built yet, only the field is stored and the loader
+            // receives this player when it is built.
             adsLoader?.SetPlayer(exoPlayer);
             simpleExoPlayer = exoPlayer;
         }
