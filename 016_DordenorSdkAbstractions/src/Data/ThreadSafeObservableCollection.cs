@@ -37,7 +37,12 @@ namespace Dordenor.Sdk.Abstractions.Data
 		public new void Clear()
 		{
 			lock (locker)
+			{
+				foreach (var item in Items)
+					if (item is INotifyPropertyChanged observableItem)
+						observableItem.PropertyChanged -= ItemPropertyChanged;
 				base.Clear();
+			}
 		}
 
 		public new bool Contains(T item)
