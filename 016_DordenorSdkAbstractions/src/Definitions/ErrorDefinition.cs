@@ -65,13 +65,15 @@ namespace Dordenor.Sdk.Abstractions.Definitions
 		public object AdditionalData { get; set; }
 
 		/// <summary>
-		/// The copy starts with ErrorType Default and LogId null; AdditionalData is shared by
+		/// The copy keeps ErrorType and LogId; AdditionalData is shared by
 		/// reference, not cloned.
 		/// </summary>
 		public ErrorDefinition Clone()
 		{
 			return new ErrorDefinition(Code, StringKey)
 			{
+				ErrorType = ErrorType,
+				LogId = LogId,
 				BackendCode = BackendCode,
 				AndroidNativeCode = AndroidNativeCode,
 				IosNativeCode = IosNativeCode,
