@@ -71,7 +71,7 @@ namespace Dordenor.Sdk.Lib.Droid.Services.Implementations
                      alert.Show(ft, "dialog");
                      visibleDialogs.Add(alert);
                  }
-                 catch (IllegalStateException) { } // DialogFragment.Show() cannot be called when the activity has been saved...
+                 catch (IllegalStateException) { tcs.TrySetResult(false); } // DialogFragment.Show() cannot be called when the activity has been saved...
              });
 
             // Completes when the dialog fragment sets the TaskCompletionSource, presumably from a
@@ -129,7 +129,7 @@ namespace Dordenor.Sdk.Lib.Droid.Services.Implementations
                      alert.Show(ft, "dialog");
                      visibleDialogs.Add(alert);
                  }
-                 catch (IllegalStateException) { } // DialogFragment.Show() cannot be called when the activity has been saved...
+                 catch (IllegalStateException) { tcs.TrySetResult(false); } // DialogFragment.Show() cannot be called when the activity has been saved...
              });
 
             await alert.AlertDialogModel.TaskCompletionSource.Task;
@@ -210,7 +210,7 @@ namespace Dordenor.Sdk.Lib.Droid.Services.Implementations
                     // are not suppressed.
                     alert.Show(ft, "dialog");
                 }
-                catch (IllegalStateException) { } // DialogFragment.Show() cannot be called when the activity has been saved...
+                catch (IllegalStateException) { tcs.TrySetResult(false); } // DialogFragment.Show() cannot be called when the activity has been saved...
             });
 
             await alert.AlertDialogModel.TaskCompletionSource.Task;
