@@ -20,7 +20,10 @@ namespace Dordenor.Sdk.Portable.Extensions
             if (inputRequest.Method == HttpMethod.Get)
                 requestUri = UpdateTokenInRequestUri(requestUri, currentToken);
             else if (inputRequest.Method == HttpMethod.Post && !string.IsNullOrWhiteSpace(requestStringContent))
+            {
                 resultContent = UpdateTokenInHttpContent(requestStringContent, currentToken);
+                resultContent.Headers.ContentType = inputRequest.Content?.Headers.ContentType ?? resultContent.Headers.ContentType;
+            }
 
             var result = new HttpRequestMessage
             {
