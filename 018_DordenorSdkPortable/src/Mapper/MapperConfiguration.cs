@@ -89,15 +89,17 @@ namespace Dordenor.Sdk.Portable.Mapper
             }
             else if (sourceType.IsGenericType)
             {
-                // Generic sources are matched by their first type argument alone; for example,
-                // List<Foo> and ObservableCollection<Foo> both match a map registered with
-                // List<Foo> as source.
+                // Generic sources are matched by exact type first, then by their first type
+                // argument alone; for example, List<Foo> and ObservableCollection<Foo> both match
+                // a map registered with List<Foo> as source.
                 var sourceGenericType = sourceType.GetGenericArguments().FirstOrDefault();
                 if (sourceGenericType != null)
                 {
-                    mapData = mapDatas.FirstOrDefault(m =>
-                            m.SourceType.GetGenericArguments().FirstOrDefault() == sourceGenericType &&
-                            m.DestinationType == destinationType)
+                    mapData = (mapDatas.FirstOrDefault(m =>
+                                   m.SourceType == sourceType && m.DestinationType == destinationType) ??
+                               mapDatas.FirstOrDefault(m =>
+                                   m.SourceType.GetGenericArguments().FirstOrDefault() == sourceGenericType &&
+                                   m.DestinationType == destinationType))
                         as IMapData<TSource, TDestination>;
                 }
             }

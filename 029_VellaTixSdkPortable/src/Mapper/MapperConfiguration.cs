@@ -129,9 +129,10 @@ namespace VellaTix.Sdk.Portable.Mapper
                 var sourceGenericType = sourceType.GetGenericArguments().FirstOrDefault();
                 if (sourceGenericType != null)
                 {
-                    // The as-cast discards a found entry whose exact generic type differs, leaving
-                    // mapData null in that case.
-                    mapData = this.mapDatas.FirstOrDefault(m => m.SourceType.GetGenericArguments().FirstOrDefault() == sourceGenericType && m.DestinationType == destinationType) as IMapData<TSource, TDestination>;
+                    // An exact match is taken first; otherwise the as-cast discards a found entry
+                    // whose exact generic type differs, leaving mapData null in that case.
+                    mapData = (this.mapDatas.FirstOrDefault(m => m.SourceType == sourceType && m.DestinationType == destinationType) ??
+                               this.mapDatas.FirstOrDefault(m => m.SourceType.GetGenericArguments().FirstOrDefault() == sourceGenericType && m.DestinationType == destinationType)) as IMapData<TSource, TDestination>;
                 }
             }
             else
