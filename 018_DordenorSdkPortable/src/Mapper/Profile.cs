@@ -94,16 +94,12 @@ namespace Dordenor.Sdk.Portable.Mapper
                                      destinationProperty.PropertyType.IsNumeric()
                             )
                             {
-                                //enum numbers need to be set as int, while regular numbers have set be as nullable
+                                //values are converted to the destination's underlying number type,
                                 //otherwise type mismatch exception will be thrown
-                                if (destinationProperty.GetValue(destination) == null)
-                                {
-                                    continue;
-                                }
-                                else
-                                {
-                                    destinationProperty.SetValue(destination, sourcePropertyValue);
-                                }
+                                var targetType = Nullable.GetUnderlyingType(destinationProperty.PropertyType) ??
+                                                 destinationProperty.PropertyType;
+                                destinationProperty.SetValue(destination,
+                                    sourcePropertyValue == null ? null : Convert.ChangeType(sourcePropertyValue, targetType));
                             }
                             else if (sourcePropertyValue is null ||
                                      destinationProperty.PropertyType.IsPrimitive ||
