@@ -148,11 +148,14 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 
             type = type.ToLower();
 
-            // Matches the lowered type text anywhere in every stored key, ignoring case. The
-            // module and key parts are not checked, so any key whose text contains the type is
-            // returned.
+            // Matches stored keys of this module whose type part equals the lowered type,
+            // ignoring case. Any key part in between is accepted.
+            string[] parts = GetCacheKey<TModuleCacheObject>("\u0000", type).ToLower().Split('\u0000');
+
             IEnumerable<string> keys = (await persistentCache.GetAllKeys())
-                .Distinct().Where(k => k.ToLower().Contains(type));
+                .Distinct().Where(k => k.Length >= parts[0].Length + parts[1].Length
+                    && k.ToLower().StartsWith(parts[0], StringComparison.Ordinal)
+                    && k.ToLower().EndsWith(parts[1], StringComparison.Ordinal));
 
             IDictionary<string, TDataModel> entries = await persistentCache.GetObjects<TDataModel>(keys);
 
@@ -346,6 +349,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
                 // Waits synchronously so pending writes reach the file before disposal completes.
                 // This blocks the calling thread until the flush ends.
                 persistentCache?.Flush().Wait();
+                persistentCache?.Dispose();
             }
 
             isDisposed = true;
