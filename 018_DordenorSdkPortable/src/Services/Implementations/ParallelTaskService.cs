@@ -17,11 +17,16 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 
         public async Task WaitForAllAsync()
         {
-            // If any task faults, WhenAll rethrows here and Clear is skipped, so the finished
-            // tasks stay queued for the next wait.
-            await Task.WhenAll(tasks.Value);
-
-            tasks.Value.Clear();
+            // If any task faults, WhenAll rethrows here; the list is still cleared so the
+            // finished tasks are not awaited again on the next wait.
+            try
+            {
+                await Task.WhenAll(tasks.Value);
+            }
+            finally
+            {
+                tasks.Value.Clear();
+            }
         }
     }
 }
