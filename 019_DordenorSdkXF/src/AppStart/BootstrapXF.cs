@@ -218,7 +218,7 @@ namespace Dordenor.Sdk.XF.AppStart
                     // back into the SetAppMainPage methods.
                     await startActions.StartAppAsync(this);
                 }
-                catch (ComponentNotRegisteredException)
+                catch (ComponentNotRegisteredException) when (startActions == null)
                 {
                     // Reached only when IStartActions is not registered, because startActions is
                     // then still null.
