@@ -81,11 +81,11 @@ namespace VellaTix.Sdk.Abstractions.DataModels
         public bool IsChannelPublished { get; set; }
         
         /// <summary>
-        /// Defaults to true, so a payload without "prhsl" still reports sign language; only an
-        /// explicit false clears it.
+        /// Defaults to false, so a payload without "prhsl" reports no sign language; only an
+        /// explicit true sets it.
         /// </summary>
         [JsonProperty("prhsl")]
-        public bool HasSignLanguage { get; set; } = true;
+        public bool HasSignLanguage { get; set; }
 
         [JsonProperty("pril")]
         public bool IsLive { get; set; }

@@ -34,10 +34,10 @@ namespace VellaTix.Sdk.Abstractions.DataModels
         public bool HasSubtitles { get; set; }
         
         /// <summary>
-        /// Defaults to true when "sehsl" is missing; only an explicit false clears it.
+        /// Defaults to false when "sehsl" is missing; only an explicit true sets it.
         /// </summary>
         [JsonProperty("sehsl")]
-        public bool HasSignLanguage { get; set; } = true;
+        public bool HasSignLanguage { get; set; }
 
         [JsonProperty("sei")]
         public List<ImageDataModel> Images { get; set; }

@@ -41,9 +41,9 @@ namespace VellaTix.Sdk.Abstractions.DataModels
         public bool HasPlayableStream { get; set; }
 
         /// <summary>
-        /// Defaults to true unless set to false.
+        /// Defaults to false unless set to true.
         /// </summary>
-        public bool HasSignLanguage { get; set; } = true;
+        public bool HasSignLanguage { get; set; }
 
         public bool HasSubtitles { get; set; }
 
