@@ -54,11 +54,13 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
             }
             var taskCompletionSource = new TaskCompletionSource<bool>();
             // The cast yields null when the current activity is not an AppCompatActivity. Here
-            // that null transaction is still passed to Show below.
+            // that null transaction ends the call with false.
             var fragmentTransaction = (Platform.CurrentActivity as AppCompatActivity)?.SupportFragmentManager.BeginTransaction();
+            if(fragmentTransaction == null) {
+                return false;
+            }
 
-            // AddToBackStack is only legal when the transaction allows it. A null transaction,
-            // from a missing AppCompatActivity, skips this step through the null-conditional.
+            // AddToBackStack is only legal when the transaction allows it.
             if(fragmentTransaction?.IsAddToBackStackAllowed ?? false) {
                 fragmentTransaction.AddToBackStack(null);
             }
@@ -81,7 +83,8 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
                     visibleDialogs.Add(alert);
                 } catch(IllegalStateException) {
                     // There is a bug in androidx where DialogFragment cannot be shown from threads other
-                    // than main thread and it results in an exception. For now try to ignore it.
+                    // than main thread and it results in an exception. For now complete the task as declined.
+                    taskCompletionSource.TrySetResult(false);
                     // https://issuetracker.google.com/issues/36929400
                 }
             });
@@ -135,17 +138,21 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
                         alert.Show(fragmentTransaction, "dialog");
                     } else {
                         // With no AppCompatActivity there is no transaction, so a toast shows the
-                        // message instead. The alert is still added to visibleDialogs and the
-                        // await below still waits on its task completion source.
+                        // message instead. The alert is still added to visibleDialogs and its
+                        // task completion source is then completed with false.
                         toastService.ShowToast(message);
                     }
                     // This line runs after either branch, so a repeat of the same title and
                     // message is suppressed while this call waits. If Show throws, the alert is
-                    // never added, yet the await below still waits.
+                    // never added; an IllegalStateException completes the task with false.
                     visibleDialogs.Add(alert);
+                    if(fragmentTransaction == null) {
+                        taskCompletionSource.TrySetResult(false);
+                    }
                 } catch(IllegalStateException) {
                     // There is a bug in androidx where DialogFragment cannot be shown from threads other
-                    // than main thread and it results in an exception. For now try to ignore it.
+                    // than main thread and it results in an exception. For now complete the task as declined.
+                    taskCompletionSource.TrySetResult(false);
                     // https://issuetracker.google.com/issues/36929400
                 } catch(Java.Lang.Exception e) {
                     e.SendToSentry();
@@ -158,7 +165,9 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
             // This overload has no IllegalStateException guard around the dismiss, unlike the
             // others.
             Platform.CurrentActivity.RunOnUiThread(() => {
-                alert.DismissAllowingStateLoss();
+                if(fragmentTransaction != null) {
+                    alert.DismissAllowingStateLoss();
+                }
             });
             
             // ReSharper disable once PossibleNullReferenceException
@@ -212,6 +221,12 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
             alertLayout.AddView(inputLayout);
 
             var fragmentTransaction = (Platform.CurrentActivity as AppCompatActivity)?.SupportFragmentManager.BeginTransaction();
+            if(fragmentTransaction == null) {
+                return new InputAlertResult {
+                    IsOk = false,
+                    InputValue = editText.Text
+                };
+            }
 
             if(fragmentTransaction?.IsAddToBackStackAllowed ?? false) {
                 fragmentTransaction.AddToBackStack(null);
@@ -238,7 +253,8 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
                     alert.Show(fragmentTransaction, "dialog");
                 } catch(IllegalStateException) {
                     // There is a bug in androidx where DialogFragment cannot be shown from threads other
-                    // than main thread and it results in an exception. For now try to ignore it.
+                    // than main thread and it results in an exception. For now complete the task as declined.
+                    taskCompletionSource.TrySetResult(false);
                     // https://issuetracker.google.com/issues/36929400
                 }
             });
