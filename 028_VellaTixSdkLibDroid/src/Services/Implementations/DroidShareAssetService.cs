@@ -118,7 +118,7 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
 
             // The buffer is sized to the full download, so one read and one write copy every byte.
             var Content = new byte[stream.Length];
-            using FileStream fileSave = new FileStream(filePath, FileMode.OpenOrCreate);
+            using FileStream fileSave = new FileStream(filePath, FileMode.Create);
 
             // Save bytes
             stream.Read(Content, 0, (int)stream.Length);
