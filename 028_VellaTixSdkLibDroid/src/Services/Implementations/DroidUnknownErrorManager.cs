@@ -40,7 +40,7 @@ namespace VellaTix.Sdk.Lib.Droid.Services.Implementations
 			// The key must contain the whole exception message, ignoring case, e.g. the message
 			// "canceled" matches "Canceled". This branch always throws instead of returning a
 			// task, after filling in the response.
-			if (cancellableNativeExceptions.TryGetValue(exceptionType, out var key) && key.Contains(ex.Message, StringComparison.OrdinalIgnoreCase))
+			if (cancellableNativeExceptions.TryGetValue(exceptionType, out var key) && !string.IsNullOrEmpty(ex.Message) && key.Contains(ex.Message, StringComparison.OrdinalIgnoreCase))
 			{
 				response.StatusCode = RequestStatusCode.Blank_803;
 				response.StatusErrorMessage = stringsService.Format("sdk.operationCancelledException");
