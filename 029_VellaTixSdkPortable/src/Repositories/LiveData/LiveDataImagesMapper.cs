@@ -43,7 +43,7 @@ namespace VellaTix.Sdk.Portable.Repositories.LiveData
         });
 
         private readonly Lazy<double> assetPageTileWidth = new Lazy<double>(() => ResourcesProxy.Resources?
-            .GetResourceOrDefault<double>("AssetPageTileWidth") ?? CalleLinConstants.Sizes.MediumPhotoTileWidth);
+            .GetResourceOrDefault<double?>("AssetPageTileWidth") ?? CalleLinConstants.Sizes.MediumPhotoTileWidth);
 
         /// <summary>
         /// Unlike the other lazy values, this one does not guard against missing resources.
