@@ -101,11 +101,13 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
 			type = type.ToLower();
 
-			// Every key in the database is scanned and matched case-insensitively by substring on
-			// the type, so a type that occurs inside a module name or item key also matches.
+			// Every key in the database is scanned and matched case-insensitively on this module's
+			// prefix and on the exact type segment at the end of the key.
+			var prefix = $"module.{typeof(TModuleCacheObject).Name.ToLower()}.key.";
+			var suffix = $".type.{type}";
 			var keys = (await persistentCache.GetAllKeys())
 				.Distinct()
-				.Where(k => k.ToLower().Contains(type));
+				.Where(k => k.ToLower().StartsWith(prefix) && k.ToLower().EndsWith(suffix));
 
 			var results = await BulkOperationsMixin.GetObjects<TDataModel>(persistentCache, keys, false)
 												.ToTask(cancellationToken)
@@ -332,6 +334,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 			if (disposing)
 			{
 				persistentCache.Flush().Wait();
+				persistentCache.Dispose();
 				persistentCache.Shutdown.Wait();
 			}
 
