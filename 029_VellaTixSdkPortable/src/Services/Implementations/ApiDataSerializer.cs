@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -110,9 +111,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             }
             else
             {
-                // Only this fallback branch URL-encodes; identifier and list values are written as
+                // This fallback branch and list items URL-encode; identifier values are written as
                 // they are.
-                propertyValue = fieldName + "=" + WebUtility.UrlEncode(property.GetValue(sourceObject, null).ToString());
+                propertyValue = fieldName + "=" + WebUtility.UrlEncode(Convert.ToString(property.GetValue(sourceObject, null), CultureInfo.InvariantCulture));
             }
 
             return propertyValue;
@@ -161,7 +162,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         }
 
         /// <summary>
-        /// Returns null for a null or empty list; items are joined with commas and are not encoded.
+        /// Returns null for a null or empty list; items are URL-encoded and joined with commas.
         /// </summary>
         private static string GetCommaDelimitedString<T>(PropertyInfo property, string fieldName, object sourceObject)
         {
@@ -172,7 +173,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 return null;
             }
 
-            var ret = $"{fieldName}=" + string.Join(",", values.ToArray<T>());
+            var ret = $"{fieldName}=" + string.Join(",", values.Select(v => WebUtility.UrlEncode(Convert.ToString(v, CultureInfo.InvariantCulture))).ToArray());
             return ret;
         }
     }
