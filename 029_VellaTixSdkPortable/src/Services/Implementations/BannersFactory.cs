@@ -65,7 +65,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             // earlier section.
             foreach (var bannersDataRecord in bannersData)
             {
-                if(!string.IsNullOrEmpty(bannersDataRecord.SlotResult?.Codename))
+                if(!string.IsNullOrEmpty(bannersDataRecord?.SlotResult?.Codename))
                 {
                     bannersForSections[bannersDataRecord.SlotResult.Codename] =
                         CreateBannersForSlot(bannersDataRecord?.SlotResult, bannersDataRecord?.Banners, tiles);
