@@ -23,6 +23,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 
 		private string token;
 
+		private string cachedCodename;
+
 		private List<PlaylistMediaContentResult> BlockedChannels = new List<PlaylistMediaContentResult>();
 
 		public BlockedContentManager(IBelberelPlaylistApiService belberelPlaylistApiService, IResponseHandler responseHandler, ITokenManager tokenManager)
@@ -87,7 +89,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			List<PlaylistMediaContentResult> returnList = new List<PlaylistMediaContentResult>();
 			// The captured token is never updated, so after one token change every call downloads
 			// again.
-			if (!hasDownloadedBlockedChannels || tokenManager.Token != token)
+			if (!hasDownloadedBlockedChannels || tokenManager.Token != token || contentCodename != cachedCodename)
 			{
 				if (string.IsNullOrWhiteSpace(contentCodename))
 				{
@@ -107,6 +109,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 				// On a failed response the cache becomes an empty list but the flag stays false,
 				// so the next call retries.
 				BlockedChannels = returnList;
+				cachedCodename = contentCodename;
 			}
 			return BlockedChannels;
 		}

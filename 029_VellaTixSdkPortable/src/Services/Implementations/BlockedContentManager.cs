@@ -34,6 +34,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
         private bool hasDownloadedAnything;
 
+        private string cachedCodename;
+
         public BlockedContentManager(IBelberelPlaylistApiService belberelPlaylistApiService, IResponseHandler responseHandler, ITokenManager tokenManager)
         {
             this.belberelPlaylistApiService = belberelPlaylistApiService;
@@ -135,9 +137,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 await Task.WhenAll(updateTasks).ConfigureAwait(false);
             }
 
-            // Downloads on the first read, after updates, or when the token has changed; otherwise
-            // the cached list is returned.
-            if (!hasDownloadedAnything || shoudDownloadAgain || tokenManager.Token != token)
+            // Downloads on the first read, after updates, when the token has changed, or for a
+            // different codename; otherwise the cached list is returned.
+            if (!hasDownloadedAnything || shoudDownloadAgain || tokenManager.Token != token || contentCodename != cachedCodename)
             {
                 // A blank codename returns an empty list and leaves the cache as it was.
                 if (string.IsNullOrWhiteSpace(contentCodename))
@@ -162,6 +164,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 // On a failed response the cache becomes an empty list, and hasDownloadedAnything
                 // stays false so the next read tries again.
                 BlockedChannels = returnList;
+                cachedCodename = contentCodename;
             }
 
             return BlockedChannels;
