@@ -43,9 +43,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             var isPlusPack = !this.userManager.UserProfile.CatchupAgreementMissing;
             var now = this.serverTime.Now;
-            // A programme with no stop time counts as finished. Because the span is never negative
-            // here, the last check only holds when the second one does too.
-            var isFinished = program.Stop == null || now > program.Stop || now - this.npvrPublicationDelayTimeSpan > program.Stop;
+            // A programme with no stop time counts as finished. Otherwise it must have ended more
+            // than the combined margin and publication delay ago.
+            var isFinished = program.Stop == null || now - this.npvrPublicationDelayTimeSpan > program.Stop;
             var isFreeAccess = program.IsFreeAccess;
 
             if (this.userManager.IsLoggedIn && !program.IsFreeAccess)
