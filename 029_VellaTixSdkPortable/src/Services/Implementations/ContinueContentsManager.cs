@@ -142,7 +142,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             {
                 // Later entries with the same ContentId overwrite earlier ones, so duplicates
                 // cannot throw here.
-                foreach (var continueResult in response.ApiResponse.ContinueList)
+                foreach (var continueResult in response.ApiResponse.ContinueList ?? Enumerable.Empty<ContinueResult>())
                 {
                     result[continueResult.ContentId] = continueResult;
                 }
