@@ -48,13 +48,15 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             var response = await GetFavoritesResultsInternalAsync();
             if (response.StatusCode != RequestStatusCode.Ok || response.ApiResponse == null)
             {
-                // On a failed first page the cached list is emptied but AreFavoritesDownloaded is
-                // left unchanged, so a failure never marks the cache as loaded.
+                // On a failed first page the cached list is emptied and AreFavoritesDownloaded is
+                // cleared, so a failure never leaves the cache marked as loaded.
                 appDataContainer.Data.Favorites.Favorites.Clear();
+                appDataContainer.Data.Favorites.AreFavoritesDownloaded = false;
                 return appDataContainer.Data.Favorites.Favorites;
             }
             var contentList = response.ApiResponse.MediaContents ?? new List<PlaylistMediaContentResult>();
             int totalPages = response.ApiResponse?.MediaContentsPagination?.TotalPages ?? 0;
+            var allPagesLoaded = true;
             if (totalPages > 1)
             {
                 var parallelTasks = new ParallelTaskService();
@@ -72,20 +74,28 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 // merged list keeps server paging order.
                 foreach (var task in tasks)
                 {
-                    // A page with no response or no media contents is skipped, so the cached list
-                    // can be partial while still being marked as downloaded.
-                    if (task.IsCompleted && task.Result != null)
+                    // A page with no response or no media contents is skipped, and the cached list
+                    // is then not marked as downloaded.
+                    if (task.IsCompleted && task.Result != null && task.Result.StatusCode == RequestStatusCode.Ok)
                     {
                         if (task.Result.ApiResponse?.MediaContents is not null)
                         {
                             contentList.AddRange(task.Result.ApiResponse.MediaContents);
                         }
+                        else
+                        {
+                            allPagesLoaded = false;
+                        }
+                    }
+                    else
+                    {
+                        allPagesLoaded = false;
                     }
                 }
             }
             // The flag is set only after every page has been merged, so a cache hit always returns
             // the complete merged result of the last full fetch.
-            appDataContainer.Data.Favorites.AreFavoritesDownloaded = true;
+            appDataContainer.Data.Favorites.AreFavoritesDownloaded = allPagesLoaded;
             appDataContainer.Data.Favorites.Favorites = contentList;
             return contentList;
         }
