@@ -120,7 +120,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     ErrorTitle = stringService.Format("sdk.cancelRequestErrorLabel"),
                     ErrorMessage = stringService.Format("sdk.cancelRequestOneError"),
                     ButtonOkLabel = stringService.Format("sdk.repeatRequest"),
-                    ButtonCancelLabel = stringService.Format("sdk.repeatRequest")
+                    ButtonCancelLabel = stringService.Format("sdk.cancel")
                 },
                 new PvrErrorModel
                 {
@@ -133,7 +133,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                         inputRecord.Channel
                     }),
                     ButtonOkLabel = stringService.Format("sdk.repeatRequest"),
-                    ButtonCancelLabel = stringService.Format("sdk.repeatRequest")
+                    ButtonCancelLabel = stringService.Format("sdk.cancel")
                 }
             };
         }
