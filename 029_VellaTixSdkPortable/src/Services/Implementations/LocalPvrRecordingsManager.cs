@@ -228,7 +228,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             // Pages are fetched one after another, starting at 2 because page 1 is already in
             // hand. When Pagination is missing, the bound is 0 and no further pages are requested.
-            for (int i = 2; i <= (firstResponse.ApiResponse.Pagination?.TotalPages ?? 0); i++)
+            for (int i = 2; i <= (firstResponse.ApiResponse?.Pagination?.TotalPages ?? 0); i++)
             {
                 responses.Add(await GetRecordingsResultsInternalAsync(i));
             }
