@@ -338,6 +338,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             var recordingTiles = (await localPvrRecordingsManager.GetRecordingTilesAsync("recording-asset-small-photo", 12).ConfigureAwait(false)
             )?.OrderBy(x => x.Start).ToList();
 
+            if (recordingTiles == null)
+                return Enumerable.Empty<IEpgAssetRecordingStatusModel>();
+
             foreach (var recording in recordingTiles)
             {
                 recording.RecordingType = VellaTix.Sdk.Abstractions.Data.RecordingType.Local;
@@ -363,6 +366,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 .OrderByDescending(g => g.Key)
                 .SelectMany(g => g.Value)
                 .ToList();
+
+            if (recordingTiles == null)
+                return Enumerable.Empty<IEpgAssetRecordingStatusModel>();
 
             foreach (var recording in recordingTiles)
             {
