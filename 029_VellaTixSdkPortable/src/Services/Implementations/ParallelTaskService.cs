@@ -19,10 +19,11 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
         public async Task WaitForAllAsync()
         {
-            // If any task fails, the exception propagates before Clear, so the failed batch stays
-            // in the list and is awaited again next time.
-            await Task.WhenAll(this.tasks.Value);
+            // The batch is taken out of the list before awaiting, so a failed batch is not
+            // awaited again next time.
+            var pending = this.tasks.Value.ToArray();
             this.tasks.Value.Clear();
+            await Task.WhenAll(pending);
         }
     }
 }
