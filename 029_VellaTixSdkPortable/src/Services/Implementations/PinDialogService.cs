@@ -47,6 +47,8 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             }
 
             var ret = false;
+            try
+            {
             do
             {
                 isDialogShowed = true;
@@ -87,8 +89,11 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     break;
                 }
             } while (repeatOnError);
-
-            isDialogShowed = false;
+            }
+            finally
+            {
+                isDialogShowed = false;
+            }
             return ret;
         }
 
