@@ -264,6 +264,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
                 // Reset per asset. A fresh hint may be hidden by an ad start and restored after
                 // the ad until the timer has fired once.
+                ageRatingTimer.Stop();
                 wasAgeRatingDescriptionShownForCurrentAsset = false;
                 Model.IsAgeRatingDescriptionVisible = !string.IsNullOrWhiteSpace(tile.AgeRatingDescription);
                 ageRatingTimer.Start();
