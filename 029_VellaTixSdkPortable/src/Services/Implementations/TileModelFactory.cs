@@ -50,6 +50,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             var tileDataModelsTask = tilesApiConnector.GetTilesAsync(tilesInfo, cancellationToken);
 
             var tileModels = new List<IBaseTileModel>();
+            var tileModelInfos = new List<TileIdTypePair>();
             foreach (var tileInfo in tilesInfo)
             {
                 var layoutDescription = this.tilesManager.GetTileLayout(tileInfo.MobileLayoutKind);
@@ -58,6 +59,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 if (tileModel != null)
                 {
                     tileModels.Add(tileModel);
+                    tileModelInfos.Add(tileInfo);
                 }
             }
 
@@ -71,9 +73,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 int counter = 0;
                 foreach (var tileModel in tileModels)
                 {
-                    if (tilesInfo.Count() >= counter)
+                    if (tileModelInfos.Count > counter)
                     {
-                        tileModel.MobileLayoutKind = tilesInfo.ElementAt(counter).MobileLayoutKind;
+                        tileModel.MobileLayoutKind = tileModelInfos[counter].MobileLayoutKind;
                     }
 
                     // Tiles with no server data are dropped from the result rather than returned
