@@ -162,7 +162,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             await Task.WhenAll(loadTasks).ConfigureAwait(continueOnCapturedContext: false);
 
             // Each result is read only after WhenAll has completed, so Result does not block here.
-            return loadTasks.SelectMany(t => t.Result);
+            return loadTasks.Where(t => t.Result != null).SelectMany(t => t.Result);
         }
 
         public async Task<IList<BaseTileDataModel>> GetTilesAsync(IEnumerable<TileIdTypePair> tilesInfo, CancellationToken cancellationToken = default)
