@@ -23,7 +23,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 
             return httpClientService.DoPostAsync<CheckLoginCodeArgs, CheckLoginCodeResponse>(new ApiRequestData<CheckLoginCodeArgs>(serviceCodename + "/CheckLoginCode", args)
             {
-                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }
+                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None }
             });
         }
 
@@ -31,7 +31,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         {
             return httpClientService.DoPostAsync<GenerateLoginCodeArgs, GenerateLoginCodeResponse>(new ApiRequestData<GenerateLoginCodeArgs>(serviceCodename + "/GenerateLoginCode", args)
             {
-                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }
+                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None }
             });
         }
 
@@ -39,7 +39,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
         {
             return httpClientService.DoPostAsync<GetTokenForLoginCodeArgs, GetTokenForLoginCodeResponse>(new ApiRequestData<GetTokenForLoginCodeArgs>(serviceCodename + "/GetTokenForLoginCode", args)
             {
-                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All }
+                JsonSerializerSettings = new StandardJsonSerializerSettings { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.None }
             });
         }
     }
