@@ -62,7 +62,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 using (var realm = liveDataDb.GetRealm())
                 {
                     var assetLiveData = realm.Find<AssetLiveData>(currentAssetId);
-                    var mediaFormatUrl = mediaFormatManager.FindMediaFormatUrl(assetLiveData.Id, mediaFormat);
+                    var mediaFormatUrl = assetLiveData == null ? null : mediaFormatManager.FindMediaFormatUrl(assetLiveData.Id, mediaFormat);
 
                     // With no trailer URL nothing is played. A warning goes to Sentry and the call
                     // returns normally.
