@@ -94,11 +94,13 @@ namespace VellaTix.Sdk.Portable.TracksManagers
                 this.playerLogic.SelectSubtitles(this.selectedTrackIndex - 1);
                 this.SubtitlesPreferences.AreDefaultSubtitlesEnabled = true;
 
-                if (this.selectedTrackIndex < this.Tracks.Count)
+                var selectedTrack = this.Tracks.OfType<LanguageTrackModel>().FirstOrDefault(t => t.Index == this.selectedTrackIndex);
+                if (selectedTrack != null)
                 {
-                    this.SubtitlesPreferences.DefaultLanguageCode = (this.Tracks[this.selectedTrackIndex] as LanguageTrackModel)?.LanguageCode;
+                    this.SubtitlesPreferences.DefaultLanguageCode = selectedTrack.LanguageCode;
+                    this.SubtitlesPreferences.DefaultSubType = selectedTrack.SubType;
                 }
-                this.trackersManager.SetSubtitles(false);
+                this.trackersManager.SetSubtitles(true);
             }
         }
         private void AddSubtitlesToTracksCollection(IEnumerable<string> subtitlesNames, IList<MediaTrackResult> mediaTracks, AssetLiveData playAssetModel)
