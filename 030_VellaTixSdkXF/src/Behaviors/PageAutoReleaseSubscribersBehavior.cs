@@ -48,9 +48,9 @@ namespace VellaTix.Sdk.XF.Behaviors
 
         private void OnPageDisappearing(object sender, EventArgs e)
         {
-            // A disposed CompositeDisposable disposes anything added later at once, so
-            // subscriptions added after the page first disappears do not survive.
-            Controller.Dispose();
+            // Clear disposes the current subscriptions but keeps the container usable, so
+            // subscriptions added after the page reappears stay active.
+            Controller.Clear();
         }
     }
 }
