@@ -73,13 +73,19 @@ namespace VellaTix.Sdk.XF.Commands
                 // false and blocks a second tap.
                 asset.IsBuyButtonEnabled = false;
 
-                bool success = await purchaseCommandHandler.HandleFreePromoCodeUseAsync(
-                    asset.PromoCode,
-                    asset.PromoCodeProductCodename,
-                    asset.PromoCodeProductName,
-                    asset.CurrentCodename);
-
-                asset.IsBuyButtonEnabled = true;
+                bool success;
+                try
+                {
+                    success = await purchaseCommandHandler.HandleFreePromoCodeUseAsync(
+                        asset.PromoCode,
+                        asset.PromoCodeProductCodename,
+                        asset.PromoCodeProductName,
+                        asset.CurrentCodename);
+                }
+                finally
+                {
+                    asset.IsBuyButtonEnabled = true;
+                }
 
                 // When the free promo use fails, the flow falls through to a normal purchase of
                 // the listed products.

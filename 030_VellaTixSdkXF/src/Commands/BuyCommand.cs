@@ -27,16 +27,21 @@ namespace VellaTix.Sdk.XF.Commands
             // purchase runs.
             product.IsBuyCommandRequested = true;
 
-            // If the handler throws, the flag stays set and PaymentFinished is not sent, so the
-            // busy state stays on.
-            await buyCommandHandler.HandleBuyCommandAsync(product);
+            // If the handler throws, the flag is still cleared and PaymentFinished is still sent,
+            // so the busy state ends.
+            try
+            {
+                await buyCommandHandler.HandleBuyCommandAsync(product);
+            }
+            finally
+            {
+                product.IsBuyCommandRequested = false;
 
-            product.IsBuyCommandRequested = false;
-
-            const string PaymentFinishedMessage = "PaymentFinished";
-            MessagingCenter.Send(this, PaymentFinishedMessage);
+                const string PaymentFinishedMessage = "PaymentFinished";
+                MessagingCenter.Send(this, PaymentFinishedMessage);
+            }
         }
 
-        public override bool CanExecute(BuyProductModel args) => !args.IsBuyCommandRequested;
+        public override bool CanExecute(BuyProductModel args) => args != null && !args.IsBuyCommandRequested;
     }
 }

@@ -111,11 +111,16 @@ namespace VellaTix.Sdk.XF.Commands
                 return;
             }
 
-            // Blocks re-entry while the handler runs. If the handler throws, the flag is never
-            // cleared and CanExecute stays false.
+            // Blocks re-entry while the handler runs; the flag is cleared even if the handler throws.
             this.isPurchaseCommandRequested = true;
-            await this.purchaseCommandHandler.HandlePurchaseCommandAsync(product);
-            this.isPurchaseCommandRequested = false;
+            try
+            {
+                await this.purchaseCommandHandler.HandlePurchaseCommandAsync(product);
+            }
+            finally
+            {
+                this.isPurchaseCommandRequested = false;
+            }
         }
 
         private bool isPurchaseCommandRequested;
