@@ -118,8 +118,8 @@ namespace VellaTix.Sdk.XF.Commands
 
         public override bool CanExecute(AssetLiveData tile)
         {
-            // A null tile throws here. There is no null check as there is in ExecuteAsync.
-            return tile.CanPlay && blockCommand == false;
+            // A null tile cannot execute, as in ExecuteAsync.
+            return tile != null && tile.CanPlay && blockCommand == false;
         }
 
         private void FinishCommand(AssetLiveData tileModel)
