@@ -8,8 +8,8 @@ using System.Windows.Input;
 namespace VellaTix.Sdk.XF.Commands
 {
     /// <summary>
-    /// Null is tolerated only by the type. Both members dereference the tile, so a null tile
-    /// throws.
+    /// Null is tolerated only by the type. Execution dereferences the tile, so a null tile
+    /// throws; CanExecute reports false for a null tile.
     /// </summary>
     public class RemoveRecordingOnTvGuideCommand : AsyncCommand<AssetLiveData?>, ICommand
     {
@@ -31,7 +31,7 @@ namespace VellaTix.Sdk.XF.Commands
         /// </summary>
         public override bool CanExecute(AssetLiveData? parameter)
         {
-            return !parameter!.IsRecordingOperationExecuting;
+            return parameter != null && !parameter.IsRecordingOperationExecuting;
         }
     }
 }
