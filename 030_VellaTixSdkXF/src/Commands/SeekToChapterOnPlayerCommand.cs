@@ -30,11 +30,11 @@ namespace VellaTix.Sdk.XF.Commands
         /// </summary>
         public override async Task ExecuteAsync(ChapterItemModel chapterItemModel)
         {
-            // The early return needs all three conditions together. A null model falls through and
-            // throws at the analytics call below.
+            // The early return needs a model whose asset id is blank or differs from the current asset.
+            // A null model falls through and throws at the analytics call below.
             if (chapterItemModel is not null &&
-                string.IsNullOrWhiteSpace(chapterItemModel.AssetId) &&
-                this.playerService.Model.CurrentAssetId != chapterItemModel.AssetId)
+                (string.IsNullOrWhiteSpace(chapterItemModel.AssetId) ||
+                this.playerService.Model.CurrentAssetId != chapterItemModel.AssetId))
             {
                 return;
             }
