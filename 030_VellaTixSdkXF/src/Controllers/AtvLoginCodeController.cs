@@ -219,15 +219,18 @@ namespace VellaTix.Sdk.XF.Controllers
         /// </summary>
         private void TimerHideIndicatorElapsed(object sender, ElapsedEventArgs e)
         {
-            ClearCodeInput();
-            // A toast is shown only if the request succeeded before the timer fired; a later
-            // success shows none.
-            if (IsSuccess)
+            Device.BeginInvokeOnMainThread(() =>
             {
-                toastService.Value.ShowToast(
-                    stringService.Value.Format("sdk.loginOnTVSuccess", Model.DeviceName),
-                    ToastLength.Long);
-            }
+                ClearCodeInput();
+                // A toast is shown only if the request succeeded before the timer fired; a later
+                // success shows none.
+                if (IsSuccess)
+                {
+                    toastService.Value.ShowToast(
+                        stringService.Value.Format("sdk.loginOnTVSuccess", Model.DeviceName),
+                        ToastLength.Long);
+                }
+            });
         }
     }
 }
