@@ -482,8 +482,8 @@ public class ChannelController
         var channelCodename = this.Model.SelectedChannel?.ChannelCodename;
         if (string.IsNullOrEmpty(channelCodename))
         {
-            // If the channel list is empty, FirstOrDefault returns null and this throws.
-            channelCodename = this.Model.AvailableChannels.FirstOrDefault().ChannelCodename;
+            // If the channel list is empty, FirstOrDefault returns null and no codename is chosen.
+            channelCodename = this.Model.AvailableChannels.FirstOrDefault()?.ChannelCodename;
             this.Model.SelectedChannel = new SelectedChannelModel {ChannelCodename = channelCodename};
         }
 
@@ -871,36 +871,48 @@ public class ChannelController
         // SelectChannelAsync.
         await this.changeDateSemaphore.WaitAsync();
 
-        DateTime dateTime;
-        if (dateTimeObj is DatePickerModel dp)
+        try
         {
-            dateTime = dp.Date;
+            DateTime dateTime;
+            if (dateTimeObj is DatePickerModel dp)
+            {
+                dateTime = dp.Date;
+            }
+            else
+            {
+                // Any argument that is neither a DatePickerModel nor a boxed DateTime throws
+                // InvalidCastException here.
+                dateTime = (DateTime) dateTimeObj;
+            }
+
+            // Every early return after the wait must release the semaphore, or the next date change
+            // waits forever.
+            if (!this.IsLoaded)
+            {
+                this.changeDateSemaphore.Release();
+
+                return;
+            }
+
+            // Index 0 means "now", which only applies to today; choosing another day clears the
+            // prime-time selection.
+            if (dateTime.Date != DateTime.Today && this.Model.SelectedPrimeTimeIndex == nowPrimeTimeIndex)
+            {
+                this.DeselectPrimeTimes();
+            }
+
+            this.forceReloadData = true;
+            await this.SelectChannelAsync(this.Model.SelectedChannel.ChannelCodename, dateTime);
         }
-        else
+        catch
         {
-            // Any argument that is neither a DatePickerModel nor a boxed DateTime throws
-            // InvalidCastException here.
-            dateTime = (DateTime) dateTimeObj;
+            if (!this.disposed)
+            {
+                this.changeDateSemaphore.Release();
+            }
+
+            throw;
         }
-
-        // Every early return after the wait must release the semaphore, or the next date change
-        // waits forever.
-        if (!this.IsLoaded)
-        {
-            this.changeDateSemaphore.Release();
-
-            return;
-        }
-
-        // Index 0 means "now", which only applies to today; choosing another day clears the
-        // prime-time selection.
-        if (dateTime.Date != DateTime.Today && this.Model.SelectedPrimeTimeIndex == nowPrimeTimeIndex)
-        {
-            this.DeselectPrimeTimes();
-        }
-
-        this.forceReloadData = true;
-        await this.SelectChannelAsync(this.Model.SelectedChannel.ChannelCodename, dateTime);
 
         // Dispose has already disposed the semaphore, so calling Release on it here would throw
         // ObjectDisposedException.
@@ -927,11 +939,11 @@ public class ChannelController
             return;
         }
 
-        // A guest on a free-access programme, when guests may play, is sent to login instead of
-        // playback.
+        // A guest is sent to login instead of playback unless guests may play and the programme
+        // is free-access.
         if (!this.userManager.IsLoggedIn
-            && this.configurationContainer.Configuration.CanGuestPlay
-            && asset.IsFreeAccess)
+            && !(this.configurationContainer.Configuration.CanGuestPlay
+            && asset.IsFreeAccess))
         {
             await this.accountViewsService.OpenLoginViewAsync();
             return;
@@ -1066,7 +1078,7 @@ public class ChannelController
             var channelCodename = this.Model.SelectedChannel?.ChannelCodename;
             if (string.IsNullOrEmpty(channelCodename))
             {
-                channelCodename = this.Model.AvailableChannels.FirstOrDefault().ChannelCodename;
+                channelCodename = this.Model.AvailableChannels.FirstOrDefault()?.ChannelCodename;
             }
 
             await this.SelectChannelAsync(channelCodename);
