@@ -65,7 +65,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
             // Materialized once so the name list and the store check below don't enumerate the
             // result twice.
-            var userProducts = (await userTransactionsService.GetUserProductsAsync().ConfigureAwait(false)).ToList();
+            var userProducts = (await userTransactionsService.GetUserProductsAsync()).ToList();
             // Products without a name are left out of the list but still count for the store
             // check.
             var products = userProducts.Select(x => x.ProductName).Where(x => !string.IsNullOrWhiteSpace(x)).ToList();
