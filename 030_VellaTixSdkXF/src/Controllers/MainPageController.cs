@@ -140,7 +140,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 await RemoveTileFromSectionAsync(SectionType.NetworkPVRRecorded, arg.Codename);
             });
 
-            MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording", async (_, arg) =>
+            MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording", async (_, arg) =>
             {
                 await RemoveTileFromSectionAsync(SectionType.NetworkPVRLocal, arg.Codename);
                 await RemoveTileFromSectionAsync(SectionType.NetworkPVRScheduled, arg.Codename);
@@ -1205,7 +1205,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 MessagingCenter.Unsubscribe<ChannelController>(this, "FavoritesUpdated");
                 MessagingCenter.Unsubscribe<ToggleFavoriteVodCommand, IFavoriteAssetModel>(this, "ToggleFavoriteVod");
                 MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
-                MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
+                MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording");
                 MessagingCenter.Unsubscribe<AgreementsController, bool>(this, "UpdateCatchups");
             }
 

@@ -105,7 +105,7 @@ namespace VellaTix.Sdk.XF.Controllers
             // unsubscribed in Dispose.
             MessagingCenter.Subscribe<ToggleFavoriteVodCommand, IFavoriteAssetModel>(this, "ToggleFavoriteVod", (sender, arg) => DeleteFavoriteVod(arg));
             MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording", (sender, arg) => DeleteLocalRecording(arg));
-            MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording", (sender, arg) => DeleteNetworkRecording(arg));
+            MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording", (sender, arg) => DeleteNetworkRecording(arg));
         }
 
         public async Task OnAppearingAsync()
@@ -527,7 +527,7 @@ namespace VellaTix.Sdk.XF.Controllers
 
         private void PopulateLocalRecordings(List<RecordingTileModel> localRecordingTiles)
         {
-            if (localRecordingTiles != null && !localRecordingTiles.Any())
+            if (localRecordingTiles == null)
             {
                 return;
             }
@@ -612,7 +612,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 regionUpdateSubscription = null;
                 MessagingCenter.Unsubscribe<ToggleFavoriteVodCommand, IFavoriteAssetModel>(this, "ToggleFavoriteVod");
                 MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
-                MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
+                MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording");
             }
 
             base.Dispose(disposing);

@@ -161,10 +161,10 @@ namespace VellaTix.Sdk.XF.Controllers {
          // replace them later.
          Model.NoRecordingsHeaderText = recordingsStrings.NoRecordingsHeader;
          Model.NoRecordingsSubheaderText = recordingsStrings.NoRecordingsSubheader;
-         // A RemoveRecordingCommand sends "DeleteLocalRecording" to remove a tile from this list
+         // A RemoveRecordingCommand sends "DeleteNetworkRecording" to remove a tile from this list
          // and then refresh the quota. Dispose unsubscribes using the same sender type, argument
          // type and message name.
-         MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording", async (RemoveRecordingCommand sender, RecordingTileModel arg) => { await DeleteRecordingAsync(arg); });
+         MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording", async (RemoveRecordingCommand sender, RecordingTileModel arg) => { await DeleteRecordingAsync(arg); });
       }
 
       #endregion
@@ -536,7 +536,7 @@ namespace VellaTix.Sdk.XF.Controllers {
             regionUpdateSubscription = null;
             // Unsubscribing stops delete messages from reaching the controller after it has been
             // disposed.
-            MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
+            MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording");
          }
 
          base.Dispose(disposing);
