@@ -339,7 +339,7 @@ namespace VellaTix.Sdk.XF.Controllers {
             Model.RecordingQuotaTileModel.LeftSpaceMessage = GetQuotaString();
             // Usage as a fraction of the limit. Example: 9000 / 36000 = 0.25, which gives
             // PercentValue 25 and PercentValueProgress 25.0.
-            var percentage = (double)usage / quotaLimitInSeconds;
+            var percentage = quotaLimitInSeconds > 0 ? (double)usage / quotaLimitInSeconds : 0;
             Model.RecordingQuotaTileModel.PercentValue = (int)(percentage * 100);
             Model.RecordingQuotaTileModel.PercentValueProgress = (float)(percentage * 100);
          });
@@ -433,6 +433,10 @@ namespace VellaTix.Sdk.XF.Controllers {
       private async void OnRegionUpdated(Dictionary<string, RegionResult> currentRegions) {
          // A region change does not reload the list. It only recalculates the asset state and
          // permissions of the tiles already shown.
+         if (Model.ItemsSource == null) {
+            return;
+         }
+
          await UpdateRecordingStatusesAndPlayButtonAsync();
       }
 
