@@ -526,8 +526,8 @@ namespace VellaTix.Sdk.XF.Controllers
                     return;
                 }
 
-                nowOnTvSemaphore.WaitAsync();
-                recommendationsSemaphore.WaitAsync();
+                nowOnTvSemaphore.Wait();
+                recommendationsSemaphore.Wait();
 
                 // Banners go above the recommendations container. The view is then scrolled to the
                 // top so the newly inserted panorama is visible instead of being pushed above the
@@ -663,8 +663,8 @@ namespace VellaTix.Sdk.XF.Controllers
                 return;
             }
 
-            await recommendationsSemaphore.WaitAsync();
             await nowOnTvSemaphore.WaitAsync();
+            await recommendationsSemaphore.WaitAsync();
 
             ThreadSafeObservableCollection<RecommendationTileModel> recommendedAssets = recommendationsRoot.RecommendedAssets;
             IEnumerable<NowOnTvTileModel> nowOnTvTiles = Model.Items.OfType<NowOnTvTileModel>();
@@ -697,39 +697,42 @@ namespace VellaTix.Sdk.XF.Controllers
 
         private async Task UpdateRecomendedAssetsStatusAsync()
         {
-            if (recommendationsRoot.RecommendedAssets == null || disposed)
+            if (recommendationsRoot?.RecommendedAssets == null || disposed)
             {
                 return;
             }
 
             await recommendationsSemaphore.WaitAsync();
-            ThreadSafeObservableCollection<RecommendationTileModel> recommendedAssets = recommendationsRoot.RecommendedAssets;
-
-            IDictionary<string, PermissionResponse> assetsPermission =
-                await Task.Run(() => permissionService.CheckUserPermissionAsync(recommendedAssets.OfType<IBaseTileModel>().ToList()));
-
-            foreach (RecommendationTileModel recommendationAsset in recommendedAssets)
+            try
             {
-                // Type, progress and the day label depend on the current time, so they are
-                // recalculated on every status update and not only when loading.
-                recommendationAsset.AssetType = EpgUtil.GetAssetType(recommendationAsset.Start, recommendationAsset.Stop);
-                recommendationAsset.ProgressSeconds = EpgUtil.GetProgressValue(recommendationAsset.Start, recommendationAsset.Stop);
-                recommendationAsset.PreChannelDescription = dayFormatService.GetAssetDay(recommendationAsset.Start, recommendationAsset.Stop, 5, false);
-                recommendationAsset.IsPreChannelDescriptionVisible = !string.IsNullOrWhiteSpace(recommendationAsset.PreChannelDescription);
+                ThreadSafeObservableCollection<RecommendationTileModel> recommendedAssets = recommendationsRoot.RecommendedAssets;
 
-                // Tiles that the permission service did not return keep their earlier permissions.
-                if (assetsPermission.TryGetValue(recommendationAsset.Codename, out PermissionResponse permissionResponse))
+                IDictionary<string, PermissionResponse> assetsPermission =
+                    await Task.Run(() => permissionService.CheckUserPermissionAsync(recommendedAssets.OfType<IBaseTileModel>().ToList()));
+
+                foreach (RecommendationTileModel recommendationAsset in recommendedAssets)
                 {
-                    recommendationAsset.SetPermissions(permissionResponse, userManager.IsLoggedIn);
+                    // Type, progress and the day label depend on the current time, so they are
+                    // recalculated on every status update and not only when loading.
+                    recommendationAsset.AssetType = EpgUtil.GetAssetType(recommendationAsset.Start, recommendationAsset.Stop);
+                    recommendationAsset.ProgressSeconds = EpgUtil.GetProgressValue(recommendationAsset.Start, recommendationAsset.Stop);
+                    recommendationAsset.PreChannelDescription = dayFormatService.GetAssetDay(recommendationAsset.Start, recommendationAsset.Stop, 5, false);
+                    recommendationAsset.IsPreChannelDescriptionVisible = !string.IsNullOrWhiteSpace(recommendationAsset.PreChannelDescription);
+
+                    // Tiles that the permission service did not return keep their earlier permissions.
+                    if (assetsPermission.TryGetValue(recommendationAsset.Codename, out PermissionResponse permissionResponse))
+                    {
+                        recommendationAsset.SetPermissions(permissionResponse, userManager.IsLoggedIn);
+                    }
                 }
             }
-
-            if (disposed)
+            finally
             {
-                return;
+                if (!disposed)
+                {
+                    recommendationsSemaphore.Release();
+                }
             }
-
-            recommendationsSemaphore.Release();
         }
 
         #endregion
