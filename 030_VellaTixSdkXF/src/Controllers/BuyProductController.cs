@@ -316,11 +316,18 @@ namespace VellaTix.Sdk.XF.Controllers
 
             /// <summary>
             /// async void: an exception from the profile refresh is not observed by the caller, and
-            /// the message is sent only after the refresh completes.
+            /// the message is sent after the refresh has been attempted, even when it fails.
             /// </summary>
             public override async void HandleEvent()
             {
-                await userManager.GetUserProfileAsync();
+                try
+                {
+                    await userManager.GetUserProfileAsync();
+                }
+                catch (Exception)
+                {
+                    // The payment is already confirmed; a failed profile refresh must not stop the message.
+                }
                 Xamarin.Forms.MessagingCenter.Send(this, "PaymentConfirmed");
             }
         }

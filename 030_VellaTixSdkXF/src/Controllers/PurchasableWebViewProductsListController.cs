@@ -213,11 +213,18 @@ namespace VellaTix.Sdk.XF.Controllers
 
             /// <summary>
             /// async void, so an exception from the profile refresh is not returned to the caller.
-            /// "PaymentConfirmed" is sent only after the profile has been reloaded.
+            /// "PaymentConfirmed" is sent after the profile reload has been attempted, even when it fails.
             /// </summary>
             public override async void HandleEvent()
             {
-                await this.userManager.GetUserProfileAsync();
+                try
+                {
+                    await this.userManager.GetUserProfileAsync();
+                }
+                catch (Exception)
+                {
+                    // The payment is already confirmed; a failed profile refresh must not stop the message.
+                }
                 MessagingCenter.Send(this, "PaymentConfirmed");
             }
         }
