@@ -131,6 +131,9 @@ namespace VellaTix.Sdk.XF.Controllers
             // they were.
             if (disposed || tiles == null || !tiles.Any()) return;
 
+            if (forceReload)
+                Model.Tiles?.Clear();
+
             Model.Tiles?.AddMany(tiles);
 
             // This runs without being awaited, so the indicator hides before permissions and
