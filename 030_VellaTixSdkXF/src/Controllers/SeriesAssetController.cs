@@ -693,6 +693,11 @@ namespace VellaTix.Sdk.XF.Controllers
                 // playability are checked.
                 var episodeAsset = await GetCurrentAssetAsync(new TileIdTypePair(pendingPlayEpisode.Id, "vod", "vod-asset"), token).ConfigureAwait(false);
 
+                if (episodeAsset == null)
+                {
+                    return;
+                }
+
                 await SetAssetPermissionsAsync(episodeAsset).ConfigureAwait(false);
 
                 void SetWatchingStatus()
@@ -941,7 +946,7 @@ namespace VellaTix.Sdk.XF.Controllers
                     episodeToGroupMap.Add(e.Id, g.Title)));
 
             // Falls back to the first group's title when no episode to play is known or it belongs
-            // to no group; the title is then matched against option names below.
+            // to no group; the title is then matched against the options' group titles below.
             if (!episodeToGroupMap.TryGetValue(Model?.CurrentAsset?.EpisodeToPlay?.Id ?? string.Empty, out var episodeToPlayGroupTitle))
             {
                 episodeToPlayGroupTitle = Model.CurrentAsset.EpisodeGroups?.FirstOrDefault()?.Title;
@@ -966,12 +971,10 @@ namespace VellaTix.Sdk.XF.Controllers
                 })
                 .ToList() ?? new List<FilterOptionModel>();
 
-            // A group flagged IsSelected wins; otherwise the option whose name equals the
-            // episode-to-play group title is chosen. The names are the formatted titles built
-            // above while episodeToPlayGroupTitle is the raw group Title, so this second match
-            // only hits when the two coincide.
+            // A group flagged IsSelected wins; otherwise the option whose group title equals the
+            // episode-to-play group title is chosen.
             var selectedFilter = filterOptions
-                .FirstOrDefault(f => f.IsSelected) ?? filterOptions.FirstOrDefault(f => f.Name == episodeToPlayGroupTitle);
+                .FirstOrDefault(f => f.IsSelected) ?? filterOptions.FirstOrDefault(f => (f.AdditionalData as EpisodeGroup)?.Title == episodeToPlayGroupTitle);
 
             // -1 marks that no option is selected.
             filterSelectModel.SelectedIndex = selectedFilter?.Index ?? -1;
@@ -1052,11 +1055,11 @@ namespace VellaTix.Sdk.XF.Controllers
                 return;
             }
 
-            var episodesInSeason = Model.CurrentAsset.EpisodeGroups?.FirstOrDefault(g => g.SeasonNumber == episodeGroup.SeasonNumber)?.Episodes ?? new List<UserTileEpisode>();
+            var episodesInSeason = Model.CurrentAsset.EpisodeGroups?.ElementAtOrDefault(FilterSelectModel.SelectedFilter.Index)?.Episodes ?? new List<UserTileEpisode>();
 
-            // EpisodeToPlay is dereferenced without a null check, so this path needs
-            // Model.CurrentAsset.EpisodeToPlay to be set.
-            var episodeToPlay = episodesInSeason.FirstOrDefault(x => x.Id == Model.CurrentAsset.EpisodeToPlay.Id);
+            // A missing EpisodeToPlay finds no episode, so the window starts at the season's
+            // beginning.
+            var episodeToPlay = episodesInSeason.FirstOrDefault(x => x.Id == Model.CurrentAsset.EpisodeToPlay?.Id);
             var episodeToPlayIndex = episodesInSeason.IndexOf(episodeToPlay);
             var selectedEpisodes = new List<UserTileEpisode>();
 
@@ -1112,7 +1115,7 @@ namespace VellaTix.Sdk.XF.Controllers
             {
                 // Full season list used once "show more" was tapped or no short list exists yet; a
                 // null Episodes makes SetSelectedGroupEpisodes return without changing the list.
-                var selectedEpisodes = Model.CurrentAsset.EpisodeGroups?.FirstOrDefault(g => g.SeasonNumber == episodeGroup.SeasonNumber)?.Episodes;
+                var selectedEpisodes = Model.CurrentAsset.EpisodeGroups?.ElementAtOrDefault(FilterSelectModel.SelectedFilter.Index)?.Episodes;
                 SetSelectedGroupEpisodes(selectedEpisodes);
             }
         }
