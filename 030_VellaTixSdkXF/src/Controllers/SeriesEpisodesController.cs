@@ -68,14 +68,15 @@ namespace VellaTix.Sdk.XF.Controllers
         public async Task OnAppearingAsync()
         {
             // Permission checks and progress lookups run off the UI thread and are cancelled by
-            // the back-navigation token. UpdateGroup runs only after both finish, so the rebuilt
-            // tiles use the updated permissions.
+            // the back-navigation token. UpdateGroup runs on the main thread after the permission
+            // checks, so the rebuilt tiles use the updated permissions, and progress is then
+            // written to those rebuilt tiles.
             await Task.Run(async () =>
             {
                 await this.UpdatePlayButtonsAsync(episodesVodTiles).ConfigureAwait(false);
-                await this.UpdateContinueWatchingProgressAsync().ConfigureAwait(false);
             }, base.OnBackCancellationToken).ConfigureAwait(false);
-            this.UpdateGroup();
+            await MainThread.InvokeOnMainThreadAsync(() => this.UpdateGroup()).ConfigureAwait(false);
+            await this.UpdateContinueWatchingProgressAsync().ConfigureAwait(false);
         }
 
         public void SetParameter(object parameter)
