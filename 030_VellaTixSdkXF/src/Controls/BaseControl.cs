@@ -26,8 +26,8 @@ namespace VellaTix.Sdk.XF.Controls
         public IContainer IocContainer { get; }
 
         /// <summary>
-        /// Hides the inherited PropertyChanged event, so bindings that subscribe through
-        /// ContentView never see events raised by OnPropertyChanged here.
+        /// Hides the inherited PropertyChanged event; OnPropertyChanged here raises both this
+        /// event and the inherited one that bindings subscribe to through ContentView.
         /// </summary>
         public new event PropertyChangedEventHandler PropertyChanged;
 
@@ -38,6 +38,7 @@ namespace VellaTix.Sdk.XF.Controls
 
         protected void OnPropertyChanged(string propertyName)
         {
+            base.OnPropertyChanged(propertyName);
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
