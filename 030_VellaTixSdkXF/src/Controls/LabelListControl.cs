@@ -12,10 +12,10 @@ namespace VellaTix.Sdk.XF.Controls
     {
         protected bool disposed;
         /// <summary>
-        /// The semaphore is static, so all instances of this control share one gate. Rebuilds and
-        /// incremental updates run one at a time across every instance.
+        /// Each instance of this control has its own gate. Rebuilds and incremental updates of one
+        /// instance run one at a time.
         /// </summary>
-        private static SemaphoreSlim itemSourceSemaphore = new SemaphoreSlim(1, 1);
+        private readonly SemaphoreSlim itemSourceSemaphore = new SemaphoreSlim(1, 1);
         /// <summary>
         /// Bindable property definition of <see cref="ItemTextColor"/> property.
         /// </summary>
@@ -51,7 +51,7 @@ namespace VellaTix.Sdk.XF.Controls
                     var selfControl = control as LabelListControl;
                     if ((oldValue as ThreadSafeObservableCollection<FormattedString>) is ThreadSafeObservableCollection<FormattedString> inputCollection)
                     {
-                        inputCollection.CollectionChanged -= CollectionChangedAsync;
+                        inputCollection.CollectionChanged -= selfControl.CollectionChangedAsync;
                     }
 
                     // If the new value is null or not this collection type, the existing children
@@ -63,12 +63,12 @@ namespace VellaTix.Sdk.XF.Controls
 
                     try
                     {
-                        await itemSourceSemaphore.WaitAsync();
+                        await selfControl.itemSourceSemaphore.WaitAsync();
                         // The children are cleared, the handler is subscribed and the list is
                         // refilled all while the gate is held. A change event handled here
                         // therefore waits until the initial fill is finished.
                         selfControl.Children.Clear();
-                        newCollection.CollectionChanged += CollectionChangedAsync;
+                        newCollection.CollectionChanged += selfControl.CollectionChangedAsync;
                         // The loop walks a ToList snapshot rather than the live collection.
                         // Changes made during the fill do not alter the sequence being walked.
                         foreach (var item in newCollection.ToList())
@@ -84,7 +84,7 @@ namespace VellaTix.Sdk.XF.Controls
                     }
                     finally
                     {
-                        itemSourceSemaphore.Release();
+                        selfControl.itemSourceSemaphore.Release();
                     }
                 });
 
@@ -161,9 +161,9 @@ namespace VellaTix.Sdk.XF.Controls
         /// This is async void because it is an event handler. Every exception must be caught inside
         /// it.
         /// </summary>
-        private static async void CollectionChangedAsync(object sender, NotifyCollectionChangedEventArgs e)
+        private async void CollectionChangedAsync(object sender, NotifyCollectionChangedEventArgs e)
         {
-            if (sender is LabelListControl selfControl)
+            if (this is LabelListControl selfControl)
             {
                 try
                 {
