@@ -27,7 +27,7 @@ namespace VellaTix.Sdk.XF.Converters
             // Stays empty for any input the switch does not match.
             string label = string.Empty;
 
-            if (value is RecordingState)
+            if (value is RecordingStatus)
             {
                 var recordingStatus = (RecordingStatus)value;
 
