@@ -13,7 +13,7 @@ namespace VellaTix.Sdk.XF.Converters
 
             // Parsing is case-sensitive. Null input becomes "" and fails to parse.
             if (!Enum.TryParse(input, out PlayButtonType state))
-                return PlayButtonType.None;
+                return false;
 
             // True for every playable state; None and any other member give false.
             return state is PlayButtonType.Play
