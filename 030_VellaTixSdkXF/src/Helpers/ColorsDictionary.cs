@@ -112,7 +112,7 @@ namespace VellaTix.Sdk.XF.Helpers
                     // in enumeration. Otherwise the raw ReferencedColor fails the Color check.
                     if ((!dictionary.TryGetValue(referencedColor.ColorName, out var referenced) &&
                          !backingDictionary.TryGetValue(referencedColor.ColorName, out referenced) &&
-                         !colors?.TryGetValue(referencedColor.ColorName, out referenced) != true) || 
+                         colors?.TryGetValue(referencedColor.ColorName, out referenced) != true) || 
                                 referenced is not Xamarin.Forms.Color color)
                     {
                         // Also thrown when the name exists but holds something other than a Color.
