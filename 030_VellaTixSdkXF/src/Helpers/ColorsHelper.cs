@@ -9,6 +9,7 @@ namespace VellaTix.Sdk.XF.Helpers
         {
             // Merge order is basic colours, then theme, then brand.
             var themeColors = Resources.Colors.BasicColors.Colors.Concat(theme).Concat(brandColors)
+                .GroupBy(x => x.Key).Select(g => g.Last())
                 .ToColorsDictionary(x => x.Key, x => x.Value);
             // Custom colours are applied last, replacing same-key entries or adding new ones. Null
             // or empty leaves the merged palette unchanged.
