@@ -29,8 +29,8 @@ namespace VellaTix.Sdk.XF.Pages
                 Title = pageParameters.Title;
             }
 
-            VodsPageParameters = PageDefinition.Data.Parameters?.ShallowCopy() as VodsPageParameters;
-            if (pageParameters != null)
+            VodsPageParameters = PageDefinition.Data.Parameters?.ShallowCopy() as VodsPageParameters ?? pageParameters;
+            if (pageParameters != null && !ReferenceEquals(VodsPageParameters, pageParameters))
             {
                 VodsPageParameters.MergeParameters(pageParameters);
             }
