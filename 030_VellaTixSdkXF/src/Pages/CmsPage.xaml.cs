@@ -102,7 +102,7 @@ namespace VellaTix.Sdk.XF.Pages
         private void SetBindingContext()
         {
             var model = new CmsPageModel();
-            if (this.PageDefinition.Data.Config.TryGetValue(CmsPageCodenameKey, out var codename))
+            if (this.PageDefinition != null && this.PageDefinition.Data.Config.TryGetValue(CmsPageCodenameKey, out var codename))
             {
                 var settingsManager = this.GetDependency<ISettingsManager>();
                 var localization = this.GetDependency<ILocalizationService>();
