@@ -49,7 +49,7 @@ namespace VellaTix.Sdk.XF.Pages
                 // Only children whose exact type is Label are counted, so subclasses of Label are
                 // left out.
                 var allLabels = RootContainer.Children.Where(x => x.GetType() == typeof(Label));
-                var allLabelsHeight = allLabels.Sum(v => v.Y);
+                var allLabelsHeight = allLabels.Sum(v => v.Height);
 
                 var listViewHeight = rootHeight - allLabelsHeight;
                 // Only a positive result is applied. Before layout Height is -1, so the list then
