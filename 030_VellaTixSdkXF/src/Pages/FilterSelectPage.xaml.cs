@@ -33,12 +33,13 @@ namespace VellaTix.Sdk.XF.Pages
         }
 
         /// <summary>
-        /// Runs on every OnAppearing, so a page shown again adds another CheckedChanged handler and
-        /// rebuilds ItemsSource; Dispose removes only one subscription.
+        /// Runs on every OnAppearing, so a page shown again rebuilds ItemsSource; the CheckedChanged
+        /// handler is removed before being added, so a single subscription exists for Dispose to remove.
         /// </summary>
         private void CreateContent()
         {
             FilterRadioGroup.ItemsSource = controller.Model.OptionsList.Select(s => s.Name).ToList();
+            FilterRadioGroup.CheckedChanged -= SortRadioGroup_CheckedChanged;
             FilterRadioGroup.CheckedChanged += SortRadioGroup_CheckedChanged;
         }
 
