@@ -69,7 +69,7 @@ namespace VellaTix.Sdk.XF.Pages
             
             disposed = true;
 
-            Dispose();
+            base.Dispose(disposing);
         }
     }
 }
