@@ -36,6 +36,7 @@ namespace VellaTix.Sdk.XF.Pages
             // Names keep OptionsList order, so the index the group reports is the same position
             // the controller receives.
             AudioRadioGroup.ItemsSource = controller.Model.OptionsList.Select(s => s.Name).ToList();
+            AudioRadioGroup.CheckedChanged -= AudioRadioGroup_CheckedChanged;
             AudioRadioGroup.CheckedChanged += AudioRadioGroup_CheckedChanged;
         }
 

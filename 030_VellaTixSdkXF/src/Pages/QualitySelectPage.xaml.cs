@@ -31,6 +31,7 @@ namespace VellaTix.Sdk.XF.Pages
 			// Names keep OptionsList order, so a checked index is the index of the same option in
 			// the controller.
 			QualityRadioGroup.ItemsSource = controller.Model.OptionsList.Select(s => s.Name).ToList();
+			QualityRadioGroup.CheckedChanged -= QualityRadioGroup_CheckedChanged;
 			QualityRadioGroup.CheckedChanged += QualityRadioGroup_CheckedChanged;
 		}
 

@@ -36,6 +36,7 @@ namespace VellaTix.Sdk.XF.Pages
         {
             // The radio group shows only option names, and its indexes match OptionsList order.
             SortRadioGroup.ItemsSource = controller.Model.OptionsList.Select(s => s.Name).ToList();
+            SortRadioGroup.CheckedChanged -= SortRadioGroup_CheckedChanged;
             SortRadioGroup.CheckedChanged += SortRadioGroup_CheckedChanged;
         }
 

@@ -36,8 +36,9 @@ namespace VellaTix.Sdk.XF.Pages
             // Items are the option names in OptionsList order, so a checked index maps directly to
             // the same position in OptionsList.
             SubtitlesRadioGroup.ItemsSource = controller.Model.OptionsList.Select(s => s.Name).ToList();
-            // Runs on every OnAppearing, so each time the popup reappears another handler is
-            // attached and a single tap reaches HandleItemTap once per attach.
+            // Runs on every OnAppearing; the handler is removed before being added, so one tap
+            // reaches HandleItemTap once.
+            SubtitlesRadioGroup.CheckedChanged -= AudioRadioGroup_CheckedChanged;
             SubtitlesRadioGroup.CheckedChanged += AudioRadioGroup_CheckedChanged;
         }
 
