@@ -69,7 +69,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             // Subtracts one so the row before the watched channel's programme is shown first, for
             // example index 5 scrolls to 4.
-            var index = this.viewModel.Model.ByHoursLiveData.ProgramItems.IndexOf(current) - 1;
+            var index = Math.Max(0, this.viewModel.Model.ByHoursLiveData.ProgramItems.IndexOf(current) - 1);
 
             this.NativeGridNowOnTv.ScrollToItemWithIndex(index, false);
         }
