@@ -113,10 +113,9 @@ namespace VellaTix.Sdk.XF.Pages
         {
             if (this.TvGuideController.IsLoadingIndicatorVisible)
             {
-                // The indicator is hidden only when the first visible index has dropped below the
-                // stored value; the stored index is updated only on that branch, so it never grows
-                // here.
-                if (this.ProgramList.VisibleFirstElementVisibleIndex < lastFirstElementVisibleIndex)
+                // The indicator is hidden only when the first visible index has not dropped below the
+                // stored value; the stored index is updated only on that branch.
+                if (this.ProgramList.VisibleFirstElementVisibleIndex >= lastFirstElementVisibleIndex)
                 {
                     this.TvGuideController.IsLoadingIndicatorVisible = false;
                     lastFirstElementVisibleIndex = this.ProgramList.VisibleFirstElementVisibleIndex;
