@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Services;
@@ -56,23 +57,38 @@ namespace VellaTix.Sdk.XF.PlayerEventActions
             // The initial count is zero, so WaitAsync blocks until the posted lambda calls
             // Release.
             var mainThreadSemaphore = new SemaphoreSlim(0);
+            Exception mainThreadError = null;
 
             try
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await playerService.DestroyAsync();
-                    await actionProvider.InvokeAsync("DestroyPlayerScope");
-                    screenService.SetOrientationPortrait();
-                    screenService.KeepScreenOn(false);
-                    screenService.RevertDefaultUiVisibility();
-
-                    // Release is reached only if every step above succeeds. An exception in the
-                    // async lambda skips it, and WaitAsync then never completes.
-                    mainThreadSemaphore.Release();
+                    try
+                    {
+                        await playerService.DestroyAsync();
+                        await actionProvider.InvokeAsync("DestroyPlayerScope");
+                        screenService.SetOrientationPortrait();
+                        screenService.KeepScreenOn(false);
+                        screenService.RevertDefaultUiVisibility();
+                    }
+                    catch (Exception e)
+                    {
+                        mainThreadError = e;
+                    }
+                    finally
+                    {
+                        // Release is always reached, so WaitAsync completes even if a step
+                        // above throws; the exception is rethrown after the wait.
+                        mainThreadSemaphore.Release();
+                    }
                 });
 
                 await mainThreadSemaphore.WaitAsync();
+
+                if (mainThreadError != null)
+                {
+                    ExceptionDispatchInfo.Capture(mainThreadError).Throw();
+                }
             }
             finally
             {
