@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using VellaTix.Sdk.Abstractions.Services;
@@ -55,22 +56,36 @@ namespace VellaTix.Sdk.XF.PlayerEventActions
             sentryClient.AddTrail(new Breadcrumb("player.stop"));
             // Starts at zero; the wait completes only when the main-thread lambda releases it.
             var mainThreadSemaphore = new SemaphoreSlim(0);
+            Exception mainThreadException = null;
 
             try
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {
-                    await playerService.DestroyAsync();
-                    await actionProvider.InvokeAsync("DestroyPlayerScope");
-                    screenService.KeepScreenOn(false);
-                    screenService.RevertDefaultUiVisibility();
-
-                    // Skipped if DestroyAsync or InvokeAsync throws, and the awaiting caller then
-                    // waits forever.
-                    mainThreadSemaphore.Release();
+                    try
+                    {
+                        await playerService.DestroyAsync();
+                        await actionProvider.InvokeAsync("DestroyPlayerScope");
+                        screenService.KeepScreenOn(false);
+                        screenService.RevertDefaultUiVisibility();
+                    }
+                    catch (Exception ex)
+                    {
+                        mainThreadException = ex;
+                    }
+                    finally
+                    {
+                        // Always released so the awaiting caller resumes; any failure is rethrown there.
+                        mainThreadSemaphore.Release();
+                    }
                 });
 
                 await mainThreadSemaphore.WaitAsync();
+
+                if (mainThreadException != null)
+                {
+                    ExceptionDispatchInfo.Capture(mainThreadException).Throw();
+                }
             }
             finally
             {
