@@ -53,11 +53,11 @@ namespace VellaTix.Sdk.XF.PlayerEventActions
 
         protected override async Task PlayerEventActionAsync()
         {
-            // The comparison uses Parameter itself against CurrentAssetId, while the navigation
-            // branch uses Parameter.Id.
+            // The comparison uses Parameter.Id against CurrentAssetId, as does the navigation
+            // branch.
             if (playerLayerContainer.IsActive &&
                 playerManagerService.CurrentAssetId != null &&
-                playerManagerService.CurrentAssetId.Equals(Parameter))
+                playerManagerService.CurrentAssetId.Equals(Parameter.Id))
             {
                 await ReturnToCurrentAssetPageAsync();
             }
