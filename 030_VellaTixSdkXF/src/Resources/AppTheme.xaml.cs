@@ -23,7 +23,7 @@ namespace VellaTix.Sdk.XF.Resources
                 Add(item.Key, item.Value);
             }
 
-            Add("PlayColor", Color.FromRgba(255,255,255,1));
+            Add("PlayColor", Color.FromRgba(255,255,255,255));
             Add("WhiteColor", Color.White);
             // Mixing ints with a double selects the double overload, which clamps 255 to 1, so
             // this is white at 0.8 alpha.
