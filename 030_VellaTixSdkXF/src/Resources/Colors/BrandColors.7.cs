@@ -34,7 +34,7 @@ namespace VellaTix.Sdk.XF.Resources.Colors
                 ["ColorSecondaryLight"] = Color.FromHex("#06ebc1"),
                 ["ColorSecondaryDark"] = Color.FromHex("#00bfff"),
                 ["ColorSecondaryContrast"] = Color.FromHex("#FFF"),
-                ["ColorSecondaryContrastLight"] = ReferencedColor.FromBase("ColorSecondary").MultiplyAlpha(0.7),
+                ["ColorSecondaryContrastLight"] = ReferencedColor.FromBase("ColorSecondaryContrast").MultiplyAlpha(0.7),
                 ["ColorSecondaryContrastDisabled"] =
                     ReferencedColor.FromBase("ColorSecondaryContrast").MultiplyAlpha(0.38),
 
@@ -81,7 +81,7 @@ namespace VellaTix.Sdk.XF.Resources.Colors
                 ["ColorSecondaryDarkDarkMode"] = Color.FromHex("#00bfff"),
                 ["ColorSecondaryContrastDarkMode"] = Color.FromHex("#FFF"),
                 ["ColorSecondaryContrastLightDarkMode"] =
-                    ReferencedColor.FromBase("ColorSecondary").MultiplyAlpha(0.7),
+                    ReferencedColor.FromBase("ColorSecondaryContrast").MultiplyAlpha(0.7),
                 ["ColorSecondaryContrastDisabledDarkMode"] =
                     ReferencedColor.FromBase("ColorSecondaryContrast").MultiplyAlpha(0.38),
 
