@@ -530,8 +530,8 @@ namespace VellaTix.Sdk.XF.Resources
             this["CollectionMixImageCrop"] =
                 SizeUtil.GetParamsForServerCrop(
                     ServerCropMethodType.CropCenter,
-                    mixPhotoHeight * screenDimensionsManager.DeviceDensity,
-                    mixPhotoWidth * screenDimensionsManager.DeviceDensity);
+                    mixPhotoWidth * screenDimensionsManager.DeviceDensity,
+                    mixPhotoHeight * screenDimensionsManager.DeviceDensity);
 
             // Tracks the photo tile width, at 80% of it.
             this["QuotaCircularHeight"] = sizesForPhotoList.TileWidth * 0.8;
