@@ -309,6 +309,10 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 {
                     vodsParameters.CategoryCodename = orCategoryCodenames;
                 }
+                else
+                {
+                    vodsParameters.CategoryCodename = null;
+                }
             }
 
             if (parameters != null &&
