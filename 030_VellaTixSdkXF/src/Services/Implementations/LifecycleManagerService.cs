@@ -28,7 +28,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 .Subscribe(x =>
                     {
                         Process.GetCurrentProcess().CloseMainWindow();
-                        Process.GetCurrentProcess().Close();
+                        Process.GetCurrentProcess().Kill();
                     });
         }
     }
