@@ -106,16 +106,18 @@ namespace VellaTix.Sdk.XF.Services.Implementations
 
         /// <summary>
         /// Tears down any existing player or cast session, then builds a fresh lifetime scope and
-        /// resolves the player services from it. The semaphore is released only on the normal path,
-        /// so an exception before the end leaves later callers waiting.
+        /// resolves the player services from it. The semaphore is released on every path, including
+        /// when an exception is thrown.
         /// </summary>
         public async Task BeginPlayerScopeAsync(Func<Task> cacheAssetActionAsync = null, Func<Task> deleteCacheAssetActionAsync = null)
         {
             await SemaphoreSlim.WaitAsync().ConfigureAwait(false);
+            try
+            {
 
             // Casting counts as a running session even without an active local player, so it is
             // torn down too before the new scope replaces the old one.
-            if (ActivePlayer || chromecastService?.IsCastingMedia == true)
+            if (PlayerScopeIsLife || chromecastService?.IsCastingMedia == true)
             {
                 await playerEventFactory.ExecuteAsync("DestroyPlayerScope").ConfigureAwait(false);
             }
@@ -168,7 +170,11 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 await cacheAssetActionAsync.Invoke().ConfigureAwait(false);
             }
 
-            SemaphoreSlim.Release();
+            }
+            finally
+            {
+                SemaphoreSlim.Release();
+            }
         }
 
         public T Resolve<T>()
@@ -362,6 +368,13 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 if (baseController.Model.CurrentAssetId != assetId)
                 {
                     await assetNavigationService.NavigateAsync(assetId);
+
+                    if (!(navigationService.CurrentController is BaseAssetViewModel restoredController))
+                    {
+                        return;
+                    }
+
+                    baseController = restoredController;
                 }
 
                 var playTapCommand = baseController.PlayTapCommand;
