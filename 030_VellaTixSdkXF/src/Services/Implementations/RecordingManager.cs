@@ -97,9 +97,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                                 iconVisibility.IsDeleteNetworkRecordingVisible = true;
                                 iconVisibility.IsScheduleNetworkRecordVisible = false;
 
-                                // Only this branch returns true. A future programme that was
-                                // scheduled without error still returns false, so callers must not
-                                // read false as a failure.
+                                // Both this branch and the future-programme branch return true.
                                 returnValue = true;
 
                                 message ="sdk.programWasRecorded";
@@ -110,6 +108,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                                 iconVisibility.IsDeleteScheduleRecordVisible = true;
                                 iconVisibility.IsDeleteNetworkRecordingVisible = false;
                                 iconVisibility.IsScheduleNetworkRecordVisible = false;
+
+                                returnValue = true;
 
                                 message = "sdk.programSetToRecord";
                                 assetLiveData.IsScheduled = true;
@@ -469,12 +469,12 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 }
 
                 int recordingId = asset.RecordingId;
-                // ConfigureAwait(false) means the icon and toast updates below may run off the UI
-                // context.
-                if(!await IsRemoveLocalRecordingConfirmedAsync(asset).ConfigureAwait(continueOnCapturedContext: false))
+                // The awaits below resume on the captured context, so the icon and toast updates
+                // run on the UI context.
+                if(!await IsRemoveLocalRecordingConfirmedAsync(asset))
                     return result;
 
-                var (resultSuccess, orginalResultCode) = await tilesDtoRepository.RemoveLocalRecordingAsync(recordingId).ConfigureAwait(continueOnCapturedContext: false);
+                var (resultSuccess, orginalResultCode) = await tilesDtoRepository.RemoveLocalRecordingAsync(recordingId);
                 if(resultSuccess)
                 {
                     if(iconVisibility is not null)

@@ -65,8 +65,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
         }
 
         /// <summary>
-        /// Returns true only when the programme had already ended, so it was recorded at once. A
-        /// successful schedule of a future or on-air programme returns false.
+        /// Returns true when the schedule succeeded: for an ended programme (recorded at once) and
+        /// for a future or on-air one.
         /// </summary>
         public async Task<bool> ScheduleRecordingActionAsync(string assetId,
             INetworkPvrIconVisibility iconVisibility)
@@ -115,6 +115,7 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                     iconVisibility.IsDeleteScheduleRecordVisible = true;
                     iconVisibility.IsDeleteNetworkRecordingVisible = false;
                     iconVisibility.IsScheduleNetworkRecordVisible = false;
+                    returnValue = true;
                     messageKey = "sdk.programSetToRecord";
                     asset.IsScheduled = true;
                 }
