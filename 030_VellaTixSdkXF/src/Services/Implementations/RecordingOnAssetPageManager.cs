@@ -356,15 +356,15 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             // saw.
             var recordingId = asset.RecordingId;
 
-            // ConfigureAwait(false) means the icon and toast updates below may run off the UI
-            // thread.
-            var isConfirmed = await IsRemoveLocalRecordingConfirmedAsync(asset).ConfigureAwait(false);
+            // Awaits resume on the caller's context, so the icon and toast updates below run on
+            // the UI thread.
+            var isConfirmed = await IsRemoveLocalRecordingConfirmedAsync(asset);
 
             if (!isConfirmed)
                 return result;
 
             var (isResultValid, statusCode) =
-                await tilesDtoRepository.RemoveLocalRecordingAsync(recordingId).ConfigureAwait(false);
+                await tilesDtoRepository.RemoveLocalRecordingAsync(recordingId);
 
             if (isResultValid)
             {
