@@ -272,9 +272,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
                 var pagesCache = TabbedPage.Children.Distinct(t => (t.GetType(), (t as ITemplatedPage)?.PageName)).ToDictionary(t => (t.GetType(), (t as ITemplatedPage)?.PageName));
 
                 var viewsDefinition = viewsConfigurationManager.CurrentTabViewsDefinitions;
-                // The replacement is built from the definition at position 1, not from the
-                // definition at the index of the old page.
-                var newPage = await getPageAsync(viewsDefinition.ElementAtOrDefault(1), pagesCache);
+                // The replacement is built from the definition at the index of the old page.
+                var newPage = await getPageAsync(viewsDefinition.ElementAtOrDefault(index), pagesCache);
                 TabbedPage.Children.RemoveAt(index);
                 TabbedPage.Children.Insert(index, newPage);
             });
@@ -355,8 +354,8 @@ namespace VellaTix.Sdk.XF.Services.Implementations
             }
 
             // Entries above the root of the navigation stack are removed before the tab switch, so
-            // the home page is shown. The count is read again on every pass of the loop.
-            for (var i = 1; i < navigationService.NavigationPages.NavigationStackCount; i++)
+            // the home page is shown. They are removed from the top down.
+            for (var i = navigationService.NavigationPages.NavigationStackCount - 1; i >= 1; i--)
             {
                 navigationService.NavigationPages.RemoveFromNavigationStack(i);
             }
