@@ -54,7 +54,7 @@ namespace VellaTix.Sdk.XF.Tiles
 
             // An unknown or null key is only logged; the key is still returned with a null
             // template.
-            if (!dataTemplates.TryGetValue(key, out var datatemplate))
+            if (!dataTemplates.TryGetValue(key ?? string.Empty, out var datatemplate))
             {
                 Logger.Break("This shouldn't happen!");
             }

@@ -62,7 +62,7 @@ namespace VellaTix.Sdk.XF.Tiles
             }
 
             // A key with no entry is only logged, and a null template is returned with it.
-            if (!dataTemplates.TryGetValue(key, out var datatemplate))
+            if (!dataTemplates.TryGetValue(key ?? string.Empty, out var datatemplate))
             {
                 Logger.Break("This shouldn't happen!");
             }
