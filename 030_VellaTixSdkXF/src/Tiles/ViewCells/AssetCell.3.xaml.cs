@@ -14,15 +14,18 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class AssetCell : FastCell
 	{
+		IDisposable _bindingSubscription;
+
 		/// <summary>
-		/// Re-subscribes on every binding-context change; earlier subscriptions are not disposed
-		/// here, so a recycled cell keeps its old ones running.
+		/// Re-subscribes on every binding-context change; the earlier subscription is disposed
+		/// first, so a recycled cell does not keep its old one running.
 		/// </summary>
 		protected override void OnBindingContextChanged()
 		{
 			base.OnBindingContextChanged();
 
-			this
+			_bindingSubscription?.Dispose();
+			_bindingSubscription = this
 				.WhenAnyValue(x => BindingContext as TalladexListTileModel)
 				.Where(x => x != null)
 
@@ -55,12 +58,13 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells
 
 		void OnFavoriteImage_Tapped(object sender, EventArgs e)
 		{
-			// Each tap adds another subscription; Switch drops the pending add/remove call when
-			// IsFavorite changes again.
+			// Each tap adds a subscription that issues a single add/remove call for the current
+			// IsFavorite value.
 			this
 				.WhenAnyValue(x => x.BindingContext as TalladexListTileModel)
 				.Where(x => x != null)
 				.WhenAnyValue(x => x.IsFavorite)
+				.Take(1)
 				.Select(x => x ? LabelFavoriteImage.RemoveFavorite(BindingContext as TalladexListTileModel) : LabelFavoriteImage.AddFavorite(BindingContext as TalladexListTileModel))
 				.Switch()
 				.Subscribe(x => (BindingContext as TalladexListTileModel).IsFavorite = x);
