@@ -35,7 +35,7 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells {
                 ColumnSpacing = 4,
                 RowSpacing = 0
             };
-            CompressedLayout.SetIsHeadless(grid, true);
+            CompressedLayout.SetIsHeadless(grid, false);
             grid.SetBinding(VisualElement.BackgroundColorProperty,
                 AppTheme("ColorCardsBg", "ColorCardsBgDarkMode", VisualElement.BackgroundColorProperty, grid, this));
 
