@@ -234,9 +234,9 @@ namespace VellaTix.Sdk.XF.Controllers
                 {
                     return;
                 }
-
-                await base.LoadDataAsync(forceReload);
             }
+
+            await base.LoadDataAsync(forceReload);
         }
 
         private async Task LoadUserProductInformationAsync()
@@ -493,10 +493,10 @@ namespace VellaTix.Sdk.XF.Controllers
                     PaginationModel =
                         new PaginationModel(CalleLinConstants.Pagination.DefaultModel);
                 }
-
-                return await base.IncrementalLoadTilesAsync(forceReload)
-                                 .ConfigureAwait(false);
             }
+
+            return await base.IncrementalLoadTilesAsync(forceReload)
+                             .ConfigureAwait(false);
         }
 
         protected override Task<IList<BaseTileArgs>> GetTilesAsync(

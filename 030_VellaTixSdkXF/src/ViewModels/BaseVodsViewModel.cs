@@ -348,8 +348,8 @@ namespace VellaTix.Sdk.XF.ViewModels
                 andCategoryCodenames.Add(Model.Parameters.CategoryCodename);
             }
 
-            // The live-data pair is disposed when this block ends, so the fetch and the
-            // UpdatePageLiveDate call both happen while it is open.
+            // The live-data pair is opened only around synchronous work, so it is used and
+            // disposed on the thread that opened it.
             using (var realmItemPair = GetLiveData())
             {
                 var (_, liveData) = realmItemPair;
@@ -362,14 +362,14 @@ namespace VellaTix.Sdk.XF.ViewModels
                 // from the state stored in live data. A new PaginationModel is built each time, so
                 // the shared default instance is never assigned directly.
                 PaginationModel = forceReload ? new PaginationModel(defaultPaginationModel) : new PaginationModel(liveData.Pagination ?? defaultPaginationModel);
-                
-                // The fetch starts on a thread-pool thread, away from the caller's thread.
-                IList<BaseTileArgs> tiles = await Task.Run(() => GetTilesAsync(andCategoryCodenames, sortInfo)).ConfigureAwait(false);
-
-                UpdatePageLiveDate(tiles, forceReload);
-
-                IsLoadingIndicatorVisible = false;
             }
+                
+            // The fetch starts on a thread-pool thread, away from the caller's thread.
+            IList<BaseTileArgs> tiles = await Task.Run(() => GetTilesAsync(andCategoryCodenames, sortInfo)).ConfigureAwait(false);
+
+            UpdatePageLiveDate(tiles, forceReload);
+
+            IsLoadingIndicatorVisible = false;
 
             return hasMoreItems;
         }
@@ -598,11 +598,16 @@ namespace VellaTix.Sdk.XF.ViewModels
             {
                 Logger.Start(out var trackingId);
 
-                await IncrementalLoadTilesAsync();
-
-                // The flag is cleared only after the load finishes, so requests made in the
-                // meantime are dropped.
-                isIncrementalLoading = false;
+                try
+                {
+                    await IncrementalLoadTilesAsync();
+                }
+                finally
+                {
+                    // The flag is cleared only after the load finishes, so requests made in the
+                    // meantime are dropped.
+                    isIncrementalLoading = false;
+                }
 
                 Logger.Stop(trackingId);
             }).ExecuteTask();

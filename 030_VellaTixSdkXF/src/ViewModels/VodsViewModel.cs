@@ -149,9 +149,9 @@ namespace VellaTix.Sdk.XF.ViewModels
                 {
                     return;
                 }
-
-                await base.LoadDataAsync(forceReload);
             }
+
+            await base.LoadDataAsync(forceReload);
         }
 
         protected override Task<IList<BaseTileArgs>> GetTilesAsync(List<string> andCategoryCodenames,
