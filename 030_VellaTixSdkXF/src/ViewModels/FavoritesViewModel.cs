@@ -64,6 +64,7 @@ namespace VellaTix.Sdk.XF.ViewModels
         public async Task OnAppearingAsync()
         {
             await Task.Run(LoadDataAsync).ConfigureAwait(false);
+            MessagingCenter.Unsubscribe<ToggleFavoriteCommand>(this, "ToggleFavorite");
             MessagingCenter.Subscribe<ToggleFavoriteCommand>(this, "ToggleFavorite", async _ => await Task.Run(LoadDataAsync).ConfigureAwait(false));
         }
 
@@ -92,10 +93,11 @@ namespace VellaTix.Sdk.XF.ViewModels
             {
                 var playlistDict = realmDtoItemPair.Item?.PlaylistDictionary;
                 // A missing dictionary is treated as a failure: a toast is shown and
-                // FinishDataLoad is not called on this path.
+                // the load is finished on this path.
                 if (playlistDict == null)
                 {
                     toastService.ShowToast(stringsService.Format("sdk.generalErrorTryAgain"));
+                    FinishDataLoad();
                     return;
                 }
 
@@ -108,7 +110,7 @@ namespace VellaTix.Sdk.XF.ViewModels
 
                 if (!ids.Any())
                 {
-                    Model.Items?.Clear();
+                    MainThread.BeginInvokeOnMainThread(() => Model.Items?.Clear());
                     toastService.ShowToast(stringsService.Format("sdk.favouritesNoResults"));
                     FinishDataLoad();
                     return;
@@ -127,8 +129,9 @@ namespace VellaTix.Sdk.XF.ViewModels
                         Model.Items = new System.Collections.ObjectModel.ObservableCollection<AssetLiveData>(data);
                     else
                     {
-                        Model.Items.Clear();
-                        Model.Items.AddRange(data);
+                        Model.Items?.Clear();
+                        if (data != null)
+                            Model.Items.AddRange(data);
                     }
                 });
                 FinishDataLoad();
