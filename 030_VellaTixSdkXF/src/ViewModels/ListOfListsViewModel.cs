@@ -113,12 +113,18 @@ namespace VellaTix.Sdk.XF.ViewModels
 			Task.Run(async () =>
 			{
 				Abstractions.Infrastructure.Logger.Start(out var loggerId);
-				var loadingResult = await this.liveDataRepository.IncrementalLoadListOfListsAsync(this.ListOfListCodename).ConfigureAwait(false);
-				// The repository result tells whether the last page has now been loaded; once
-				// true, further incremental requests are ignored.
-				this.isFullyLoaded = loadingResult;
-				this.isBusy = false;
-				Abstractions.Infrastructure.Logger.Stop(loggerId);
+				try
+				{
+					var loadingResult = await this.liveDataRepository.IncrementalLoadListOfListsAsync(this.ListOfListCodename).ConfigureAwait(false);
+					// The repository result tells whether the last page has now been loaded; once
+					// true, further incremental requests are ignored.
+					this.isFullyLoaded = loadingResult;
+				}
+				finally
+				{
+					this.isBusy = false;
+					Abstractions.Infrastructure.Logger.Stop(loggerId);
+				}
 			}).ExecuteTask();
 		}
 
