@@ -253,6 +253,8 @@ namespace VellaTix.Sdk.XF.ViewModels
 
 			if (tileArgs == null)
 			{
+				this.FinishDataLoad();
+				this.IsLoaded = true;
 				return;
 			}
 
