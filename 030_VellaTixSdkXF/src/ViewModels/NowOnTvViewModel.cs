@@ -52,9 +52,15 @@ public class NowOnTvViewModel : BaseController<NowOnTvModel>, IAppearingAsync
     private async Task LoadData()
     {
         StartDataLoad(true);
-        // There is no try/finally, so if the sync throws, FinishDataLoad is skipped and the
-        // loading state stays set.
-        await this.liveDataRepository.SyncNowOnTvPageAsync();
-        FinishDataLoad();
+        // FinishDataLoad runs in a finally block, so the loading state is cleared even if the
+        // sync throws.
+        try
+        {
+            await this.liveDataRepository.SyncNowOnTvPageAsync();
+        }
+        finally
+        {
+            FinishDataLoad();
+        }
     }
 }
