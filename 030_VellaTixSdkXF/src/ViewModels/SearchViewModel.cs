@@ -106,6 +106,10 @@ public class SearchViewModel : BaseController<SearchModel>, IAppearingAsync, IDi
                 await GetQueryHistoryAsync().ConfigureAwait(false);
             }).ConfigureAwait(false);
         }
+        else if (this.previousSearchQuery != Model.Query)
+        {
+            await Task.Run(UpdateSearchModelAsync).ConfigureAwait(false);
+        }
     }
 
     private SearchPageLiveData GetLiveData()
@@ -283,6 +287,7 @@ public class SearchViewModel : BaseController<SearchModel>, IAppearingAsync, IDi
             {
                 if (!isPageVisible)
                 {
+                    this.previousSearchQuery = "";
                     return;
                 }
 
