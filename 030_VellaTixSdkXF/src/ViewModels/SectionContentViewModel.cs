@@ -72,7 +72,7 @@ namespace VellaTix.Sdk.XF.ViewModels
             {
                 IsLoaded = false;
                 paginationModel = null;
-                Model.Items.Clear();
+                Model.Items?.Clear();
             }
         }
 
@@ -135,7 +135,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                         {
                             Model.Items = new ObservableCollection<AssetLiveData>(assets);
                         }
-                        else
+                        else if (Model.Items != null && assets != null)
                         {
                             Model.Items.AddRange(assets);
                         }
@@ -199,8 +199,15 @@ namespace VellaTix.Sdk.XF.ViewModels
             Task.Run(async () =>
             {
                 Logger.Start(out var trackingId);
-                await LoadDataAsync().ConfigureAwait(false);
-                isIncrementalLoading = false;
+                try
+                {
+                    await LoadDataAsync().ConfigureAwait(false);
+                }
+                finally
+                {
+                    isIncrementalLoading = false;
+                    FinishDataLoad();
+                }
                 Logger.Stop(trackingId);
             }).ExecuteTask();
         }
