@@ -628,7 +628,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 return;
             }
 
-            var selectedGroupEpisodes = asset.SeriesDetailsLiveData.EpisodeGroups.FirstOrDefault(g => g.SeasonNumber == selectedFilter.SeasonNumber)?.Episodes;
+            var selectedGroupEpisodes = asset.SeriesDetailsLiveData.EpisodeGroups.ElementAtOrDefault(selectedFilter.Index)?.Episodes;
             if (selectedGroupEpisodes is null)
             {
                 return;
@@ -690,7 +690,7 @@ namespace VellaTix.Sdk.XF.ViewModels
                 return;
             }
 
-            var selectedGroupEpisodes = asset.SeriesDetailsLiveData.EpisodeGroups.FirstOrDefault(g => g.SeasonNumber == selectedFilter.SeasonNumber)?.Episodes;
+            var selectedGroupEpisodes = asset.SeriesDetailsLiveData.EpisodeGroups.ElementAtOrDefault(selectedFilter.Index)?.Episodes;
             if (selectedGroupEpisodes != null)
             {
                 // The group is still cut to the short length while the show-more button is
