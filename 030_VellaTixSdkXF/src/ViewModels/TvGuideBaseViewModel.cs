@@ -148,17 +148,17 @@ namespace VellaTix.Sdk.XF.ViewModels
                     // Falls back to an empty codename when nothing is selected yet, for example
                     // after ResetModel has cleared the stored channel.
                     tvGuideRepository.UpdateSelectedChannel(tvGuideLiveData.SelectedChannel?.ChannelLiveData?.Codename ?? string.Empty);
-
-                    await UpdateTvGuideAsync();
-
-                    // Queued only after UpdateTvGuideAsync has set the selected day, because the
-                    // date picker update returns early while SelectedDay is null.
-                    MainThread.BeginInvokeOnMainThread(UpdatePageOnMainThread);
-
-                    Model.CurrentDay = serverTime.Now.ToString(dayFormatService.GetFullDateFormat());
-
-                    FinishDataLoad();
                 }
+
+                await UpdateTvGuideAsync();
+
+                // Queued only after UpdateTvGuideAsync has set the selected day, because the
+                // date picker update returns early while SelectedDay is null.
+                MainThread.BeginInvokeOnMainThread(UpdatePageOnMainThread);
+
+                Model.CurrentDay = serverTime.Now.ToString(dayFormatService.GetFullDateFormat());
+
+                FinishDataLoad();
             });
         }
 
@@ -451,7 +451,10 @@ namespace VellaTix.Sdk.XF.ViewModels
                     // than server time, and it is null when the list is not built yet.
                     if (Device.RuntimePlatform == Device.iOS)
                     {
-                        Model.SelectedDateIos = Model.DatePickerItemsIos?.Find(x => x.Date.Date == DateTime.Now.Date);
+                        await MainThread.InvokeOnMainThreadAsync(() =>
+                        {
+                            Model.SelectedDateIos = Model.DatePickerItemsIos?.Find(x => x.Date.Date == DateTime.Now.Date);
+                        });
                     }
                 }).ConfigureAwait(false);
             });
