@@ -115,15 +115,20 @@ namespace VellaTix.Sdk.XF.ViewModels
                 {
                     Logger.Start(out var sw);
 
-                    var isTablet = Device.Idiom == TargetIdiom.Tablet;
-                    var incrementalLoadingReport = await tvGuideRepository.IncrementalLoadTvGuideByHour(isTablet)
-                        .ConfigureAwait(false);
-                    // A true result from the repository means there are no more pages, which stops
-                    // further requests.
-                    isFullyLoaded = incrementalLoadingReport;
-
-                    isIncrementalLoading = false;
-                    FinishDataLoad();
+                    try
+                    {
+                        var isTablet = Device.Idiom == TargetIdiom.Tablet;
+                        var incrementalLoadingReport = await tvGuideRepository.IncrementalLoadTvGuideByHour(isTablet)
+                            .ConfigureAwait(false);
+                        // A true result from the repository means there are no more pages, which stops
+                        // further requests.
+                        isFullyLoaded = incrementalLoadingReport;
+                    }
+                    finally
+                    {
+                        isIncrementalLoading = false;
+                        FinishDataLoad();
+                    }
                     Logger.Stop(sw);
                 })
                 .ExecuteTask();
