@@ -220,7 +220,7 @@ namespace VellaTix.Sdk.XF.ViewModels
 
         protected override async Task SetupAssetForPlayAsync()
         {
-            this.SetupAssetForPlayAsync(this.Model.CurrentAssetId);
+            await this.SetupAssetForPlayAsync(this.Model.CurrentAssetId);
         }
 
         protected override Task LoadContentForAssetType()
