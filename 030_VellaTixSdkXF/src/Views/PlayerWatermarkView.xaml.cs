@@ -15,9 +15,9 @@ namespace VellaTix.Sdk.XF.Views
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            // Runs when the bound IsVisible changes, so the position is reapplied each time the
-            // watermark is shown.
-            if (BindingContext is PlayerWatermarkModel watermark && propertyName == "IsVisible")
+            // Runs when the bound IsVisible or the binding context changes, so the position is
+            // reapplied each time the watermark is shown or bound.
+            if (BindingContext is PlayerWatermarkModel watermark && (propertyName == "IsVisible" || propertyName == "BindingContext"))
             {
                 // Star weights put the label's top-left corner at the percentage, e.g. PositionX
                 // 30 gives columns 30* and 70*.
