@@ -27,11 +27,11 @@ namespace VellaTix.Sdk.XF.Droid.Controls
 
             var element = this.Element as CustomDatePicker;
 
-            // This unsubscribes from the current Element, not from e.OldElement, so the handler is
-            // removed from whichever picker is now attached.
-            if (e.OldElement != null && element != null)
+            // This unsubscribes from e.OldElement, so the handler is removed from the picker
+            // being detached.
+            if (e.OldElement is CustomDatePicker oldElement)
             {
-                element.DateSelected -= CustomDatePicker_DateSelected;
+                oldElement.DateSelected -= CustomDatePicker_DateSelected;
             }
 
             if (e.NewElement != null && Control != null && element != null)
