@@ -139,16 +139,17 @@ namespace VellaTix.Sdk.XF.Droid.Controls
         {
             if (Element.IsPassword)
             {
-                // Only the password variation is set, without the text class flag; the
+                // The password variation is set together with the text class flag; the
                 // transformation method masks the characters.
-                Control.EditText.InputType = AText.InputTypes.TextVariationPassword;
+                Control.EditText.InputType = AText.InputTypes.ClassText | AText.InputTypes.TextVariationPassword;
                 Control.EditText.TransformationMethod = PasswordTransformationMethod.Instance;
             }
             else
             {
-                // Leaving password mode does not reset TransformationMethod, so a field that was a
-                // password stays masked.
+                // Leaving password mode resets TransformationMethod, so a field that was a
+                // password is no longer masked.
                 Control.EditText.InputType = AText.InputTypes.ClassText;
+                Control.EditText.TransformationMethod = null;
             }
         }
 
@@ -188,9 +189,13 @@ namespace VellaTix.Sdk.XF.Droid.Controls
 
         private void SetKeyboard()
         {
-            // Setting the keyboard overwrites InputType, so it can undo the password input type
-            // set earlier; SetKeyboard runs last on creation.
+            // Setting the keyboard overwrites InputType, so the password input type is applied
+            // again afterwards when the field is a password.
             Control.EditText.InputType = Element.Keyboard.ToNative();
+            if (Element.IsPassword)
+            {
+                SetIsPassword();
+            }
         }
 
         protected override TextInputLayout CreateNativeControl()
@@ -253,8 +258,11 @@ namespace VellaTix.Sdk.XF.Droid.Controls
         {
             // Unhooks the events so the edit text keeps no reference to this renderer after
             // disposal.
-            Control.EditText.TextChanged -= EditTextOnTextChanged;
-            Control.EditText.FocusChange -= EditTextFocusChange;
+            if (Control?.EditText != null)
+            {
+                Control.EditText.TextChanged -= EditTextOnTextChanged;
+                Control.EditText.FocusChange -= EditTextFocusChange;
+            }
 
             base.Dispose(disposing);
         }
