@@ -99,12 +99,16 @@ namespace Tests.Player
         [Fact]
         public void AnAdultTitle_AsksForThePin_RefusesAWrongOne_AndPlaysAfterTheRightOne()
         {
-            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 14 9999\ntap 16\nwait not valid\ntap 14\nwait ] entry\ntype 14 1234\ntap 16\nwait [player] media item\nquit\n");
+            var screens = StartTests.RunHost(Catalogue + "tap 17\nwait night-club\ntap 1\nwait Adult content\ntype 14 9999\ntap 16\nwait not valid\ntap 14\nwait ] entry\n"
+                + "type 14 8888\ntap 16\nwait not valid\ntap 14\nwait ] entry\ntype 14 1234\ntap 16\nwait [player] media item\nquit\n");
 
             var right = After(screens, "type 14 1234");
-            var wrong = After(screens, "type 14 9999").Replace(right, "");
+            var again = After(screens, "type 14 8888").Replace(right, "");
+            var wrong = After(screens, "type 14 9999").Replace(again, "").Replace(right, "");
             Assert.Contains("The PIN is not valid.", wrong);
-            Assert.DoesNotContain("[player] media item", wrong);
+            // The same refusal is shown again for a second wrong PIN.
+            Assert.Contains("The PIN is not valid.", again);
+            Assert.DoesNotContain("[player] media item", wrong + again);
             Assert.Contains("[player] media item: http://media.example/vod/after-dark/manifest.mpd", After(screens, "type 14 1234"));
         }
 

@@ -116,7 +116,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
             };
 
             // Show must run on the UI thread. If it throws IllegalStateException, the dialog is
-            // not tracked, and the await below depends on the fragment to complete the task.
+            // not tracked, and the task is completed with false.
             Platform.CurrentActivity.RunOnUiThread(() =>
             {
                 try
@@ -126,6 +126,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
                 }
                 catch (IllegalStateException)
                 {
+                    tcs.TrySetResult(false);
                 }
             });
 
@@ -187,7 +188,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
                 TaskCompletionSource = tcs,
             };
 
-            Platform.CurrentActivity.RunOnUiThread(() =>
+            await MainThread.InvokeOnMainThreadAsync(() =>
             {
                 try
                 {
@@ -215,8 +216,8 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
                 }
             });
 
-            // If the dialog was not recorded as shown when this check runs, the method returns
-            // without waiting for an answer.
+            // The show has run by now; if it failed or a toast was shown instead, the dialog is
+            // not tracked and the method returns without waiting for an answer.
             if (!visibleDialogs.Contains(alert))
             {
                 return;
@@ -266,8 +267,8 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
             // Multi-line mode ignores keyboardType and shows 5 to 8 lines.
             if(isSingleLine == false)
             {
-                editText.InputType = Android.Text.InputTypes.TextFlagMultiLine;
-                editText.SetRawInputType(Android.Text.InputTypes.TextFlagMultiLine);
+                editText.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagMultiLine;
+                editText.SetRawInputType(Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextFlagMultiLine);
                 editText.SetMinLines(5);
                 editText.SetMaxLines(8);
             }
@@ -315,6 +316,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
                 }
                 catch (IllegalStateException)
                 {
+                    tcs.TrySetResult(false);
                 }
             });
 
@@ -404,6 +406,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
                 }
                 catch (IllegalStateException)
                 {
+                    tcs.TrySetResult(false);
                 }
             });
 
