@@ -48,20 +48,21 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
 
             var menu = new PopupMenu(Xamarin.Essentials.Platform.CurrentActivity, nativeView);
 
+            // Items are matched back to clicks by the id given to each menu entry, so two items
+            // may share the same Name.
+            var menuItemsDict = new Dictionary<int, ContextMenuItem>();
+
             foreach (var item in menuItems)
             {
-                menu.Menu.Add(item.Name);
+                var itemId = menuItemsDict.Count;
+                menu.Menu.Add(0, itemId, 0, item.Name);
+                menuItemsDict[itemId] = item;
             }
-
-            // Items are matched back to clicks by display name, so two items with the same Name
-            // make ToDictionary throw, after the menu entries were already added.
-            var menuItemsDict = menuItems.ToDictionary(i => i.Name);
 
             menu.MenuItemClick += (s1, arg1) =>
             {
-                // The lookup uses the title text shown in the menu, so an item whose Name changes
-                // after this point is no longer found.
-                if (menuItemsDict.TryGetValue(arg1.Item.TitleFormatted.ToString(), out var menuItem))
+                // The lookup uses the id of the clicked menu entry.
+                if (menuItemsDict.TryGetValue(arg1.Item.ItemId, out var menuItem))
                 {
                     // Action takes precedence; ActionAsync runs only when Action is null, and off
                     // the main thread.
