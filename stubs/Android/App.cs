@@ -638,6 +638,8 @@ namespace Android.Content
 
         public virtual ComponentName StartForegroundService(Intent service) => Device.StartService(this, service);
 
+        public virtual ComponentName StartService(Intent service) => Device.StartService(this, service);
+
         public virtual bool StopService(Intent service) => Device.StopService(service);
     }
 

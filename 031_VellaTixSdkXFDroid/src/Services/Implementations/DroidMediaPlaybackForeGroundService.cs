@@ -24,9 +24,12 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
             Intent inatentService = new Intent(AndroidApplication.Context,
             typeof(DroidMediaPlaybackForegroundService));
 
-            // StartForegroundService obliges the service to call StartForeground shortly after,
-            // which OnStartCommand does on every start.
-            AndroidApplication.Context.StartForegroundService(inatentService);
+            // StartForegroundService (API 26) obliges the service to call StartForeground shortly
+            // after, which OnStartCommand does on every start.
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
+                AndroidApplication.Context.StartForegroundService(inatentService);
+            else
+                AndroidApplication.Context.StartService(inatentService);
         }
 
         public void Stop()
@@ -46,7 +49,7 @@ namespace VellaTix.Sdk.XF.Droid.Services.Implementations
 
             // NotificationChannel exists from API 26 (O); creating the same channel id again
             // leaves the existing channel in place.
-            if (Build.VERSION.SdkInt >= BuildVersionCodes.N)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 var channel = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Low);
                 notificationManager.CreateNotificationChannel(channel);
