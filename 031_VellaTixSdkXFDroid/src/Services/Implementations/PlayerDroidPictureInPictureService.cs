@@ -98,7 +98,7 @@ public class PlayerDroidPictureInPictureService : IPictureInPictureService
     {
         // Every check here runs again on each call, and PlayerFragment is looked up fresh from the
         // current activity each time rather than cached.
-        return deviceConfig.IsPiPEnabled && PlayerFragment != null && (int)Build.VERSION.SdkInt >= 24;
+        return deviceConfig.IsPiPEnabled && PlayerFragment != null && (int)Build.VERSION.SdkInt >= 26;
     }
 
     public bool IsActive()
