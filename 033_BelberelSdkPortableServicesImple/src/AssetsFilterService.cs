@@ -90,8 +90,8 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             }
             else
             {
-                // The hour and minute of stop are checked separately. With 20:30 selected, a
-                // programme ending 21:10 is dropped because 10 < 30.
+                // The hour and minute of stop are compared together as a time. With 20:30 selected, a
+                // programme ending 21:10 is kept.
                 predicate = a =>
                 {
                     if (a.Start <= day.Date)
@@ -104,7 +104,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                         return false;
                     }
 
-                    if (a.Stop.Minute < selectedHour.Minute)
+                    if (a.Stop.Hour == selectedHour.Hour && a.Stop.Minute < selectedHour.Minute)
                     {
                         return false;
                     }
