@@ -101,8 +101,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             var dictRecordingsTiles = await GetRecordingsTilesAsync("prg", layoutKind, RecordingStatus.Ok);
             foreach (var recordingIdAndTile in dictRecordingsTiles)
             {
-                // Take limits each recording's own tiles, not the combined result. Five recordings
-                // with one tile each return five tiles even when numberOfTiles is 3.
+                // The combined result across all recordings is limited to numberOfTiles after the loop.
                 recordingTiles.AddRange(recordingIdAndTile.Value.Cast<IEpgAssetRecordingStatusModel>()
                     .Select(r =>
                     {
@@ -112,10 +111,10 @@ namespace Belberel.Sdk.Portable.Services.Implementations
                         r.IsScheduled = true;
                         return r;
                     })
-                    .Take(numberOfTiles).ToList());
+                    .ToList());
             }
 
-            return recordingTiles;
+            return recordingTiles.Take(numberOfTiles).ToList();
         }
 
         public async Task<bool> IsRemoveRecordingConfirmedAsync(IAssetRecordingManagmentModel asset)
@@ -261,7 +260,7 @@ namespace Belberel.Sdk.Portable.Services.Implementations
             responses.Add(dataResponse);
 
             // Get total page count from response
-            int totalPages = dataResponse.ApiResponse.Pagination.TotalPages;
+            int totalPages = dataResponse?.ApiResponse?.Pagination?.TotalPages ?? 1;
 
             // Get data from other pages
             if (totalPages > 1)

@@ -91,8 +91,6 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             var recordingIdsAndTiles = await GetRecordingsTilesAsync("prg", layoutKind, RecordingStatus.Scheduled);
             foreach (var recordingIdAndTile in recordingIdsAndTiles)
             {
-                // Take applies per recording, not to the total. With 3 recordings and
-                // numberOfTiles 12, up to 36 tiles can be returned.
                 recordingTiles.AddRange(recordingIdAndTile.Value.Cast<IEpgAssetRecordingStatusModel>().Select(r =>
                 {
                     // Mutates the tile objects the factory returned, stamping each with the
@@ -100,9 +98,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                     r.RecordingId = recordingIdAndTile.Key;
                     r.IsScheduled = true;
                     return r; 
-                }).Take(numberOfTiles));
+                }));
             }
-            return recordingTiles;
+            return recordingTiles.Take(numberOfTiles);
         }
 
         public async Task<bool> IsRemoveRecordingConfirmedAsync(IAssetRecordingManagmentModel asset)

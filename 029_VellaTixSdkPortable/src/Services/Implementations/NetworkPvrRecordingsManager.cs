@@ -95,8 +95,7 @@ public class NetworkPvrRecordingsManager : INetworkPvrRecordingsManager
 
         foreach (var recordingStatus in recordingStatuses)
         {
-            // The limit is checked only before each status is processed, so one status can add its
-            // whole batch and the result can hold more than numberOfTiles tiles.
+            // Statuses after the limit is reached are not fetched; the result is cut to numberOfTiles.
             if (recordingTiles.Count >= numberOfTiles) break;
 
             // Each call may refresh the cache if it has expired, so tiles for different statuses
@@ -135,7 +134,7 @@ public class NetworkPvrRecordingsManager : INetworkPvrRecordingsManager
             }
         }
 
-        return recordingTiles;
+        return recordingTiles.Take(numberOfTiles);
     }
 
     public async Task<bool> RemoveRecordingAsync(int recordingId)
