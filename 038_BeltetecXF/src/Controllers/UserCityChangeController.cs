@@ -216,7 +216,7 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
         SelectOtherAction?.Invoke(false);
 
         // A missing, non-string or empty attribute falls through to the placeholder at index 0,
-        // which requires the list to be loaded.
+        // which is selected only when the list is loaded.
         if (userManager.UserProfile.Attributes.TryGetValue("User_City", out var city))
         {
             if (city is string cityString && !string.IsNullOrEmpty(city.ToString()))
@@ -228,7 +228,7 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
                     Model.SelectedIndex = index;
                     Model.IosItems[index].IsSelected = true;
                 }
-                else
+                else if (Model.IosItems.Count > 0)
                 {
                     // A saved city that is not in the list is shown as "other", with its text
                     // placed in the free-text field.
@@ -243,8 +243,11 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
             }
         }
 
-        Model.SelectedIndex = 0;
-        Model.IosItems[0].IsSelected = true;
+        if (Model.IosItems.Count > 0)
+        {
+            Model.SelectedIndex = 0;
+            Model.IosItems[0].IsSelected = true;
+        }
     }
 
     private async Task SaveChangesActionAsync()
@@ -256,6 +259,8 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
         }
 
         isSavingData = true;
+        try
+        {
         keyboardService.HideKeyboard();
 
         int? parsedIndex = null;
@@ -297,7 +302,15 @@ public class UserCityChangeController : BaseController<UserInfoSelectChangeModel
             }
         }
 
-        isSavingData = false;
+        }
+        catch (Exception)
+        {
+            // The save can be tried again by the user.
+        }
+        finally
+        {
+            isSavingData = false;
+        }
     }
 
     private async Task SendChanges(string attribute, string value)
