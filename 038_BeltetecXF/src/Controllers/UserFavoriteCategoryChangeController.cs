@@ -132,16 +132,25 @@ namespace Beltetec.XF.Controllers
 					value = selectedItem.CodeName;
 			}
 
-			await SendChangesAsync("User_Favorite_Category", value).ConfigureAwait(false);
-			// The profile is reloaded before the message is sent, so listeners read the updated
-			// attribute.
-			await userManager.GetUserProfileAsync().ConfigureAwait(false);
-			MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
+			try
+			{
+				await SendChangesAsync("User_Favorite_Category", value).ConfigureAwait(false);
+				// The profile is reloaded before the message is sent, so listeners read the updated
+				// attribute.
+				await userManager.GetUserProfileAsync().ConfigureAwait(false);
+				MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
 
-			if (!isMasterDetailSettingsPageEnabled)
-				await navigationService.GoBackAsync();
-
-			isSavingData = false;
+				if (!isMasterDetailSettingsPageEnabled)
+					await navigationService.GoBackAsync();
+			}
+			catch (Exception e)
+			{
+				System.Diagnostics.Debug.WriteLine(e);
+			}
+			finally
+			{
+				isSavingData = false;
+			}
 		}
 
 		private async Task SendChangesAsync(string attribute, string value)
@@ -220,7 +229,7 @@ namespace Beltetec.XF.Controllers
 			{
 				if (preference as string is string favoriteGenreCodename && !string.IsNullOrEmpty(favoriteGenreCodename))
 				{
-					var genreName = genresWithCodename[favoriteGenreCodename];
+					genresWithCodename.TryGetValue(favoriteGenreCodename, out var genreName);
 					var genreIndex = Model.Items.IndexOf(genreName);
 
 					// If the name is not in the list, the method returns without selecting
