@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -131,29 +132,38 @@ namespace Beltetec.XF.Controllers
 				return;
 			isSavingData = true;
 
-			keyboardService.HideKeyboard();
-			// The value is read once, after the keyboard is hidden.
-			var value = Model.Value;
-
-			switch (informationType)
+			try
 			{
-				case UserAdditionalInformationType.NickName:
-					await SaveNickName().ConfigureAwait(false);
-					break;
-				case UserAdditionalInformationType.PostalCode:
-					await SavePostalCode(value).ConfigureAwait(false);
-					break;
+				keyboardService.HideKeyboard();
+				// The value is read once, after the keyboard is hidden.
+				var value = Model.Value;
+
+				switch (informationType)
+				{
+					case UserAdditionalInformationType.NickName:
+						await SaveNickName().ConfigureAwait(false);
+						break;
+					case UserAdditionalInformationType.PostalCode:
+						await SavePostalCode(value).ConfigureAwait(false);
+						break;
+				}
+
+				// The profile is reloaded before the message is sent, so the settings view shows the
+				// saved value.
+				await userManager.GetUserProfileAsync().ConfigureAwait(false);
+				MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
+
+				if (!isMasterDetailSettingsPageEnabled)
+					await navigationService.GoBackAsync();
 			}
-
-			// The profile is reloaded before the message is sent, so the settings view shows the
-			// saved value.
-			await userManager.GetUserProfileAsync().ConfigureAwait(false);
-			MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
-
-			if (!isMasterDetailSettingsPageEnabled)
-				await navigationService.GoBackAsync();
-			
-			isSavingData = false;
+			catch (Exception ex)
+			{
+				System.Diagnostics.Debug.WriteLine(ex);
+			}
+			finally
+			{
+				isSavingData = false;
+			}
 		}
 
 		private async Task SavePostalCode(string value)
