@@ -59,27 +59,36 @@ namespace Beltetec.XF.Controllers
 
 			isSavingData = true;
 
-			keyboardService.HideKeyboard();
+			try
+			{
+				keyboardService.HideKeyboard();
 
-			var profile = userManager.UserProfile;
+				var profile = userManager.UserProfile;
 
-			// Only the names come from the form. DisplayName and Email are copied from the cached
-			// profile so they stay unchanged.
-			await userProfileApiService.SetUserData(new SetUserDataArgs {
-				DisplayName = profile.DisplayName,
-				Email = profile.Email,
-				FirstName = Model.FirstName,
-				LastName = Model.LastName
-			});
+				// Only the names come from the form. DisplayName and Email are copied from the cached
+				// profile so they stay unchanged.
+				await userProfileApiService.SetUserData(new SetUserDataArgs {
+					DisplayName = profile.DisplayName,
+					Email = profile.Email,
+					FirstName = Model.FirstName,
+					LastName = Model.LastName
+				});
 
-			// The profile is reloaded before the message is sent, so listeners see the new names.
-			await userManager.GetUserProfileAsync().ConfigureAwait(false);
-			MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
+				// The profile is reloaded before the message is sent, so listeners see the new names.
+				await userManager.GetUserProfileAsync().ConfigureAwait(false);
+				MessagingCenter.Instance.Send(this, "BeltetecUpdateAdditionalSetting");
 
-			if (!isMasterDetailSettingsPageEnabled)
-				await navigationService.GoBackAsync();
-
-			isSavingData = false;
+				if (!isMasterDetailSettingsPageEnabled)
+					await navigationService.GoBackAsync();
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Debug.WriteLine(ex);
+			}
+			finally
+			{
+				isSavingData = false;
+			}
 		}
 
 		private void LoadData()
