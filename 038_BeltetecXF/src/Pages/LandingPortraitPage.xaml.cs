@@ -36,7 +36,7 @@ namespace Beltetec.XF.Pages
 		protected override void OnAppearing()
 		{
 			// Set on every appearance, so the bar stays hidden after navigating back here.
-			NavigationPage.SetHasNavigationBar(this, false);
+			Xamarin.Forms.NavigationPage.SetHasNavigationBar(this, false);
 			base.OnAppearing();
 		}
 	}
