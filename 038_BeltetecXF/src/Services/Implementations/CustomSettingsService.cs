@@ -157,7 +157,7 @@ namespace Beltetec.XF.Services.Implementations {
 
             // A missing favourite attribute becomes an empty string, which matches no codename, so
             // the cell text becomes null.
-            var categoryTile = tileCategories.FirstOrDefault(x => x.Codename == favoriteCategory);
+            var categoryTile = tileCategories?.FirstOrDefault(x => x.Codename == favoriteCategory);
 
             UpdateValueInCell(SettingsCellName.FavouriteCategory, categoryTile?.Name);
             UpdateValueInCell(SettingsCellName.NickName, nickName);
