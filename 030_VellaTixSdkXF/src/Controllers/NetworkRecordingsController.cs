@@ -161,10 +161,10 @@ namespace VellaTix.Sdk.XF.Controllers {
          // replace them later.
          Model.NoRecordingsHeaderText = recordingsStrings.NoRecordingsHeader;
          Model.NoRecordingsSubheaderText = recordingsStrings.NoRecordingsSubheader;
-         // A RemoveRecordingCommand sends "DeleteLocalRecording" to remove a tile from this list
+         // A RemoveRecordingCommand sends "DeleteNetworkRecording" to remove a tile from this list
          // and then refresh the quota. Dispose unsubscribes using the same sender type, argument
          // type and message name.
-         MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording", async (RemoveRecordingCommand sender, RecordingTileModel arg) => { await DeleteRecordingAsync(arg); });
+         MessagingCenter.Subscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording", async (RemoveRecordingCommand sender, RecordingTileModel arg) => { await DeleteRecordingAsync(arg); });
       }
 
       #endregion
@@ -339,7 +339,7 @@ namespace VellaTix.Sdk.XF.Controllers {
             Model.RecordingQuotaTileModel.LeftSpaceMessage = GetQuotaString();
             // Usage as a fraction of the limit. Example: 9000 / 36000 = 0.25, which gives
             // PercentValue 25 and PercentValueProgress 25.0.
-            var percentage = (double)usage / quotaLimitInSeconds;
+            var percentage = quotaLimitInSeconds > 0 ? (double)usage / quotaLimitInSeconds : 0;
             Model.RecordingQuotaTileModel.PercentValue = (int)(percentage * 100);
             Model.RecordingQuotaTileModel.PercentValueProgress = (float)(percentage * 100);
          });
@@ -433,6 +433,10 @@ namespace VellaTix.Sdk.XF.Controllers {
       private async void OnRegionUpdated(Dictionary<string, RegionResult> currentRegions) {
          // A region change does not reload the list. It only recalculates the asset state and
          // permissions of the tiles already shown.
+         if (Model.ItemsSource == null) {
+            return;
+         }
+
          await UpdateRecordingStatusesAndPlayButtonAsync();
       }
 
@@ -536,7 +540,7 @@ namespace VellaTix.Sdk.XF.Controllers {
             regionUpdateSubscription = null;
             // Unsubscribing stops delete messages from reaching the controller after it has been
             // disposed.
-            MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteLocalRecording");
+            MessagingCenter.Unsubscribe<RemoveRecordingCommand, RecordingTileModel>(this, "DeleteNetworkRecording");
          }
 
          base.Dispose(disposing);
