@@ -59,7 +59,7 @@ namespace Tests.Account
         }
 
         [Fact]
-        public void M1_TheLogInSendsThisDevicesPushSubscriptionToTheServer()
+        public void TheLogInSendsThisDevicesPushSubscriptionToTheServer()
         {
             // A device of Anna's not registered yet (a device registers at its first play); OneSignal
             // subscribes the install at the start, and the log-in hands its subscription id to the device API.

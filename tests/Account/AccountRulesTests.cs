@@ -21,7 +21,7 @@ namespace Tests.Account
     public class AccountRulesTests
     {
         [Fact]
-        public void M1_AnOpenedPushShowsItsMessageWithTheOperatorsUnreadOnesUntilThePushServiceStops()
+        public void AnOpenedPushShowsItsMessageWithTheOperatorsUnreadOnesUntilThePushServiceStops()
         {
             var shown = 0;
             var pushed = new List<MessageResult>();

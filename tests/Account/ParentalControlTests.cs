@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests.Account
 {
     /// <summary>
-    /// K4: the settings' parental control rows for Anna, signed in on the server stand-in with an age limit
+    /// The settings' parental control rows for Anna, signed in on the server stand-in with an age limit
     /// of 16: the parental control manager reads it from her attributes, the rows show it, and where the
     /// configuration lets parental control be edited, the switch changes it on the server.
     /// </summary>

@@ -121,7 +121,7 @@ namespace Tests.Account
 
             Assert.Contains("Wrong e-mail or password.", screens);
             Assert.Null(server.Store.FindUser("anna@example.com"));
-            // B11: the app goes on as after a log-out: the home's tabs without the user's own.
+            // The app goes on as after a log-out: the home's tabs without the user's own.
             var after = screens.Substring(screens.LastIndexOf("> tap 1", StringComparison.Ordinal));
             Assert.Contains("=== ListOfListsPage ===\ntabs: [1] ListOfListsPage *", after);
             Assert.DoesNotContain("FavoritesPage", after);

@@ -25,7 +25,7 @@ namespace Tests.Apps
 
         [Theory]
         [InlineData("vellatix")]
-        public void B1_AnnaLogsInFromTheToolbar(string app)
+        public void AnnaLogsInFromTheToolbar(string app)
         {
             var screens = RunHost(LogInAsAnna + "quit\n", app: app);
 

@@ -22,7 +22,7 @@ namespace Tests.Belberel
 {
     /// <summary>
     /// Playing a stream: the acquire-content answer is only played when its signature matches the
-    /// stream addresses and the app's CAP key (backend.md K.1).
+    /// stream addresses and the app's CAP key.
     /// </summary>
     public class BelberelPlaybackTests
     {

@@ -22,7 +22,7 @@ using Xunit;
 namespace Tests.Beltetec
 {
     /// <summary>
-    /// Beltetec's profile rows in the settings (job B12): they follow the logout row, show the
+    /// Beltetec's profile rows in the settings: they follow the logout row, show the
     /// profile and its attributes, and an edit saved on its page shows in the row once the profile
     /// is read again.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests.Cast
 {
     /// <summary>
-    /// Casting (jobs.md L1, L2) run from Alrito Play's start in the host as a user does it: signed in
+    /// Casting run from Alrito Play's start in the host as a user does it: signed in
     /// as anna, a title plays (a second at least: the player frees the orientation once it shows), the
     /// phone is turned, the fullscreen player's cast button chooses the stand-in device, which plays the
     /// title; the title's page then picks the device's audio track.

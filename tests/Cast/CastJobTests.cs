@@ -18,7 +18,7 @@ using Xunit;
 namespace Tests.Cast
 {
     /// <summary>
-    /// Casting (jobs.md L1, L2), through the program as 001 joins it: the player's cast button (the
+    /// Casting, through the program as 001 joins it: the player's cast button (the
     /// Chromecast control's renderer on the Android stand-in) opens the route chooser; choosing the
     /// stand-in device starts a session, and the title playing is acquired for the cast and loaded
     /// on the device; the title's page shows the cast and its controls act on the device; the

@@ -34,7 +34,7 @@ namespace Tests.Home
         private string After(string step) => HomeHost.After(run.Screens, step);
 
         [Fact]
-        public void C3_BannersOpenTheSeriesTheCollectionAndTheCmsPageTheyPointAt()
+        public void BannersOpenTheSeriesTheCollectionAndTheCmsPageTheyPointAt()
         {
             Assert.Contains("=== AssetPortraitPage ===", After("tap 14"));
             Assert.Contains("3. Low Tide", After("tap 14"));
@@ -45,7 +45,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void E1_ACategorySectionsSeeAllTheCollectionTabAndTheCatalogueTabListTheirTitles()
+        public void ACategorySectionsSeeAllTheCollectionTabAndTheCatalogueTabListTheirTitles()
         {
             var kids = After("tap 49");
             Assert.Contains("=== For kids · CollectionPage ===", kids);
@@ -64,7 +64,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C1_TheMorePageListsItsPagesAndTheStaticPages()
+        public void TheMorePageListsItsPagesAndTheStaticPages()
         {
             var more = After("tap 5");
             foreach (var entry in new[] { "· About us\n", "· TV guide\n", "· Our shop\n", "· Help\n", "· Privacy\n" })
@@ -75,7 +75,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C5_TheMorePagesCmsEntryShowsItsPortalPage()
+        public void TheMorePagesCmsEntryShowsItsPortalPage()
         {
             Assert.Contains("=== About us · CmsPage ===\nweb: http://portal.alritoplay.example:80/page/about?webView", After("tap 13"));
         }
@@ -84,7 +84,7 @@ namespace Tests.Home
     public class HelpTests
     {
         [Fact]
-        public void C5_SettingsHelpShowsTheCmsHelpTextWithoutItsMarkup()
+        public void SettingsHelpShowsTheCmsHelpTextWithoutItsMarkup()
         {
             var screens = StartTests.RunHost(StartTests.LogInAsAnna + "tap 7\nwait Help\ntap 12\nwait live TV from the guide\nquit\n");
 

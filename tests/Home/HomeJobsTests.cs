@@ -76,7 +76,7 @@ namespace Tests.Home
         public HomeJobsTests(HomeRun run) => this.run = run;
 
         [Fact]
-        public void C1_TheTabsAreTheBootstrapsPagesWithTheSearchAccountAndContextMenu()
+        public void TheTabsAreTheBootstrapsPagesWithTheSearchAccountAndContextMenu()
         {
             var lines = run.Home.Split('\n');
             Assert.Equal("tabs: [1] ListOfListsPage * | [2] TvGuideByHoursPage | [3] VodsPage | [4] ListOfListsPage",
@@ -87,7 +87,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C2_TheFirstTabShowsTheSectionsOfTheServersMainPage()
+        public void TheFirstTabShowsTheSectionsOfTheServersMainPage()
         {
             var home = run.Home.Substring(run.Home.LastIndexOf("=== ListOfListsPage", StringComparison.Ordinal));
             foreach (var text in new[] { "The Long Road", "Harbour Lights", "Now on TV", "Top picks", "New", "For kids", "Little Bear", "Channels", "Cinema One" })
@@ -96,7 +96,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C4_D1_SeeAllOfNowOnTvOpensThePageOfEachChannelsProgrammeNow()
+        public void SeeAllOfNowOnTvOpensThePageOfEachChannelsProgrammeNow()
         {
             Assert.Contains("=== NowOnTvPage ===", run.NowOnTv);
             foreach (var title in run.ProgrammesNow)
@@ -104,7 +104,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void D2_TheTvGuideTabListsTheProgrammesOfTheHour()
+        public void TheTvGuideTabListsTheProgrammesOfTheHour()
         {
             Assert.Contains("TvGuideByHoursPage * ", run.TvGuide);
             foreach (var title in run.ProgrammesOfTheHour)
@@ -113,7 +113,7 @@ namespace Tests.Home
     
 
         [Fact]
-        public void D3_AChannelsLogoInTheGuideOpensThatChannelsScheduleOfTheDay()
+        public void AChannelsLogoInTheGuideOpensThatChannelsScheduleOfTheDay()
         {
             Assert.Contains($"=== {run.FirstChannelOfTheHour.Title} · TvGuideByChannelsPage ===", run.ChannelSchedule);
             foreach (var title in run.TodayOn(run.FirstChannelOfTheHour))
@@ -121,7 +121,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void D3_AChannelTappedInTheSchedulesStripShowsThatChannelsSchedule()
+        public void AChannelTappedInTheSchedulesStripShowsThatChannelsSchedule()
         {
             Assert.Contains($"=== {run.StripChannel.Title} · TvGuideByChannelsPage ===", run.ChannelStrip);
             foreach (var title in run.TodayOn(run.StripChannel))
@@ -129,7 +129,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void D5_TheChannelListOpensAndTheChannelPickedShowsItsSchedule()
+        public void TheChannelListOpensAndTheChannelPickedShowsItsSchedule()
         {
             Assert.Contains("=== modal ChannelsListAndroidPage ===", run.ChannelList);
             Assert.Contains($"[2] {run.FirstChannelByName.Title}", run.ChannelList);

@@ -92,7 +92,7 @@ namespace Tests.Home
         public HomeNavigationTests(HomeNavigationRun run) => this.run = run;
 
         [Fact]
-        public void C3_ABannerOpensItsTarget()
+        public void ABannerOpensItsTarget()
         {
             var banner = HomeHost.After(run.Screens, "tap 10");
             Assert.Contains("=== AssetPortraitPage ===", banner);
@@ -100,7 +100,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C4_SeeAllOfAListSectionOpensItsSectionPage()
+        public void SeeAllOfAListSectionOpensItsSectionPage()
         {
             var section = HomeHost.After(run.Screens, "tap 27");
             Assert.Contains("=== Top picks · SectionContentPage ===", section);
@@ -109,7 +109,7 @@ namespace Tests.Home
         }
 
         [Fact]
-        public void C1_TheContextMenusEntryOpensItsPage()
+        public void TheContextMenusEntryOpensItsPage()
         {
             Assert.Contains("=== NowOnTvPage ===", HomeHost.After(run.Screens, "tap 7"));
         }
@@ -135,7 +135,7 @@ namespace Tests.Home
     public class HomeLandingTests
     {
         [Fact]
-        public void A9_WithTheGuestLandingPageEnabledTheStartShowsIt()
+        public void WithTheGuestLandingPageEnabledTheStartShowsIt()
         {
             using var server = ServerHost.Start(0);
             server.Store.Use("guest-landing");

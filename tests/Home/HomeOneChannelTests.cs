@@ -1,4 +1,4 @@
-// D4, the one-channel home, as the README command runs it with the stand-in's one-channel data set:
+// The one-channel home, as the README command runs it with the stand-in's one-channel data set:
 // the first tab is the one-channel page (OneChannelPageController over the TV guide service), which
 // shows the first channel's programme on air and its programmes of the day, and of a day picked.
 using System;
@@ -12,7 +12,7 @@ namespace Tests.Home
     public class HomeOneChannelTests
     {
         [Fact]
-        public void D4_TheOneChannelHomeShowsTheFirstChannelsProgrammeNowAndItsDay()
+        public void TheOneChannelHomeShowsTheFirstChannelsProgrammeNowAndItsDay()
         {
             using var server = ServerHost.Start(0);
             server.Store.Use("one-channel");

@@ -37,7 +37,7 @@ namespace Tests.Player
         }
 
         /// <summary>
-        /// Zapping (I4): the guide over the live player lists what is on each channel (in start
+        /// Zapping: the guide over the live player lists what is on each channel (in start
         /// order, so the second row's channel is read from the screen); its play switches the
         /// player to that channel's live stream, and the player's details name it.
         /// </summary>

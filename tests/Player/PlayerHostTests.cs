@@ -31,7 +31,7 @@ namespace Tests.Player
         }
 
         /// <summary>
-        /// Continue watching (G3): the player's CAP pings (every 2 s here) keep the position, so a title played shows in
+        /// Continue watching: the player's CAP pings (every 2 s here) keep the position, so a title played shows in
         /// the home's row with its bar, and a title watched before resumes where it was left (The Long Road: 30:00).
         /// </summary>
         [Fact]
@@ -59,7 +59,7 @@ namespace Tests.Player
         }
 
         /// <summary>
-        /// The player's forms (I2) on a phone: a tap on the player hides its bars, turned it goes fullscreen (the bars still
+        /// The player's forms on a phone: a tap on the player hides its bars, turned it goes fullscreen (the bars still
         /// hidden) and a tap there shows them again; its ↘ makes it windowed again; back leaves it floating over the
         /// catalogue, a tap on it brings the title's page back with the windowed player, and its ✕ closes it.
         /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests.Player
 {
     /// <summary>
-    /// The player's jobs (jobs.md I1-I3), through the program as 001 joins it: the asset's stream
+    /// The player's jobs, through the program as 001 joins it: the asset's stream
     /// is acquired from the backend stand-in and played on the ExoPlayer stand-in, the player's
     /// control page shows over the app, its options open the track popups and the player changes
     /// form.
@@ -107,7 +107,7 @@ namespace Tests.Player
         }
 
         /// <summary>
-        /// The floating player's touch table (I2), through its layer's touch listener: a nudge that is neither a tap
+        /// The floating player's touch table, through its layer's touch listener: a nudge that is neither a tap
         /// nor a swipe leaves it floating; a swipe right (FloatingHiddenRight) closes the player.
         /// </summary>
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests.Player
 {
     /// <summary>
-    /// What the windowed player shows while a title plays (jobs.md I1): the position and the time
+    /// What the windowed player shows while a title plays: the position and the time
     /// left, kept by the player model as the stream runs.
     /// </summary>
     [Collection("Player")]

@@ -4,7 +4,7 @@ using Xunit;
 namespace Tests.Start
 {
     /// <summary>
-    /// Push notifications (jobs.md M1) run from Alrito Play's start in the host: after anna signs in,
+    /// Push notifications run from Alrito Play's start in the host: after anna signs in,
     /// a notification arrives through the OneSignal stand-in and is tapped; the app shows it as a message.
     /// </summary>
     public class PushHostTests

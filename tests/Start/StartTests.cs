@@ -77,7 +77,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void A7_TheOnboardingSlidesFollowTheFirstRegistrationOnlyOnThisDevice()
+        public void TheOnboardingSlidesFollowTheFirstRegistrationOnlyOnThisDevice()
         {
             var appData = Directory.CreateTempSubdirectory().FullName;
             try
@@ -126,7 +126,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void A10_ADeepLinkToATitleOpensItsAssetPageAndAnUnknownActionNothing()
+        public void ADeepLinkToATitleOpensItsAssetPageAndAnUnknownActionNothing()
         {
             // The first link comes with the start, before the home is loaded.
             var screens = RunHost("link pt.alritoplay.ott://audition?id=vod.102\nwait failed comedian\nback\nwait For kids\n"
@@ -143,7 +143,7 @@ namespace Tests.Start
         }
 
         [Fact]
-        public void K2_AnotherLanguageRestartsTheAppWhichThenShowsItsTexts()
+        public void AnotherLanguageRestartsTheAppWhichThenShowsItsTexts()
         {
             var appData = Directory.CreateTempSubdirectory().FullName;
             try

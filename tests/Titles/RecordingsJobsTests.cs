@@ -15,7 +15,7 @@ namespace Tests.Titles
     {
         const string LogIn = Tests.Start.StartTests.LogInAsAnna;
 
-        /// <summary>The series (H2): the stand-in records every airing, so the airing on now shows its recording too.</summary>
+        /// <summary>The series: the stand-in records every airing, so the airing on now shows its recording too.</summary>
         [Fact]
         public void ASignedInUserRecordsTheProgrammeOnNowStopsTheRecordingAndRecordsItsSeries()
         {
