@@ -250,7 +250,7 @@ namespace Belberel.Sdk.Portable.Services
             // Code 9006 gets a bad-login-or-password message in place of the server's display
             // message.
             if (response.ApiResponse != null && response.ApiResponse.Result != null &&
-                !response.ApiResponse.Result.Success && response.ApiResponse.Result.Code == 9006)
+                !response.ApiResponse.Result.Success && response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.UnknownClient)
             {
                 response.ApiResponse.Result.DisplayMessage = stringsService.Format("sdk.loginFailureBadLoginOrPassword");
             }
@@ -259,7 +259,7 @@ namespace Belberel.Sdk.Portable.Services
             // the general failure path below. The returned profile is kept so the handler can use
             // it.
             if (response.ApiResponse != null && response.ApiResponse.Result != null && !response.ApiResponse.Result.Success &&
-                authenticationErrorHandler != null && response.ApiResponse.Result.Code == 10533)
+                authenticationErrorHandler != null && response.ApiResponse.Result.Code == VellaTix.Contracts.ServiceResponseExtensions.ErrorCodes.ExternalAuthenticationNoEmail)
             {
                 UserProfile = response.ApiResponse.Profile;
                 await authenticationErrorHandler.HandleMissingEmailAsync();
@@ -327,7 +327,7 @@ namespace Belberel.Sdk.Portable.Services
 
                     // Codes 9006 and 10532 get the sign-in alert title; every other failure uses
                     // the app name.
-                    if (response.ApiResponse.Result.Code == 9006 || response.ApiResponse.Result.Code == 10532)
+                    if (response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.UnknownClient || response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.ExternalAuthenticationServiceNotAvailable)
                     {
                         title = stringsService.Format("sdk.loginAlertTitle");
                     }
@@ -336,11 +336,11 @@ namespace Belberel.Sdk.Portable.Services
                         title = appSettings.AppName;
                     }
 
-                    if(response.ApiResponse.Result.Code == 10532)
+                    if(response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.ExternalAuthenticationServiceNotAvailable)
                     {
                         message = $"{stringsService.Format("sdk.externalAuthenticationServiceNotAvailable")} (10532)";
                     }
-                    else if (response.ApiResponse.Result.Code == 9001)
+                    else if (response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.InactiveAccount)
                     {
                         message = stringsService.Format("sdk.inactiveAccountResend");
                     }
@@ -462,7 +462,7 @@ namespace Belberel.Sdk.Portable.Services
                 {
                     var title = string.Empty;
 
-                    if (response.ApiResponse.Result.Code == 9510)
+                    if (response.ApiResponse.Result.Code == ServiceResponse.ServiceResult.LoginAlreadyExists)
                     {
                         title = stringsService.Format("sdk.loginAlreadyExists");
                     }
