@@ -12,8 +12,7 @@ namespace Dordenor.Common
         /// </summary>
         public static T Success(string message = null)
         {
-            var response = (new T()).Success(message);
-            return response;
+            return new T().Success(message);
         }
 
         /// <summary>

@@ -68,8 +68,7 @@ namespace VellaTix.Sdk.Portable.Infrastructure
                 ["platformCodename"] = platformCodename
             };
             var url = HttpGetRequestUrl("v1/EpgTile/FilterNowOnTvTiles", endpoint);
-            var response = await SendHttpGetRequest<FilterNowOnTvTilesResponse>(url).ConfigureAwait(false);
-            return response;
+            return await SendHttpGetRequest<FilterNowOnTvTilesResponse>(url).ConfigureAwait(false);
         }
 
         private async Task<TOut> GetTilesAsync<TOut>(List<BaseTileArgs> baseTileArgsList) where TOut : ServiceResponse

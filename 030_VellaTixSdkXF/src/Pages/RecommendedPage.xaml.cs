@@ -36,8 +36,7 @@ namespace VellaTix.Sdk.XF.Pages
         /// </summary>
         protected virtual RecommendedController GetController()
         {
-            RecommendedController controller = GetDependency<RecommendedController>();
-            return controller;
+            return GetDependency<RecommendedController>();
         }
 
         private int GetMaxItemsPerRow(ImageRole imageRole)

@@ -64,8 +64,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 .Select(p => GetPropertyNameAndValue(obj, p, fieldsMap, funcs));
             // An empty list returns null from GetCommaDelimitedString, and string.Join renders it
             // as empty, so an empty list leaves an empty segment such as "a=1&&b=2".
-            var output = string.Join("&", outputList.ToArray());
-            return output;
+            return string.Join("&", outputList.ToArray());
         }
 
         /// <summary>
@@ -173,8 +172,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 return null;
             }
 
-            var ret = $"{fieldName}=" + string.Join(",", values.Select(v => WebUtility.UrlEncode(Convert.ToString(v, CultureInfo.InvariantCulture))).ToArray());
-            return ret;
+            return $"{fieldName}=" + string.Join(",", values.Select(v => WebUtility.UrlEncode(Convert.ToString(v, CultureInfo.InvariantCulture))).ToArray());
         }
     }
 }
