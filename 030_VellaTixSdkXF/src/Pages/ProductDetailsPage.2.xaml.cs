@@ -1,8 +1,0 @@
-using Xamarin.Forms;
-
-namespace VellaTix.Sdk.XF.Pages
-{
-    public partial class ProductDetailsPage : BaseContentPage, IRemoveCastFromNavigation
-    {
-    }
-}
