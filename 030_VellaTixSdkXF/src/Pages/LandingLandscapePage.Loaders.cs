@@ -4,8 +4,8 @@ namespace VellaTix.Sdk.XF.Pages
 {
     /// <summary>
     /// The named elements and the item template loaders that the code-built layout
-    /// (LandingLandscapePage.2) sets; the loaders make the tiles of .3 (channel logo), .4 (hit)
-    /// and .5 (CMS content).
+    /// (LandingLandscapePage.Layout.cs) sets; the loaders make the tiles of
+    /// LandingLandscapePage.ChannelLogoTemplate.cs, .HitTemplate.cs and .CmsContentTemplate.cs.
     /// </summary>
     public partial class LandingLandscapePage
     {

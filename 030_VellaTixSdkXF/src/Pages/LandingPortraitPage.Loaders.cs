@@ -5,8 +5,9 @@ namespace VellaTix.Sdk.XF.Pages
 {
     /// <summary>
     /// The named elements and the item template loaders that the code-built layout
-    /// (LandingPortraitPage.2) sets: uo makes the channel logo tile of .3, uq the hit tile of .4
-    /// (which looks resources up through root and parentValues), ur the CMS tile of .5.
+    /// (LandingPortraitPage.Layout.cs) sets: uo makes the channel logo tile of
+    /// LandingPortraitPage.ChannelLogoTemplate.cs, uq the hit tile of .HitTemplate.cs (which looks
+    /// resources up through root and parentValues), ur the CMS tile of .CmsContentTemplate.cs.
     /// </summary>
     public partial class LandingPortraitPage
     {
