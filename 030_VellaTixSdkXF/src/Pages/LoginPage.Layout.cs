@@ -6,7 +6,7 @@ namespace VellaTix.Sdk.XF.Pages
 {
     /// <summary>
     /// The login page has no XAML: its layout is built here, bound through the bindings declared in
-    /// LoginPage.3 (paths on the LoginController set as BindingContext).
+    /// LoginPage.Bindings.cs (paths on the LoginController set as BindingContext).
     /// </summary>
     public partial class LoginPage
     {

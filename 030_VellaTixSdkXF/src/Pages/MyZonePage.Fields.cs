@@ -3,7 +3,7 @@ using VellaTix.Sdk.XF.DordenorGridViewControl;
 namespace VellaTix.Sdk.XF.Pages
 {
     /// <summary>
-    /// The named elements of the code-built layout in MyZonePage.2.xaml.cs.
+    /// The named elements of the code-built layout in MyZonePage.Layout.cs.
     /// </summary>
     public partial class MyZonePage
     {
