@@ -4,8 +4,9 @@ namespace Beltetec.XF.Pages
 {
     /// <summary>
     /// The named elements and the item template loaders that the code-built layout
-    /// (LandingLandscapePage.2) sets: the channel logo tile of .3 (LogoTemplate), the hit tile of
-    /// .3 (ChannelTemplate) and the CMS tile of .4 (CreateItemTemplate).
+    /// (LandingLandscapePage.Layout.cs) sets: the channel logo tile of
+    /// LandingLandscapePage.LogoAndChannelTemplates.cs (LogoTemplate), the hit tile of the same file
+    /// (ChannelTemplate) and the CMS tile of .CmsContentTemplate.cs (CreateItemTemplate).
     /// </summary>
     public partial class LandingLandscapePage
     {
