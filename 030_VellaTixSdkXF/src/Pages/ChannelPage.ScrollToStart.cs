@@ -6,7 +6,7 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class ChannelPage : BaseContentPage
     {
-        private void dsd() {
+        private void ScrollProgramListToStart() {
 
             // Index 0 is the grid's first item; false jumps there without animating.
             ProgramList.ScrollToItemWithIndex(0, false);

@@ -5,7 +5,7 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class LandingPortraitPage : BaseContentPage
     {
-        private sealed partial class uq
+        private sealed partial class HitItemTemplate
         {
             internal object LoadDataTemplate()
             {

@@ -60,7 +60,7 @@ namespace VellaTix.Sdk.XF.Pages {
             channelsLayout.SetBinding(StaggeredGridLayout.ItemsSourceProperty, new Binding("Model.Channels"));
             channelsLayout.SetValue(Grid.RowSpacingProperty, 32d);
             channelsLayout.VerticalOptions = LayoutOptions.Center;
-            var channelTemplateLoader = new uo { root = this };
+            var channelTemplateLoader = new ChannelItemTemplate { root = this };
             var channelTemplate = new DataTemplate(channelTemplateLoader.LoadDataTemplate);
             channelTemplateLoader.parentValues = new object[] { channelTemplate, channelsLayout, channelsGrid, stackLayout, scrollView, mainGrid, this };
             channelsLayout.SetValue(StaggeredGridLayout.ItemTemplateProperty, channelTemplate);
@@ -95,7 +95,7 @@ namespace VellaTix.Sdk.XF.Pages {
             hitsLayout.SetBinding(StaggeredGridLayout.ItemsSourceProperty, new Binding("Model.Hits"));
             hitsLayout.SetBinding(Grid.RowSpacingProperty, new Binding("Model.HitsSpacing"));
             hitsLayout.VerticalOptions = LayoutOptions.Center;
-            var hitTemplateLoader = new uq { root = this };
+            var hitTemplateLoader = new HitItemTemplate { root = this };
             var hitTemplate = new DataTemplate(hitTemplateLoader.LoadDataTemplate);
             hitTemplateLoader.parentValues = new object[] { hitTemplate, hitsLayout, hitsGrid, stackLayout, scrollView, mainGrid, this };
             hitsLayout.SetValue(StaggeredGridLayout.ItemTemplateProperty, hitTemplate);
@@ -131,7 +131,7 @@ namespace VellaTix.Sdk.XF.Pages {
             cmsContentsLayout.SetValue(StaggeredGridLayout.LayoutTypeProperty, StaggeredGridLayoutType.StaggeredPortrait);
             cmsContentsLayout.SetValue(Grid.RowSpacingProperty, 1d);
             cmsContentsLayout.VerticalOptions = LayoutOptions.Center;
-            var cmsContentTemplateLoader = new ur { root = this };
+            var cmsContentTemplateLoader = new CmsContentItemTemplate { root = this };
             var cmsContentTemplate = new DataTemplate(cmsContentTemplateLoader.LoadDataTemplate);
             cmsContentTemplateLoader.parentValues = new object[] { cmsContentTemplate, cmsContentsLayout, cmsContentsGrid, stackLayout, scrollView, mainGrid, this };
             cmsContentsLayout.SetValue(StaggeredGridLayout.ItemTemplateProperty, cmsContentTemplate);

@@ -5,9 +5,9 @@ namespace VellaTix.Sdk.XF.Pages
 {
     /// <summary>
     /// The named elements and the item template loaders that the code-built layout
-    /// (LandingPortraitPage.Layout.cs) sets: uo makes the channel logo tile of
-    /// LandingPortraitPage.ChannelLogoTemplate.cs, uq the hit tile of .HitTemplate.cs (which looks
-    /// resources up through root and parentValues), ur the CMS tile of .CmsContentTemplate.cs.
+    /// (LandingPortraitPage.Layout.cs) sets: ChannelItemTemplate makes the channel logo tile of
+    /// LandingPortraitPage.ChannelLogoTemplate.cs, HitItemTemplate the hit tile of .HitTemplate.cs (which looks
+    /// resources up through root and parentValues), CmsContentItemTemplate the CMS tile of .CmsContentTemplate.cs.
     /// </summary>
     public partial class LandingPortraitPage
     {
@@ -15,7 +15,7 @@ namespace VellaTix.Sdk.XF.Pages
         private Grid MainGrid;
         private ExtendedButton JoinUsButton;
 
-        private sealed class uo
+        private sealed class ChannelItemTemplate
         {
             internal LandingPortraitPage root;
             internal object[] parentValues;
@@ -23,13 +23,13 @@ namespace VellaTix.Sdk.XF.Pages
             internal object LoadDataTemplate() => CreateImageTemplate().CreateContent();
         }
 
-        private sealed partial class uq
+        private sealed partial class HitItemTemplate
         {
             internal LandingPortraitPage root;
             internal object[] parentValues;
         }
 
-        private sealed class ur
+        private sealed class CmsContentItemTemplate
         {
             internal LandingPortraitPage root;
             internal object[] parentValues;

@@ -10,7 +10,7 @@ namespace VellaTix.Sdk.XF.Pages
 {
     public partial class SearchAndroidPage : BaseSearchPage, IRemoveCastFromNavigation
     {
-        private sealed partial class vn
+        private sealed partial class HistoryItemTemplate
         {
             /// <summary>
             /// Builds one history row: a 72-unit icon column and a star-width text column, with
