@@ -17,7 +17,11 @@ namespace Tests.Strings
     {
         // The parts Alrito Play builds.
         private static readonly string[] Parts =
-            { "001", "002", "016", "017", "018", "019", "027", "028", "029", "030", "031", "033", "034", "035", "036", "037", "038" };
+        {
+            "Alrito.Play.App.XF.Droid", "Alrito.Play.XF", "Dordenor.Sdk.Abstractions", "Dordenor.Sdk.Lib.Droid", "Dordenor.Sdk.Portable", "Dordenor.Sdk.XF",
+            "VellaTix.Sdk.Abstractions", "VellaTix.Sdk.Lib.Droid", "VellaTix.Sdk.Portable", "VellaTix.Sdk.XF", "VellaTix.Sdk.XF.Droid", "Belberel.Sdk.Portable",
+            "Belberel.Social.Abstractions", "Belberel.Social.Azure.XF", "Belberel.Social.XF", "Beltetec.Portable", "Beltetec.XF"
+        };
 
         [Fact]
         public void EveryKeyTheCodeAndXamlName_LoadsFromTheAlritoStringsFile()
@@ -31,7 +35,7 @@ namespace Tests.Strings
 
             var keys = new SortedSet<string>(StringComparer.Ordinal);
             var files = root.GetDirectories()
-                .Where(d => Parts.Any(p => d.Name.StartsWith(p + "_")))
+                .Where(d => Parts.Contains(d.Name))
                 .SelectMany(d => d.EnumerateFiles("*.*", SearchOption.AllDirectories))
                 .Where(f => (f.Extension == ".cs" || f.Extension == ".xaml")
                             && !f.FullName.Split(Path.DirectorySeparatorChar).Any(s => s == "bin" || s == "obj"));
@@ -61,7 +65,7 @@ namespace Tests.Strings
             keys.UnionWith(Enum.GetValues<HttpStatusCode>().Where(c => (int)c >= 300).Select(c => "http" + (int)c));
             // $"sdk.restrictedContent{RestrictedContentResult}" for every RestrictedContentResultEnum member.
             var restrictedContentEnum = File.ReadAllText(Path.Combine(root.FullName,
-                "027_VellaTixSdkAbstractions/src/Models/RestrictedContent/RestrictedContentResultEnum.cs"));
+                "VellaTix.Sdk.Abstractions/src/Models/RestrictedContent/RestrictedContentResultEnum.cs"));
             keys.UnionWith(Regex.Matches(restrictedContentEnum, @"(\w+)\s*=\s*\d+").Select(m => "restrictedContent" + m.Groups[1].Value));
 
             Assert.True(keys.Count > 300, $"only {keys.Count} keys found");
