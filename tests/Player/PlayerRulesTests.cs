@@ -145,5 +145,19 @@ namespace Tests.Player
             binge.CheckBingeWatchingCountdownStarted();
             Assert.Equal(1, started);
         }
+
+        private sealed class EventWithoutCancellableList : VellaTix.Sdk.Portable.Infrastructure.BasePlayerEvent
+        {
+            protected override System.Threading.Tasks.Task PlayerEventActionAsync() => System.Threading.Tasks.Task.CompletedTask;
+        }
+
+        [Fact]
+        public void AnEventWithoutItsOwnCancellableList_IsCancelledOnlyByThePauseTheCallRingAndTheScopesDestroy()
+        {
+            var playerEvent = new EventWithoutCancellableList();
+
+            Assert.All(new[] { "OnAppPaused", "OnIncommingCallRing", "DestroyPlayerScope" }, key => Assert.True(playerEvent.CanCancel(key)));
+            Assert.False(playerEvent.CanCancel("OnBackButtonPressed"));
+        }
     }
 }

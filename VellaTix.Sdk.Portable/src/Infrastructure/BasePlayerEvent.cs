@@ -29,9 +29,9 @@ namespace VellaTix.Sdk.Portable.Infrastructure
 
         public bool CanCancel(string playerEventKey)
         {
-            // If a subclass defines no cancellable list, nothing can be cancelled, not even the
-            // always-cancellable keys.
-            return CanCancelEnumerable != null && (CanCancelEnumerable.Contains(playerEventKey) || alwaysCanCancel.Contains(playerEventKey));
+            // The always-cancellable keys cancel every event, also one that defines no cancellable
+            // list.
+            return CanCancelEnumerable != null && CanCancelEnumerable.Contains(playerEventKey) || alwaysCanCancel.Contains(playerEventKey);
         }
 
         public bool CanInvokeAfter(string playerEventKey)
