@@ -99,5 +99,17 @@ namespace Tests.Portable
 
             Assert.Empty(await stack.Resolve<IBannersService>().GetBannersAsync("no-such-slot"));
         }
+
+        [Fact]
+        public void AVodBannerWithoutTextOfItsOwn_ShowsTheGradientUnderTheTitlesShortDescription()
+        {
+            var service = new BannerVodDataService(Fake<IMetadataService>.Create(), Fake<IStringsService>.Create(), Fake<IScreenDimensionsManager>.Create());
+
+            var banner = service.CreateBanner(new VellaTix.Contracts.Messages.VellaTixBannerResult { ImageUrl = "http://img.example/banner.jpg" },
+                new VodDataModel { Title = "The Long Road", TinyDescription = "A road film" }, "banner-carousel");
+
+            Assert.Equal("A road film", banner.Text);
+            Assert.True(banner.IsGradientVisible);
+        }
     }
 }

@@ -47,7 +47,6 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 banner.AgeRating = vodDataModel.AgeRating;
                 banner.Content.Title = vodDataModel.Title;
                 banner.Genre = metadataService.MapGenre(vodDataModel.Categories);
-                banner.IsGradientVisible = CalculateGradientVisibility(banner);
                 // Format hh:mm:ss, e.g. 5400 seconds gives "01:30:00"; a missing duration gives an
                 // empty string.
                 banner.TimeDescription = vodDataModel.DurationSeconds.HasValue ? TimeSpan.FromSeconds(vodDataModel.DurationSeconds.Value).ToString(@"hh\:mm\:ss") : string.Empty;
@@ -58,6 +57,9 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 {
                     banner.Text = vodDataModel.TinyDescription;
                 }
+
+                // Computed last because visibility depends on the text fields set above.
+                banner.IsGradientVisible = CalculateGradientVisibility(banner);
             }
 
             return banner;
