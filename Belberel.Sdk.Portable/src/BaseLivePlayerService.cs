@@ -132,11 +132,11 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 			// Strict comparisons mean a tick landing exactly on Stop takes neither branch.
 			if (DateTimeOffset.Now - timeshiftOffset > currentAssetTile.Stop)
 			{
-				// Mapped before SetNextAssetsAsync replaces currentAssetDataModel with the
-				// programme now on air.
-				AssetModel previousAssetModel = mapper.Map<AssetModel>(currentAssetDataModel);
 				await SetNextAssetsAsync();
-				IRestrictedContent lockedContentResult = await restrictedContentPermissionService.GetLockedContentResultAsync(previousAssetModel);
+				// Mapped after SetNextAssetsAsync has put the programme now on air in
+				// currentAssetDataModel, so the restriction checked is that programme's.
+				AssetModel currentAssetModel = mapper.Map<AssetModel>(currentAssetDataModel);
+				IRestrictedContent lockedContentResult = await restrictedContentPermissionService.GetLockedContentResultAsync(currentAssetModel);
 				if (lockedContentResult.RestrictedContentResult == RestrictedContentResultEnum.ContentIsLocked)
 				{
 					await DisplayPinViewAsync(lockedContentResult);
