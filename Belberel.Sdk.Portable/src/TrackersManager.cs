@@ -97,11 +97,12 @@ namespace Belberel.Sdk.Portable.Services.Implementations
 		}
 
 		/// <summary>
-		/// Orientation drives the fullscreen flag only on desktop; other idioms ignore this call.
+		/// Orientation drives the fullscreen flag only on phones, where landscape plays fullscreen;
+		/// other idioms ignore this call.
 		/// </summary>
 		public void OnOrientationChange(PageOrientation orientation)
 		{
-			if (CrossDeviceInfo.Current.Idiom == Idiom.Desktop)
+			if (CrossDeviceInfo.Current.Idiom == Idiom.Phone)
 			{
 				this.SetIsFullscreen(orientation == PageOrientation.Landscape);
 			}

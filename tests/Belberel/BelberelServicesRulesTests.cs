@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Belberel.Sdk.Portable.Services.Implementations;
+using Dordenor.Player.Plugins.Abstractions.Data;
+using Dordenor.Player.Plugins.Abstractions.Services;
 using PageContentInfoResult = VellaTix.Contracts.Messages.PageContentInfoResult;
 using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Data;
@@ -114,6 +117,25 @@ namespace Tests.Belberel
             var request = Assert.IsType<ApiRequestData<PingArgs>>(http.Posted);
             Assert.Equal("v2/", request.ApiVersion);
             Assert.Equal("session/ping", request.TargetUrl);
+        }
+
+        private class OneTracker : Autofac.Features.Indexed.IIndex<TrackerType, ITrackingService>
+        {
+            public ITrackingService Tracker;
+            public ITrackingService this[TrackerType key] => Tracker;
+            public bool TryGetValue(TrackerType key, out ITrackingService value) => (value = key == TrackerType.Youbora ? Tracker : null) != null;
+        }
+
+        [Fact]
+        public void TurningThePhoneDuringPlay_TellsTheTrackersWhetherThePlayerIsFullscreen()
+        {
+            var (tracker, fake) = Fake<ITrackingService>.Create();
+            var manager = new TrackersManager(Fake<ISettingsManager>.Create().Object, null, new OneTracker { Tracker = tracker }, null, null);
+
+            manager.OnOrientationChange(VellaTix.Sdk.Abstractions.Definitions.PageOrientation.Landscape);
+            manager.OnOrientationChange(VellaTix.Sdk.Abstractions.Definitions.PageOrientation.Portrait);
+
+            Assert.Equal(new object[] { true, false }, fake.Calls.Where(c => c.Name == "SetIsFullscreen").Select(c => c.Args[0]));
         }
     }
 }
