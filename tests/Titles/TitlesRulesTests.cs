@@ -90,5 +90,14 @@ namespace Tests.Titles
             configuration.IsNetworkPvrEnabled = false;
             Assert.False(permissions.CheckSeriesNetworkPvrPermission(coming, null, null));
         }
+
+        [Fact]
+        public void ASearchResultThatIsATitleGetsATileLayout()
+        {
+            var selector = new VellaTix.Sdk.XF.Tiles.SearchTemplateSelector();
+
+            Assert.NotNull(selector.OnSelectKeyedTemplate(new AssetLiveData { Type = "prg" }).Value);
+            Assert.NotNull(selector.OnSelectKeyedTemplate(new AssetLiveData { Type = "vod" }).Value);
+        }
     }
 }

@@ -21,7 +21,9 @@ namespace VellaTix.Sdk.XF.Tiles
             ["CarouselSearchPhotoMedium"] = new DataTemplate(typeof(SearchCarouselPhotoMedium)),
             ["CarouselSearchPosterMedium"] = new DataTemplate(typeof(SearchCarouselPosterMedium)),
             ["CarouselSearchChannels"] = new DataTemplate(typeof(SearchChannelsContainer)),
-            ["CarouselSearchTag"] = new DataTemplate(typeof(SearchTagsContainerCell))
+            ["CarouselSearchTag"] = new DataTemplate(typeof(SearchTagsContainerCell)),
+            ["AssetPhotoMedium"] = new DataTemplate(typeof(AssetPhotoMedium)),
+            ["AssetPosterMedium"] = new DataTemplate(typeof(AssetPosterMedium))
         };
 
         protected override DataTemplate OnSelectTemplate(object item, BindableObject container) => OnSelectKeyedTemplate(item).Item2;
