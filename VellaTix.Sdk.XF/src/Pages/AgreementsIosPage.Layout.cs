@@ -71,6 +71,7 @@ namespace VellaTix.Sdk.XF.Pages
 
             var agreementsLayout = new StackLayout();
             agreementsLayout.SetBinding(BindableLayout.ItemsSourceProperty, "Model.AgreementsList", BindingMode.OneWay);
+            BindableLayout.SetItemTemplate(agreementsLayout, new DataTemplate(LoadAgreementItemTemplate));
             agreementsLayout.Spacing = 0d;
 
             agreementsScroll.Content = agreementsLayout;
