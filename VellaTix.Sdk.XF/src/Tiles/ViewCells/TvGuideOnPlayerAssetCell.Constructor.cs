@@ -1,4 +1,5 @@
 using VellaTix.Sdk.Abstractions.LiveData;
+using VellaTix.Sdk.XF.Converters;
 using Xamarin.CommunityToolkit.Markup;
 using Xamarin.Forms;
 
@@ -58,7 +59,9 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells {
             CurrentTimeSlotView!.Bind(IsVisibleProperty,
                                       nameof(AssetLiveData.IsCurrent));
             ProgressTimeSlotView!.Bind(IsVisibleProperty,
-                                       nameof(AssetLiveData.ProgressNormalized));
+                                       nameof(AssetLiveData.ProgressNormalized),
+                                       BindingMode.Default,
+                                       new NumberValueToVisibilityConverter());
             TempRecordingTimeSlotView!.Bind(IsVisibleProperty,
                                             nameof(AssetLiveData.CanRecordNetworkPvr));
             RecordedIcon!.Bind(IsVisibleProperty,
