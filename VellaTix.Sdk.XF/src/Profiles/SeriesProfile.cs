@@ -118,9 +118,8 @@ namespace VellaTix.Sdk.XF.Profiles
                                                            }
                                                          }
                                                          // The gallery is rebuilt only when no collection
-                                                         // exists yet. When it is built,
-                                                         // PhotoGalleryImagesModel itself is written through,
-                                                         // so that model must already be set on the target.
+                                                         // exists yet. When it is built, a target with no
+                                                         // PhotoGalleryImagesModel gets a new one first.
                                                          if (dest.PhotoGalleryImagesModel?.PhotoGalleryImages == null)
                                                          {
                                                            var photoGalleryImages = GetPhotoGalleryImages(src.Images);
@@ -129,6 +128,7 @@ namespace VellaTix.Sdk.XF.Profiles
                                                            // rather than assigning an empty collection.
                                                            if (photoGalleryImages != null && photoGalleryImages.Any())
                                                            {
+                                                             dest.PhotoGalleryImagesModel ??= new AssetPhotoGalleryModel();
                                                              dest.PhotoGalleryImagesModel.PhotoGalleryImages =
                                                                new ThreadSafeObservableCollection<AssetPhotoGalleryModel>(photoGalleryImages);
                                                            }
