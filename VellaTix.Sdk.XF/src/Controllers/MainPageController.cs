@@ -502,26 +502,30 @@ namespace VellaTix.Sdk.XF.Controllers
             var paginationModel = new PaginationModel(PaginationModel.CurrentPage * PaginationModel.Limit);
             var pageModel = await mainPageService.GetPageContentAsync(MainPageCodename, paginationModel).ConfigureAwait(false);
 
-            // Only one refresh may rebuild sections at a time. The release below is not in a
-            // finally block, so an exception between the wait and the release leaves every later
-            // refresh waiting.
+            // Only one refresh may rebuild sections at a time. The release is in a finally block,
+            // so an exception between the wait and the release leaves no later refresh waiting.
             await updateSectionsSemaphore.WaitAsync().ConfigureAwait(false);
 
-            // Snapshots the carousels before the UI update so replacing entries in Model.Items
-            // does not break this enumeration.
-            var carouselItems = Model.Items.OfType<CarouselContainerTileModel>().ToList();
-
-            await MainThread.InvokeOnMainThreadAsync(async () =>
+            try
             {
-                await UpdateSectionsOnUi(carouselItems, pageModel);
-            })
-            .ConfigureAwait(false);
+                // Snapshots the carousels before the UI update so replacing entries in Model.Items
+                // does not break this enumeration.
+                var carouselItems = Model.Items.OfType<CarouselContainerTileModel>().ToList();
 
-            // Status refresh stays inside the semaphore so it sees the sections just rebuilt, not
-            // a half-updated list.
-            await UpdateTilesStatusesAsync(shoudDownloadContinueContents: true).ConfigureAwait(false);
+                await MainThread.InvokeOnMainThreadAsync(async () =>
+                {
+                    await UpdateSectionsOnUi(carouselItems, pageModel);
+                })
+                .ConfigureAwait(false);
 
-            updateSectionsSemaphore.Release();
+                // Status refresh stays inside the semaphore so it sees the sections just rebuilt,
+                // not a half-updated list.
+                await UpdateTilesStatusesAsync(shoudDownloadContinueContents: true).ConfigureAwait(false);
+            }
+            finally
+            {
+                updateSectionsSemaphore.Release();
+            }
         }
 
         /// <summary>
