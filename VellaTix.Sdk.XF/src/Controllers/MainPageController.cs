@@ -1014,7 +1014,8 @@ namespace VellaTix.Sdk.XF.Controllers
             try
             {
                 // A now-on-TV tile is checked through its first asset, and tiles without one are
-                // dropped. Results are matched back by codename.
+                // dropped. Results are matched back by the codename checked, the first asset's for
+                // a now-on-TV tile.
                 var baseTileModels = tileModels as IBaseTileModel[] ?? tileModels.ToArray();
                 var tilesForCheckingPermissions = baseTileModels.Select(t =>
                 {
@@ -1034,7 +1035,7 @@ namespace VellaTix.Sdk.XF.Controllers
                     string assetCodename = tileModel.Codename;
                     if (tileModel is NowOnTvTileModel programTileModel)
                     {
-                        assetCodename = programTileModel.Codename;
+                        assetCodename = programTileModel.FirstAsset?.Codename;
                     }
 
                     if (!string.IsNullOrWhiteSpace(assetCodename) && permissionsMap.TryGetValue(assetCodename, out var permissionResponse))
