@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Reactive.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Autofac;
 using OneSignalSDK.Xamarin;
 using OneSignalSDK.Xamarin.Core;
 using Tests.Portable;
+using VellaTix.Sdk.Abstractions.Data;
+using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Services;
 using OneSignalService = VellaTix.Sdk.XF.Services.Implementations.OneSignalService;
@@ -16,7 +22,8 @@ using Xunit;
 namespace Tests.Account
 {
     /// <summary>
-    /// The rule the push job rests on: an opened push shows its message with the operator's unread ones.
+    /// The rules the push job rests on (an opened push shows its message with the operator's unread ones)
+    /// and the account pages' (a failed registration can be tried again).
     /// </summary>
     public class AccountRulesTests
     {
@@ -48,6 +55,37 @@ namespace Tests.Account
             OneSignal.Default.OpenNotification(new Notification { title = "Again" });
             Assert.Equal(1, shown);
             Assert.False(oneSignal.IsRegistered);
+        }
+
+        /// <summary>A controller built by its constructor: each parameter takes the object given for its type, else a fake.</summary>
+        internal static T New<T>(params object[] given) => (T)typeof(T).GetConstructors().Single().Invoke(typeof(T).GetConstructors().Single().GetParameters()
+            .Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType) ?? (p.ParameterType.IsInterface
+                ? typeof(Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, new object[] { null })
+                : Activator.CreateInstance(p.ParameterType))).ToArray());
+
+        [Fact]
+        public async Task ARegistrationRequestThatFailsOnTheNetworkHidesTheIndicatorAndLetsTheUserTryAgain()
+        {
+            var controller = New<VellaTix.Sdk.XF.Controllers.RegisterController>(
+                Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>>
+                {
+                    ["get_WhenUserProfileReady"] = _ => Observable.Never<ProfilesContainer>(),
+                    ["get_WhenRegistrationCompleted"] = _ => Observable.Never<VellaTix.Contracts.Messages.RegisterResponse>(),
+                    [nameof(IUserManager.RegisterAsync)] = _ => Task.FromException<bool>(new HttpRequestException("Network is unreachable")),
+                }),
+                Fake<ISettingsManager>.Create(new Dictionary<string, Func<object[], object>> { ["GetSetting"] = _ => new Dordenor.Video.Contracts.PasswordPolicyConfig() }));
+            controller.Model.AgreementsList = new ThreadSafeObservableCollection<AgreementModel>();
+            controller.Model.Email = "new@example.com";
+            controller.Model.Password = "Newpass123";
+            controller.InputChangedCommand.Execute(null);
+            Assert.True(controller.Model.IsRegisterButtonEnabled);
+
+            var register = (Task)typeof(VellaTix.Sdk.XF.Controllers.RegisterController).GetMethod("RegisterAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
+            await Assert.ThrowsAsync<HttpRequestException>(() => register);
+
+            Assert.False(controller.Model.IsIndicatorVisible);
+            Assert.True(controller.Model.IsRegisterButtonEnabled);
+            Assert.True(controller.Model.FacebookLoginModel.IsButtonEnabled);
         }
     }
 }

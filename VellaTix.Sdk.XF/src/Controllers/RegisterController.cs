@@ -258,14 +258,13 @@ namespace VellaTix.Sdk.XF.Controllers
 					// disables the button again until the user types a new one.
 					Model.Password = string.Empty;
 				}
-				// These run only when RegisterAsync returns normally; if it throws, the indicator
-				// stays visible and the buttons stay disabled, though the semaphore is still
-				// released.
-				Model.IsIndicatorVisible = false;
-				UpdateRegisterButtonEnabledState();
 			}
 			finally
 			{
+				// These run also when RegisterAsync throws, so the indicator hides and the buttons
+				// can be used again to retry.
+				Model.IsIndicatorVisible = false;
+				UpdateRegisterButtonEnabledState();
 				registerSemaphore.Release();
 			}
 		}
