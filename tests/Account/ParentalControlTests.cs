@@ -22,7 +22,8 @@ namespace Tests.Account
     /// <summary>
     /// The settings' parental control rows for Anna, signed in on the server stand-in with an age limit
     /// of 16: the parental control manager reads it from her attributes, the rows show it, and where the
-    /// configuration lets parental control be edited, the switch changes it on the server.
+    /// configuration lets parental control be edited, the switch changes it on the server. The locked
+    /// channels' popup can save again after a save that failed.
     /// </summary>
     [Collection("Android device")]
     public class ParentalControlTests
@@ -114,6 +115,23 @@ namespace Tests.Account
             Assert.True(settings.Row(SettingsCellName.ParentalControl).SwitchValue);
             Assert.Equal("sdk.ageLimitValue { AgeLimit = 16 }", ageLimit.SecondLineText);
             Assert.True(IsAfterDarkRestricted(settings.Manager));
+        }
+
+        [Fact]
+        public async Task ALockedChannelsSaveThatFailsOnTheNetworkHidesTheIndicatorAndLetsTheUserSaveAgain()
+        {
+            var controller = AccountRulesTests.New<BlockedChannelsListController>(Fake<VellaTix.Sdk.Portable.Repositories.IPlaylistDtoRepository>.Create(new Dictionary<string, Func<object[], object>>
+            {
+                ["SetContentsListAsync"] = _ => Task.FromException(new System.Net.Http.HttpRequestException("Network is unreachable")),
+            }));
+            controller.Model.ChannelList.Add(new VellaTix.Sdk.XF.Models.BlockedChannelModel { Id = 1, Codename = "kids-fun", IsBlocked = true });
+
+            // The popup's positive button.
+            var save = (Task)typeof(BlockedChannelsListController).GetMethod("CloseAlertPositiveActionAsync", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(controller, null);
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => save);
+
+            Assert.False(controller.IsLoadingIndicatorVisible);
+            Assert.True(controller.IsPositiveButtonEnabled);
         }
     }
 }

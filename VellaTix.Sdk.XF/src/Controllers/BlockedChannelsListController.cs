@@ -182,26 +182,31 @@ namespace VellaTix.Sdk.XF.Controllers
         {
             IsLoadingIndicatorVisible = true;
             // The positive button is disabled during the save to block a second concurrent save.
-            // It is re-enabled only if the save does not throw.
+            // It is re-enabled when the save ends, also when it throws.
             IsPositiveButtonEnabled = false;
 
-            // A null selection is sent as an empty array, which unblocks every channel rather than
-            // skipping the save.
-            await playlistDtoRepository.SetContentsListAsync(
-                PlaylistType.LockedChannels,
-                selectedChannels?.Select(x => new EntityIdentifier { Id = x.Id, Codename = x.Codename }).ToArray()
-                ?? Array.Empty<EntityIdentifier>()).ConfigureAwait(false);
+            try
+            {
+                // A null selection is sent as an empty array, which unblocks every channel rather
+                // than skipping the save.
+                await playlistDtoRepository.SetContentsListAsync(
+                    PlaylistType.LockedChannels,
+                    selectedChannels?.Select(x => new EntityIdentifier { Id = x.Id, Codename = x.Codename }).ToArray()
+                    ?? Array.Empty<EntityIdentifier>()).ConfigureAwait(false);
 
-            // Sent after the store completes, so listeners that recount blocked channels see the
-            // new list.
-            MessagingCenter.Send(this, "UpdateBlockedChannelCount");
+                // Sent after the store completes, so listeners that recount blocked channels see
+                // the new list.
+                MessagingCenter.Send(this, "UpdateBlockedChannelCount");
 
-            // If the Model save is performed from the popup, then we close it
-            if (!isMasterDetailSettingsPageEnabled)
-                await CloseAlertNegativeActionAsync().ConfigureAwait(false);
-
-            IsLoadingIndicatorVisible = false;
-            IsPositiveButtonEnabled = true;
+                // If the Model save is performed from the popup, then we close it
+                if (!isMasterDetailSettingsPageEnabled)
+                    await CloseAlertNegativeActionAsync().ConfigureAwait(false);
+            }
+            finally
+            {
+                IsLoadingIndicatorVisible = false;
+                IsPositiveButtonEnabled = true;
+            }
         }
 
         /// <summary>
