@@ -12,6 +12,7 @@ using Tests.Portable;
 using VellaTix.Sdk.Abstractions.Data;
 using VellaTix.Sdk.Abstractions.Models;
 using VellaTix.Sdk.Abstractions.Services;
+using VellaTix.Sdk.XF.Controllers;
 using VellaTix.Sdk.XF.Services;
 using OneSignalService = VellaTix.Sdk.XF.Services.Implementations.OneSignalService;
 using OneSignalNotificationOpenedService = VellaTix.Sdk.XF.Services.Implementations.OneSignalNotificationOpenedService;
@@ -23,7 +24,7 @@ namespace Tests.Account
 {
     /// <summary>
     /// The rules the push job rests on (an opened push shows its message with the operator's unread ones)
-    /// and the account pages' (a failed registration can be tried again).
+    /// and the account pages' (a failed registration can be tried again; account deletion opens without the user's products).
     /// </summary>
     public class AccountRulesTests
     {
@@ -86,6 +87,17 @@ namespace Tests.Account
             Assert.False(controller.Model.IsIndicatorVisible);
             Assert.True(controller.Model.IsRegisterButtonEnabled);
             Assert.True(controller.Model.FacebookLoginModel.IsButtonEnabled);
+        }
+
+        [Fact]
+        public async Task TheDeleteAccountPageOpensWhenTheUsersProductsCouldNotBeFetched()
+        {
+            // The user products service answers null when its fetch fails.
+            var controller = New<DeleteAccountController>(Fake<IStringsService>.Create(new Dictionary<string, Func<object[], object>> { ["Format"] = a => (string)a[0] }));
+
+            await controller.OnAppearingAsync();
+
+            Assert.Equal("sdk.deleteUserAccountConfirm", controller.Model.DeleteButtonText);
         }
     }
 }

@@ -1,5 +1,6 @@
 // A store purchase through the app's own services against the server stand-in: Google Play billing,
-// which answers unpaid unless a test adds a purchase, and the server, which confirms no payment.
+// which answers unpaid unless a test adds a purchase, and the server, which confirms no payment; and
+// a product page whose product neither the catalogue nor the user's products hold.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -44,6 +45,19 @@ namespace Tests.Purchases
             {
                 CrossInAppBilling.ClearTestPurchases();
             }
+        }
+
+        [Fact]
+        public async Task AProductPageForAGuestOpensWhenTheCatalogueHasNotTheProduct()
+        {
+            // The catalogue answers no product, and the user products service has no list for a guest.
+            var page = Tests.Account.AccountRulesTests.New<VellaTix.Sdk.XF.Controllers.ProductViewModel>();
+            page.Model.ProductCodename = "premium";
+
+            await (Task)typeof(VellaTix.Sdk.XF.Controllers.ProductViewModel).GetMethod("LoadUserProductInformationAsync", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+
+            Assert.Null(page.Model.ProductHeaderModel.Product);
+            page.Dispose();
         }
     }
 }

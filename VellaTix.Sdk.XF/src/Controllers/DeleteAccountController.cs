@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using VellaTix.Sdk.Abstractions.Contracts.Messages;
 using VellaTix.Sdk.Abstractions.Services;
 using VellaTix.Sdk.XF.Models;
 using VellaTix.Sdk.XF.Services;
@@ -64,8 +65,8 @@ namespace VellaTix.Sdk.XF.Controllers
             var stringBuilder = new StringBuilder();
 
             // Materialized once so the name list and the store check below don't enumerate the
-            // result twice.
-            var userProducts = (await userTransactionsService.GetUserProductsAsync()).ToList();
+            // result twice. A failed fetch (null) counts as no products.
+            var userProducts = (await userTransactionsService.GetUserProductsAsync())?.ToList() ?? new List<UserProductResult>();
             // Products without a name are left out of the list but still count for the store
             // check.
             var products = userProducts.Select(x => x.ProductName).Where(x => !string.IsNullOrWhiteSpace(x)).ToList();

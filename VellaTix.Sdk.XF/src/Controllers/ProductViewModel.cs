@@ -262,10 +262,10 @@ namespace VellaTix.Sdk.XF.Controllers
 
                 if (product == null)
                 {
-                    // The null-conditional yields null when the service returns null, and
-                    // FirstOrDefault on that null would throw.
+                    // The service returns null for a guest or a failed fetch; no list then finds
+                    // no product.
                     var userProducts = (await userTransactionsService.GetUserProductsAsync())?.ToList();
-                    var userProductInfo = userProducts.FirstOrDefault(u => u.ProductCodename == productCodename);
+                    var userProductInfo = userProducts?.FirstOrDefault(u => u.ProductCodename == productCodename);
 
                     // No product from either source leaves the header product unset, and
                     // UpdateBuyButton later reads its codename and type.
