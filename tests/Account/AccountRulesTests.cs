@@ -64,24 +64,27 @@ namespace Tests.Account
                 ? typeof(Fake<>).MakeGenericType(p.ParameterType).GetMethod("Create").Invoke(null, new object[] { null })
                 : Activator.CreateInstance(p.ParameterType))).ToArray());
 
-        [Fact]
-        public async Task ARegistrationRequestThatFailsOnTheNetworkHidesTheIndicatorAndLetsTheUserTryAgain()
+        [Theory]
+        [InlineData(typeof(VellaTix.Sdk.XF.Controllers.RegisterController))]
+        [InlineData(typeof(Alrito.Play.XF.Controllers.RegisterController))]
+        public async Task ARegistrationRequestThatFailsOnTheNetworkHidesTheIndicatorAndLetsTheUserTryAgain(Type controllerType)
         {
-            var controller = New<VellaTix.Sdk.XF.Controllers.RegisterController>(
+            Tests.Droid.AndroidDevice.Start(formsApplication: false);
+            dynamic controller = typeof(AccountRulesTests).GetMethod(nameof(New), BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod(controllerType).Invoke(null, new object[] { new object[] {
                 Fake<IUserManager>.Create(new Dictionary<string, Func<object[], object>>
                 {
                     ["get_WhenUserProfileReady"] = _ => Observable.Never<ProfilesContainer>(),
                     ["get_WhenRegistrationCompleted"] = _ => Observable.Never<VellaTix.Contracts.Messages.RegisterResponse>(),
                     [nameof(IUserManager.RegisterAsync)] = _ => Task.FromException<bool>(new HttpRequestException("Network is unreachable")),
                 }),
-                Fake<ISettingsManager>.Create(new Dictionary<string, Func<object[], object>> { ["GetSetting"] = _ => new Dordenor.Video.Contracts.PasswordPolicyConfig() }));
+                Fake<ISettingsManager>.Create(new Dictionary<string, Func<object[], object>> { ["GetSetting"] = a => (string)a[0] == "Video.Users.PasswordPolicyConfig" ? new Dordenor.Video.Contracts.PasswordPolicyConfig() : a.ElementAtOrDefault(1) }) } });
             controller.Model.AgreementsList = new ThreadSafeObservableCollection<AgreementModel>();
             controller.Model.Email = "new@example.com";
             controller.Model.Password = "Newpass123";
             controller.InputChangedCommand.Execute(null);
             Assert.True(controller.Model.IsRegisterButtonEnabled);
 
-            var register = (Task)typeof(VellaTix.Sdk.XF.Controllers.RegisterController).GetMethod("RegisterAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
+            var register = (Task)controllerType.GetMethod("RegisterAsync", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(controller, null);
             await Assert.ThrowsAsync<HttpRequestException>(() => register);
 
             Assert.False(controller.Model.IsIndicatorVisible);

@@ -268,14 +268,13 @@ namespace Alrito.Play.XF.Controllers
                     // filled for a retry.
                     Model.Password = string.Empty;
                 }
-
-                // Not inside finally: if registration throws, the indicator stays visible and the
-                // buttons stay disabled.
-                Model.IsIndicatorVisible = false;
-                this.UpdateRegisterButtonEnabledState();
             }
             finally
             {
+                // Inside finally: if registration throws, the indicator still hides and the
+                // buttons can be used again to retry.
+                Model.IsIndicatorVisible = false;
+                this.UpdateRegisterButtonEnabledState();
                 this.registerSemaphore.Release();
             }
         }
