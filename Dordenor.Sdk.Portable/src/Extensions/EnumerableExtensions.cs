@@ -18,11 +18,10 @@ namespace Dordenor.Sdk.Portable.Extensions
             int index = -1;
 
             IEnumerator enumerator = self.GetEnumerator();
-            enumerator.Reset();
             int currIndex = 0;
             while (enumerator.MoveNext())
             {
-                if (enumerator.Current == obj)
+                if (Equals(enumerator.Current, obj))
                 {
                     index = currIndex;
                     break;
