@@ -21,8 +21,8 @@ namespace Dordenor.Sdk.Portable.Infrastructure
             {
                 lstConverters.Remove(converter);
             }
-            // A new list is assigned, leaving the caller's converter collection unchanged.
-            serializerSettings.Converters = lstConverters;
+            // A copy of the settings takes the new list, leaving the caller's settings unchanged.
+            serializerSettings = new JsonSerializerSettings(serializerSettings) { Converters = lstConverters };
             
             return JsonSerializer.Create(serializerSettings);
         }
