@@ -20,7 +20,8 @@ namespace Tests.DordenorSdk
 {
     /// <summary>
     /// The Dordenor HTTP layer (018 HttpClientService): how a call becomes a request and how the
-    /// answer is read. The network is replaced by a handler that records the request and answers.
+    /// answer is read; and the IP check's retried request. The network is replaced by a handler
+    /// that records the request and answers.
     /// </summary>
     public class HttpLayerTests
     {
@@ -84,6 +85,24 @@ namespace Tests.DordenorSdk
             Assert.Equal(9534, serverError.ApiResponse.Result.Code);
         }
 
+        [Fact]
+        public async Task TheIpCheckSendsANewRequestAfterAFailedAnswer()
+        {
+            var answers = new Queue<HttpStatusCode>(new[] { HttpStatusCode.ServiceUnavailable, HttpStatusCode.OK });
+            var http = new HttpClient(new AnsweringHandler(() => new HttpResponseMessage(answers.Dequeue()) { Content = new StringContent("{\"IpAddress\":\"10.0.0.7\",\"Date\":\"now\"}") }));
+            var service = new VellaTix.Sdk.Portable.Services.Implementations.CheckMyIpService(
+                Tests.Portable.Fake<VellaTix.Sdk.Abstractions.Services.IConnectionStateManager>.Create(new Dictionary<string, Func<object[], object>> { ["get_IsConnectedToInternet"] = a => true }),
+                new VellaTix.Sdk.Portable.Services.Implementations.RepeatActionService(),
+                Tests.Portable.Fake<VellaTix.Sdk.Abstractions.Services.ISettingsManager>.Create(),
+                Tests.Portable.Fake<VellaTix.Sdk.Abstractions.Infrastructure.IHttpClientProvider>.Create(new Dictionary<string, Func<object[], object>> { ["GetHttpClient"] = a => http }));
+            service.SetApiBaseUrl("http://ip.example.test");
+
+            var result = await service.GetMyIpAsync();
+
+            Assert.Equal("10.0.0.7", result?.IpAddress);
+            Assert.Empty(answers);
+        }
+
         private static HttpClientService CreateClient(RecordingHandler handler)
         {
             var builder = new ContainerBuilder();
@@ -131,6 +150,15 @@ namespace Tests.DordenorSdk
                 Language = string.Join(",", request.Headers.GetValues("X-Api-Resource-Language-Context"));
                 return new HttpResponseMessage(status) { Content = new StringContent(answer, Encoding.UTF8, "application/json") };
             }
+        }
+
+        private class AnsweringHandler : HttpMessageHandler
+        {
+            private readonly Func<HttpResponseMessage> answer;
+
+            public AnsweringHandler(Func<HttpResponseMessage> answer) => this.answer = answer;
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) => Task.FromResult(answer());
         }
 
         private class ConnectedState : IConnectionStateManager

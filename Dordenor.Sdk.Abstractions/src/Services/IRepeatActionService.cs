@@ -9,7 +9,7 @@ namespace Dordenor.Sdk.Abstractions.Services
         /// <summary>
         /// Repeats a call up to counter times, with timeSpan between attempts.
         /// </summary>
-        Task<HttpResponseMessage> RepeatHttpRequestAsync(Task<HttpResponseMessage> task, TimeSpan timeSpan, int counter);
+        Task<HttpResponseMessage> RepeatHttpRequestAsync(Func<Task<HttpResponseMessage>> task, TimeSpan timeSpan, int counter);
 
         Task RepeatActionAsync(Action action, TimeSpan timeSpan, int counter);
 

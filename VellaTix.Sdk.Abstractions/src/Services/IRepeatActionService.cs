@@ -10,9 +10,9 @@ namespace VellaTix.Sdk.Abstractions.Services
 	public interface IRepeatActionService
 	{
 		/// <summary>
-		/// Receives an already created task rather than a factory, unlike the task overload below.
+		/// Receives a factory that sends a new request on each attempt, like the task overload below.
 		/// </summary>
-		Task<HttpResponseMessage> RepeatHttpRequestAsync(Task<HttpResponseMessage> task, TimeSpan timeSpan, int counter);
+		Task<HttpResponseMessage> RepeatHttpRequestAsync(System.Func<Task<HttpResponseMessage>> task, TimeSpan timeSpan, int counter);
 		
 		Task RepeatActionAsync(Action action, TimeSpan timeSpan, int counter);
 		

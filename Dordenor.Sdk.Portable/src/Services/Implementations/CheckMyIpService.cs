@@ -57,7 +57,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
 				}
 
 				// Retries up to 3 times, 500 ms apart.
-				var myIpResult = await repeatActionService.RepeatHttpRequestAsync(httpClient.GetAsync(serviceName), TimeSpan.FromMilliseconds(500), 3)
+				var myIpResult = await repeatActionService.RepeatHttpRequestAsync(() => httpClient.GetAsync(serviceName), TimeSpan.FromMilliseconds(500), 3)
 					.ConfigureAwait(false);
 
 				if (myIpResult.IsSuccessStatusCode)

@@ -9,10 +9,10 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
     public class RepeatActionService : IRepeatActionService
     {
         /// <summary>
-        /// The same task instance is awaited on every pass, so a finished request is not sent
-        /// again; each retry sees the first response.
+        /// The task factory is called on every pass, so each retry sends a new request and sees
+        /// its own response.
         /// </summary>
-        public async Task<HttpResponseMessage> RepeatHttpRequestAsync(Task<HttpResponseMessage> task, TimeSpan timeSpan, int counter)
+        public async Task<HttpResponseMessage> RepeatHttpRequestAsync(Func<Task<HttpResponseMessage>> task, TimeSpan timeSpan, int counter)
         {
             // Status 0 is what comes back if the loop never runs, which happens only for a
             // negative counter.
@@ -35,7 +35,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
                 // result arrives after one full interval.
                 await Task.Delay(timeSpan);
 
-                response = await task;
+                response = await task();
 
                 isComplete = response.IsSuccessStatusCode;
 

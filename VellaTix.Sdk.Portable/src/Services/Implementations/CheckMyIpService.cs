@@ -60,7 +60,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
             try
             {
                 var httpRequestResult = await repeatActionService
-                    .RepeatHttpRequestAsync(httpClient.GetAsync(serviceName), TimeSpan.FromMilliseconds(500), 3)
+                    .RepeatHttpRequestAsync(() => httpClient.GetAsync(serviceName), TimeSpan.FromMilliseconds(500), 3)
                     .ConfigureAwait(false);
 
                 if (!httpRequestResult.IsSuccessStatusCode)

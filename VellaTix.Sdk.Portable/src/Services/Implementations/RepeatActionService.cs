@@ -9,7 +9,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
 {
     public class RepeatActionService : IRepeatActionService
     {
-        public async Task<HttpResponseMessage> RepeatHttpRequestAsync(Task<HttpResponseMessage> task, TimeSpan timeSpan, int counter)
+        public async Task<HttpResponseMessage> RepeatHttpRequestAsync(Func<Task<HttpResponseMessage>> task, TimeSpan timeSpan, int counter)
         {
             // If no attempt runs, the caller gets this placeholder, whose default status code is
             // not a success.
@@ -29,7 +29,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                 // The delay comes before every attempt, including the first, so even one attempt
                 // waits one full interval.
                 await Task.Delay(timeSpan);
-                result = await task;
+                result = await task();
                 // A success status ends the loop early. Otherwise it stops once counter attempts
                 // have run.
                 isSuccessToComplete = result.IsSuccessStatusCode;
