@@ -86,6 +86,19 @@ namespace Tests.DordenorSdk
         }
 
         [Fact]
+        public async Task ARequestIsFlaggedAuthenticatedOnlyWhenTheTokenManagerHoldsAToken()
+        {
+            var handler = new RecordingHandler(HttpStatusCode.OK, "{\"Result\":{\"Success\":true}}");
+            var data = new ApiRequestData<TilesArgs> { ApiRequestArgs = new TilesArgs(), TargetUrl = "Tile/GetTiles" };
+
+            var anonymous = await CreateClient(handler).DoGetAsync<TilesArgs, TilesResponse>(data);
+            var signedIn = await CreateClient(handler, new NoToken { Token = "token-1" }).DoGetAsync<TilesArgs, TilesResponse>(data);
+
+            Assert.False(anonymous.WasRequestAuthenticated);
+            Assert.True(signedIn.WasRequestAuthenticated);
+        }
+
+        [Fact]
         public async Task TheIpCheckSendsANewRequestAfterAFailedAnswer()
         {
             var answers = new Queue<HttpStatusCode>(new[] { HttpStatusCode.ServiceUnavailable, HttpStatusCode.OK });
@@ -103,7 +116,7 @@ namespace Tests.DordenorSdk
             Assert.Empty(answers);
         }
 
-        private static HttpClientService CreateClient(RecordingHandler handler)
+        private static HttpClientService CreateClient(RecordingHandler handler, ITokenManager tokenManager = null)
         {
             var builder = new ContainerBuilder();
             builder.RegisterInstance<HttpClientHandler>(handler);
@@ -119,7 +132,7 @@ namespace Tests.DordenorSdk
                 new UnknownErrorManager(sentry, strings),
                 sentry,
                 new StandardJsonSerializerSettings(),
-                new NoToken());
+                tokenManager ?? new NoToken());
             client.SetApiBaseUrl("http://api.example.test/");
             return client;
         }

@@ -267,7 +267,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
                 InputRequestMessage = requestMessage,
                 AllowRepeat = allowRepeat,
                 JsonSerializerSettings = jsonSerializerSettings,
-                WasRequestAuthenticated = string.IsNullOrWhiteSpace(this.tokenManager.Token)
+                WasRequestAuthenticated = !string.IsNullOrWhiteSpace(this.tokenManager.Token)
             };
 
             try

@@ -149,9 +149,9 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
         private async Task<bool> HandleExpiredTokenAsync<T>(ApiResponseWrapper<T> response) where T : ServiceResponse
         {
             var handleExpiredTokenService = scope.ResolveOptional<IExpiredSessionHandler>();
-            // && binds tighter than ||: this gives up when no handler is registered, or when an
-            // authenticated request has no token to renew.
-            if (handleExpiredTokenService == null || string.IsNullOrWhiteSpace(tokenManager.Token) && response.WasRequestAuthenticated)
+            // && binds tighter than ||: this gives up when no handler is registered, or when a
+            // request sent without a token still has no token to renew.
+            if (handleExpiredTokenService == null || string.IsNullOrWhiteSpace(tokenManager.Token) && !response.WasRequestAuthenticated)
             {
                 return false;
             }
