@@ -439,10 +439,10 @@ namespace VellaTix.Sdk.XF.Controllers
             }
 
             var pageModel = await mainPageService.GetPageContentAsync(MainPageCodename, PaginationModel).ConfigureAwait(false);
-            // A missing page or section order leaves the load unfinished: FinishDataLoad is not
-            // reached on this path.
+            // A missing page or section order ends the load with no sections added.
             if (pageModel?.SectionsIdsOrdered == null)
             {
+                FinishDataLoad();
                 return;
             }
 
