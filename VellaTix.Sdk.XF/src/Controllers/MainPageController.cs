@@ -616,8 +616,9 @@ namespace VellaTix.Sdk.XF.Controllers
             var uiSectionsDictionary = carouselItems.Distinct(c => c.CarouselId).ToDictionary(c => c.CarouselId);
 
             var orderedSectionListIds = pageModel.SectionsIdsOrdered.ToList();
-            // Reorders the page to follow the server order. Position i is overwritten or appended,
-            // and sections that are new on the server are created here.
+            // Reorders the page to follow the server order. Each section shown overwrites the next
+            // position or is appended, and sections that are new on the server are created here.
+            var position = 0;
             for (int i = 0; i < orderedSectionListIds.Count; i++)
             {
                 string sectionId = orderedSectionListIds[i];
@@ -630,22 +631,24 @@ namespace VellaTix.Sdk.XF.Controllers
 
                 if (controllerSection != null)
                 {
-                    if (Model.Items.Count <= i)
+                    if (Model.Items.Count <= position)
                     {
                         Model.Items.Add(controllerSection);
                     }
                     else
                     {
-                        Model.Items[i] = controllerSection;
+                        Model.Items[position] = controllerSection;
                     }
+
+                    position++;
                 }
             }
 
-            // Trims the old carousels past the server's section count. This counts from the
-            // snapshot, not from the reordered list.
-            foreach (var oldSection in carouselItems.Skip(pageModel.Sections.Count))
+            // Trims what is left past the sections written: carousels the server dropped and the
+            // old places of the ones it moved.
+            for (int i = Model.Items.Count - 1; i >= position; i--)
             {
-                Model.Items.Remove(oldSection);
+                Model.Items.RemoveAt(i);
             }
 
             Logger.Stop(logId);
