@@ -1066,7 +1066,7 @@ namespace VellaTix.Sdk.XF.Controllers
                 {
                     // Only one tile is marked as watched, the one whose codename matches the asset
                     // now playing. An empty codename clears every mark.
-                    programTile.IsWatched = !string.IsNullOrWhiteSpace(playingAssetCodename) && programTile.FirstAsset.Codename == playingAssetCodename;
+                    programTile.IsWatched = !string.IsNullOrWhiteSpace(playingAssetCodename) && programTile.FirstAsset?.Codename == playingAssetCodename;
                 }
                 else if (tile is TalladexBaseTileModel talladexBaseTileModel)
                 {
