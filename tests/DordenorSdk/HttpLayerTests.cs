@@ -99,6 +99,24 @@ namespace Tests.DordenorSdk
         }
 
         [Fact]
+        public async Task ARequestOutlastingTheClientTimeoutIsATimeoutAndOnlyTheCallersCancellationThrows()
+        {
+            var client = CreateClient(new SlowHandler());
+            client.SetTimeout(TimeSpan.FromMilliseconds(200));
+
+            var withoutToken = await client.DoGetAsync<TilesArgs, TilesResponse>(new ApiRequestData<TilesArgs> { ApiRequestArgs = new TilesArgs(), TargetUrl = "Tile/GetTiles" });
+            var withToken = await client.DoGetAsync<TilesArgs, TilesResponse>(new ApiRequestData<TilesArgs> { ApiRequestArgs = new TilesArgs(), TargetUrl = "Tile/GetTiles", CancellationToken = CancellationToken.None });
+
+            Assert.Equal(RequestStatusCode.TimeoutException, withoutToken.StatusCode);
+            Assert.Equal(RequestStatusCode.TimeoutException, withToken.StatusCode);
+
+            var patient = CreateClient(new SlowHandler());
+            patient.SetTimeout(TimeSpan.FromSeconds(30));
+            using var cancellation = new CancellationTokenSource(200);
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => patient.DoGetAsync<TilesArgs, TilesResponse>(new ApiRequestData<TilesArgs> { ApiRequestArgs = new TilesArgs(), TargetUrl = "Tile/GetTiles", CancellationToken = cancellation.Token }));
+        }
+
+        [Fact]
         public async Task TheIpCheckSendsANewRequestAfterAFailedAnswer()
         {
             var answers = new Queue<HttpStatusCode>(new[] { HttpStatusCode.ServiceUnavailable, HttpStatusCode.OK });
@@ -162,6 +180,19 @@ namespace Tests.DordenorSdk
                 ContentType = request.Content?.Headers.ContentType?.MediaType;
                 Language = string.Join(",", request.Headers.GetValues("X-Api-Resource-Language-Context"));
                 return new HttpResponseMessage(status) { Content = new StringContent(answer, Encoding.UTF8, "application/json") };
+            }
+        }
+
+        private class SlowHandler : RecordingHandler
+        {
+            public SlowHandler() : base(HttpStatusCode.OK, "{\"Result\":{\"Success\":true}}")
+            {
+            }
+
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                await Task.Delay(Timeout.Infinite, cancellationToken);
+                return await base.SendAsync(request, cancellationToken);
             }
         }
 

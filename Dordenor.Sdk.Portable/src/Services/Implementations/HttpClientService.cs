@@ -288,7 +288,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
                     resp.RequestStringContent = await requestMessage.Content.ReadAsStringAsync();
                 }
             }
-            catch (OperationCanceledException ex1)
+            catch (OperationCanceledException ex1) when (cancellationToken?.IsCancellationRequested ?? false)
             {
                 resp.StatusCode = RequestStatusCode.Cancelled;
                 resp.StatusErrorMessage = stringsService.Format("sdk.operationCancelledException");
@@ -302,7 +302,7 @@ namespace Dordenor.Sdk.Portable.Services.Implementations
             {
                 resp.StatusCode = RequestStatusCode.InterruptedByUser;
             }
-            catch (TimeoutException ex2)
+            catch (Exception ex2) when (ex2 is TimeoutException || ex2 is OperationCanceledException)
             {
                 resp.StatusCode = RequestStatusCode.TimeoutException;
                 resp.StatusErrorMessage = stringsService.Format("sdk.timeoutException");
