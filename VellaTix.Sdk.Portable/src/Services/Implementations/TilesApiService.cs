@@ -92,7 +92,7 @@ namespace VellaTix.Sdk.Portable.Services.Implementations
                                 var filters = value as IEnumerable<AdvancedFilterInfo>;
                                 if (filters != null)
                                 {
-                                    result = $"AdvancedFilters:{System.Text.Json.JsonSerializer.Serialize(filters)}";
+                                    result = $"AdvancedFilters={System.Text.Json.JsonSerializer.Serialize(filters)}";
                                 }
                             }
 
