@@ -23,7 +23,7 @@ namespace VellaTix.Sdk.XF.Tiles.ViewCells {
             AssetTeletextIconImage!.Bind(IsVisibleProperty,
                                          nameof(AssetLiveData.AssetType),
                                          BindingMode.Default,
-                                         null,
+                                         new ValueToEqualsParameterConverter(),
                                          "IsTeletext");
             // With no converter, the bound value is used directly as IsVisible, so these
             // properties should be booleans.
