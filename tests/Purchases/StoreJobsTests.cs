@@ -3,8 +3,12 @@
 // pages sell): Google Play billing answers unpaid, so a purchase on the product page or the price list
 // ends in the code's refusal; a product's titles follow the category picked; the portal's buy
 // page (closed by the portal's payment) and the outside-the-app button follow the operator's purchase
-// settings; settings restore and manage subscriptions.
+// settings; settings restore and manage subscriptions. A guest's product page, opened from the home's
+// banner ("browse" data set), lists its titles for a product that neither the catalogue nor the guest
+// has and for a basic product opened without a promo code.
 using System;
+using System.Linq;
+using System.Text.Json.Nodes;
 using Server;
 using Tests.Start;
 using Xunit;
@@ -65,6 +69,33 @@ namespace Tests.Purchases
             Assert.Equal(web, screens.Contains("=== BuyProductAndroidPage"));
             // The confirmed payment closes the buy page on the product's page.
             Assert.Equal(web, Tests.Player.PlayerHostTests.After(screens, "script jsBridge.invokeAction onPaymentConfirmed").Contains("=== Premium · ProductPage ==="));
+        }
+
+        // A guest opens a product's page from the home's Premium banner ("browse" data set), with the data changed.
+        static string ProductFromTheBanner(Action<JsonObject> data) => Tests.Player.PlayerHostTests.After(StartTests.RunHost("wait Kids Fun\ntap 17\nwait ProductPage\nwait Midnight Train\nquit\n", data: s =>
+        {
+            s.Use("browse");
+            data(s.Data);
+        }), "tap 17");
+
+        [Fact]
+        public void AProductThatNeitherTheCatalogueNorTheGuestHasListsItsTitles()
+        {
+            // Films is on the titles but not in this catalogue, and a guest has no products.
+            var page = ProductFromTheBanner(d => d["Banners"].AsArray().First(b => (string)b["Codename"] == "banner-premium")["ProductCodename"] = "films");
+
+            Assert.Contains("ProductPage ===", page);
+            Assert.Contains("] Midnight Train\n", page);
+        }
+
+        [Fact]
+        public void ABasicProductOpenedWithoutAPromoCodeListsItsTitles()
+        {
+            // Premium made a basic product: its titles' purchase data get no promo code to copy.
+            var page = ProductFromTheBanner(d => d["Products"].AsArray().First(p => (string)p["Codename"] == "premium")["ProductType"] = 10);
+
+            Assert.Contains("=== Premium · ProductPage ===", page);
+            Assert.Contains("] Midnight Train\n", page);
         }
 
         [Fact]

@@ -187,7 +187,7 @@ namespace VellaTix.Sdk.XF.Controllers
 		{
 			// Only TVOD tiles navigate to the single-asset buy flow, and they carry the promo code
 			// so the discount follows the user.
-			if (Model.ProductHeaderModel.Product.Type == ProductType.TVOD)
+			if (Model.ProductHeaderModel.Product?.Type == ProductType.TVOD)
 			{
 				foreach (var item in tiles.OfType<TalladexListTileModel>())
 				{
@@ -271,6 +271,13 @@ namespace VellaTix.Sdk.XF.Controllers
 
 		protected virtual void UpdateBuyButton()
 		{
+			// Without a product (an unknown one leaves the header unset) there is nothing to buy,
+			// so the button keeps its hidden default.
+			if (Model.ProductHeaderModel.Product is null)
+			{
+				return;
+			}
+
 			bool buyButtonVisible = configurationContainer.Configuration.IsInAppPurchasesEnabled || configurationContainer.Configuration.IsWebPurchasesEnabled;
 			// When neither in-app nor web purchases are enabled, the button only explains how to
 			// watch. Otherwise try-and-buy wins over the priced text. For a logged-in user
@@ -350,9 +357,9 @@ namespace VellaTix.Sdk.XF.Controllers
 			// A product with no minimum price is shown as 0 in the default currency rather than
 			// failing.
 			var productMinimumPrice = Model.ProductHeaderModel.Product.MinimumPrice ?? 0.0m;
-			// PromoCodeInfo itself is dereferenced without a check, so it must be set (see
-			// SetParameter) before the button text is built. Only its details may be null.
-			if (Model.PromoCodeInfo.PromoCodeDetails != null)
+			// A page opened without a promo code (see SetParameter) has no PromoCodeInfo, and then
+			// no discount applies, as when its details are null.
+			if (Model.PromoCodeInfo?.PromoCodeDetails != null)
 			{
 				if (Model.PromoCodeInfo.PromoCodeDetails.Type == PromoCodeDiscountType.Free)
 				{

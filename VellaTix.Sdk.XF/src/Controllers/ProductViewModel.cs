@@ -267,8 +267,8 @@ namespace VellaTix.Sdk.XF.Controllers
                     var userProducts = (await userTransactionsService.GetUserProductsAsync())?.ToList();
                     var userProductInfo = userProducts?.FirstOrDefault(u => u.ProductCodename == productCodename);
 
-                    // No product from either source leaves the header product unset, and
-                    // UpdateBuyButton later reads its codename and type.
+                    // No product from either source leaves the header product unset; the buy
+                    // button and the tiles' purchase parameters are then not set.
                     if (userProductInfo == null)
                     {
                         return;
@@ -338,7 +338,7 @@ namespace VellaTix.Sdk.XF.Controllers
         protected override void UpdateNavigationParameterForTVodsTiles(IEnumerable<AssetLiveData> tiles)
         {
             // Purchase parameters are attached to tiles only on basic product pages.
-            if (Model.ProductHeaderModel.Product.Type != ProductType.Basic)
+            if (Model.ProductHeaderModel.Product?.Type != ProductType.Basic)
             {
                 return;
             }
@@ -347,7 +347,7 @@ namespace VellaTix.Sdk.XF.Controllers
             {
                 tile.PurchaseLiveData = new PurchaseLiveData
                                         {
-                                            PromoCodeInfo = Model.PromoCodeInfo.Clone(),
+                                            PromoCodeInfo = Model.PromoCodeInfo?.Clone(),
                                             PromoCodeProductCodename = Model.ProductHeaderModel?.Product?.Codename,
                                             PromoCodeProductName = Model.ProductHeaderModel?.Product?.Name
                                         };
@@ -528,6 +528,12 @@ namespace VellaTix.Sdk.XF.Controllers
 
         protected virtual void UpdateBuyButton()
         {
+            // Without a product there is nothing to buy, so the button keeps its hidden default.
+            if (Model.ProductHeaderModel.Product == null)
+            {
+                return;
+            }
+
             // Logged-in users see try-and-buy only if their profile lists this product's codename,
             // and a missing profile or list counts as false. Anonymous users get the product's own
             // flag.
