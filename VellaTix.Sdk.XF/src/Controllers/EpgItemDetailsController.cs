@@ -160,11 +160,17 @@ namespace VellaTix.Sdk.XF.Controllers
 
         Task backButton()
         {
+            // Both close paths release the schedule and audience subscriptions, as the asset
+            // details screen does, so no callback runs against the closed screen.
+            EntryScheduleSubscribe?.Dispose();
+            Subscriber?.Dispose();
             return Navigation.PopAsync(true);
         }
 
         void OnCloseEpgItemDetailsPopupTapped()
         {
+            EntryScheduleSubscribe?.Dispose();
+            Subscriber?.Dispose();
             // Closing is sent as an event carrying Model rather than popped here; the listener
             // owns dismissal.
             EpgItemDetailsEvents.SendCloseEpgItemDetailsPopup(Model);
